@@ -1,0 +1,47 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class C_TongPage4:ControlBase
+{
+	
+	public C_TongPage4()
+	{
+	}
+
+    /// <summary>
+    /// Loads its own sub-page view under _parentViewObj and puts its model under _parentObj.
+    /// </summary>
+    public override void Build(NotificationCenter _perDefinedMsger, GameObject _parentViewObj,Transform _parentObj)
+    {
+        viewer = BuildViewChild("V_TongPageDoJo", _parentViewObj);
+        name = "M_TongPage4";
+        modeler = BuildModelChild("M_TongPage4", _parentObj);//数据模块层
+        NotificationCenter msger = BuildMsger(_perDefinedMsger);
+        M_TongPage4 model = modeler.GetComponent<M_TongPage4>();
+        model.Viewer = viewer.GetComponent<V_TongPage4>();
+        model.Msger = msger;
+    }
+	
+	public virtual GameObject BuildModelChild(string _ModelName, Transform _parentObj)
+    {
+		// The object name is fixed. _ModelName only picks the component.
+		GameObject modelChildObj = new GameObject("M_TongPage4");
+		modelChildObj.AddComponent(_ModelName);
+        modelChildObj.transform.parent = _parentObj;
+		return modelChildObj;
+    }
+	
+	private GameObject BuildViewChild(string _ViewName, GameObject _parentViewObj)
+    {
+		SceneConfig config = SceneConfig.instance();
+		GameObject view = (GameObject)GameObject.Instantiate(config.LoadView(_ViewName));
+        view.transform.parent = _parentViewObj.transform;
+		// Done after parenting, because parenting keeps the world position. The z change therefore
+		// applies in the new parent's space.
+		view.transform.localPosition = view.transform.localPosition.setZ(0);
+		
+		return view;
+    }
+
+}

@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+using strange.extensions.mediation;
+
+[Serializable()]
+public class V_AutoJoinActivity : ViewBase 
+{
+    	public GuiButtonWithEvent Activity_Confirm;
+	
+		public GuiButtonWithEvent Activity_Cancel;
+		
+		 /// <summary>
+		 /// Pass-through; keep base.Awake() so shared setup still runs.
+		 /// </summary>
+		 public override void Awake()
+        {
+            base.Awake();
+        }
+}

@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+using strange.extensions.mediation;
+
+[Serializable()]
+public class V_Bag : ViewBase 
+{
+    	public GameObject GoodsCutSetObj;
+		
+		public GuiButtonWithEvent HideBtn;
+		
+		public GuiButtonWithEvent TattooBtn;
+		
+		public TextMesh BagContainerText;
+		
+		public Transform BagAlBtnObj;
+		
+		public Transform BagRightObj;
+		
+		/// <summary>
+		/// Adds nothing of its own; base.Awake() must stay for the shared screen setup.
+		/// </summary>
+		public override void Awake(){
+		    base.Awake();
+        }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// This view declares no fields, so only ViewBase's Awake body runs.
+/// </summary>
+[Serializable]
+public class V_GemButtonClick : ViewBase
+{
+    public override void Awake()
+    {
+        base.Awake();
+    }
+}

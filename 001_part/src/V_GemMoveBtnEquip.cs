@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// This view declares no fields, so only ViewBase's Awake body runs.
+/// </summary>
+[Serializable]
+public class V_GemMoveBtnEquip : ViewBase {
+    public override void Awake() {
+        base.Awake();
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+/// <summary>
+/// This view declares no fields, so only ViewBase's Awake body runs.
+/// </summary>
+[Serializable]
+public class V_HangUp : ViewBase
+{
+    public override void Awake()
+    {
+        base.Awake();
+    }
+}

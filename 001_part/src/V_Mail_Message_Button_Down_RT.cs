@@ -1,0 +1,15 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// This view declares no fields, so only ViewBase's Awake body runs.
+/// </summary>
+[Serializable]
+public class V_Mail_Message_Button_Down_RT : ViewBase
+{
+    public override void Awake()
+    {
+        base.Awake();
+    }
+
+}

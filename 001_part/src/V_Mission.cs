@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+using TNetSdk;
+using ProtoBuf;
+using Kernel;
+
+/// <summary>
+/// 任务界面
+/// </summary>
+[Serializable]
+public class V_Mission: ViewBase
+{
+    /// <summary>
+    /// MissionItem is the template for one task row. Copies of it go under MissionItemParent and
+    /// scroll with MissionSlip.
+    /// </summary>
+    public GameObject MissionItem;
+    public Transform MissionItemParent;
+    public Slip MissionSlip;
+    public GuiButtonWithEvent DuplicateBtn;
+}

@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+using TNetSdk;
+using ProtoBuf;
+using Kernel;
+
+/// <summary>
+/// Holds no links of its own. It only runs the base Awake.
+/// </summary>
+[Serializable]
+public class V_PeopleProperty : ViewBase
+{
+    public override void Awake()
+    {
+        base.Awake();
+    }
+}

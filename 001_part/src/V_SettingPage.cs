@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+using TNetSdk;
+using ProtoBuf;
+using Kernel;
+
+/// <summary>
+/// Has no links of its own, only the base setup.
+/// </summary>
+[Serializable]
+public class V_SettingPage : ViewBase {
+    /// <summary>
+    /// Keeps ViewBase.Awake running.
+    /// </summary>
+    public override void Awake()
+    {
+        base.Awake();
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+using TNetSdk;
+using ProtoBuf;
+using Kernel;
+
+/// <summary>
+/// 三界飞升效果展示界面
+/// </summary>
+[Serializable]
+public class V_ShowEffect: ViewBase
+{
+    /// <summary>
+    /// Only calls the base Awake.
+    /// </summary>
+    public override void Awake()
+    {
+        base.Awake();
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+using TNetSdk;
+using ProtoBuf;
+using Kernel;
+
+
+/// <summary>
+/// Failure display. It has only a transform and the base setup.
+/// </summary>
+[Serializable]
+public class V_StrengthenFail : ViewBase
+{
+
+    public Transform _trans;
+
+    /// <summary>
+    /// Keeps ViewBase.Awake running.
+    /// </summary>
+    public override void Awake()
+    {
+        // 在此做初始化工作
+        base.Awake();
+    }
+}

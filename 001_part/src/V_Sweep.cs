@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+using TNetSdk;
+using ProtoBuf;
+using Kernel;
+
+/// <summary>
+/// 扫荡界面
+/// </summary>
+[Serializable]
+public class V_Sweep: ViewBase
+{
+    /// <summary>
+    /// Template for each item entry in the sweep results.
+    /// </summary>
+    public Transform NewItem;
+    /// <summary>
+    /// Only calls the base Awake.
+    /// </summary>
+    public override void Awake()
+    {
+        base.Awake();
+    }
+}
