@@ -358,7 +358,7 @@ public class AnimaitonMain : MonoBehaviour {
         int _len = HxArray.getLength(((Array) (RuntimeServices.Coerce(hanhua, typeof(Array)))));
         string _words = null;
         int _maxLen = 0;
-        Array _lenArr = new Array();
+        UnityScript.Lang.Array _lenArr = new UnityScript.Lang.Array();
         float _waitTime = 0;
         Transform _hanhuaTran = null;
         TextMesh _leftText = null;
@@ -495,7 +495,7 @@ public class AnimaitonMain : MonoBehaviour {
         Vector3 _noticePos = SystemNoticeFight.localPosition;
         _noticePos.x = -100000;
         SystemNoticeFight.localPosition = _noticePos;
-        Array musicArr = new ESoundAndMusic[] {ESoundAndMusic.Scence_1, ESoundAndMusic.Scence_2, ESoundAndMusic.Scence_3};
+        UnityScript.Lang.Array musicArr = new ESoundAndMusic[] {ESoundAndMusic.Scence_1, ESoundAndMusic.Scence_2, ESoundAndMusic.Scence_3};
         // Random.value is in [0, 1], so the index is 0-2 and never 3. The chance is about 34.5 %
         // each for the first two tracks (1/2.9) and 31 % for the third (0.9/2.9).
         int index = (int)(UnityEngine.Random.value * 2.9f);

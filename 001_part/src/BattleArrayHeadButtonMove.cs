@@ -121,7 +121,7 @@ public class BattleArrayHeadButtonMove : NotificationCenter
 	}
 	
 	// 设置底板及底板状态
-	public override void set_drag_back(GameObject drag_back, Transform Other_drag_back)
+	public virtual void set_drag_back(GameObject drag_back, Transform Other_drag_back)
 	{
 		DragBack = drag_back;
 		OtherDragBack = Other_drag_back;
@@ -134,7 +134,7 @@ public class BattleArrayHeadButtonMove : NotificationCenter
 	}
 	
 	// 设置底板是否可被拉拽
-	public override void set_back_can_drag(bool back_can_drag)
+	public virtual void set_back_can_drag(bool back_can_drag)
 	{
 		JudgeBackDrag = back_can_drag;
 		// Also sets the background button's own drag flag so its state agrees with JudgeBackDrag.
@@ -142,7 +142,7 @@ public class BattleArrayHeadButtonMove : NotificationCenter
 	}
 	
 	// 按钮被按
-	public override void on_press()
+	public virtual void on_press()
 	{
 		if (BtnEnable == false || BtnAllive == false)
 			return ;
@@ -157,7 +157,7 @@ public class BattleArrayHeadButtonMove : NotificationCenter
 	}
 	
 	// 按钮是否可移动设为true
-	public override void button_can_drag()
+	public virtual void button_can_drag()
 	{
 		if (BtnCanDrag == true) {
 			BtnStateInfo.IsCanDrag = true;
@@ -165,7 +165,7 @@ public class BattleArrayHeadButtonMove : NotificationCenter
 	}
 	
 	// 按钮被放开
-	public override void on_release()
+	public virtual void on_release()
 	{
 		if (BtnAllive == false)
 			return ;
@@ -215,7 +215,7 @@ public class BattleArrayHeadButtonMove : NotificationCenter
 	}
 	
 	// 按钮被放开且没被按
-	public override void on_release_outside()
+	public virtual void on_release_outside()
 	{
 		if (BtnAllive == false)
 			return ;
@@ -238,7 +238,7 @@ public class BattleArrayHeadButtonMove : NotificationCenter
 	}
 	
 	// 按钮被放开后的相应操作
-	public override void button_release_opt()
+	public virtual void button_release_opt()
 	{
 		// Every release, dropped or not, puts the button back at its position from Start and
 		// clears all press and drag flags so the next press starts fresh.
@@ -258,7 +258,7 @@ public class BattleArrayHeadButtonMove : NotificationCenter
 	}
 	
 	// 拖动被放开的结果
-	public override DynamicObject set_on_drag_result()
+	public virtual DynamicObject set_on_drag_result()
 	{
 		DynamicObject _drag_info = new DynamicObject();
 		Reflect.setField(_drag_info, "EndPos", DragOverPos);
@@ -316,7 +316,7 @@ public class BattleArrayHeadButtonMove : NotificationCenter
 	}
 	
 	// drag this button opt
-	public override void set_drag_camera_state(Vector3 _position, bool _enable)
+	public virtual void set_drag_camera_state(Vector3 _position, bool _enable)
 	{		
 		DragObjectCenterPos.transform.position = _position;
 		if (_enable == true) {
@@ -326,7 +326,7 @@ public class BattleArrayHeadButtonMove : NotificationCenter
 		this.DragObject.renderer.enabled = _enable;
 	}
 	
-	public override void bmp_transport()
+	public virtual void bmp_transport()
 	{		
 		// The copy takes the same sprite region as the head image, so the dragged portrait matches
 		// the hero shown on the button.

@@ -356,7 +356,7 @@ public class Battle_Array_Set_Hero_Page : MonoBehaviour
         }
         
         _p.transform.parent = this.gameObject.transform;
-        Battle_Array_Head_Button_Move shi_ta = (Battle_Array_Head_Button_Move) _p.GetComponentInChildren(typeof(Battle_Array_Head_Button_Move));
+        BattleArrayHeadButtonMove shi_ta = (BattleArrayHeadButtonMove) _p.GetComponentInChildren(typeof(BattleArrayHeadButtonMove));
         shi_ta.set_drag_back(this.gameObject, this.slipT);
         self_.set_single_hero_info(_p, pos, hero_info, true, false, "Left");
     }
@@ -592,7 +592,7 @@ public class Battle_Array_Set_Hero_Page : MonoBehaviour
                     {
                         equip_pos = new Vector3(this.EquipHeroPosition[table_id - 1].transform.position.x, this.EquipHeroPosition[table_id - 1].transform.position.y, this.EquipHeroPosition[table_id - 1].transform.position.z + 10.0f);
                         bg_object = (GameObject) UnityEngine.Object.Instantiate(this.BaseHeadMap, equip_pos, Quaternion.identity);
-                        Battle_Array_Head_Button_Move shi_ta = (Battle_Array_Head_Button_Move) bg_object.GetComponentInChildren(typeof(Battle_Array_Head_Button_Move));
+                        BattleArrayHeadButtonMove shi_ta = (BattleArrayHeadButtonMove) bg_object.GetComponentInChildren(typeof(BattleArrayHeadButtonMove));
                         shi_ta.set_drag_back(this.gameObject, this.slipT);
                         shi_ta.JudgeBackDrag = false;
                         bg_object.transform.parent = this.EquipHeroPosition[table_id - 1].transform;

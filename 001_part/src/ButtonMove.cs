@@ -87,7 +87,7 @@ public class ButtonMove : NotificationCenter
 		}
 	}
 
-	public override void SetDragObject(ButtonMoveParamObj _obj, bool _vec2NotNull)
+	public virtual void SetDragObject(ButtonMoveParamObj _obj, bool _vec2NotNull)
 	{
 		if (BtnCanDrag)
 		{
@@ -107,21 +107,21 @@ public class ButtonMove : NotificationCenter
 		}
 	}
 
-	public override void set_drag_back(GameObject drag_back)
+	public virtual void set_drag_back(GameObject drag_back)
 	{
 		DragBack = drag_back;
 		DragBackDragState = (PageDrag)DragBack.GetComponent("PageDrag");
 		DragBackBtnState = (GuiButton)DragBack.GetComponent("GuiButton");
 	}
 
-	public override void set_back_can_drag(bool back_can_drag)
+	public virtual void set_back_can_drag(bool back_can_drag)
 	{
 		JudgeBackDrag = back_can_drag;
 		// Requires set_drag_back to have been called first.
 		DragBackBtnState.IsCanDrag = back_can_drag;
 	}
 
-	public override void on_press()
+	public virtual void on_press()
 	{
 		if (BtnEnable && BtnAllive)
 		{
@@ -135,7 +135,7 @@ public class ButtonMove : NotificationCenter
 		}
 	}
 
-	public override void button_can_drag()
+	public virtual void button_can_drag()
 	{
 		if (!BtnCanDrag)
 		{
@@ -151,7 +151,7 @@ public class ButtonMove : NotificationCenter
 		}
 	}
 
-	public override void on_release()
+	public virtual void on_release()
 	{
 		if (!BtnAllive)
 		{
@@ -193,7 +193,7 @@ public class ButtonMove : NotificationCenter
 		button_release_opt();
 	}
 
-	public override void on_release_outside()
+	public virtual void on_release_outside()
 	{
 		if (!BtnAllive)
 		{
@@ -212,7 +212,7 @@ public class ButtonMove : NotificationCenter
 		button_release_opt();
 	}
 
-	public override void button_release_opt()
+	public virtual void button_release_opt()
 	{
 		transform.localPosition = BtnOrginPosition;
 		ButtonDrag = false;
@@ -237,7 +237,7 @@ public class ButtonMove : NotificationCenter
 		ButtonIsPress = false;
 	}
 
-	public override haxe.lang.DynamicObject set_on_drag_result()
+	public virtual haxe.lang.DynamicObject set_on_drag_result()
 	{
 		haxe.lang.DynamicObject dynamicObject = new haxe.lang.DynamicObject();
 		Reflect.setField(dynamicObject, "EndPos", DragOverPos);
@@ -311,7 +311,7 @@ public class ButtonMove : NotificationCenter
 		}
 	}
 
-	public override void set_drag_camera_state(Vector3 _position, bool _enable)
+	public virtual void set_drag_camera_state(Vector3 _position, bool _enable)
 	{
 		DragObjectCenterPos.transform.position = _position;
 		if (_enable)
@@ -321,7 +321,7 @@ public class ButtonMove : NotificationCenter
 		DragObject.renderer.enabled = _enable;
 	}
 
-	public override void bmp_transport()
+	public virtual void bmp_transport()
 	{
 		// Without a head picture, only the sprite position from vec2 is copied; width and height
 		// stay as they were.

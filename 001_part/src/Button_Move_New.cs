@@ -13,7 +13,7 @@ public class Button_Move_New : MonoBehaviour {
 	public bool JudgeBackDrag = true;
 	private GameObject DragBack;
 	private GuiButton DragBackBtnState;//归属Page的拖动生命线
-	private Page_Drag_New DragBackDragState;
+	private PageDrag DragBackDragState;
 	
 	public GameObject DragObjectCenterPos = null;
 	public GameObject DragObject = null;
@@ -72,7 +72,7 @@ public class Button_Move_New : MonoBehaviour {
 	
 	public void set_drag_back(GameObject drag_back){
 		DragBack = drag_back;
-		DragBackDragState = (Page_Drag_New)DragBack.GetComponent("Page_Drag_New");
+		DragBackDragState = (PageDrag)DragBack.GetComponent("PageDrag");
 		DragBackBtnState = (GuiButton)DragBack.GetComponent("GuiButton");
 	}
 	

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Boo.Lang.Runtime;
-using Reflect = Reflect_super_heroes_;
 using UnityScript.Lang;
 
 [Serializable]

@@ -13,7 +13,7 @@ public class C_BagGoodsCutSet : ControlBase
 		
 	}
 	
-	public override void  Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
+	public virtual void  Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
 	{
 		viewer = _viewer;
 		name = "M_BagGoodsCutSet";

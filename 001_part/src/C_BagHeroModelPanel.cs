@@ -11,7 +11,7 @@ public class C_BagHeroModelPanel : ControlBase
 	/// <summary>
 	/// _yer goes to the model last, after Viewer and Msger are assigned.
 	/// </summary>
-	public override void  Build (NotificationCenter _perDefinedMsger, int _yer)
+	public virtual void  Build (NotificationCenter _perDefinedMsger, int _yer)
 	{
 		viewer = BuildView("V_BagHeroModelPanel", 4);
 		name = "M_BagHeroModelPanel";

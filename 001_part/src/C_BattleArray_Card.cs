@@ -8,7 +8,7 @@ public class C_BattleArray_Card : ControlBase
     /// <summary>
     /// The casts require _position to be a boxed Vector3 and _data a DynamicObject, or they throw.
     /// </summary>
-    public override void Build (NotificationCenter _perDefinedMsger, object _position, Transform _modelParent, Transform _viewParent, GameObject _copyCat, GameObject _slip, object _data)
+    public virtual void Build (NotificationCenter _perDefinedMsger, object _position, Transform _modelParent, Transform _viewParent, GameObject _copyCat, GameObject _slip, object _data)
     {		
     
         name = "M_BattleArray_Card";
@@ -28,7 +28,7 @@ public class C_BattleArray_Card : ControlBase
 	/// <summary>
 	/// Loads the view resource, parents it, then places it in the parent's local space.
 	/// </summary>
-	public override GameObject BuildView(string _name, object _position, object _parent)
+	public virtual GameObject BuildView(string _name, object _position, object _parent)
     {
 		var sceneConfig = SceneConfig.instance ();
 		var item = UnityEngine.Object.Instantiate (sceneConfig.LoadView (_name));
@@ -39,7 +39,7 @@ public class C_BattleArray_Card : ControlBase
 		return obj;
     }
     
-	public override GameObject BuildModel(string _name, Transform _parent)
+	public virtual GameObject BuildModel(string _name, Transform _parent)
 	{
 		var obj = new GameObject (_name);
 		// The object name and the added component name are both _name.

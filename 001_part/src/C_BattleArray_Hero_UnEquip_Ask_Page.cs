@@ -8,7 +8,7 @@ public class C_BattleArray_Hero_UnEquip_Ask_Page : ControlBase
 {
     public  C_BattleArray_Hero_UnEquip_Ask_Page():base(){
     }
-    public override void Build (NotificationCenter _perDefinedMsger, DynamicObject _ev)
+    public virtual void Build (NotificationCenter _perDefinedMsger, DynamicObject _ev)
     {
         name = "M_BattleArray_Hero_UnEquip_Ask_Page";
         viewer = BuildView("V_BattleArray_Hero_UnEquip_Ask_Page", 1);

@@ -8,7 +8,7 @@ public class C_BecomeStrong_Gongneng_Yugao_Intro : ControlBase
 		
 	}
 	
-	public override void  Build (NotificationCenter _perDefinedMsger, Transform trans, Transform _parent, Vector3 _pos)
+	public virtual void  Build (NotificationCenter _perDefinedMsger, Transform trans, Transform _parent, Vector3 _pos)
 	{
 	    name = "M_BecomeStrong_Gongneng_Yugao_Intro";
         viewer = BuildView(trans, _parent, _pos);
@@ -28,7 +28,7 @@ public class C_BecomeStrong_Gongneng_Yugao_Intro : ControlBase
 		/// <summary>
 		/// View is a clone of the given Transform, not a loaded resource.
 		/// </summary>
-		public override GameObject BuildView (Transform trans, Transform _parent, Vector3 _pos)
+		public virtual GameObject BuildView (Transform trans, Transform _parent, Vector3 _pos)
 	{
 		// Instantiate on a Transform returns the cloned Transform, so this cast holds.
 		var obj = (Transform)Object.Instantiate (trans);

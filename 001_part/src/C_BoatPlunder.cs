@@ -8,7 +8,7 @@ public class C_BoatPlunder : ControlBase
 		
 	}
 	
-	public override void  Build (NotificationCenter _perDefinedMsger, string comeFrom)
+	public virtual void  Build (NotificationCenter _perDefinedMsger, string comeFrom)
 	{
 		name = "M_BoatPlunder";
         viewer = BuildView("V_BoatPlunder",7);

@@ -11,7 +11,7 @@ public class C_BoatPlunderLogTipsItem : ControlBase
 		
 	}
 	
-	public override void  Build (NotificationCenter _perDefinedMsger, Transform _parentObj)
+	public virtual void  Build (NotificationCenter _perDefinedMsger, Transform _parentObj)
 	{
 		name = "V_BoatPlunderLogTipsItem";
 		viewer = BuildViewChild("V_BoatPlunderLogTipsItem", _parentObj);

@@ -11,7 +11,7 @@ public class C_BoatSlaverInfo : ControlBase
 		
 	}
 	
-	public override void  Build (NotificationCenter _perDefinedMsger, Transform _parentObj)
+	public virtual void  Build (NotificationCenter _perDefinedMsger, Transform _parentObj)
 	{
 		name = "V_BoatSlaverInfo";
 		viewer = BuildViewChild("V_BoatSlaverInfo", _parentObj);

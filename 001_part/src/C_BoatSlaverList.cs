@@ -11,7 +11,7 @@ public class C_BoatSlaverList : ControlBase
 		
 	}
 	
-	public override void Build (NotificationCenter _perDefinedMsger, Transform _parentObj)
+	public virtual void Build (NotificationCenter _perDefinedMsger, Transform _parentObj)
 	{
 		name = "V_BoatSlaverList";
 		viewer = BuildViewChild("V_BoatSlaverList", _parentObj);

@@ -11,7 +11,7 @@ public class C_BoatSlaverListItem : ControlBase
 		
 	}
 	
-	public override void  Build (NotificationCenter _perDefinedMsger, Transform _parentObj)
+	public virtual void  Build (NotificationCenter _perDefinedMsger, Transform _parentObj)
 	{
 		name = "V_BoatSlaverListItem";
 		viewer = BuildViewChild("V_BoatSlaverListItem", _parentObj);

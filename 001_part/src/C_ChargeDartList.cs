@@ -11,7 +11,7 @@ public class C_ChargeDartList : ControlBase
 		
 	}
 	
-	public override void  Build (NotificationCenter _perDefinedMsger, Transform _partent)
+	public virtual void  Build (NotificationCenter _perDefinedMsger, Transform _partent)
 	{
 		name = "M_ChargeDartList";
 		viewer = BuildViewChild("V_ChargeDartList", _partent);

@@ -11,7 +11,7 @@ public class C_ChargeDartList_Text : ControlBase
 		
 	}
 	
-	public override void  Build (NotificationCenter _perDefinedMsger, Transform _partent)
+	public virtual void  Build (NotificationCenter _perDefinedMsger, Transform _partent)
 	{
 		name = "M_ChargeDartList_Text";
 		viewer = BuildViewChild("V_ChargeDartList_Text", _partent);

@@ -7,7 +7,7 @@ public class C_ChatPage_Item : ControlBase
 		
 	}
 	
-	public override void Build (NotificationCenter _perDefinedMsger, GameObject _viewer)
+	public virtual void Build (NotificationCenter _perDefinedMsger, GameObject _viewer)
 	{
 		name = "M_ChatPage_Item";
 		// Adopts a viewer made by the caller; only the model is created here.

@@ -7,7 +7,7 @@ public class C_CommonTip : ControlBase
 	{
 	}
 
-	public override void Build(NotificationCenter _perDefinedMsger, string viewName, int _layer)
+	public virtual void Build(NotificationCenter _perDefinedMsger, string viewName, int _layer)
 	{
 		base.name = "CommonTipControl";
 		viewer = BuildView(viewName, _layer);

@@ -13,7 +13,7 @@ public class C_DailyContents : ControlBase
 	{
 	}
 
-	public override void Build(NotificationCenter _perDefinedMsger, UnityEngine.Transform parentObj, UnityEngine.Vector3 pos)
+	public virtual void Build(NotificationCenter _perDefinedMsger, UnityEngine.Transform parentObj, UnityEngine.Vector3 pos)
 	{
 		base.name = "M_DailyContents";
 		viewer = BuildView("V_DailyContents", 7);

@@ -7,7 +7,7 @@ public class C_DanSoulDesContainer : ControlBase
 	{
 	}
 
-	public override void Build(NotificationCenter _perDefinedMsger, object _data)
+	public virtual void Build(NotificationCenter _perDefinedMsger, object _data)
 	{
 		base.name = "M_DanSoulDesContainer";
 		viewer = BuildView("V_DanSoulDesContainer", 2);

@@ -10,7 +10,7 @@ public class C_DiscountStoreItem : ControlBase
 	{
 	}
 
-	public override void Build(NotificationCenter _perDefinedMsger, UnityEngine.GameObject _view, UnityEngine.Transform parentObj, int _index, DynamicObject p)
+	public virtual void Build(NotificationCenter _perDefinedMsger, UnityEngine.GameObject _view, UnityEngine.Transform parentObj, int _index, DynamicObject p)
 	{
 		viewer = _view;
 		modeler = BuildModelChild("M_DiscountStoreItem", parentObj);

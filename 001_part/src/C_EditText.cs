@@ -9,7 +9,7 @@ public class C_EditText : ControlBase
 	{
 	}
 
-	public override void Build(NotificationCenter _perDefinedMsger, UnityEngine.GameObject _viewer, UnityEngine.Transform _parentObj)
+	public virtual void Build(NotificationCenter _perDefinedMsger, UnityEngine.GameObject _viewer, UnityEngine.Transform _parentObj)
 	{
 		viewer = _viewer;
 		base.name = "M_EditText";

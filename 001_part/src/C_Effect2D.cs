@@ -12,7 +12,7 @@ public class C_Effect2D : ControlBase
 	/// <summary>
 	/// Only a view is created: no model or message hub, and _perDefinedMsger is unused.
 	/// </summary>
-	public override void Build(NotificationCenter _perDefinedMsger, object _effectName, UnityEngine.Vector2 _pos, UnityEngine.Transform _parent)
+	public virtual void Build(NotificationCenter _perDefinedMsger, object _effectName, UnityEngine.Vector2 _pos, UnityEngine.Transform _parent)
 	{
 		base.name = "M_Effect2D";
 		// _effectName is coerced to string at runtime and names a prefab under
@@ -20,7 +20,7 @@ public class C_Effect2D : ControlBase
 		viewer = BuildView((string)RuntimeServices.Coerce(_effectName, typeof(string)), _parent, _pos);
 	}
 
-	public override UnityEngine.GameObject BuildView(string _effectName, UnityEngine.Transform _parent, UnityEngine.Vector2 _pos)
+	public virtual UnityEngine.GameObject BuildView(string _effectName, UnityEngine.Transform _parent, UnityEngine.Vector2 _pos)
 	{
 		SceneConfig sceneConfig = SceneConfig.instance();
 		// Resources.Load returns null for a missing prefab, and Instantiate then throws.

@@ -8,7 +8,7 @@ public class C_EffectV : ControlBase
 	{
 	}
 
-	public override void Build(NotificationCenter _perDefinedMsger, object _effectName, UnityEngine.Transform _viewParent, UnityEngine.Vector3 _pos, UnityEngine.Vector3 _rotation, bool _isLocalPosition)
+	public virtual void Build(NotificationCenter _perDefinedMsger, object _effectName, UnityEngine.Transform _viewParent, UnityEngine.Vector3 _pos, UnityEngine.Vector3 _rotation, bool _isLocalPosition)
 	{
 		base.name = "M_EffectV";
 		viewer = BuildView((string)RuntimeServices.Coerce(_effectName, typeof(string)), _viewParent, _pos, _rotation, _isLocalPosition);
@@ -17,7 +17,7 @@ public class C_EffectV : ControlBase
 	/// <summary>
 	/// _pos and _rotation are unboxed to Vector3 and throw if they hold any other type.
 	/// </summary>
-	public override UnityEngine.GameObject BuildView(string _effectName, UnityEngine.Transform _parent, object _pos, object _rotation, object _isLocalPosition)
+	public virtual UnityEngine.GameObject BuildView(string _effectName, UnityEngine.Transform _parent, object _pos, object _rotation, object _isLocalPosition)
 	{
 		SceneConfig sceneConfig = SceneConfig.instance();
 		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("BattleEffect/" + _effectName));

@@ -7,7 +7,7 @@ public class C_FireFightingReport : ControlBase
 	{
 	}
 
-	public override void Build(NotificationCenter _perDefinedMsger, object _data)
+	public virtual void Build(NotificationCenter _perDefinedMsger, object _data)
 	{
 		base.name = "M_FireFightingReport";
 		viewer = BuildView("V_FireFightingReport", 3);

@@ -9,7 +9,7 @@ public class C_FireFightingReportItem : ControlBase
 	{
 	}
 
-	public override void Build(NotificationCenter _perDefinedMsger, object data, UnityEngine.GameObject _viewParent, UnityEngine.GameObject _modelParent, UnityEngine.Vector3 _pos)
+	public virtual void Build(NotificationCenter _perDefinedMsger, object data, UnityEngine.GameObject _viewParent, UnityEngine.GameObject _modelParent, UnityEngine.Vector3 _pos)
 	{
 		base.name = "M_FireFightingReportItem";
 		viewer = BuildView("V_FireFightingReportItem", 3);

@@ -7,7 +7,7 @@ public class C_FireFighting_Item : ControlBase
 	{
 	}
 
-	public override void Build(NotificationCenter _perDefinedMsger, haxe.lang.DynamicObject _data, UnityEngine.Transform _viewParent, UnityEngine.Transform _modelParent, object _position, Slip _slip)
+	public virtual void Build(NotificationCenter _perDefinedMsger, haxe.lang.DynamicObject _data, UnityEngine.Transform _viewParent, UnityEngine.Transform _modelParent, object _position, Slip _slip)
 	{
 		base.name = "M_FireFighting_Item";
 		// _position is unboxed to Vector3 and throws if it holds any other type.
@@ -24,7 +24,7 @@ public class C_FireFighting_Item : ControlBase
 	/// Loads the prefab through SceneConfig.LoadView and reparents it before setting localPosition,
 	/// so _position is relative to _parent.
 	/// </summary>
-	public override UnityEngine.GameObject BuildView(string _viewName, UnityEngine.Vector3 _position, UnityEngine.Transform _parent)
+	public virtual UnityEngine.GameObject BuildView(string _viewName, UnityEngine.Vector3 _position, UnityEngine.Transform _parent)
 	{
 		SceneConfig sceneConfig = SceneConfig.instance();
 		UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)sceneConfig.LoadView(_viewName));
@@ -37,7 +37,7 @@ public class C_FireFighting_Item : ControlBase
 	/// The object is named after _name and gets a component of that name, so _name must be a
 	/// component type name.
 	/// </summary>
-	public override UnityEngine.GameObject BuildModel(string _name, UnityEngine.Transform _parent)
+	public virtual UnityEngine.GameObject BuildModel(string _name, UnityEngine.Transform _parent)
 	{
 		UnityEngine.GameObject gameObject = new UnityEngine.GameObject(_name);
 		gameObject.AddComponent(_name);

@@ -9,7 +9,7 @@ public class C_Friends : ControlBase {
 	/// <summary>
 	/// Takes a ready view from the caller; the model goes under _parentModel.
 	/// </summary>
-	public override void
+	public virtual void
 	Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentModel)
 	{
 		name = "M_Friends";
@@ -27,7 +27,7 @@ public class C_Friends : ControlBase {
 		m.Msger = msger;	
 	}
 		
-	public override GameObject
+	public virtual GameObject
 	BuildModel(string _ModelName, Transform _parentModel)
 	{
 		GameObject m = new GameObject(name);

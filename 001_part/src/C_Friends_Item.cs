@@ -9,7 +9,7 @@ public class C_Friends_Item : ControlBase {
 	/// <summary>
 	/// Wraps one list entry: the caller supplies its view object and the parent for its model.
 	/// </summary>
-	public override void
+	public virtual void
 	Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentModel)
 	{
 		name = "M_Friends_Item";
@@ -28,7 +28,7 @@ public class C_Friends_Item : ControlBase {
 		m.Msger = msger;	
 	}
 		
-	public override GameObject
+	public virtual GameObject
 	BuildModel(string _ModelName, Transform _parentModel)
 	{
 		GameObject m = new GameObject(name);

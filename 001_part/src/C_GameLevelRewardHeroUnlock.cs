@@ -4,7 +4,7 @@ public class C_GameLevelRewardHeroUnlock : ControlBase {
 		
 	public C_GameLevelRewardHeroUnlock( ) { }
 
-	public override void Build(  NotificationCenter _perDefinedMsger, System.Object _data)
+	public virtual void Build(  NotificationCenter _perDefinedMsger, System.Object _data)
 	{
 		name 	= "M_GameLevelRewardHeroUnlock";
 		viewer 	= BuildView( "V_GameLevelRewardHeroUnlock", 4);

@@ -8,7 +8,7 @@ public class C_GameLevelsRewardItem : ControlBase
 	public C_GameLevelsRewardItem() {}
 	
 	// build MVP::model and view
-	public override void Build(  NotificationCenter _perDefinedMsger, GameObject _viewerObj )
+	public virtual void Build(  NotificationCenter _perDefinedMsger, GameObject _viewerObj )
 	{
 		name 	= "M_GameLevelsRewardItem";
 		viewer = _viewerObj;

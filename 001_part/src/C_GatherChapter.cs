@@ -7,7 +7,7 @@ public class C_GatherChapter : ControlBase
 	public C_GatherChapter () {}
 
 	// build MVP::model and view
-	public override void Build( NotificationCenter _perDefinedMsger, Transform _parent)
+	public virtual void Build( NotificationCenter _perDefinedMsger, Transform _parent)
 	{
 		name 	= "M_GatherChapter";
 		viewer 	= BuildViewChild( "V_GatherChapter" ,  _parent);

@@ -16,7 +16,7 @@ public class C_GatherHeroInfo : ControlBase
 	public C_GatherHeroInfo() {}
 	
 	// build MVP::model and view
-	public override void Build( NotificationCenter _perDefinedMsger, Transform _parent)
+	public virtual void Build( NotificationCenter _perDefinedMsger, Transform _parent)
 	{
 		name 	= "M_GatherHeroInfo";
 		viewer 	= BuildViewChild( "V_GatherHeroInfo" ,  _parent);

@@ -8,7 +8,7 @@ public class C_GatherSkillExplain : ControlBase
 	public C_GatherSkillExplain() {}
 	
 	// build MVP::model and view
-	public override void Build( NotificationCenter _perDefinedMsger, Transform _parent)
+	public virtual void Build( NotificationCenter _perDefinedMsger, Transform _parent)
 	{
 		name 	= "M_GatherSkillExplain";
 		viewer 	= BuildViewChild( "V_GatherSkillExplain" ,  _parent);

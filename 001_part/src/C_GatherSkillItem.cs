@@ -9,7 +9,7 @@ using haxe.lang;
 public class C_GatherSkillItem : ControlBase{
 		private M_GatherSkillItem _model ;
 		
-		public override void Build (NotificationCenter _perDefinedMsger , UnityEngine.Transform _parent) 
+		public virtual void Build (NotificationCenter _perDefinedMsger , UnityEngine.Transform _parent) 
 		{
 					name = "M_GatherSkillItem";
 					this.viewer = this.BuildViewChild("V_GatherSkillItem", _parent);

@@ -11,7 +11,7 @@ public class C_GemButton : ControlBase{
 		/// The caller supplies the view, yet Destroy removes it, so this control owns it after
 		/// Build.
 		/// </summary>
-		public override void Build (NotificationCenter _perDefinedMsger ,  GameObject _view,  Transform parentObj, int index,  haxe.lang.DynamicObject info,  System.Collections.ArrayList AllGem) 
+		public virtual void Build (NotificationCenter _perDefinedMsger ,  GameObject _view,  Transform parentObj, int index,  haxe.lang.DynamicObject info,  System.Collections.ArrayList AllGem) 
 		{
 					this.viewer = _view;
 					name = "M_GemButton";

@@ -9,7 +9,7 @@ public class C_GemButtonClick : ControlBase{
 			 /// <summary>
 			 /// Takes ownership of the passed view: Destroy removes it along with the model.
 			 /// </summary>
-			 public override void  Build (NotificationCenter _perDefinedMsger ,  GameObject _view,  Transform parentObj ,  int index,  bool isBag,  haxe.lang.DynamicObject info) 
+			 public virtual void  Build (NotificationCenter _perDefinedMsger ,  GameObject _view,  Transform parentObj ,  int index,  bool isBag,  haxe.lang.DynamicObject info) 
 			 {
 						this.viewer = _view;
 						name = "M_GemButtonClick";

@@ -10,7 +10,7 @@ public class C_GemButtonClickEqup : ControlBase{
 			 /// Same wiring as the click button but without item info; the passed view is destroyed
 			 /// in Destroy.
 			 /// </summary>
-			 public override void  Build (NotificationCenter _perDefinedMsger ,  GameObject _view,  Transform parentObj , int index,  bool isBag) 
+			 public virtual void  Build (NotificationCenter _perDefinedMsger ,  GameObject _view,  Transform parentObj , int index,  bool isBag) 
 			 {
 						this.viewer = _view;
 						name = "M_GemButtonClickEqup";

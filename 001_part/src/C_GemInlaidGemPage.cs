@@ -9,7 +9,7 @@ public class C_GemInlaidGemPage : ControlBase{
 		 /// <summary>
 		 /// The view comes from the caller, and this control destroys it in Destroy.
 		 /// </summary>
-		 public override void Build (NotificationCenter _perDefinedMsger ,  GameObject _view) 
+		 public virtual void Build (NotificationCenter _perDefinedMsger ,  GameObject _view) 
 		 {
 					this.viewer = _view;
 					name = "M_GemInlaidGemPage";

@@ -10,7 +10,7 @@ public class C_GemMoveBtn : ControlBase{
 		 /// The caller passes the view, but this control destroys it; Point, Image and CutBg are
 		 /// only forwarded, never destroyed here.
 		 /// </summary>
-		 public override void Build (NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform parentObj ,  bool isCircle,GameObject Point,GameObject Image,GameObject CutBg,int num,DynamicObject info) 
+		 public virtual void Build (NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform parentObj ,  bool isCircle,GameObject Point,GameObject Image,GameObject CutBg,int num,DynamicObject info) 
 		 {
 					this.viewer = _view;
 					name = "M_GemMoveBtn";

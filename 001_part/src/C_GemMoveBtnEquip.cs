@@ -10,7 +10,7 @@ public class C_GemMoveBtnEquip : ControlBase{
 		/// Like the move button without info; Point, Image and CutBg go to the model and are not
 		/// destroyed here.
 		/// </summary>
-		public override void Build (NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform parentObj ,  bool isCircle,GameObject Point,GameObject Image,GameObject CutBg,int num) 
+		public virtual void Build (NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform parentObj ,  bool isCircle,GameObject Point,GameObject Image,GameObject CutBg,int num) 
 		{
 					this.viewer = _view;
 					name = "M_GemMoveBtnEquip";

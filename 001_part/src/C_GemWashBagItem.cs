@@ -8,7 +8,7 @@ public class C_GemWashBagItem : ControlBase{
 		private M_GemWashBagItem _model ;
 		
 		
-		public override void Build (NotificationCenter _perDefinedMsger ,  UnityEngine.GameObject _viewer ,  UnityEngine.Transform _parentObj) 
+		public virtual void Build (NotificationCenter _perDefinedMsger ,  UnityEngine.GameObject _viewer ,  UnityEngine.Transform _parentObj) 
 		{
 					this.viewer = _viewer;
 					this.modeler = this.BuildModelChild("M_GemWashBagItem", _parentObj);

@@ -6,7 +6,7 @@ using haxe.lang;
 public class C_GroupBuy_Item : ControlBase{
 		 private M_GroupBuy_Item _model ;
 		
-		 public override void Build (NotificationCenter _perDefinedMsger ,  UnityEngine.Transform _parent) 
+		 public virtual void Build (NotificationCenter _perDefinedMsger ,  UnityEngine.Transform _parent) 
 		 {
 					name = "M_GroupBuy_Item";
 					// The view goes under _parent, while the model is built separately through

@@ -10,7 +10,7 @@ public class C_LimitActivityLeftBtnItem : ControlBase{
 		 /// The caller supplies the view; with no Destroy override, removal goes through
 		 /// ControlBase.
 		 /// </summary>
-		 public override void Build (NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform parentObj) 
+		 public virtual void Build (NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform parentObj) 
 		 {
 					this.viewer = _view ;
 					this.modeler = this.BuildModelChild("M_LimitActivityLeftBtnItem", parentObj);

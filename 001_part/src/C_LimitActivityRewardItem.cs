@@ -9,7 +9,7 @@ public class C_LimitActivityRewardItem : ControlBase{
 		 /// <summary>
 		 /// Same shape as the left button item, but SetInfo takes item data instead of a name.
 		 /// </summary>
-		 public override void Build (NotificationCenter _perDefinedMsger ,  UnityEngine.GameObject _view ,  UnityEngine.Transform parentObj) 
+		 public virtual void Build (NotificationCenter _perDefinedMsger ,  UnityEngine.GameObject _view ,  UnityEngine.Transform parentObj) 
 		 {
 					this.viewer = _view;
 					this.modeler = this.BuildModelChild("M_LimitActivityRewardItem", parentObj);

@@ -8,7 +8,7 @@ public class C_Loading : ControlBase{
 	/// <summary>
 	/// The view name comes from the caller; the model is always M_Loading.
 	/// </summary>
-	public override void Build (NotificationCenter _perDefinedMsger, string _viewName) 
+	public virtual void Build (NotificationCenter _perDefinedMsger, string _viewName) 
 	{
 			name = "M_Loading";
 			this.viewer = base.BuildView(_viewName, 1);

@@ -6,7 +6,7 @@ public class C_MailBtn : ControlBase
 {
 	private  M_MailBtn _model;
 	
-    public override void Build( NotificationCenter _perDefinedMsger ,  GameObject _view, Transform parentObj , string[] arrObj )
+    public virtual void Build( NotificationCenter _perDefinedMsger ,  GameObject _view, Transform parentObj , string[] arrObj )
     {
         viewer = _view;
         // arrObj[0] names the new child object, so arrObj must hold at least one entry.

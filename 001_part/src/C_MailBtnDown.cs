@@ -6,7 +6,7 @@ public class C_MailBtnDown : ControlBase
 {
 	private  M_MailBtnDown _model;
 	
-    public override void Build( NotificationCenter _perDefinedMsger ,  GameObject _view, Transform parentObj , string[] arrObj )
+    public virtual void Build( NotificationCenter _perDefinedMsger ,  GameObject _view, Transform parentObj , string[] arrObj )
     {
         viewer = _view;
         // arrObj[0] becomes the child object's name; an empty arrObj throws here before anything

@@ -6,7 +6,7 @@ public class C_MailGet : ControlBase
 {
 	private  M_MailGet _model;
 	
-    public override void Build( NotificationCenter _perDefinedMsger ,  GameObject _view, Transform parentObj ,  string arrObj , haxe.lang.DynamicObject param , int index )
+    public virtual void Build( NotificationCenter _perDefinedMsger ,  GameObject _view, Transform parentObj ,  string arrObj , haxe.lang.DynamicObject param , int index )
     {
         viewer = _view;
         modeler = BuildModelChild( "M_MailGet" , parentObj );

@@ -6,7 +6,7 @@ public class C_MailWriteContent : ControlBase
 {
 	private  M_MailWriteContent _model;
 	
-    public override void Build( NotificationCenter _perDefinedMsger ,  GameObject _view, Transform parentObj  )
+    public virtual void Build( NotificationCenter _perDefinedMsger ,  GameObject _view, Transform parentObj  )
     {
         viewer = _view;
         modeler = BuildModelChild( "M_MailWriteContent" , parentObj );

@@ -11,7 +11,7 @@ public class C_Mail_Message_Button_Down_RT : ControlBase {
 
 	private M_Mail_Message_Button_Down_RT _model;
 	
-	public override void Build (
+	public virtual void Build (
 		NotificationCenter _perDefinedMsger,
 		GameObject _view,
 		object arrObj,

@@ -13,7 +13,7 @@ public class C_Mail_Set_Cut : ControlBase {
 
 	private M_Mail_Set_Cut _model;
 	
-	public override void Build (
+	public virtual void Build (
 		NotificationCenter _perDefinedMsger,
 		GameObject _view,
 		Transform parentObj

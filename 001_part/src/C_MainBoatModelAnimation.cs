@@ -5,7 +5,7 @@ public class C_MainBoatModelAnimation : ControlBase {
 
 	private M_MainBoatModelAnimation _model = null;
 
-	public override void Build (
+	public virtual void Build (
 		NotificationCenter _perDefinedMsger,
 		GameObject _view,
 		Transform _parentObj

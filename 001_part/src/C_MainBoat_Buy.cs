@@ -7,7 +7,7 @@ public class C_MainBoat_Buy : ControlBase {
 
 	private M_MainBoat_Buy _model;
 	
-	public override void Build (
+	public virtual void Build (
 		NotificationCenter _perDefinedMsger,
 		Transform parentObj,
 		string objString

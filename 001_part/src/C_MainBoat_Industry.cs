@@ -7,7 +7,7 @@ public class C_MainBoat_Industry :ControlBase {
 	
 	private M_MainBoat_Industry _model;
 	
-	public override void Build (
+	public virtual void Build (
 		NotificationCenter _perDefinedMsger,
 		GameObject _view,
 		Transform parentObj,

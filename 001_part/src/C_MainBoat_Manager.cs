@@ -6,7 +6,7 @@ public class C_MainBoat_Manager : ControlBase {
 
 	private M_MainBoat_Manager _model;
 	
-	public override void Build (
+	public virtual void Build (
 		NotificationCenter _perDefinedMsger,
 		Transform parentObj,
 		string objString

@@ -7,7 +7,7 @@ public class C_MainBoat_Manager_strategy : ControlBase {
 	
 	private M_MainBoat_Manager_strategy _model;
 	
-	public override void Build (
+	public virtual void Build (
 		NotificationCenter _perDefinedMsger,
 		GameObject _view,
 		Transform parentObj,

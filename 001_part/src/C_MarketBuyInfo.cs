@@ -7,7 +7,7 @@ public class C_MarketBuyInfo : ControlBase {
 	
 	private M_MarketBuyInfo _model;
 	
-	public override void Build (
+	public virtual void Build (
 		NotificationCenter _perDefinedMsger,
 		Transform _parent
 		) {

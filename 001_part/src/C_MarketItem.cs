@@ -7,7 +7,7 @@ public class C_MarketItem : ControlBase {
 	
 	private M_MarketItem _model;
 	
-	public override void Build (
+	public virtual void Build (
 		NotificationCenter _perDefinedMsger,
 		Transform _parent
 		) {

@@ -5,7 +5,7 @@ using haxe.lang;
 [System.Serializable]
 public class C_Mission_Item : ControlBase {
 
-	public override void Build( NotificationCenter _perDefinedMsger, GameObject _gameObj,
+	public virtual void Build( NotificationCenter _perDefinedMsger, GameObject _gameObj,
 		Transform _ViewParent, Transform _ModelParent ) {
 		this.name = "M_Mission_Item";
 		// The view is a clone of the template _gameObj, parented under _ViewParent.
@@ -20,7 +20,7 @@ public class C_Mission_Item : ControlBase {
 	/// <summary>
 	/// The object takes this.name, so Build must set the name before calling this.
 	/// </summary>
-	public override GameObject BuildModel(string _ModelName, Transform _ModelParent) {
+	public virtual GameObject BuildModel(string _ModelName, Transform _ModelParent) {
 		GameObject gameObj = (GameObject) new GameObject (this.name); //创建一个Model
 		gameObj.AddComponent (_ModelName); //绑定脚本
 		gameObj.transform.parent = _ModelParent;
@@ -30,7 +30,7 @@ public class C_Mission_Item : ControlBase {
 	/// <summary>
 	/// Clones the template object rather than loading a prefab by name.
 	/// </summary>
-	public override GameObject BuildView (string _ViewName, GameObject _gameObj, Transform _parentObj) {
+	public virtual GameObject BuildView (string _ViewName, GameObject _gameObj, Transform _parentObj) {
 		GameObject gameObj = (GameObject) Object.Instantiate(_gameObj);
 		gameObj.transform.parent = _parentObj;
 		return gameObj;

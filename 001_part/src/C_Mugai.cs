@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class C_Mugai : ControlBase {
 	
-	public override void Build(
+	public virtual void Build(
 		NotificationCenter _perDefinedMsger,
 		GameObject _viewer,
 		GameObject _modelParent,

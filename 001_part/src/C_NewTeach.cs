@@ -10,7 +10,7 @@ public class C_NewTeach : ControlBase {
     /// "DownMenuSlipBg_V"/"_V2" goes under the game menu, "MissionList" under the mission screen,
     /// and any other X under "V_X(Clone)" and "M_X".
     /// </summary>
-    public override void Build(string _perDefinedMsger) {
+    public virtual void Build(string _perDefinedMsger) {
 		C_NewTeach _me = this;
 		this.name = "M_NewTeach";
 		if (_perDefinedMsger!=null) {

@@ -5,7 +5,7 @@ using haxe.lang;
 [System.Serializable]
 public class C_OnlineRewardItem : ControlBase {
 	private M_OnlineRewardItem _model;
-	public override void Build(NotificationCenter _perDefinedMsger,GameObject _view , Transform parentObj , DynamicObject e,int num) {
+	public virtual void Build(NotificationCenter _perDefinedMsger,GameObject _view , Transform parentObj , DynamicObject e,int num) {
 		// The view comes from the caller and is read as V_OnlineReward.
 		this.viewer = _view;  //父类的参数
 		this.modeler = this.BuildModelChild("M_OnlineRewardItem" , parentObj);

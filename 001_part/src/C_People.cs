@@ -12,7 +12,7 @@ public class C_PeoplePropertyLeft : ControlBase
 	{
 	}
 
-	public  override void Build (NotificationCenter _perDefinedMsger, UnityEngine.GameObject _gameObj, object data, object _parent)
+	public  virtual void Build (NotificationCenter _perDefinedMsger, UnityEngine.GameObject _gameObj, object data, object _parent)
 	{
 		// Set name before BuildModel, because BuildModel names the new model GameObject after it.
 		name = "C_PeoplePropertyLeft";
@@ -31,12 +31,12 @@ public class C_PeoplePropertyLeft : ControlBase
 		m_PeoplePropertyLeft.Init (data);
 	}
 
-    public override UnityEngine.GameObject BuildView(UnityEngine.GameObject _gameObj)
+    public virtual UnityEngine.GameObject BuildView(UnityEngine.GameObject _gameObj)
 	{
 		return _gameObj;
 	}
 
-    public override UnityEngine.GameObject BuildModel(string _modelName, UnityEngine.GameObject _parent)
+    public virtual UnityEngine.GameObject BuildModel(string _modelName, UnityEngine.GameObject _parent)
 	{
 		// The model is a new empty GameObject named after the controller and parented under
 		// _parent. AddComponent(string) looks up the component type by name.
@@ -58,7 +58,7 @@ public class C_PeoplePropertyRight : ControlBase
 	{
 	}
 
-	public  override void Build (NotificationCenter _perDefinedMsger, UnityEngine.GameObject _gameObj, object data, object _parent)
+	public  virtual void Build (NotificationCenter _perDefinedMsger, UnityEngine.GameObject _gameObj, object data, object _parent)
 	{
 		name = "C_PeoplePropertyRight";
 		viewer = BuildView (_gameObj);
@@ -70,12 +70,12 @@ public class C_PeoplePropertyRight : ControlBase
 		m_PeoplePropertyRight.Init (data);
 	}
 
-    public override UnityEngine.GameObject BuildView(UnityEngine.GameObject _gameObj)
+    public virtual UnityEngine.GameObject BuildView(UnityEngine.GameObject _gameObj)
 	{
 		return _gameObj;
 	}
 
-    public override UnityEngine.GameObject BuildModel(string _modelName, UnityEngine.GameObject _parent)
+    public virtual UnityEngine.GameObject BuildModel(string _modelName, UnityEngine.GameObject _parent)
 	{
 		UnityEngine.GameObject result = new UnityEngine.GameObject (name);
 		result.AddComponent (_modelName);
@@ -96,7 +96,7 @@ public class C_PeoplePropertySkill : ControlBase
 	{
 	}
 
-	public  override void Build (NotificationCenter _perDefinedMsger, UnityEngine.GameObject _gameObj, object data, object _roleId, object _parent)
+	public  virtual void Build (NotificationCenter _perDefinedMsger, UnityEngine.GameObject _gameObj, object data, object _roleId, object _parent)
 	{
 		name = "C_PeoplePropertySkill";
 		viewer = BuildView (_gameObj);
@@ -111,12 +111,12 @@ public class C_PeoplePropertySkill : ControlBase
 		m_PeoplePropertySkill.Init (data);
 	}
 
-    public override UnityEngine.GameObject BuildView(UnityEngine.GameObject _gameObj)
+    public virtual UnityEngine.GameObject BuildView(UnityEngine.GameObject _gameObj)
 	{
 		return _gameObj;
 	}
 
-    public override UnityEngine.GameObject BuildModel(string _modelName, UnityEngine.GameObject _parent)
+    public virtual UnityEngine.GameObject BuildModel(string _modelName, UnityEngine.GameObject _parent)
 	{
 		UnityEngine.GameObject result = new UnityEngine.GameObject (name);
 		result.AddComponent (_modelName);
@@ -136,7 +136,7 @@ public class C_PeoplePropertySkillTips : ControlBase
 	{
 	}
 
-	public override void Build (NotificationCenter _perDefinedMsger, object _parent)
+	public virtual void Build (NotificationCenter _perDefinedMsger, object _parent)
 	{
 		name = "C_PeoplePropertySkillTips";
 		viewer = BuildView ("People_Property_Skill_Tips", (_parent as UnityEngine.GameObject));
@@ -148,7 +148,7 @@ public class C_PeoplePropertySkillTips : ControlBase
 		m_PeoplePropertySkillTips.Init ();
 	}
 
-	public override UnityEngine.GameObject BuildView (string _viewName, UnityEngine.GameObject _parent)
+	public virtual UnityEngine.GameObject BuildView (string _viewName, UnityEngine.GameObject _parent)
 	{
 		SceneConfig sceneConfig = SceneConfig.instance ();
 		UnityEngine.GameObject vi = UnityEngine.Object.Instantiate (sceneConfig.LoadView (_viewName)) as UnityEngine.GameObject;
@@ -159,7 +159,7 @@ public class C_PeoplePropertySkillTips : ControlBase
 		return vi;
 	}
 
-	public override UnityEngine.GameObject BuildModel (string _modelName, UnityEngine.GameObject _parent)
+	public virtual UnityEngine.GameObject BuildModel (string _modelName, UnityEngine.GameObject _parent)
 	{
 		UnityEngine.GameObject result = new UnityEngine.GameObject (name);
 		result.AddComponent (_modelName);
@@ -179,7 +179,7 @@ public class C_PeoplePropertyStarBar : ControlBase
 	{
 	}
 
-	public  override void Build (NotificationCenter _perDefinedMsger, UnityEngine.GameObject _gameObj, object data, object _parent)
+	public  virtual void Build (NotificationCenter _perDefinedMsger, UnityEngine.GameObject _gameObj, object data, object _parent)
 	{
 		name = "C_PeoplePropertyStarBar";
 		viewer = BuildView (_gameObj, 1);
@@ -192,12 +192,12 @@ public class C_PeoplePropertyStarBar : ControlBase
 		m_PeoplePropertyStarBar.Init (data);
 	}
 
-    public override UnityEngine.GameObject BuildView(UnityEngine.GameObject _gameObj, int _layer)
+    public virtual UnityEngine.GameObject BuildView(UnityEngine.GameObject _gameObj, int _layer)
 	{
 		return _gameObj;
 	}
 
-    public override UnityEngine.GameObject BuildModel(string _modelName, UnityEngine.GameObject _parent)
+    public virtual UnityEngine.GameObject BuildModel(string _modelName, UnityEngine.GameObject _parent)
 	{
 		UnityEngine.GameObject result = new UnityEngine.GameObject (name);
 		result.AddComponent (_modelName);

@@ -8,7 +8,7 @@ public class C_PeopleDoll : ControlBase {
 	/// <summary>
 	/// This overload puts the model under SceneConfig's "Model" layout entry.
 	/// </summary>
-	public override void Build(
+	public virtual void Build(
 		NotificationCenter _perDefinedMsger,
 		string _AniName,
 		Transform _parent
@@ -17,7 +17,7 @@ public class C_PeopleDoll : ControlBase {
 		this.Build(_perDefinedMsger, _AniName, _parent, scene.Layout["Model"]);
 	}
 	
-	public override void Build(
+	public virtual void Build(
 		NotificationCenter _perDefinedMsger,
 		string _AniName,
 		Transform _parent,
@@ -38,7 +38,7 @@ public class C_PeopleDoll : ControlBase {
 	/// <summary>
 	/// The cast to Transform only succeeds when the instantiated prefab is a Transform.
 	/// </summary>
-	public override GameObject BuildView( string _AniName, Transform _parent ) {
+	public virtual GameObject BuildView( string _AniName, Transform _parent ) {
 		Transform view_T = (Transform)  Object.Instantiate(
 			Goals.get_prefab_by_aniname(_AniName)
 			);
@@ -49,7 +49,7 @@ public class C_PeopleDoll : ControlBase {
 	/// <summary>
 	/// The object is named this.name and parented under _parent.
 	/// </summary>
-	public override GameObject BuildModel(string _ModelName, Transform _parent) {
+	public virtual GameObject BuildModel(string _ModelName, Transform _parent) {
 		GameObject gameObj = new GameObject (this.name); //创建一个Model
 		gameObj.AddComponent(_ModelName); //绑定脚本
 		gameObj.transform.parent = _parent;

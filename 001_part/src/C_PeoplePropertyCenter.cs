@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class C_PeoplePropertyCenter : ControlBase {
-    public override void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, object _data, object _parent) {
+    public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, object _data, object _parent) {
 		name="M_PeoplePropertyCenter";
 		viewer=_viewer;
 		// Parents that aren't a Transform go through Boo coercion; anything still not a Transform
@@ -16,7 +16,7 @@ public class C_PeoplePropertyCenter : ControlBase {
 		controller.setData(_data);
     }
     
-	public override GameObject BuildModel(string _modelName,Transform _parent){
+	public virtual GameObject BuildModel(string _modelName,Transform _parent){
 		// Names the object from the name field, not _modelName, so Build sets name first.
 		GameObject go = new GameObject(name);
 		go.AddComponent(_modelName);

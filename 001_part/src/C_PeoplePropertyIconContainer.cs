@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class C_PeoplePropertyIconContainer:ControlBase{
-	public override void Build(NotificationCenter _perDefinedMsger, GameObject _viewParent){
+	public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _viewParent){
 		name="M_PeoplePropertyIconContainer";
 		viewer=BuildView("V_PeoplePropertyIconContainer",5);
 		// A null _viewParent throws here.

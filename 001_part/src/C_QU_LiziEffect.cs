@@ -7,7 +7,7 @@ public class C_QU_LiziEffect: ControlBase {
 	public C_QU_LiziEffect(){
 	}
 	
-	public override void Build(NotificationCenter _perDefinedMsger ,  object _viewer ,  object _parent){
+	public virtual void Build(NotificationCenter _perDefinedMsger ,  object _viewer ,  object _parent){
 		name = "M_QU_LiziEffect";
 		// The view comes from the caller. An argument that is not a GameObject becomes null.
 		viewer = (_viewer as UnityEngine.GameObject);

@@ -7,7 +7,7 @@ public class C_QU_SystemPrompt: ControlBase {
 	public C_QU_SystemPrompt(){
 	}
 	
-	public override void Build(NotificationCenter _perDefinedMsger ,  object _t){
+	public virtual void Build(NotificationCenter _perDefinedMsger ,  object _t){
 		name = "M_QU_SystemPrompt";
 		viewer = BuildView("V_QU_SystemPrompt", 5);
 		modeler = BuildModel("M_QU_SystemPrompt");

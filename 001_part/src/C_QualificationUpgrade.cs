@@ -11,7 +11,7 @@ public class C_QualificationUpgrade: ControlBase {
 	/// Reuses the caller's view. Only the model is created, then reparented under _parent, which
 	/// must be a Transform.
 	/// </summary>
-	public override void Build(NotificationCenter _perDefinedMsger ,  object _viewer ,  object _parent){
+	public virtual void Build(NotificationCenter _perDefinedMsger ,  object _viewer ,  object _parent){
 		name = "M_QualificationUpgrade";
 		viewer = (_viewer as UnityEngine.GameObject);
 		modeler = BuildModel("M_QualificationUpgrade");

@@ -7,14 +7,14 @@ public class C_RankingCutSet: ControlBase {
 	public C_RankingCutSet(){
 	}
 	
-	public override void Build(NotificationCenter _perDefinedMsger ,  GameObject _viewer ,  Transform _parentObj){
+	public virtual void Build(NotificationCenter _perDefinedMsger ,  GameObject _viewer ,  Transform _parentObj){
 		viewer = _viewer;
 		name = "M_RankingCutSet";
 		modeler = BuildModelChild("M_RankingCutSet", _parentObj);
 		NotificationCenter _m  = BuildMsger(_perDefinedMsger);
 		
 		M_RankingCutSet m = modeler.GetComponent<M_RankingCutSet>();
-		m.Viewer = viewer.GetComponent<View>();
+		m.Viewer = viewer.GetComponent<ViewBase>();
 		m.Msger = _m;
 	}
 	

@@ -10,7 +10,7 @@ public class C_RankingItem: ControlBase {
 	/// <summary>
 	/// The view is supplied. The model is built as a child of _parentObj.
 	/// </summary>
-	public override void Build(NotificationCenter _perDefinedMsger ,  GameObject _viewer ,  Transform _parentObj ,  GameObject _dragBackObj ,  int _num){
+	public virtual void Build(NotificationCenter _perDefinedMsger ,  GameObject _viewer ,  Transform _parentObj ,  GameObject _dragBackObj ,  int _num){
 		viewer = _viewer;
 		name = "M_RankingItem";
 		modeler = BuildModelChild("M_RankingItem", _parentObj);

@@ -7,7 +7,7 @@ public class C_RankingRole: ControlBase {
 	public C_RankingRole(){
 	}
 	
-	public override void Build(NotificationCenter _perDefinedMsger ,  GameObject _viewer ,  Transform _parentObj){
+	public virtual void Build(NotificationCenter _perDefinedMsger ,  GameObject _viewer ,  Transform _parentObj){
 		viewer = _viewer;
 		// Puts the supplied view on layer 9 before any model is created or wired.
 		Role_Operation.change_layer(9, viewer.transform);

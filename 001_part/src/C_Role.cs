@@ -11,7 +11,7 @@ public class C_Role: ControlBase {
 	/// The controller's name is never set here. The model object is always named "M_role",
 	/// lower-case r.
 	/// </summary>
-	public override void Build(NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform _parentObj ,  object _arrObj){
+	public virtual void Build(NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform _parentObj ,  object _arrObj){
 		viewer = _view;
 		modeler = BuildModelChild("M_Role", _parentObj);
 		NotificationCenter _m  = BuildMsger(_perDefinedMsger);

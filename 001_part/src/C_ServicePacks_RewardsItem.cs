@@ -8,7 +8,7 @@ public class C_ServicePacks_RewardsItem: ControlBase {
 	}
 	private M_ServicePacks_RewardsItem _model;
 	
-	public override void Build(NotificationCenter _perDefinedMsger ,  Transform _parent){
+	public virtual void Build(NotificationCenter _perDefinedMsger ,  Transform _parent){
 		name = "M_ServicePacks_RewardsItem";
 		viewer = BuildViewChild("V_ServicePacks_RewardsItem", _parent);
 		modeler = BuildModel("M_ServicePacks_RewardsItem");

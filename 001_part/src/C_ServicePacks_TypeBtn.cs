@@ -8,7 +8,7 @@ public class C_ServicePacks_TypeBtn: ControlBase {
 	}
 	private M_ServicePacks_TypeBtn _model;
 	
-	public override void Build(NotificationCenter _perDefinedMsger ,  Transform _parent){
+	public virtual void Build(NotificationCenter _perDefinedMsger ,  Transform _parent){
 		name = "M_ServicePacks_TypeBtn";
 		viewer = BuildViewChild("V_ServicePacks_TypeBtn", _parent);
 		modeler = BuildModel("M_ServicePacks_TypeBtn");

@@ -8,7 +8,7 @@ public class C_SettingAccount: ControlBase {
 	}
 	private M_SettingAccount _model;
 	
-	public override void Build(NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform parentObj){
+	public virtual void Build(NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform parentObj){
 		viewer = _view;
 		name = "M_SettingAccount";
 		modeler = BuildModelChild("M_SettingAccount", parentObj);

@@ -8,7 +8,7 @@ public class C_SettingAddTip: ControlBase {
 	}
 	private M_SettingAddTip _model;
 	
-	public override void Build(NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform parentObj){
+	public virtual void Build(NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform parentObj){
 		viewer = _view;
 		name = "M_SettingAddTip";
 		modeler = BuildModelChild("M_SettingAddTip", parentObj);

@@ -8,7 +8,7 @@ public class C_SettingCommit: ControlBase {
 	}
 	private M_SettingCommit _model;
 	
-	public override void Build(NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform parentObj){
+	public virtual void Build(NotificationCenter _perDefinedMsger ,  GameObject _view ,  Transform parentObj){
 		viewer = _view;
 		name = "M_SettingCommit";
 		modeler = BuildModelChild("M_SettingCommit", parentObj);

@@ -9,7 +9,7 @@ using System;
 public class C_TitleListObj:ControlBase
 {
 	
-	public override void Build(NotificationCenter _perDefinedMsger,object _itemData,object _position,object _modeParent,object _viewParent,object _initType,Slip _slip)
+	public virtual void Build(NotificationCenter _perDefinedMsger,object _itemData,object _position,object _modeParent,object _viewParent,object _initType,Slip _slip)
 	{
 		// Must be set before BuildModel, because BuildModel below names the new object from this
 		// field.
@@ -25,7 +25,7 @@ public class C_TitleListObj:ControlBase
 		modelTitleListObj.Init(_itemData as haxe.lang.DynamicObject,_initType as string,_slip);
 	}
 	
-	public override GameObject BuildView(string _viewName,object _position, GameObject _parent)
+	public virtual GameObject BuildView(string _viewName,object _position, GameObject _parent)
 	{
 		SceneConfig config = SceneConfig.instance();
 		GameObject view = (GameObject)GameObject.Instantiate(config.LoadView(_viewName));
@@ -37,7 +37,7 @@ public class C_TitleListObj:ControlBase
 		return view;
 	}
 	
-	public override GameObject BuildModel (string _ModelName, GameObject _parent)
+	public virtual GameObject BuildModel (string _ModelName, GameObject _parent)
     {
 		GameObject modelChildObj = new GameObject(name);
 		modelChildObj.AddComponent(_ModelName);

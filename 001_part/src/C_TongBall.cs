@@ -26,7 +26,7 @@ public class C_TongBall :ControlBase
 		_model.SetData(_data, flag);
 	}
 
-	public override void Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
+	public virtual void Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
 	{
 		// The caller supplies the view. Only the model object is created here.
 		viewer = _viewer;

@@ -24,7 +24,7 @@ public class C_TongBuilding : ControlBase
 		_model.createMap(_info,_pos);
 	}
 
-	public override void Build (NotificationCenter _perDefinedMsger, GameObject _viewerParent, Transform _parentObj)
+	public virtual void Build (NotificationCenter _perDefinedMsger, GameObject _viewerParent, Transform _parentObj)
 	{
 		// The view goes under _viewerParent and the model under _parentObj, so the two can live in
 		// different hierarchies.

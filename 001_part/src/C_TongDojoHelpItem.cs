@@ -20,7 +20,7 @@ public class C_TongDojoHelpItem :ControlBase
 		_model.setInfo(_param,_self);
 	}
 
-	public override void Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
+	public virtual void Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
 	{
 		// The caller creates the view. This only attaches a model object under _parentObj and
 		// links it to that view.

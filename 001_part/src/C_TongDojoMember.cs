@@ -23,7 +23,7 @@ public class C_TongDojoMember : ControlBase
         _model.SetPosition(_pos);
     }
 
-    public override void Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
+    public virtual void Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
     {
         viewer = _viewer;
         modeler = BuildModelChild("M_TongDojoMember", _parentObj);

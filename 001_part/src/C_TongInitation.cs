@@ -13,7 +13,7 @@ public class C_TongInitation:ControlBase
     /// <summary>
     /// Wraps a view the caller already created. Only the model object is made here.
     /// </summary>
-    public override void Build(NotificationCenter _perDefinedMsger,GameObject _viewer, Transform _parentObj)
+    public virtual void Build(NotificationCenter _perDefinedMsger,GameObject _viewer, Transform _parentObj)
     {
         viewer = _viewer;
         name = "M_TongInitation";

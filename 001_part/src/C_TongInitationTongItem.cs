@@ -26,7 +26,7 @@ public class C_TongInitationTongItem:ControlBase
     /// <summary>
     /// Viewer and Msger are filled in here, before any SetItem call can reach the model.
     /// </summary>
-    public override void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
+    public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
     {
         viewer = _viewer;
         name = "M_TongInitationTongItem";

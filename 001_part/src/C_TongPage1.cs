@@ -12,7 +12,7 @@ public class C_TongPage1:ControlBase
     /// <summary>
     /// The caller builds the view. This links a new model under _parentObj to it.
     /// </summary>
-    public override void Build(NotificationCenter _perDefinedMsger,GameObject _viewer, Transform _parentObj)
+    public virtual void Build(NotificationCenter _perDefinedMsger,GameObject _viewer, Transform _parentObj)
     {
         viewer = _viewer;
         name = "M_TongPage1";

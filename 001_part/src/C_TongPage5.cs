@@ -12,7 +12,7 @@ public class C_TongPage5:ControlBase
     /// <summary>
     /// Loads its own sub-page view under _parentViewObj and puts its model under _parentObj.
     /// </summary>
-    public override void Build(NotificationCenter _perDefinedMsger, GameObject _parentViewObj,Transform _parentObj)
+    public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _parentViewObj,Transform _parentObj)
     {
         viewer = BuildViewChild("V_TongPageDynamic", _parentViewObj);
         name = "M_TongPage5";

@@ -11,7 +11,7 @@ public class C_TongPage6:ControlBase
     /// <summary>
     /// Loads its own sub-page view under _parentViewObj and puts its model under _parentObj.
     /// </summary>
-    public override void Build(NotificationCenter _perDefinedMsger, GameObject _parentViewObj,Transform _parentObj)
+    public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _parentViewObj,Transform _parentObj)
     {
         viewer = BuildViewChild("V_TongPageGangEscort", _parentViewObj);
         name = "M_TongPage6";

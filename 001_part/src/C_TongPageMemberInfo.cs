@@ -18,7 +18,7 @@ public class C_TongPageMemberInfo:ControlBase
 		_model.FormMemberInfo(member_info,_pos,_dargBack);
 	}
 
-	public override void Build (NotificationCenter _perDefinedMsger, GameObject _viewerParent, Transform _parentObj)
+	public virtual void Build (NotificationCenter _perDefinedMsger, GameObject _viewerParent, Transform _parentObj)
 	{
 		viewer = BuildViewChild("V_TongPageMemberInfo", _viewerParent);
 		modeler = BuildModelChild("M_TongPageMemberInfo", _parentObj);

@@ -15,7 +15,7 @@ public class C_TongPagePop:ControlBase
 	/// The caller's view gets a new model object under _parentObj. No model reference is kept, so
 	/// nothing can be forwarded to it later.
 	/// </summary>
-	public override void Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
+	public virtual void Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
 	{
 		viewer = _viewer;
 		modeler = BuildModelChild("M_TongPagePop", _parentObj);

@@ -23,7 +23,7 @@ public class C_TongPlayerApplyItem:ControlBase
 	/// <summary>
 	/// The caller supplies the view. The model is created here and kept so SetInfo can reach it.
 	/// </summary>
-	public override void Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
+	public virtual void Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj)
 	{
 		viewer = _viewer;
 		modeler = BuildModelChild("M_TongPlayerApplyItem", _parentObj);

@@ -11,7 +11,7 @@ public class C_ToyCallHero:ControlBase
 	/// <summary>
 	/// The caller supplies the view, and the model comes from the base BuildModel.
 	/// </summary>
-	public override void Build (NotificationCenter _perDefinedMsger, GameObject _viewer)
+	public virtual void Build (NotificationCenter _perDefinedMsger, GameObject _viewer)
 	{
 		name = "M_ToyCallHero";
 		

@@ -55,7 +55,7 @@ public class C_ToyItem:ControlBase
 		return model.getSellState();
 	}
 	
-	public override void Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentModel)
+	public virtual void Build (NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentModel)
 	{
 		name = "M_ToyItem";
 		viewer = _viewer;

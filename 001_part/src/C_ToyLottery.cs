@@ -11,7 +11,7 @@ public class C_ToyLottery:ControlBase
 	/// <summary>
 	/// The caller supplies the view. No model reference is kept after Build.
 	/// </summary>
-	public override void Build(NotificationCenter _perDefinedMsger, GameObject _viewer)
+	public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _viewer)
 	{
 		name = "M_ToyLottery";
 		

@@ -9,7 +9,7 @@ public class C_UpgradeStar:ControlBase
 	{
 	}
 	
-	public override void Build(NotificationCenter _perDefinedMsger, object _lastLayer)
+	public virtual void Build(NotificationCenter _perDefinedMsger, object _lastLayer)
 	{
 		name = "M_UpgradeStar";
 		

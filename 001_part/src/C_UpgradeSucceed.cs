@@ -9,7 +9,7 @@ public class C_UpgradeSucceed:ControlBase
 	{
 	}
 	
-	public override void Build(NotificationCenter _perDefinedMsger, int _lastLayer, haxe.lang.DynamicObject info)
+	public virtual void Build(NotificationCenter _perDefinedMsger, int _lastLayer, haxe.lang.DynamicObject info)
 	{
 		name = "M_UpgradeSucceed";
 		

@@ -14,7 +14,7 @@ public class C_WingBtn : ControlBase {
         }
     }
     
-    public override void Build(NotificationCenter _perDefinedMsger, UnityEngine.GameObject _view, UnityEngine.Transform _parentObj, string[] _arrObj) {
+    public virtual void Build(NotificationCenter _perDefinedMsger, UnityEngine.GameObject _view, UnityEngine.Transform _parentObj, string[] _arrObj) {
         unchecked {
             this.@viewer = _view;
             // _arrObj must hold at least one element: its first entry names the model's

@@ -16,7 +16,7 @@ public class C_WingHuaBanItme : ControlBase {
         }
     }
     
-    public override void Build(NotificationCenter _perDefinedMsger, UnityEngine.GameObject _view, UnityEngine.Transform parentObj) {
+    public virtual void Build(NotificationCenter _perDefinedMsger, UnityEngine.GameObject _view, UnityEngine.Transform parentObj) {
         unchecked {
             this.@viewer = _view;
             this.@modeler = this.@BuildModelChild("M_WingHuaBanItme", parentObj);

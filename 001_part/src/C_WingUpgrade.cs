@@ -14,7 +14,7 @@ public class C_WingUpgrade : ControlBase {
         }
     }
     
-    public override void Build(NotificationCenter _perDefinedMsger, UnityEngine.GameObject _view, UnityEngine.Transform parentObj) {
+    public virtual void Build(NotificationCenter _perDefinedMsger, UnityEngine.GameObject _view, UnityEngine.Transform parentObj) {
         unchecked {
             this.@viewer = _view;
             this.@name = "M_wing_upgrade";

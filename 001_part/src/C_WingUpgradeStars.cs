@@ -16,7 +16,7 @@ public class C_WingUpgradeStars : ControlBase {
         }
     }
     
-    public override void Build(NotificationCenter _perDefinedMsger, UnityEngine.GameObject _view, UnityEngine.Transform _parentObj) {
+    public virtual void Build(NotificationCenter _perDefinedMsger, UnityEngine.GameObject _view, UnityEngine.Transform _parentObj) {
         unchecked {
             this.@viewer = _view;
             this.@modeler = this.@BuildModelChild("M_WingUpgradeStars", _parentObj);

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using haxe.lang;
-using AssemblyCSharp;
 using Boo.Lang.Runtime;
 
 [Serializable]

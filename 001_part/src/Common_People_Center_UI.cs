@@ -74,7 +74,7 @@ public class Common_People_Center_UI : MonoBehaviour
 	{
 		for (int i = 0; i < 6; i++)
 		{
-			Common_frame_Button_Move_New southEast = (Common_frame_Button_Move_New)AllCenterEq_Btn[i].GetComponent("Common_frame_Button_Move_New");
+			Common_frame_Button_Move southEast = (Common_frame_Button_Move)AllCenterEq_Btn[i].GetComponent("Common_frame_Button_Move");
 			GuiButton guiButton = (GuiButton)AllCenterEq_Btn[i].GetComponent("GuiButton");
 			guiButton.GUI2D = _layer;
 			AllCenterEq_Btn[i].gameObject.layer = _layer;
@@ -179,7 +179,7 @@ public class Common_People_Center_UI : MonoBehaviour
 		Transform transform = AllCenterEq_Btn[num].FindChild("Level_Text");
 		TextMesh textMesh = (TextMesh)transform.GetComponent(typeof(TextMesh));
 		Common_People_Center_Button_Down_RT common_People_Center_Button_Down_RT = (Common_People_Center_Button_Down_RT)AllCenterEq_Btn[num].GetComponent("Common_People_Center_Button_Down_RT");
-		Common_frame_Button_Move_New common_frame_Button_Move_New = (Common_frame_Button_Move_New)AllCenterEq_Btn[num].GetComponent("Common_frame_Button_Move_New");
+		Common_frame_Button_Move common_frame_Button_Move_New = (Common_frame_Button_Move)AllCenterEq_Btn[num].GetComponent("Common_frame_Button_Move");
 		Common_arrow_Combine common_arrow_Combine = (Common_arrow_Combine)AllCenterEq_Btn[num].FindChild("Arrow").GetComponent("Common_arrow_Combine");
 		if (Boo.Lang.Runtime.RuntimeServices.ToBool(Reflect.field(_v, "HeadPoint")))
 		{

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using Boo.Lang;
 using Boo.Lang.Runtime;
-using UnityEngine.Internal;
 using Object = UnityEngine.Object;
 [System.Serializable]
 public class Common_People_UI : MonoBehaviour

@@ -37,7 +37,7 @@ public class ControlBase
 		this.modeler = this.BuildModel( "Model" );
 		NotificationCenter msger = this.BuildMsger( _perDefinedMsger );
 		Model model = this.modeler.GetComponent<Model>();
-		model.Viewer = (View)this.viewer.GetComponent<View>();
+		model.Viewer = (ViewBase)this.viewer.GetComponent<ViewBase>();
 		model.Msger = msger;
 	}
 

@@ -49,7 +49,7 @@ public class CoreMain : MonoBehaviour {
 	}
 	
 	public IEnumerator main_init(){
-		Array soundArray = new Array(new object[] {ESoundAndMusic.Scence_1, ESoundAndMusic.Scence_2 , ESoundAndMusic.Scence_3});
+		UnityScript.Lang.Array soundArray = new UnityScript.Lang.Array(new object[] {ESoundAndMusic.Scence_1, ESoundAndMusic.Scence_2 , ESoundAndMusic.Scence_3});
 		// Random.value is in [0,1], so this gives 0, 1 or 2 (2.9 truncates to 2), one index per
 		// entry in soundArray.
 		int random = (int)(UnityEngine.Random.value*2.9);

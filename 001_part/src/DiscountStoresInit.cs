@@ -154,7 +154,7 @@ public class DiscountStoresInit : UnityEngine.MonoBehaviour
 	public virtual void  Set_page_num(int pages)
 	{
 		// The page control is found by a global name on each call.
-		Page_Drag_New pageScript = ((Page_Drag_New) UnityEngine.GameObject.Find("DiscountStores_frame_cut_bg").GetComponent("Page_Drag_New"));
+		PageDrag pageScript = ((PageDrag) UnityEngine.GameObject.Find("DiscountStores_frame_cut_bg").GetComponent("PageDrag"));
 		pageScript.init_page_info(pages, 1, 20.90396f);
 	}
 	

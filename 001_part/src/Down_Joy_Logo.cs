@@ -9,13 +9,13 @@ public class Down_Joy_Logo : UnityEngine.MonoBehaviour
 	{
 	}
     
-    public  override  IEnumerator Start() 
+    public  virtual  IEnumerator Start() 
     {
         yield return new UnityEngine.WaitForSeconds(1);
         UnityEngine.Application.LoadLevel(Game_Scence_Info.LoadingScenceNum);
     }
     
-    public override void Main() 
+    public virtual void Main() 
     {
     }
 }

@@ -17,12 +17,12 @@ public class Login_sign_Btn_Down_RT : UnityEngine.MonoBehaviour
 	{
 	}
     
-    public override void Awake() 
+    public virtual void Awake() 
     {
         NotificationCenter.DefaultCenter().AddObserver(this, "self_platform_auto_login_start");
     }
     
-    public override void null_check() 
+    public virtual void null_check() 
     {
         sign_in_name = (Common_Input_KeyBoard)(((UnityEngine.Component)sign_trans.FindChild("sign_in_box1")).GetComponent("Common_Input_KeyBoard"));
         sign_in_screct = (Common_Input_KeyBoard)(((UnityEngine.Component)sign_trans.FindChild("sign_in_box2")).GetComponent("Common_Input_KeyBoard"));
@@ -30,7 +30,7 @@ public class Login_sign_Btn_Down_RT : UnityEngine.MonoBehaviour
         Login_Accept_p = (Login_Accept)(UnityEngine.GameObject.Find("Login").GetComponent("Login_Accept"));
     }
     
-    public override void self_platform_auto_login_start(Notification e) 
+    public virtual void self_platform_auto_login_start(Notification e) 
     {
         Login_sign_Btn_Down_RT _gthis = this;
         null_check();
@@ -54,7 +54,7 @@ public class Login_sign_Btn_Down_RT : UnityEngine.MonoBehaviour
         NotificationCenter.DefaultCenter().PostNotification(this, "self_platform_auto_login_done", true);
     }
     
-    public override void on_release() 
+    public virtual void on_release() 
     {
         null_check();
         GameStart_p.show_loading();
@@ -69,7 +69,7 @@ public class Login_sign_Btn_Down_RT : UnityEngine.MonoBehaviour
         }
     }
     
-    public override IEnumerator login_to_server(string _login_type) 
+    public virtual IEnumerator login_to_server(string _login_type) 
     {
         string URL = ((string)(RuntimeServices.op_Addition(SHUserInfo.php_login_charge, "user/login/")));
         UnityEngine.WWWForm form = new UnityEngine.WWWForm();
@@ -134,7 +134,7 @@ public class Login_sign_Btn_Down_RT : UnityEngine.MonoBehaviour
         }
     }
     
-    public override void Main() 
+    public virtual void Main() 
     {
     }
 }

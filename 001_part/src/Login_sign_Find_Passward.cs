@@ -7,15 +7,15 @@ public class Login_sign_Find_Passward : UnityEngine.MonoBehaviour
 	{
 	}
     
-    public override void Start() 
+    public virtual void Start() 
     {
     }
     
-    public override void Update() 
+    public virtual void Update() 
     {
     }
     
-    public override void Main() 
+    public virtual void Main() 
     {
     }
 }

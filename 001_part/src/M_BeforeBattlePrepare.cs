@@ -54,7 +54,7 @@ public class M_BeforeBattlePrepare : UnityEngine.MonoBehaviour
 		// as long. Each C_Mugai gets its slot index.
 		for(int i = 0; i < Viewer.ButtonMoveBox.Length;i++)
 		{
-			MugaiButtonMove btnMove = (MugaiButtonMove)Viewer.ButtonMoveBox[i].GetComponent("MugaiButtonMove");
+			BattleArrayHeadButtonMove btnMove = (BattleArrayHeadButtonMove)Viewer.ButtonMoveBox[i].GetComponent("BattleArrayHeadButtonMove");
 			btnMove.set_drag_back(Viewer.EmptySlip,Viewer.EmptySlip.transform);
 			
 			C_Mugai mugai = new C_Mugai();

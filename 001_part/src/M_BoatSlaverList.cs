@@ -152,7 +152,7 @@ public class M_BoatSlaverList : UnityEngine.MonoBehaviour
 
 	private void  Set_Slip_Scroll_Bar ( object[] _v, int index  ) 
 	{
-		Slip_Scroll_Bar tempobj = (Slip_Scroll_Bar)(((UnityEngine.Component)this.Viewer.Page_Drag_Bar).GetComponent(typeof(Slip_Scroll_Bar)));
+		GatherHero_Scroll_Bar tempobj = (GatherHero_Scroll_Bar)(((UnityEngine.Component)this.Viewer.Page_Drag_Bar).GetComponent(typeof(GatherHero_Scroll_Bar)));
 		tempobj.scroll_bar_init(_v);
 	}
 }

@@ -202,7 +202,7 @@ public class M_CheckHero : UnityEngine.MonoBehaviour
 		if (RuntimeServices.EqualityOperator(Reflect.field(e.data, "EventThingsName"), "RewardInit"))
 		{
 			object obj = Reflect.field(e.data, "EventParam");
-            View view = null;
+            ViewBase view = null;
 			int num = HxArray.getLength((Array)RuntimeServices.Coerce(obj, typeof(Array)));
 			for (int i = 0; i < num; i++)
 			{

@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Runtime;
 using System.Collections;
 using haxe.lang;
-using Array = System.Array;
 using Boo.Lang.Runtime;
 using Boo.Lang;
 using UnityScript.Lang;

@@ -1,4 +1,3 @@
-using HaxeConvert;
 using System;
 using UnityEngine;
 using UnityScript.Lang;

@@ -60,7 +60,7 @@ public class M_GatherBattleArray : MonoBehaviour
 
 	  for (int i = 0;i < Viewer.ButtonMoveBox.Length;i++)
 	  {
-	     MugaiButtonMove slipScript = (MugaiButtonMove)Viewer.ButtonMoveBox[i].GetComponent("MugaiButtonMove");
+	     BattleArrayHeadButtonMove slipScript = (BattleArrayHeadButtonMove)Viewer.ButtonMoveBox[i].GetComponent("BattleArrayHeadButtonMove");
          // A drag that is let go returns to EmptySlip.
          slipScript.set_drag_back(Viewer.EmptySlip, Viewer.EmptySlip.transform);
 		  

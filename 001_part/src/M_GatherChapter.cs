@@ -2,7 +2,6 @@ using System;
 using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
-using Array = UnityScript.Lang.Array;
 
 [Serializable]
 public class M_GatherChapter : MonoBehaviour

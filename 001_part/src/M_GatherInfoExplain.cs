@@ -6,8 +6,6 @@ using haxe.lang;
 using haxe.xml;
 
 using Holoville.HOTween;
-using Holoville.HOTween.Core;
-using Holoville.HOTween.Core.Easing;
 using Holoville.HOTween.Plugins;
 using UnityEngine;
 

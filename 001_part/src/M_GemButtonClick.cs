@@ -46,7 +46,7 @@ public class M_GemButtonClick : UnityEngine.MonoBehaviour
         this.m_sellBar = ((UnityEngine.Transform)this.Viewer.HashMap["GemBar"].GameObj.transform);
         this.m_sellOK = ((UnityEngine.Transform)this.Viewer.HashMap["GemOK"].GameObj.transform);
         {
-            ButtonHandler temp = (ButtonHandler)this.Viewer.HashMap["BgBox"].Button;
+            GuiButtonWithEvent temp = (GuiButtonWithEvent)this.Viewer.HashMap["BgBox"].Button;
             string method = "on_release";
             temp.AddObserver((object)this, method);
         }
@@ -247,14 +247,14 @@ public class M_GemButtonClick : UnityEngine.MonoBehaviour
         if (RuntimeServices.EqualityOperator(((object)(this.m_gemID)), e.data))
         {
             {
-                UnityEngine.Renderer _var_Renderer = (UnityEngine.Renderer)((UnityEngine.Component)selectBg).renderer;
+                UnityEngine.Renderer _var_Renderer = (UnityEngine.Renderer)((UnityEngine.GameObject)selectBg).renderer;
                 _var_Renderer.enabled = true;
             }
         }
         else
         {
             {
-                UnityEngine.Renderer _var_Renderer = (UnityEngine.Renderer)((UnityEngine.Component)selectBg).renderer;
+                UnityEngine.Renderer _var_Renderer = (UnityEngine.Renderer)((UnityEngine.GameObject)selectBg).renderer;
                 _var_Renderer.enabled = false;
             }
         }

@@ -43,7 +43,7 @@ public class M_GemButtonClickEqup : UnityEngine.MonoBehaviour
     {
         this.Msger.AddObserver((object)this, "GetCurrentPageNum");
         {
-            ButtonHandler temp = (ButtonHandler)this.Viewer.HashMap["BgBox"].Button;
+            GuiButtonWithEvent temp = (GuiButtonWithEvent)this.Viewer.HashMap["BgBox"].Button;
             string method = "on_release";
             temp.AddObserver((object)this, method);
         }

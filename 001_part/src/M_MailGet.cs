@@ -44,11 +44,11 @@ public class M_MailGet : MonoBehaviour
 
     public virtual void AddEventListeners()
     {
-        ((ViewItemBase) Viewer.HashMap["BackPack"]).Button.AddObserver((object) this, "on_release");
-        ((ViewItemBase) Viewer.HashMap["Delete"]).Button.AddObserver((object) this, "on_release");
-        ((ViewItemBase) Viewer.HashMap["Accept"]).Button.AddObserver((object) this, "on_release");
-        ((ViewItemBase) Viewer.HashMap["Reply"]).Button.AddObserver((object) this, "on_release");
-        ((ViewItemBase) Viewer.HashMap["Hide"]).Button.AddObserver((object) this, "on_release");
+        ((ObjGameObject) Viewer.HashMap["BackPack"]).Button.AddObserver((object) this, "on_release");
+        ((ObjGameObject) Viewer.HashMap["Delete"]).Button.AddObserver((object) this, "on_release");
+        ((ObjGameObject) Viewer.HashMap["Accept"]).Button.AddObserver((object) this, "on_release");
+        ((ObjGameObject) Viewer.HashMap["Reply"]).Button.AddObserver((object) this, "on_release");
+        ((ObjGameObject) Viewer.HashMap["Hide"]).Button.AddObserver((object) this, "on_release");
         // The handler name must match HxMailSelectFrame_mailindex exactly, since observers are
         // registered by method name.
         Msger.AddObserver((object) this, "HxMailSelectFrame_mailindex");
@@ -65,35 +65,35 @@ public class M_MailGet : MonoBehaviour
         Reflect.setField((object) dynamicObject, "EventNode", (object) "Mail");
         // The back button sends the same "Hide" name as the hide button but with Index as the
         // parameter instead of null.
-        if (RuntimeServices.EqualityOperator(e.data, ((ViewItemBase) Viewer.HashMap["BackPack"]).GameObj))
+        if (RuntimeServices.EqualityOperator(e.data, ((ObjGameObject) Viewer.HashMap["BackPack"]).GameObj))
         {
             Reflect.setField((object) dynamicObject, "EventParam", (object) Index);
             Reflect.setField((object) dynamicObject, "EventFrom", (object) "UIMailGet");
             Reflect.setField((object) dynamicObject, "EventThingsName", (object) "Hide");
         }
 
-        if (RuntimeServices.EqualityOperator(e.data, ((ViewItemBase) Viewer.HashMap["Delete"]).GameObj))
+        if (RuntimeServices.EqualityOperator(e.data, ((ObjGameObject) Viewer.HashMap["Delete"]).GameObj))
         {
             Reflect.setField((object) dynamicObject, "EventParam", (object) Id);
             Reflect.setField((object) dynamicObject, "EventFrom", (object) "UIMailGet");
             Reflect.setField((object) dynamicObject, "EventThingsName", (object) "Delete");
         }
 
-        if (RuntimeServices.EqualityOperator(e.data, ((ViewItemBase) Viewer.HashMap["Accept"]).GameObj))
+        if (RuntimeServices.EqualityOperator(e.data, ((ObjGameObject) Viewer.HashMap["Accept"]).GameObj))
         {
             Reflect.setField((object) dynamicObject, "EventParam", (object) Id);
             Reflect.setField((object) dynamicObject, "EventFrom", (object) "UIMailGet");
             Reflect.setField((object) dynamicObject, "EventThingsName", (object) "Get");
         }
 
-        if (RuntimeServices.EqualityOperator(e.data, ((ViewItemBase) Viewer.HashMap["Reply"]).GameObj))
+        if (RuntimeServices.EqualityOperator(e.data, ((ObjGameObject) Viewer.HashMap["Reply"]).GameObj))
         {
             Reflect.setField((object) dynamicObject, "EventParam", (object) Index);
             Reflect.setField((object) dynamicObject, "EventFrom", (object) "UIMailGet");
             Reflect.setField((object) dynamicObject, "EventThingsName", (object) "Reply");
         }
 
-        if (RuntimeServices.EqualityOperator(e.data, ((ViewItemBase) Viewer.HashMap["Hide"]).GameObj))
+        if (RuntimeServices.EqualityOperator(e.data, ((ObjGameObject) Viewer.HashMap["Hide"]).GameObj))
         {
             Reflect.setField((object) dynamicObject, "EventParam", null);
             Reflect.setField((object) dynamicObject, "EventFrom", (object) "UIMailGet");
@@ -101,7 +101,7 @@ public class M_MailGet : MonoBehaviour
         }
 
         // Same block as the one above it; the second pass sets the same fields to the same values.
-        if (RuntimeServices.EqualityOperator(e.data, ((ViewItemBase) Viewer.HashMap["Hide"]).GameObj))
+        if (RuntimeServices.EqualityOperator(e.data, ((ObjGameObject) Viewer.HashMap["Hide"]).GameObj))
         {
             Reflect.setField((object) dynamicObject, "EventParam", null);
             Reflect.setField((object) dynamicObject, "EventFrom", (object) "UIMailGet");
@@ -123,15 +123,15 @@ public class M_MailGet : MonoBehaviour
         {
             dateValue = RuntimeServices.Coerce(dateValue, typeof(string));
         }
-        ((TextMesh) ((GameObject) ((ViewItemBase) Viewer.HashMap["Date"]).GameObj).GetComponent(typeof (TextMesh))).text = HxDate.time_to_string_e8(double.Parse((string) dateValue));
+        ((TextMesh) ((GameObject) ((ObjGameObject) Viewer.HashMap["Date"]).GameObj).GetComponent(typeof (TextMesh))).text = HxDate.time_to_string_e8(double.Parse((string) dateValue));
         object senderValue = Reflect.field((object) _v, "Sender");
         if (!(((object) (senderValue)) is string))
         {
             senderValue = RuntimeServices.Coerce(senderValue, typeof(string));
         }
-        ((TextMesh) ((GameObject) ((ViewItemBase) Viewer.HashMap["Sender"]).GameObj).GetComponent(typeof (TextMesh))).text = ((string) senderValue);
+        ((TextMesh) ((GameObject) ((ObjGameObject) Viewer.HashMap["Sender"]).GameObj).GetComponent(typeof (TextMesh))).text = ((string) senderValue);
         Id = RuntimeServices.UnboxInt32(Reflect.field((object) _v, "Id"));
-        TextWarp textWarp = (TextWarp) ((GameObject) ((ViewItemBase) Viewer.HashMap["Theme"]).GameObj).GetComponent("TextWarp");
+        TextWarp textWarp = (TextWarp) ((GameObject) ((ObjGameObject) Viewer.HashMap["Theme"]).GameObj).GetComponent("TextWarp");
         // Adding an empty string turns a null Theme into text rather than passing null to
         // TextWarp.
         textWarp.or_text = RuntimeServices.op_Addition(Reflect.field((object) _v, "Theme"), string.Empty);
@@ -141,7 +141,7 @@ public class M_MailGet : MonoBehaviour
         {
             desValue = RuntimeServices.Coerce(desValue, typeof(string));
         }
-        ((ColorTextMain) ((GameObject) ((ViewItemBase) Viewer.HashMap["Content"]).GameObj).GetComponent("ColorTextMain")).change_text((string) desValue);
+        ((ColorTextMain) ((GameObject) ((ObjGameObject) Viewer.HashMap["Content"]).GameObj).GetComponent("ColorTextMain")).change_text((string) desValue);
         object rewardsValue = Reflect.field((object) _v, "Rewards");
         if (!(((object) (rewardsValue)) is DynamicObject))
         {
@@ -154,12 +154,12 @@ public class M_MailGet : MonoBehaviour
             statusValue = RuntimeServices.Coerce(statusValue, typeof(DynamicObject));
         }
         DynamicObject status = (DynamicObject) statusValue;
-        ((TextMesh) ((GameObject) ((ViewItemBase) Viewer.HashMap["Manual"]).GameObj).GetComponent(typeof (TextMesh))).text = RuntimeServices.op_Addition(Reflect.field((object) status, "Manual"), string.Empty);
-        ((TextMesh) ((GameObject) ((ViewItemBase) Viewer.HashMap["Coppor"]).GameObj).GetComponent(typeof (TextMesh))).text = RuntimeServices.op_Addition(Reflect.field((object) status, "Copper"), string.Empty);
-        ((TextMesh) ((GameObject) ((ViewItemBase) Viewer.HashMap["Experiece"]).GameObj).GetComponent(typeof (TextMesh))).text = RuntimeServices.op_Addition(Reflect.field((object) status, "Experience"), string.Empty);
-        ((TextMesh) ((GameObject) ((ViewItemBase) Viewer.HashMap["Endurance"]).GameObj).GetComponent(typeof (TextMesh))).text = RuntimeServices.op_Addition(Reflect.field((object) status, "Endurance"), string.Empty);
-        ((TextMesh) ((GameObject) ((ViewItemBase) Viewer.HashMap["Gold"]).GameObj).GetComponent(typeof (TextMesh))).text = RuntimeServices.op_Addition(Reflect.field((object) status, "Gold"), string.Empty);
-        ((TextMesh) ((GameObject) ((ViewItemBase) Viewer.HashMap["Service"]).GameObj).GetComponent(typeof (TextMesh))).text = RuntimeServices.op_Addition(Reflect.field((object) status, "Service"), string.Empty);
+        ((TextMesh) ((GameObject) ((ObjGameObject) Viewer.HashMap["Manual"]).GameObj).GetComponent(typeof (TextMesh))).text = RuntimeServices.op_Addition(Reflect.field((object) status, "Manual"), string.Empty);
+        ((TextMesh) ((GameObject) ((ObjGameObject) Viewer.HashMap["Coppor"]).GameObj).GetComponent(typeof (TextMesh))).text = RuntimeServices.op_Addition(Reflect.field((object) status, "Copper"), string.Empty);
+        ((TextMesh) ((GameObject) ((ObjGameObject) Viewer.HashMap["Experiece"]).GameObj).GetComponent(typeof (TextMesh))).text = RuntimeServices.op_Addition(Reflect.field((object) status, "Experience"), string.Empty);
+        ((TextMesh) ((GameObject) ((ObjGameObject) Viewer.HashMap["Endurance"]).GameObj).GetComponent(typeof (TextMesh))).text = RuntimeServices.op_Addition(Reflect.field((object) status, "Endurance"), string.Empty);
+        ((TextMesh) ((GameObject) ((ObjGameObject) Viewer.HashMap["Gold"]).GameObj).GetComponent(typeof (TextMesh))).text = RuntimeServices.op_Addition(Reflect.field((object) status, "Gold"), string.Empty);
+        ((TextMesh) ((GameObject) ((ObjGameObject) Viewer.HashMap["Service"]).GameObj).GetComponent(typeof (TextMesh))).text = RuntimeServices.op_Addition(Reflect.field((object) status, "Service"), string.Empty);
         if (rewards != null)
         {
             object goods = Reflect.field((object) rewards, "GoodS");
@@ -213,7 +213,7 @@ public class M_MailGet : MonoBehaviour
     /// </summary>
     public virtual void HxMailGet_Create_all_prop(int all_num, object p)
     {
-        Slip slip = (Slip)((GameObject)((ViewItemBase)Viewer.HashMap["SlipObj"]).GameObj).GetComponent(typeof(Slip));
+        Slip slip = (Slip)((GameObject)((ObjGameObject)Viewer.HashMap["SlipObj"]).GameObj).GetComponent(typeof(Slip));
         int rowCount;
         rowCount = all_num / 4;
         if (all_num % 4 > 0)
@@ -236,18 +236,18 @@ public class M_MailGet : MonoBehaviour
             Vector3 position;
             // Placement wraps every 5 cells, not the 4 used for the row count. Cell 7 sits at
             // column 2, row 1: x + 2*0.625, y + 1*0.7.
-            position.x = ((ViewItemBase)Viewer.HashMap["StartObj"]).GameObj.transform.position.x + (float)(index % 5) * V_length;
-            position.y = ((ViewItemBase)Viewer.HashMap["StartObj"]).GameObj.transform.position.y + (float)(index / 5) * H_length;
-            position.z = ((ViewItemBase)Viewer.HashMap["StartObj"]).GameObj.transform.position.z;
+            position.x = ((ObjGameObject)Viewer.HashMap["StartObj"]).GameObj.transform.position.x + (float)(index % 5) * V_length;
+            position.y = ((ObjGameObject)Viewer.HashMap["StartObj"]).GameObj.transform.position.y + (float)(index / 5) * H_length;
+            position.z = ((ObjGameObject)Viewer.HashMap["StartObj"]).GameObj.transform.position.z;
             Transform transform = (Transform)null;
             object itemType = Reflect.field((object)good, "Type");
             // Only "Good" and "Tattoo" types create a cell; any other Type leaves transform null
             // and the parent assignment throws.
             if (RuntimeServices.EqualityOperator(itemType, "Good"))
-                transform = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)((ViewItemBase)Viewer.HashMap["GoodItem"]).GameObj.transform, position, Quaternion.identity) as Transform;
+                transform = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)((ObjGameObject)Viewer.HashMap["GoodItem"]).GameObj.transform, position, Quaternion.identity) as Transform;
             else if (RuntimeServices.EqualityOperator(itemType, "Tattoo"))
-                transform = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)((ViewItemBase)Viewer.HashMap["TattooItem"]).GameObj.transform, position, Quaternion.identity) as Transform;
-            transform.parent = ((ViewItemBase)Viewer.HashMap["ObjFather"]).GameObj.transform;
+                transform = (Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)((ObjGameObject)Viewer.HashMap["TattooItem"]).GameObj.transform, position, Quaternion.identity) as Transform;
+            transform.parent = ((ObjGameObject)Viewer.HashMap["ObjFather"]).GameObj.transform;
             ((UnityEngine.Object)((Component)transform).gameObject).name = RuntimeServices.op_Addition("Mail_prop", (object)index);
             AllProp.Add((object)transform);
         }
@@ -289,7 +289,7 @@ public class M_MailGet : MonoBehaviour
     public virtual void HxMailSelectFrame_mailindex(Notification e)
     {
         object data = e.data;
-        The_2D_Tile_Sprite_MeshUV sprite = (The_2D_Tile_Sprite_MeshUV)((GameObject)((ViewItemBase)Viewer.HashMap["Accept"]).GameObj).GetComponent(typeof(The_2D_Tile_Sprite_MeshUV));
+        The_2D_Tile_Sprite_MeshUV sprite = (The_2D_Tile_Sprite_MeshUV)((GameObject)((ObjGameObject)Viewer.HashMap["Accept"]).GameObj).GetComponent(typeof(The_2D_Tile_Sprite_MeshUV));
         // The accept sprite region depends on the selected mail's Read flag; only Y changes, 214
         // or 143.
         if (RuntimeServices.ToBool(Reflect.field(data, "Read")))
@@ -312,9 +312,9 @@ public class M_MailGet : MonoBehaviour
     /// </summary>
     public virtual void set_btn_Status(bool flag, string num)
     {
-        The_2D_Tile_Sprite_MeshUV sprite = (The_2D_Tile_Sprite_MeshUV)((GameObject)((ViewItemBase)Viewer.HashMap[num]).GameObj).GetComponent("The_2D_Tile_Sprite_MeshUV");
-        TextMesh text = ((ViewItemBase)Viewer.HashMap[num]).text;
-        GuiButtonWithEvent button = (GuiButtonWithEvent)((GameObject)((ViewItemBase)Viewer.HashMap[num]).GameObj).GetComponent("GuiButtonWithEvent");
+        The_2D_Tile_Sprite_MeshUV sprite = (The_2D_Tile_Sprite_MeshUV)((GameObject)((ObjGameObject)Viewer.HashMap[num]).GameObj).GetComponent("The_2D_Tile_Sprite_MeshUV");
+        TextMesh text = ((ObjGameObject)Viewer.HashMap[num]).text;
+        GuiButtonWithEvent button = (GuiButtonWithEvent)((GameObject)((ObjGameObject)Viewer.HashMap[num]).GameObj).GetComponent("GuiButtonWithEvent");
         if (flag)
         {
             button.IsCanClick = true;

@@ -37,8 +37,8 @@ public class M_MailWrite : MonoBehaviour
 		// Spawns a fresh copy of WriteMailObj at a fixed world position under WriteMailParent on
 		// each request.
 		UnityEngine.Vector3 np = new UnityEngine.Vector3(9.930598f, 0.07124329f, 33f);
-		UnityEngine.Transform writeMail = (UnityEngine.Transform)UnityEngine.Object.Instantiate(((ViewItemBase)this.Viewer.HashMap["WriteMailObj"]).GameObj.transform, np, UnityEngine.Quaternion.identity);
-		writeMail.parent = ((ViewItemBase)this.Viewer.HashMap["WriteMailParent"]).GameObj.transform;
+		UnityEngine.Transform writeMail = (UnityEngine.Transform)UnityEngine.Object.Instantiate(((ObjGameObject)this.Viewer.HashMap["WriteMailObj"]).GameObj.transform, np, UnityEngine.Quaternion.identity);
+		writeMail.parent = ((ObjGameObject)this.Viewer.HashMap["WriteMailParent"]).GameObj.transform;
 		this.C_MailWriteContent = new C_MailWriteContent();
 		this.C_MailWriteContent.Build(this.Msger, writeMail.gameObject, base.transform);
 		Und3WindowId.SetId(25, 27);

@@ -277,14 +277,14 @@ public class M_MainSceneTopInfo : UnityEngine.MonoBehaviour {
 	/// icon.
 	/// </summary>
 	public virtual void  on_HxBuffDrug_show (object uv){
-		int drugTotal = HxArray.getLength(((global::haxe.root.Array)(Boo.Lang.Runtime.RuntimeServices.Coerce(uv, typeof(global::haxe.root.Array)))));
+		int drugTotal = HxArray.getLength(((Array)(Boo.Lang.Runtime.RuntimeServices.Coerce(uv, typeof(Array)))));
 		on_HxBuffDrug_Create(drugTotal);
 		int i = 0;
 		for (; i < Drug_Length; i++) {
 			UnityEngine.Transform drugObj = (UnityEngine.Transform)Drug_Arrlist[i];
 			UnityEngine.Vector3 drugPos = drugObj.localPosition;
 			if (i < drugTotal) {
-				haxe.lang.DynamicObject drugInfo = ((haxe.lang.DynamicObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(HxArray.getChildByIndex(((global::haxe.root.Array)(Boo.Lang.Runtime.RuntimeServices.Coerce(uv, typeof(global::haxe.root.Array)))), i), typeof(haxe.lang.DynamicObject))));
+				haxe.lang.DynamicObject drugInfo = ((haxe.lang.DynamicObject)(Boo.Lang.Runtime.RuntimeServices.Coerce(HxArray.getChildByIndex(((Array)(Boo.Lang.Runtime.RuntimeServices.Coerce(uv, typeof(Array)))), i), typeof(haxe.lang.DynamicObject))));
 				The_2D_Tile_Sprite_MeshUV drugSprite = ((The_2D_Tile_Sprite_MeshUV)(drugObj.GetComponent<The_2D_Tile_Sprite_MeshUV>()));
 				drugSprite.SpriteX = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(drugInfo, "X"));
 				drugSprite.SpriteY = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(drugInfo, "Y"));

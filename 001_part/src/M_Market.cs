@@ -182,7 +182,7 @@ public class M_Market : MonoBehaviour
         }
         double ItemsNums_2 = HxArray.getLength((Array)RuntimeServices.Coerce(itemsarry, typeof(Array)));
         // Six items per page, rounded up: 13 items give 3 pages, and 0 items give 0.
-        int PageNum = (int)Mathf.Ceil((float)Math.Ceiling(ItemsNums_2 / 6));
+        int PageNum = (int)Mathf.Ceil((float)System.Math.Ceiling(ItemsNums_2 / 6));
         Viewer.Page_drag.init_page_info(PageNum, 1, page_length);
         for (int i = 0; i < ItemsNums_2; i++)
         {

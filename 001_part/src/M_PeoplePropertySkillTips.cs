@@ -2,7 +2,6 @@ using System;
 using haxe.lang;
 using UnityEngine;
 using Boo.Lang.Runtime;
-using Display_BasicTextWarp_cs;
 
 
 

@@ -238,35 +238,35 @@ public class M_Ranking : MonoBehaviour
 	/// </summary>
 	public virtual  void HxRankingGet_Head(string s_name)
 	{
-		View view = (View) null;
+		ViewBase view = (ViewBase) null;
 		this.Set_page_num((int) 1);
-		view = (View) this.Viewer.HashMap["head_Gather"].GameObj.GetComponent((string) "View");
+		view = (ViewBase) this.Viewer.HashMap["head_Gather"].GameObj.GetComponent((string) "ViewBase");
 		view.HashMap["btn"].GameObj.GetComponent((System.Type) typeof(MeshRenderer)).renderer.material = this.Viewer.material[0];
 		view.HashMap["btn"].text.text = ColorFont.getColorText((string) "#55bf0b", (string) "参悟排行");
-		view = (View) this.Viewer.HashMap["head_Hero"].GameObj.GetComponent((string) "View");
+		view = (ViewBase) this.Viewer.HashMap["head_Hero"].GameObj.GetComponent((string) "ViewBase");
 		view.HashMap["btn"].GameObj.GetComponent((System.Type) typeof(MeshRenderer)).renderer.material = this.Viewer.material[0];
 		view.HashMap["btn"].text.text = ColorFont.getColorText((string) "#55bf0b", (string) "伙伴资质");
-		view = (View) this.Viewer.HashMap["head_Level"].GameObj.GetComponent((string) "View");
+		view = (ViewBase) this.Viewer.HashMap["head_Level"].GameObj.GetComponent((string) "ViewBase");
 		view.HashMap["btn"].GameObj.GetComponent((System.Type) typeof(MeshRenderer)).renderer.material = this.Viewer.material[0];
 		view.HashMap["btn"].text.text = ColorFont.getColorText((string) "#55bf0b", (string) "等级排行");
-		view = (View) this.Viewer.HashMap["head_Pk"].GameObj.GetComponent((string) "View");
+		view = (ViewBase) this.Viewer.HashMap["head_Pk"].GameObj.GetComponent((string) "ViewBase");
 		view.HashMap["btn"].GameObj.GetComponent((System.Type) typeof(MeshRenderer)).renderer.material = this.Viewer.material[0];
 		view.HashMap["btn"].text.text = ColorFont.getColorText((string) "#55bf0b", (string) "竞技实力");
-		view = (View) this.Viewer.HashMap["head_Press"].GameObj.GetComponent((string) "View");
+		view = (ViewBase) this.Viewer.HashMap["head_Press"].GameObj.GetComponent((string) "ViewBase");
 		view.HashMap["btn"].GameObj.GetComponent((System.Type) typeof(MeshRenderer)).renderer.material = this.Viewer.material[0];
 		view.HashMap["btn"].text.text = ColorFont.getColorText((string) "#55bf0b", (string) "通关进度");
-		view = (View) this.Viewer.HashMap["head_Putdown"].GameObj.GetComponent((string) "View");
+		view = (ViewBase) this.Viewer.HashMap["head_Putdown"].GameObj.GetComponent((string) "ViewBase");
 		view.HashMap["btn"].GameObj.GetComponent((System.Type) typeof(MeshRenderer)).renderer.material = this.Viewer.material[0];
 		view.HashMap["btn"].text.text = ColorFont.getColorText((string) "#55bf0b", (string) "深海监狱");
-		view = (View) this.Viewer.HashMap["head_Thegang"].GameObj.GetComponent((string) "View");
+		view = (ViewBase) this.Viewer.HashMap["head_Thegang"].GameObj.GetComponent((string) "ViewBase");
 		view.HashMap["btn"].GameObj.GetComponent((System.Type) typeof(MeshRenderer)).renderer.material = this.Viewer.material[0];
 		view.HashMap["btn"].text.text = ColorFont.getColorText((string) "#55bf0b", (string) "联盟排行");
-		view = (View) this.Viewer.HashMap["head_War"].GameObj.GetComponent((string) "View");
+		view = (ViewBase) this.Viewer.HashMap["head_War"].GameObj.GetComponent((string) "ViewBase");
 		view.HashMap["btn"].GameObj.GetComponent((System.Type) typeof(MeshRenderer)).renderer.material = this.Viewer.material[0];
 		view.HashMap["btn"].text.text = ColorFont.getColorText((string) "#55bf0b", (string) "阵营混战");
 		// s_name must be one of the eight category keys. Any other value finds no "head_" entry
 		// here.
-		view = (View) this.Viewer.HashMap["head_" + s_name].GameObj.GetComponent((string) "View");
+		view = (ViewBase) this.Viewer.HashMap["head_" + s_name].GameObj.GetComponent((string) "ViewBase");
 		view.HashMap["btn"].GameObj.GetComponent((System.Type) typeof(MeshRenderer)).renderer.material = this.Viewer.material[1];
 		view.HashMap["btn"].text.text = ColorFont.getColorText((string) "#ffffff", (string) this.getName((string) s_name));
 	}

@@ -4,7 +4,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class M_RankingCutSet : MonoBehaviour {
-	public View Viewer;
+	public ViewBase Viewer;
 	public NotificationCenter Msger;
 	private Transform startPoint;
 	private float V_length = (float)7.078125;

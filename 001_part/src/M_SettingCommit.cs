@@ -283,7 +283,7 @@ public class M_SettingCommit : MonoBehaviour
 	/// </summary>
 	private object getCheckSample(object _arr)
 	{
-		HaxeArray<DynamicObject> _data = new HaxeArray<DynamicObject>();
+		Array<DynamicObject> _data = new Array<DynamicObject>();
 		object object_ = _arr;
 		if (!(_arr is Array))
 		{

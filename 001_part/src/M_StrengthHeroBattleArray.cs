@@ -31,7 +31,7 @@ public class M_StrengthHeroBattleArray : MonoBehaviour {
 		// Each draggable slot snaps back to EmptySlip. Its C_Mugai uses the same index into
 		// MyHeros, so MyHeros must be at least as long as ButtonMoveBox.
 		for (int i=0;i<Viewer.ButtonMoveBox.Length;i++) {
-			MugaiButtonMove bmb=(MugaiButtonMove)Viewer.ButtonMoveBox[i].GetComponent( "MugaiButtonMove");
+			BattleArrayHeadButtonMove bmb=(BattleArrayHeadButtonMove)Viewer.ButtonMoveBox[i].GetComponent( "BattleArrayHeadButtonMove");
 			bmb.set_drag_back(Viewer.EmptySlip,Viewer.EmptySlip.transform);
 			C_Mugai cm=new C_Mugai();
 			cm.Build(Msger,Viewer.MyHeros[i],gameObject,i);

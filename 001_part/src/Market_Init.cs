@@ -54,7 +54,7 @@ public class Market_Init : MonoBehaviour
 	}
 	public virtual void Set_page_num(int pages)
 	{
-		Page_Drag_New e_p = (Page_Drag_New)(((UnityEngine.Component)Market_frame_cut_bg_T).GetComponent("Page_Drag_New"));
+		PageDrag e_p = (PageDrag)(((UnityEngine.Component)Market_frame_cut_bg_T).GetComponent("PageDrag"));
 		e_p.init_page_info(pages, 1, 3.658492f);
 	}
 	public virtual void HxMarketInit(Notification e)

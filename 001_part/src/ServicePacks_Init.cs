@@ -1,8 +1,6 @@
 using System.Collections;
 using UnityEngine;
-using HxEssensial.Reflect;
 using System;
-using HxEssensial;
 using haxe.lang;
 
 [Serializable]

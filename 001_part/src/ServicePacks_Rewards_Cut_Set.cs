@@ -4,8 +4,6 @@ using System;
 using Object = UnityEngine.Object;
 using GameObject = UnityEngine.GameObject;
 using haxe.lang;
-using HxEssensial;
-using HxEssensial.Reflect;
 
 [Serializable]
 public class ServicePacks_Rewards_Cut_Set : MonoBehaviour {

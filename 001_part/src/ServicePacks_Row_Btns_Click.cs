@@ -1,10 +1,8 @@
 using UnityEngine;
-using HxEssensial.Reflect;
 using System;
 using GameObject = UnityEngine.GameObject;
 using Object = UnityEngine.Object;
 using haxe.lang;
-using HxEssensial;
 
 [Serializable]
 public class ServicePacks_Row_Btns_Click : MonoBehaviour {

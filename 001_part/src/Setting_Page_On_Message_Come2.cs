@@ -268,7 +268,7 @@ public class Setting_Page_On_Message_Come2 : MonoBehaviour
 		// The page count uses every server, including the full ones skipped below.
 		int num7 = (int)Mathf.Ceil((float)UnityBuiltins.parseFloat(num6.ToString()) / (float)UnityBuiltins.parseFloat(num.ToString()));
 		int num8 = 0;
-		Page_Drag_New page_Drag_New = (Page_Drag_New)SlipObj.gameObject.GetComponent("Page_Drag_New");
+		PageDrag page_Drag_New = (PageDrag)SlipObj.gameObject.GetComponent("PageDrag");
 		page_Drag_New.init_page_info(num7, 1, num3);
 		// position is the origin of the current page and position2 the next free slot.
 		Vector3 position = StartPoint.gameObject.transform.position;

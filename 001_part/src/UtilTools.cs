@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using haxe.lang;
 using Boo.Lang.Runtime;
-using Reflect = Reflect_ComponentLib_;
 using UnityScript.Lang;
 
 [Serializable]

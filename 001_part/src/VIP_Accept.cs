@@ -132,8 +132,8 @@ public class VIP_Accept : MonoBehaviour {
                 next_level_cont = RuntimeServices.op_Addition(VIPNum + 1, string.Empty);
                 next_level_mesh.text = next_level_cont;
                 this.set_progess(nowGoldNum, needGoldNum);
-                Page_Drag get_drag_info;
-                get_drag_info = (Page_Drag) GameObject.Find("VIP_Cut_Bg").GetComponent("Page_Drag");
+                PageDrag get_drag_info;
+                get_drag_info = (PageDrag) GameObject.Find("VIP_Cut_Bg").GetComponent("PageDrag");
                 // Levels 0 and 1 both pass 1 here.
                 if (VIPNum <= 1) get_drag_info.init_page_info(10, 1, 3.8f); else get_drag_info.init_page_info(10, VIPNum, 3.8f);
             } 
@@ -152,8 +152,8 @@ public class VIP_Accept : MonoBehaviour {
                 GameObject.Find("VIP_Need_Gold_Text5").renderer.enabled = false;
                 // 100 over 100 fills the bar completely: width 287 and x scale 1.
                 this.set_progess(100, 100);
-                Page_Drag get_drag_info_;
-                get_drag_info_ = (Page_Drag) GameObject.Find("VIP_Cut_Bg").GetComponent("Page_Drag");
+                PageDrag get_drag_info_;
+                get_drag_info_ = (PageDrag) GameObject.Find("VIP_Cut_Bg").GetComponent("PageDrag");
                 get_drag_info_.init_page_info(10, 10, 3.8f);
             } 
         }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using strange.extensions.mediation;
 
 /// <summary>
 /// Declares no Awake, so the inherited ViewBase.Awake runs unchanged on start.

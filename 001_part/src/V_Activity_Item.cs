@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using strange.extensions.mediation;
 using haxe.lang;
 
 [Serializable()]

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using strange.extensions.mediation;
 
 /// <summary>
 /// Derives from MonoBehaviour, not ViewBase, so the shared base screen setup never runs for this

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using strange.extensions.mediation;
 
 [Serializable()]
 public class V_BagGoodsCutSet : MonoBehaviour 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using strange.extensions.mediation;
 
 /// <summary>
 /// Plain MonoBehaviour holding references only; with no Awake, no shared base screen setup runs.

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using strange.extensions.mediation;
 
 /// <summary>
 /// Holds references only; as a MonoBehaviour it skips the ViewBase setup the other screens get.

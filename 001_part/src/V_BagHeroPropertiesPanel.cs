@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using strange.extensions.mediation;
 
 /// <summary>
 /// References only, no behaviour; because it is a MonoBehaviour, it gets none of the shared

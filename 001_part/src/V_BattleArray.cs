@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using strange.extensions.mediation;
 
 /// <summary>
 /// Holds references only; its Awake just passes on to ViewBase, so all behaviour for this screen is
@@ -29,7 +28,7 @@ public class V_BattleArray : ViewBase
 		
 		public Camera Cam3D;
 		
-		public MugaiButtonMove[] MugaiBtnMoves;
+		public BattleArrayHeadButtonMove[] MugaiBtnMoves;
 		
 		public GameObject[] MugaiBoxes;
 		

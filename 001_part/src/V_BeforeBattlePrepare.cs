@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using strange.extensions.mediation;
 
 /// <summary>
 /// MonoBehaviour, not ViewBase, so no shared screen setup runs; every array here is sized on its

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using strange.extensions.mediation;
 
 [Serializable()]
 public class V_BoatPlunder : ViewBase

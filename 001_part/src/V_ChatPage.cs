@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using strange.extensions.mediation;
 
 /// <summary>
 /// Derives from ViewBase but declares no Awake, so the inherited ViewBase.Awake runs unchanged.

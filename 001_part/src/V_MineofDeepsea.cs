@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
 
 /// <summary>
 /// Screen with a single search and a ten-times search, plus a confirm or cancel tip box.

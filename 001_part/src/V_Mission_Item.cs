@@ -1,11 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
-using strTableName;
-using cmd_gs_task = ProtoBuf.cmd_gs_task;
-using TNetClient = TNetSdk.TNetClient;
 /// <summary>
 /// 任务界面_任务条
 /// </summary>

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
 
 /// <summary>
 /// 一成中活动展示界面
@@ -11,9 +8,9 @@ using Kernel;
 public class V_Mugai: ViewBase
 {
     /// <summary>
-    /// Uses a MugaiButtonMove rather than the common ButtonMove type.
+    /// Uses a BattleArrayHeadButtonMove rather than the common ButtonMove type.
     /// </summary>
-    public MugaiButtonMove ButtonMove;
+    public BattleArrayHeadButtonMove ButtonMove;
     public override void Awake()
     {
         base.Awake();

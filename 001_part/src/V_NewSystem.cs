@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
-using strTableName;
 
 // 新系统开放界面
 [Serializable]

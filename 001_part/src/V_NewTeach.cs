@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
-using strTableName;
 
 // 新功能提示界面
 [Serializable]

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
 
 /// <summary>
 /// Holds no links of its own. It only runs the base Awake.

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
 
 /// <summary>
 /// 属性界面-技能界面-tips 技能名字

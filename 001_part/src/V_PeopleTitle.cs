@@ -1,10 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
-using title_list_t = ProtoBuf.title_list_t;
-using _EntityType = ProtoType._EntityType;
 
 
 // 称号

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
 
 /// <summary>
 /// 强化界面的天工，无暇，完美。精粹，绝世，神话的文字的粒子特效

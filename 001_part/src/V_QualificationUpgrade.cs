@@ -1,10 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
-using strTableName;
-using EntityProp=ProtoType.EntityProp;
 /// <summary>
 /// 资质界面
 /// </summary>

@@ -1,11 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
-using cmd_level_gift = ProtoBuf.cmd_level_gift;
-using strTableName;
-using Item = ProtoType.Item;
 /// <summary>
 /// 三、 服务礼包界面
 /// </summary>

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
 /// <summary>
 /// 升级界面的名将道具的英雄阵型界面
 /// </summary>

@@ -1,19 +1,5 @@
 using System;
 using UnityEngine;
-using TNetSdk;
-using ProtoBuf;
-using Kernel;
-using cmd_gs_prop_strength = ProtoBuf.cmd_gs_prop_strength;
-using cmd_gs_prop_promote_replay = ProtoBuf.cmd_gs_prop_promote_replay;
-using cmd_gs_prop_strength_cooling_prop_replay = ProtoBuf.cmd_gs_prop_strength_cooling_prop_replay;
-using cmd_gs_prop_strength_cooling_time_replay = ProtoBuf.cmd_gs_prop_strength_cooling_time_replay;
-using strTableName;
-using Item = ProtoType.Item;
-using _RewardType = ProtoType._RewardType;
-using _AwardItemType = ProtoType._AwardItemType;
-using _ItemUseType = ProtoType._ItemUseType;
-using _ItemBigType = ProtoType._ItemBigType;
-using TNetClient = TNetSdk.TNetClient;
 
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Boo.Lang.Runtime;
-using Reflect = Reflect_ComponentLib_;
 using UnityScript.Lang;
 
 [Serializable]
@@ -25,7 +24,7 @@ public class ViewBase : MonoBehaviour {
 	/// </summary>
 	private void initHashMap() {
 		this.HashMap = new System.Collections.Generic.Dictionary<string, ObjGameObject>();
-		for (int i = 0; i < ((Array)(this.Map)).Length; i++) {
+		for (int i = 0; i < ((System.Array)(this.Map)).Length; i++) {
 			this.HashMap.Add( this.Map[i].Name , this.Map[i] );
 		}
 	}

@@ -107,7 +107,7 @@ public class WarStatus_Init : MonoBehaviour
 				rightButton.MyClickLayer = 1;
 				csw_data.Item_Button_Statu(leftBtn, leftBtn.Find("WarStatus_Check_Left_BtnTf"), false);
 				csw_data.Item_Button_Statu(rightBtn, rightBtn.Find("WarStatus_Check_Right_BtnTf"), false);
-				fightCount = ((Array) RuntimeServices.Coerce(ids, typeof(Array))).Length;
+				fightCount = ((System.Array) RuntimeServices.Coerce(ids, typeof(System.Array))).Length;
 			}
 			else if (RuntimeServices.ToBool(guessDetail))
 			{
@@ -131,8 +131,8 @@ public class WarStatus_Init : MonoBehaviour
 			while (i < fightCount)
 			{
 				CrossServerWar_Click_Event checkEvent = (CrossServerWar_Click_Event) check_btn_T[i].GetComponent(typeof(CrossServerWar_Click_Event));
-				checkEvent.checkFightID = RuntimeServices.UnboxInt32(((Array) RuntimeServices.Coerce(ids, typeof(Array))).GetValue(i));
-				bar.set_win_tag(i, RuntimeServices.op_Addition(((Array) RuntimeServices.Coerce(winners, typeof(Array))).GetValue(i), string.Empty));
+				checkEvent.checkFightID = RuntimeServices.UnboxInt32(((System.Array) RuntimeServices.Coerce(ids, typeof(System.Array))).GetValue(i));
+				bar.set_win_tag(i, RuntimeServices.op_Addition(((System.Array) RuntimeServices.Coerce(winners, typeof(System.Array))).GetValue(i), string.Empty));
 				i++;
 			}
 			// The "show" notification raises the click layer to 2 through WarStatus_Show_Hide.

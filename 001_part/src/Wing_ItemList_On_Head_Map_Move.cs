@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
-using UnityEngine.Internal;
 using haxe.lang;
 using Boo.Lang.Runtime;
-using Reflect = Reflect_ComponentLib_;
 using UnityScript.Lang;
 
 /// <summary>
@@ -54,7 +52,7 @@ public class Wing_ItemList_On_Head_Map_Move : MonoBehaviour {
 		int temp_num = -1;
 		int orgin_num = -1;
 		float crush_min = 100000f;
-		for (int i = 0; i < ((Array)WingPosition).Length; i++) {
+		for (int i = 0; i < ((System.Array)WingPosition).Length; i++) {
 			// An exact x and y match means the drag began on a slot. WingCenterPoint is read with
 			// the same index, so it needs at least as many entries as WingPosition.
 			if (OrginHeroObj.transform.position.x == WingPosition[i].transform.position.x && OrginHeroObj.transform.position.y == WingPosition[i].transform.position.y) {

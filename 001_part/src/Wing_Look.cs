@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Boo.Lang.Runtime;
-using Reflect = Reflect_ComponentLib_;
 using UnityScript.Lang;
 
 /// <summary>
@@ -36,8 +35,8 @@ public class Wing_Look : MonoBehaviour {
 
 	public virtual void Awake() {
 		// Saves each Slip's original click layer so setOthersUnenabled(true) can restore it.
-		this.slipClickLayer = new int[(int)Extensions.get_length(((Array)(this.slip_trans)))];
-		for (int i = 0; i < Extensions.get_length(((Array)(this.slip_trans))); i++) {
+		this.slipClickLayer = new int[(int)Extensions.get_length(((System.Array)(this.slip_trans)))];
+		for (int i = 0; i < Extensions.get_length(((System.Array)(this.slip_trans))); i++) {
 			this.slip = (Slip)this.slip_trans[i].GetComponent( "Slip" );
 			this.slipClickLayer[i] = this.slip.MyClickLayer;
 		}
@@ -78,7 +77,7 @@ public class Wing_Look : MonoBehaviour {
 	}
 
 	public virtual void setOthersUnenabled( bool boo ) {
-		for (int i = 0; i < Extensions.get_length(((Array)(this.slip_trans))); i++) {
+		for (int i = 0; i < Extensions.get_length(((System.Array)(this.slip_trans))); i++) {
 			this.slip = (Slip)this.slip_trans[i].GetComponent( "Slip" );
 			if (!boo) {
 				this.slip.MyClickLayer = 0;

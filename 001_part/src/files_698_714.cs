@@ -11,7 +11,7 @@ using UnityEngine;
 private M_SettingInfoBtn _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj, GameObject Obj, haxe.lang.DynamicObject info, int btn_num, string Str) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj, GameObject Obj, haxe.lang.DynamicObject info, int btn_num, string Str) {
 	viewer = _view;
 	name = "M_SettingInfoBtn";
 	modeler = BuildModelChild("M_SettingInfoBtn", parentObj);
@@ -49,7 +49,7 @@ public override void Destroy() {
 private M_SettingKeyBoard _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj) {
 	viewer = _view;
 	name = "M_SettingKeyBoard";
 	modeler = BuildModelChild("M_SettingKeyBoard", parentObj);
@@ -77,7 +77,7 @@ public override void Destroy() {
 private M_SettingManage _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj) {
 	viewer = _view;
 	name = "M_SettingManage";
 	modeler = BuildModelChild("M_SettingManage", parentObj);
@@ -102,7 +102,7 @@ public override void Destroy() {
 private M_SettingPH _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj) {
 	viewer = _view;
 	name = "M_SettingPH";
 	modeler = BuildModelChild("M_SettingPH", parentObj);
@@ -150,7 +150,7 @@ public override void Destroy() {
 private M_SettingSys _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj) {
 	viewer = _view;
 	name = "M_SettingSys";
 	modeler = BuildModelChild("M_SettingSys", parentObj);
@@ -176,7 +176,7 @@ public override void Destroy() {
 private M_SettingTopButton _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj) {
 	viewer = _view;
 	name = "M_SettingTopButton";
 	modeler = BuildModelChild("M_SettingTopButton", parentObj);
@@ -202,7 +202,7 @@ public override void Destroy() {
 private M_SettingVIP _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj) {
 	viewer = _view;
 	name = "M_SettingVIP";
 	modeler = BuildModelChild("M_SettingVIP", parentObj);
@@ -226,7 +226,7 @@ public virtual GameObject BuildModelChild(string _ModelName, Transform parentObj
 public M_ShowEffect Modeler;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, Transform trans, Transform _parent) {
+public virtual void Build(NotificationCenter _perDefinedMsger, Transform trans, Transform _parent) {
 	name = "M_ShowEffect";
     viewer = BuildView(trans, _parent);
 	modeler = BuildModel("M_ShowEffect");
@@ -242,7 +242,7 @@ public virtual void SetPos(Vector3 _pos) {
 	Modeler.SetPosition(_pos);
 }
 
-public override GameObject BuildView(Transform trans, Transform _parent)
+public virtual GameObject BuildView(Transform trans, Transform _parent)
 {
     SceneConfig sceneConfig = SceneConfig.instance();
     // Instantiating a Transform clones its whole GameObject and returns the clone's Transform,
@@ -301,7 +301,7 @@ private M_StrengthenCoolingPop _model;
 /// Pop-up controller: the view is the one passed in, and the model comes from BuildModel, not from
 /// a child of _parentObj.
 /// </summary>
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
 	viewer = _viewer;
 	name = "M_StrengthenCoolingPop";
 	modeler = BuildModel("M_StrengthenCoolingPop");
@@ -357,7 +357,7 @@ public override void Destroy() {
 private M_StrengthenInstructionPop _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
 	viewer = _viewer;
 	name = "M_StrengthenInstructionPop";
 	modeler = BuildModel("M_StrengthenInstructionPop");
@@ -375,7 +375,7 @@ public virtual void Show(int _type) {
 private M_StrengthenPop _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
 	viewer = _viewer;
 	name = "M_StrengthenPop";
 	modeler = BuildModel("M_StrengthenPop");
@@ -436,7 +436,7 @@ public override void Destroy() {
 private M_SweepItem _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj, GameObject parent, haxe.lang.DynamicObject para, int index, ArrayList Items) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj, GameObject parent, haxe.lang.DynamicObject para, int index, ArrayList Items) {
 	viewer = _view;
 	modeler = BuildModelChild("M_SweepItem", parentObj);
 	var msger = BuildMsger(_perDefinedMsger);
@@ -512,7 +512,7 @@ public override void Destroy() {
 private M_TattooBagCutSet _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
 	viewer = _viewer;
 	modeler = BuildModelChild("M_TattooBagCutSet", _parentObj);
 	var msger = BuildMsger(_perDefinedMsger);
@@ -552,7 +552,7 @@ public override void Destroy() {
 private M_TattooBagItem _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
 	viewer = _viewer;
 	modeler = BuildModelChild("M_TattooBagItem", _parentObj);
 	var msger = BuildMsger(_perDefinedMsger);
@@ -584,7 +584,7 @@ public virtual void SetSelectFrame(int _type, bool flag) {
 private M_TattooHeroPropertiesPanel _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
 	viewer = _viewer;
 	modeler = BuildModelChild("M_TattooHeroPropertiesPanel", _parentObj);
 	var msger = BuildMsger(_perDefinedMsger);
@@ -630,7 +630,7 @@ public override void Destroy() {
 private M_TattooShopItem _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _viewer, Transform _parentObj) {
 	viewer = _viewer;
 	modeler = BuildModelChild("M_TattooShopItem", _parentObj);
 	var msger = BuildMsger(_perDefinedMsger);
@@ -728,7 +728,7 @@ public override void Destroy() {
 private M_TimerDown _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj, string objString) {
+public virtual void Build(NotificationCenter _perDefinedMsger, GameObject _view, Transform parentObj, string objString) {
 	viewer = _view;
 	// objString names the model object, and "M_TimerDown" is only the component type.
 	modeler = BuildModelChild("M_TimerDown", objString, parentObj);
@@ -760,7 +760,7 @@ public virtual void SetTimeDonwStar(bool isStar, double timer, double tagtimer, 
 private M_Tip_ask_page _model;
 
 
-public override void Build(NotificationCenter _perDefinedMsger, Transform parentObj, string objString) {
+public virtual void Build(NotificationCenter _perDefinedMsger, Transform parentObj, string objString) {
 	name = "M_MainBoatTip_Ask_Page";
 	viewer = BuildView("V_MainBoatTip_Ask_Page", 6);
 	// The model object is named from objString, not from the fixed name set above.

@@ -1,0 +1,73 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using haxe.lang;
+
+/// <summary>
+/// Turns the logic's output ("on_event_out") into the notification the screen observes:
+/// "on_" + EventFrom, with the whole event as data, except the few names in Irregular.
+/// </summary>
+[Serializable]
+public class Main_Event_Out_Router : MonoBehaviour
+{
+	/// <summary>
+	/// "EventFrom/EventThingsName" or "EventFrom" -> the notification names ('|' between several).
+	/// </summary>
+	public static readonly Dictionary<string, string> Irregular = new Dictionary<string, string> {
+		{ "HxPeoplePropertyPeople/SelectInit", "on_HxPeoplePropertyPeople|on_HxPeoplePropertySelectInit" },
+		{ "HxPeopleProperty/Init", "on_HxPeoplePropertyInit" },
+		{ "HxPeopleProperty/Show", "on_HxPeoplePropertyShowClose" },
+		{ "HxPeopleProperty/Hide", "on_HxPeoplePropertyShowClose" },
+		{ "HxPeopleProperty/Refresh", "on_people_property_refresh" },
+		{ "HxPeoplePropertyTitleList", "on_people_property_title_list" },
+		{ "HxStarUp/StarUpInit", "on_UpgradeStar_info" },
+		{ "HxStarUp/StarUpSuccess", "on_UpgradeStar_info" },
+		{ "HxStarUp/StarUpShow", "on_HxUpgradeStarShowClose" },
+		{ "HxStarUp/StarUpHide", "on_UpgradeStar_info|on_HxUpgradeStarShowClose" },
+		{ "HxPersonQualityLvUp", "on_page_info_in" },
+		{ "HxMainScenceInit", "main_scence_on_init_msg_come" },
+		{ "HxTongPanel", "on_tong_page_message_come" },
+		{ "HxTongInfo", "on_tong_page_message_come" },
+		{ "HxDoJo", "on_tong_page_message_come" },
+		{ "HxDynamic", "on_tong_page_message_come" },
+		{ "HxGangEscort", "on_tong_page_message_come" },
+		{ "HxWeiMing", "on_tong_page_message_come" },
+		{ "HxWuhon", "on_tong_page_message_come" },
+		{ "HxSettingPage", "on_setting_page_message_come" },
+		{ "HxPersonInfo", "on_setting_page_message_come" },
+		{ "HxAccountCenter", "on_setting_page_message_come" },
+		{ "HxGangMainTips", "on_HxHxGangMainTips" },
+		{ "HxNoticeCommon", "system_tip_show_text" },
+		{ "HxLoading", "system_show_loading" },
+	};
+
+	/// <summary>
+	/// Notifications whose observers read the EventParam alone.
+	/// </summary>
+	public static readonly HashSet<string> ParamOnly = new HashSet<string> { "system_tip_show_text", "system_show_loading" };
+
+	public virtual void Awake()
+	{
+		NotificationCenter.DefaultCenter().AddObserver(this, "on_event_out");
+	}
+
+	public static string[] names_of(object evt)
+	{
+		string from = Std.@string(Reflect.field(evt, "EventFrom"));
+		string names;
+		if (!Irregular.TryGetValue(from + "/" + Std.@string(Reflect.field(evt, "EventThingsName")), out names) && !Irregular.TryGetValue(from, out names))
+		{
+			names = "on_" + from;
+		}
+		return names.Split('|');
+	}
+
+	public virtual void on_event_out(Notification e)
+	{
+		object evt = e.data;
+		foreach (string name in names_of(evt))
+		{
+			NotificationCenter.DefaultCenter().PostNotification(this, name, ParamOnly.Contains(name) ? Reflect.field(evt, "EventParam") : evt);
+		}
+	}
+}

@@ -1,0 +1,170 @@
+using haxe.lang;
+
+/// <summary>
+/// A stage being played (node "MainTaskScence"): its scene, its opening story, and its clearing,
+/// which the server records (TOLLGATE_PASS) and rewards.
+/// </summary>
+public class HxDuplicate : haxe.lang.HxObject
+{
+	public static HxDuplicate m_instance;
+
+	public string stageId;
+
+	public string difficulty;
+
+	/// <summary>
+	/// The stage's row (sceneType, scenePicture, storyId beside the map fields).
+	/// </summary>
+	public object stage;
+
+	/// <summary>
+	/// The last clearing's rewards, until checkTollgateReward hands them out.
+	/// </summary>
+	public HxRewardsResult pending;
+
+	/// <summary>
+	/// The heroes the last clearing gave, until checkUnlockHero shows them.
+	/// </summary>
+	public global::Array<object> unlocked = new global::Array<object>();
+
+	public static HxDuplicate instance()
+	{
+		if (HxDuplicate.m_instance == null)
+		{
+			HxDuplicate.m_instance = new HxDuplicate();
+		}
+
+		return HxDuplicate.m_instance;
+	}
+
+	void output(string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt("HxDuplicate", "MainTaskScence", things, param));
+	}
+
+	/// <summary>
+	/// Takes the stage and difficulty chosen, and loads the stage's story for HxStoryManager.
+	/// </summary>
+	public virtual void setSceneInfo()
+	{
+		this.stageId = HxTollgateManager.instance().getCurrentTollgate();
+		this.difficulty = HxTollgateManager.instance().getCurrentDiff();
+		this.stage = HxDataManager.instance().getStageSO(this.stageId);
+		object storyId = Reflect.field(this.stage, "storyId");
+		if (storyId != null)
+		{
+			DynamicObject req = new DynamicObject();
+			Reflect.setField(req, "Mark", "init");
+			HxDataManager.instance().loadStoryConfigById(req, Runtime.toString(storyId));
+		}
+	}
+
+	/// <summary>
+	/// Opens the stage's scene window.
+	/// </summary>
+	public virtual void CreatMainScene(Null<int> mark)
+	{
+		DynamicObject open = new DynamicObject();
+		Reflect.setField(open, "Own", this);
+		Reflect.setField(open, "WinId", HxWinIds.WIN_MainTask);
+		HxCreate.Create(open, default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		this.output("init", null);
+	}
+
+	/// <summary>
+	/// UIDuplicate/init_finish: the scene is ready for its picture, the line-up's heads and the
+	/// stage's opening story.
+	/// </summary>
+	public virtual void event_in(object v)
+	{
+		if (!( Runtime.eq(Reflect.field(v, "EventFrom"), "UIDuplicate") && Runtime.eq(Reflect.field(v, "EventThingsName"), "init_finish") ))
+		{
+			return;
+		}
+
+		DynamicObject scene = new DynamicObject();
+		Reflect.setField(scene, "ScenceType", Runtime.toInt(Reflect.field(this.stage, "sceneType")));
+		Reflect.setField(scene, "ScencePicture", Reflect.field(this.stage, "scenePicture"));
+		this.output("add_scence", scene);
+		global::Array<object> heads = new global::Array<object>();
+		foreach (object hero in Hx_Hero_HeroManager.instance().getLineUpHerosAll())
+		{
+			heads.push(((Hx_Hero_Hero) hero).hmodel.getPoint(default(Null<bool>)));
+		}
+
+		this.output("LineupHeroInfo", heads);
+		HxStoryManager.instance().setPoint(this.stageId);
+		HxStoryManager.instance().checkStory(HxStoryManager.CONDITION_OPEN_FIGHT_COMPENT);
+	}
+
+	/// <summary>
+	/// The stage {point, difficulty} is cleared: the server records it (DfirstPass).
+	/// </summary>
+	public virtual void firstPass(object param)
+	{
+		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
+		HxMessage msg = new HxMessage();
+		msg.code = HxMessageCode.TOLLGATE_PASS;
+		msg.serverData = "{\"stageId\":\"" + Runtime.toString(Reflect.field(param, "point")) + "\",\"difficulty\":\"" + Runtime.toString(Reflect.field(param, "difficulty")) + "\"}";
+		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	/// <summary>
+	/// {tollgate (the new progress), rewardsResult}; codes: -1 the stage is locked, -2 the difficulty
+	/// is not open.
+	/// </summary>
+	public virtual void DfirstPass(object v)
+	{
+		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			HxMessageManager.Notice(HxTEXT.OneString(1), default(string));
+			return;
+		}
+
+		object content = Reflect.field(v, "content");
+		HxTollgateManager.instance().setProgress(Reflect.field(content, "tollgate"));
+		this.pending = new HxRewardsResult();
+		this.pending.setRewards(Reflect.field(content, "rewardsResult"));
+		this.unlocked = new global::Array<object>();
+		foreach (object e in this.pending.rewards)
+		{
+			if (Runtime.eq(Reflect.field(e, "type"), HxRewardType.TYPE_HERO))
+			{
+				this.unlocked.push(Reflect.field(e, "code"));
+			}
+		}
+
+		this.checkTollgateReward(default(Null<int>));
+		this.checkUnlockHero();
+	}
+
+	/// <summary>
+	/// Hands out the last clearing's rewards (mark 2: without the tip).
+	/// </summary>
+	public virtual void checkTollgateReward(Null<int> mark)
+	{
+		if (this.pending != null)
+		{
+			this.pending.Deal(mark);
+			this.pending = null;
+		}
+	}
+
+	/// <summary>
+	/// Shows the unlock effect of the heroes the last clearing gave.
+	/// </summary>
+	public virtual void checkUnlockHero()
+	{
+		foreach (object heroId in this.unlocked)
+		{
+			HxToy.instance().unLockHeroEffect(Runtime.toString(heroId));
+		}
+
+		this.unlocked = new global::Array<object>();
+	}
+}

@@ -1,0 +1,233 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The main scene: opens its menu and top bar, and once the role has arrived sends the menu (the
+/// windows open at the role's level), the new-feature panel (up to three that open next; shown at
+/// each start), the left box's timers, the missions and the buff icons. Takes the main scene's own clicks (node "GameMenu").
+/// </summary>
+public class HxMainMenu : haxe.lang.HxObject
+{
+	public static HxMainMenu m_instance;
+
+	/// <summary>The hero window's type for CheckOpen.</summary>
+	public const int TYPE_USER = HxWinIds.WIN_PeopleProperty;
+
+	/// <summary>The heroes are there (the role has arrived).</summary>
+	public static bool heroOpen;
+
+	/// <summary>The role's active buffs: the buff table's rows with their endTime.</summary>
+	public global::Array<object> buffs = new global::Array<object>();
+
+	public HxMainMenu(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxMainMenu()
+	{
+	}
+
+	public static HxMainMenu instance()
+	{
+		if (HxMainMenu.m_instance == null)
+		{
+			HxMainMenu.m_instance = new HxMainMenu();
+		}
+		return HxMainMenu.m_instance;
+	}
+
+	static DynamicObject win(int id)
+	{
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "WinId", id);
+		return param;
+	}
+
+	public virtual void init()
+	{
+		HxMainMenu.heroOpen = false;
+		this.buffs = new global::Array<object>();
+		HxCreate.Create(win(HxWinIds.WIN_GameMenu), default(Null<bool>));
+		HxCreate.Create(win(HxWinIds.WIN_MainSceneTopInfo), default(Null<bool>));
+	}
+
+	void output(string from, string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt(from, "GameMenu", things, param));
+	}
+
+	/// <summary>
+	/// content: the role's reply {profile, purse, buffs, timers, tasks}.
+	/// </summary>
+	public virtual void roleReady(object content)
+	{
+		HxMainMenu.heroOpen = true;
+		int level = HxRoleUser.instance().getLevel();
+		global::Array<object> open = new global::Array<object>();
+		global::Array<object> next = new global::Array<object>();
+		foreach (object row in HxArraySort.sortArrayByKeys(HxDataManager.instance().getMenuConfig(), new global::Array<object>(new object[] { "level" }), new global::Array<int>(new int[] { HxArraySort.NUMERIC | HxArraySort.ASC })))
+		{
+			DynamicObject item = new DynamicObject();
+			foreach (string key in new string[] { "id", "x", "y", "w", "h" })
+			{
+				Reflect.setField(item, key, Runtime.toInt(Reflect.field(row, key)));
+			}
+			if (Runtime.toInt(Reflect.field(row, "level")) <= level)
+			{
+				open.push(item);
+			}
+			else if (next.length < 3)
+			{
+				Reflect.setField(item, "des", "Lv." + Std.@string(Reflect.field(row, "level")) + " " + Std.@string(Reflect.field(row, "name")));
+				Reflect.setField(item, "scalseX", 1.0);
+				Reflect.setField(item, "scalseY", 1.0);
+				Reflect.setField(item, "IsCreat", 0.0);
+				next.push(item);
+			}
+		}
+		this.output("HxGameMenuAccept", "Init", open);
+		this.sendTimers(Reflect.field(content, "timers"));
+		this.sendMissions((global::Array)Reflect.field(content, "tasks"));
+		this.sendBuffs((global::Array)Reflect.field(content, "buffs"));
+		this.output("HxGameNewMenuAccept", "Init", next);
+		this.output("HxGameNewMenuAccept", "Show", null);
+	}
+
+	static string left(object timers, string key)
+	{
+		double rest = Runtime.toDouble(Reflect.field(timers, key)) - HxDate.timestamp_utc;
+		return rest > 0 ? HxDate.time_to_string_format(rest, "HH:mm:ss") : "";
+	}
+
+	/// <summary>
+	/// timers: the end times (ms) of Duel, Online, Strengthen, Experience, BlackStore; a past or
+	/// absent one shows no time.
+	/// </summary>
+	void sendTimers(object timers)
+	{
+		DynamicObject box = new DynamicObject();
+		foreach (string key in new string[] { "Duel", "Online", "Strengthen", "Experience", "BlackStore" })
+		{
+			DynamicObject one = new DynamicObject();
+			Reflect.setField(one, "Time", left(timers, key));
+			Reflect.setField(box, key, one);
+		}
+		HxMain.root.event_out(HxMain.evt("HxMainScenceInit", "Main_Scence_Init", "Left_Info_Box_Init", box));
+		global::Array<object> icons = new global::Array<object>();
+		foreach (object[] pair in new object[][] { new object[] { HxWinIds.WIN_FireFight, "Duel" }, new object[] { HxWinIds.WIN_HangUp, "Experience" }, new object[] { HxWinIds.WIN_OnlineReward, "Online" } })
+		{
+			DynamicObject icon = new DynamicObject();
+			Reflect.setField(icon, "WinId", pair[0]);
+			Reflect.setField(icon, "Time", left(timers, (string)pair[1]));
+			Reflect.setField(icon, "IconType", 0);
+			icons.push(icon);
+		}
+		this.output("HxLeft_Info", "Init", icons);
+	}
+
+	/// <summary>
+	/// tasks: [{id, state}], shown with the task table's type, name and content.
+	/// </summary>
+	void sendMissions(global::Array tasks)
+	{
+		global::Array<object> ids = new global::Array<object>();
+		foreach (object task in tasks ?? new global::Array<object>())
+		{
+			ids.push(Reflect.field(task, "id"));
+		}
+		global::Array rows = HxDataManager.instance().getTaskByIds(ids);
+		global::Array<object> missions = new global::Array<object>();
+		foreach (object task in tasks ?? new global::Array<object>())
+		{
+			object row = rows.__get(HxArraySort.GetArrayIndex(rows, Reflect.field(task, "id"), "id"));
+			DynamicObject mission = new DynamicObject();
+			Reflect.setField(mission, "Id", Reflect.field(task, "id"));
+			Reflect.setField(mission, "State", Reflect.field(task, "state"));
+			Reflect.setField(mission, "Type", Reflect.field(row, "type"));
+			Reflect.setField(mission, "TaskName", Reflect.field(row, "name"));
+			Reflect.setField(mission, "Content", Reflect.field(row, "content"));
+			missions.push(mission);
+		}
+		HxMain.root.event_out(HxMain.evt("HxMainScenceInit", "Main_Scence_Init", "Mission_List_Init", missions));
+	}
+
+	/// <summary>
+	/// buffs: [{id, endTime}]; the ones still running show their icon.
+	/// </summary>
+	void sendBuffs(global::Array running)
+	{
+		global::Array<object> ids = new global::Array<object>();
+		foreach (object buff in running ?? new global::Array<object>())
+		{
+			ids.push(Reflect.field(buff, "id"));
+		}
+		global::Array rows = HxDataManager.instance().getBuffByIds(ids);
+		this.buffs = new global::Array<object>();
+		global::Array<object> icons = new global::Array<object>();
+		foreach (object buff in running ?? new global::Array<object>())
+		{
+			object row = rows.__get(HxArraySort.GetArrayIndex(rows, Reflect.field(buff, "id"), "id"));
+			if (row == null || Runtime.toDouble(Reflect.field(buff, "endTime")) <= HxDate.timestamp_utc)
+			{
+				continue;
+			}
+			Reflect.setField(row, "endTime", Reflect.field(buff, "endTime"));
+			this.buffs.push(row);
+			DynamicObject icon = new DynamicObject();
+			Reflect.setField(icon, "X", Reflect.field(row, "X"));
+			Reflect.setField(icon, "Y", Reflect.field(row, "Y"));
+			icons.push(icon);
+		}
+		this.output("HxBuffDrug", "Show", icons);
+	}
+
+	/// <summary>
+	/// Whether window type is open at the role's level (a window not in the menu table is); when
+	/// closed and tip is set, the tip says the level it opens at.
+	/// </summary>
+	public static object CheckOpen(int type, Null<bool> tip, Null<int> unused)
+	{
+		global::Array rows = HxDataManager.instance().getMenuConfig();
+		object row = rows.__get(HxArraySort.GetArrayIndex(rows, type, "id"));
+		if (row == null || Runtime.toInt(Reflect.field(row, "level")) <= HxRoleUser.instance().getLevel())
+		{
+			return true;
+		}
+		if (tip.hasValue && tip.value)
+		{
+			HxMessageManager.Notice("Lv." + Std.@string(Reflect.field(row, "level")), default(string));
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Switches the main scene's camera (to the named scene).
+	/// </summary>
+	public virtual void cameraCloseOrOpen(string name)
+	{
+		HxMain.root.event_out(HxMain.evt("HxMainSenceCamera", "MainSenceCamera", "on_switch_cam", name));
+	}
+
+	/// <summary>
+	/// UIBuffDrug/Click (the icon's index) tips the buff and its time left; UIGameMenu/Done closes
+	/// the new-feature panel (the screen does it). Others are logged.
+	/// </summary>
+	public virtual void event_in(object v)
+	{
+		object from = Reflect.field(v, "EventFrom");
+		object things = Reflect.field(v, "EventThingsName");
+		if (Runtime.eq(from, "UIBuffDrug") && Runtime.eq(things, "Click"))
+		{
+			object buff = this.buffs.__get(Runtime.toInt(Reflect.field(v, "EventParam")));
+			if (buff != null)
+			{
+				double rest = System.Math.Max(0, Runtime.toDouble(Reflect.field(buff, "endTime")) - HxDate.timestamp_utc);
+				HxMessageManager.Notice(Std.@string(Reflect.field(buff, "name")) + " " + (int)(rest / 3600000) + HxDate.time_to_string_format(rest, ":mm:ss"), default(string));
+			}
+		}
+		else if (!(Runtime.eq(from, "UIGameMenu") && Runtime.eq(things, "Done")))
+		{
+			HxMessageManager.print("HxMainMenu: no action for " + Std.@string(from) + "/" + Std.@string(things));
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// Sends requests to the game server through MainMc (the reply comes back to HxMain.php_in), shows
+/// the floating tip and logs.
+/// </summary>
+public class HxMessageManager : haxe.lang.HxObject
+{
+	public static HxMessageManager m_instance;
+
+	public HxMessageManager(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxMessageManager()
+	{
+	}
+
+	public static HxMessageManager instance()
+	{
+		if (HxMessageManager.m_instance == null)
+		{
+			HxMessageManager.m_instance = new HxMessageManager();
+		}
+		return HxMessageManager.m_instance;
+	}
+
+	/// <summary>
+	/// content is an HxMessage's gcontent().
+	/// </summary>
+	public virtual void sendMessage(string content, Null<bool> unused)
+	{
+		HxMain.root.MainMc.main_php_out(content);
+	}
+
+	/// <summary>
+	/// The floating tip, in the tip markup (the same event the screens post by hand).
+	/// </summary>
+	public static void Notice(string text, string unused)
+	{
+		HxMain.root.event_out(HxMain.evt("HxNoticeCommon", "Notice_Send", "Msg", "<s:0.048><c:ffff00>" + text));
+	}
+
+	public static void print(object v)
+	{
+		UnityEngine.Debug.Log(Std.@string(v));
+	}
+}

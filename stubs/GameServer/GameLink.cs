@@ -1,0 +1,106 @@
+// Stands in for the game server's game link: the role's login, and the role's state (profile, purse, buffs, timers, tasks) it keeps and answers from.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+namespace GameServer
+{
+	public partial class Role
+	{
+		/// <summary>The game link's session, given by the game login.</summary>
+		public string sid;
+		public int vip, camp, gold = 100, copper = 10000, geste, hp = -1, health = -1, stamina = -1;
+		/// <summary>Buff id -> end time (ms since 1970).</summary>
+		public Dictionary<string, long> buffs;
+		/// <summary>Left-box timer (Duel, Online, Strengthen, Experience, BlackStore) -> end time (ms).</summary>
+		public Dictionary<string, long> timers = new Dictionary<string, long>();
+		/// <summary>Task id -> "IN_PROGRESS" or "COMPLETE".</summary>
+		public Dictionary<string, string> tasks;
+
+		public int MaxHp { get { return 100 + 10 * level; } }
+		public int MaxHealth { get { return 100; } }
+		public int MaxStamina { get { return 100 + 2 * level; } }
+		/// <summary>The line-up's fight power; until the role has heroes, from its level.</summary>
+		public int Power { get { return 100 * level; } }
+
+		public JsonObject Profile()
+		{
+			return new JsonObject { ["nickname"] = nickname, ["level"] = level, ["sex"] = sex, ["vip"] = vip, ["power"] = Power, ["camp"] = camp };
+		}
+
+		public JsonObject Purse()
+		{
+			return new JsonObject { ["gold"] = gold, ["copper"] = copper, ["geste"] = geste, ["hp"] = hp, ["maxHp"] = MaxHp, ["health"] = health, ["maxHealth"] = MaxHealth, ["stamina"] = stamina, ["maxStamina"] = MaxStamina };
+		}
+	}
+
+	/// <summary>
+	/// Game-link codes (each message's ServerData carries "sid" after the login):
+	/// 2001_001 login {userId, openid, sessionid} -> {sid}; 2001_002 the role -> {profile, purse, buffs:[{id, endTime}],
+	/// timers:{name: endTime}, tasks:[{id, state}]}; 2001_003 the purse -> {purse}. A message without a valid sid gets code -4.
+	/// </summary>
+	public partial class Server
+	{
+		public const string GameLoginCode = "2001_001", RoleInfoCode = "2001_002", PurseCode = "2001_003";
+
+		/// <summary>A new role's buff: the newcomer's bonus, for three days from joining.</summary>
+		const long NewcomerBuff = 3L * 24 * 3600 * 1000;
+		/// <summary>The online reward comes ten minutes after each login.</summary>
+		const long OnlineReward = 10L * 60 * 1000;
+
+		int gameSessions;
+
+		partial void AddGameLink()
+		{
+			GameCodes[GameLoginCode] = GameLogin;
+			GameCodes[RoleInfoCode] = (area, data) => WithRole(area, data, role => Ok(new JsonObject {
+				["profile"] = role.Profile(),
+				["purse"] = role.Purse(),
+				["buffs"] = new JsonArray(role.buffs.Select(b => (JsonNode)new JsonObject { ["id"] = b.Key, ["endTime"] = b.Value }).ToArray()),
+				["timers"] = new JsonObject(role.timers.Select(t => new KeyValuePair<string, JsonNode>(t.Key, t.Value))),
+				["tasks"] = new JsonArray(role.tasks.Select(t => (JsonNode)new JsonObject { ["id"] = t.Key, ["state"] = t.Value }).ToArray()),
+			}));
+			GameCodes[PurseCode] = (area, data) => WithRole(area, data, role => Ok(new JsonObject { ["purse"] = role.Purse() }));
+		}
+
+		public static long NowMs()
+		{
+			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		}
+
+		/// <summary>The role user_id of the signed-in account in this area gets a game session.</summary>
+		JsonNode GameLogin(Area area, JsonObject data)
+		{
+			Account account = Session(data);
+			int userId;
+			Role role = int.TryParse(Text(data, "userId"), out userId) ? FindRole(area.Id, userId) : null;
+			if (account == null || role == null || role.openid != account.OpenId)
+				return Fail(-4, "参数错误");
+			if (role.buffs == null)
+			{
+				role.buffs = new Dictionary<string, long> { ["buff:1"] = role.jointime * 1000 + NewcomerBuff };
+				role.tasks = new Dictionary<string, string> { ["tasktrunk:601"] = "IN_PROGRESS" };
+			}
+			if (role.hp < 0)
+			{
+				role.hp = role.MaxHp;
+				role.health = role.MaxHealth;
+				role.stamina = role.MaxStamina;
+			}
+			role.logintime = NowMs() / 1000;
+			role.timers["Online"] = NowMs() + OnlineReward;
+			role.sid = "g" + role.user_id + "x" + ++gameSessions;
+			account.LastAreaId = area.Id;
+			return Ok(new JsonObject { ["sid"] = role.sid });
+		}
+
+		/// <summary>The role of the message's game session, or code -4.</summary>
+		public JsonNode WithRole(Area area, JsonObject data, Func<Role, JsonNode> answer)
+		{
+			string sid = Text(data, "sid");
+			Role role = Roles.FirstOrDefault(r => r.area == area.Id && r.sid != null && r.sid == sid);
+			return role == null ? Fail(-4, "参数错误") : answer(role);
+		}
+	}
+}
