@@ -24,15 +24,10 @@ public class ColorTextMain : MonoBehaviour
 	public float MaxWidth = 4f;
 	public float DefaultSize = 0.05f;
 	public Color DefaultColor = Color.white;
-	/// <summary>
-	/// A line's height over its largest size.
-	/// </summary>
-	public float LineSpacing = 1f;
 
 	[HideInInspector] public float FontTotalWidth;
 	[HideInInspector] public float FontTotalHeight;
 
-	// A full-width glyph is as wide as its size, a half-width one half as wide, as TextMesh measures.
 	static readonly Regex TagReg = new Regex(@"\G<(?:c:([0-9a-fA-F]{6,8})|s:([0-9.]+)|(n)|color=([^>]*)|(/color))>");
 
 	int MeshCount;
@@ -83,6 +78,8 @@ public class ColorTextMain : MonoBehaviour
 				new_line(size);
 				continue;
 			}
+			// As TextMesh measures: a full-width glyph is as wide as its size, a half-width one half as
+			// wide, and a line as high as its largest size.
 			float advance = size * (_text[i] >= 0x2E80 ? 1f : 0.5f);
 			if (MaxWidth > 0 && LineX > 0 && LineX + advance > MaxWidth)
 			{
@@ -91,7 +88,7 @@ public class ColorTextMain : MonoBehaviour
 			}
 			Run.Append(_text[i]);
 			LineX += advance;
-			LineHeight = Mathf.Max(LineHeight, size * LineSpacing);
+			LineHeight = Mathf.Max(LineHeight, size);
 		}
 		flush(color, size);
 		FontTotalWidth = Mathf.Max(FontTotalWidth, LineX);
@@ -108,7 +105,7 @@ public class ColorTextMain : MonoBehaviour
 	{
 		FontTotalWidth = Mathf.Max(FontTotalWidth, LineX);
 		// An empty line is as high as the size in force.
-		LineY += LineHeight > 0 ? LineHeight : size * LineSpacing;
+		LineY += LineHeight > 0 ? LineHeight : size;
 		LineX = RunX = LineHeight = 0;
 	}
 

@@ -51,7 +51,7 @@ public class GatherHero_CreateHeroList : GatherHero_Hero_Info_Base
     }
     
     
-    public override void  on_GatherHero_Chapter_Done(Notification _param)
+    public virtual void  on_GatherHero_Chapter_Done(Notification _param)
     {
         haxe.lang.DynamicObject res = (haxe.lang.DynamicObject) _param.data;
         Array HeroInfo = ((Array)Reflect.field( res,"HeroInfo"));
@@ -248,7 +248,7 @@ public class GatherHero_CreateHeroList : GatherHero_Hero_Info_Base
         
     }
     
-    public override GameObject create_hero_info(Vector3 _pos)
+    public virtual GameObject create_hero_info(Vector3 _pos)
     {
         GameObject temp_go = null;
         // Reuses the next pooled entry if there is one. Otherwise it instantiates an entry, links
@@ -273,7 +273,7 @@ public class GatherHero_CreateHeroList : GatherHero_Hero_Info_Base
     /// <summary>
     /// Reports a width of 0 so the chapter layout collapses the hidden list.
     /// </summary>
-    public override void  on_GatherHero_List_Hide(Notification e)
+    public virtual void  on_GatherHero_List_Hide(Notification e)
     {
         destoryHeroList();
         ////隐藏英雄后 把列表区域变成 0
@@ -283,7 +283,7 @@ public class GatherHero_CreateHeroList : GatherHero_Hero_Info_Base
         NotificationCenter.DefaultCenter().PostNotification(this, "gather_info_list_set_Chapter_position", sendEv);
     }
     
-    public override void  destoryHeroList()
+    public virtual void  destoryHeroList()
     {
         for (int i = 0; i < AllHeroInfo.Count; i ++)
         {

@@ -94,7 +94,7 @@ public class GatherHero_HeadMap_Info_Come : GatherHero_Hero_Info_Base
     /// Fills the whole panel from one hero record. Every key read here must be present in _data;
     /// the fields passed to ToString throw if theirs is absent.
     /// </summary>
-    public override void gather_hero_on_detail_info_come(haxe.lang.DynamicObject _data)
+    public virtual void gather_hero_on_detail_info_come(haxe.lang.DynamicObject _data)
     {
         // Listeners get the selected HeroIndex before any of the panel is filled in.
         NotificationCenter.DefaultCenter().PostNotification(this, "gather_hero_head_map_clicked", Reflect.field(_data, "HeroIndex"));
@@ -419,7 +419,7 @@ public class GatherHero_HeadMap_Info_Come : GatherHero_Hero_Info_Base
     /// <summary>
     /// roleObj must be non-null. The call in gather_hero_on_detail_info_come checks this first.
     /// </summary>
-    public override void destroyModel()
+    public virtual void destroyModel()
     {
         Object.Destroy(roleObj.gameObject);
     }

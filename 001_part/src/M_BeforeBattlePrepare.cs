@@ -34,7 +34,7 @@ public class M_BeforeBattlePrepare : UnityEngine.MonoBehaviour
 		myScale = new UnityEngine.Vector3(0.15f,0.15f,0.15f);
 	}
 	
-	public override void Init ()
+	public virtual void Init ()
 	{
 		Viewer.FightBtn.AddObserver(this,"on_release");
 		Viewer.CloseBtn.AddObserver(this,"on_release");
@@ -65,7 +65,7 @@ public class M_BeforeBattlePrepare : UnityEngine.MonoBehaviour
 		NotificationCenter.DefaultCenter().PostNotification(this,"CreatePerfabDone");
 	}
 	
-	public override void on_release(Notification e)
+	public virtual void on_release(Notification e)
 	{
 		object obj = e.data;
 		haxe.lang.DynamicObject dispatch = new haxe.lang.DynamicObject();
@@ -107,7 +107,7 @@ public class M_BeforeBattlePrepare : UnityEngine.MonoBehaviour
 	}
 	
 
-	public override void before_battle_prepare_on_receive_page_info(Notification e)
+	public virtual void before_battle_prepare_on_receive_page_info(Notification e)
 	{
 		object json = e.data;
 		object enemyHeroInfoArr = Reflect.field(json,"EnemyHeroInfo");
@@ -222,7 +222,7 @@ public class M_BeforeBattlePrepare : UnityEngine.MonoBehaviour
 		
 	}
 	
-	public override void on_hx_before_battle_prepare_show_close(Notification e)
+	public virtual void on_hx_before_battle_prepare_show_close(Notification e)
 	{
 		object eventType = Reflect.field(e.data,"EventThingsName");
 		
@@ -239,22 +239,22 @@ public class M_BeforeBattlePrepare : UnityEngine.MonoBehaviour
 		}
 	}
 	
-	public override void system_tip_show_text(Notification e)
+	public virtual void system_tip_show_text(Notification e)
 	{
 	}
 	
-	public override void before_battle_prepare_hero_info_return(Notification e)
+	public virtual void before_battle_prepare_hero_info_return(Notification e)
 	{
 	}
 	
-	public override void before_battle_prepare_enemy_info_return(Notification e)
+	public virtual void before_battle_prepare_enemy_info_return(Notification e)
 	{
 	}
 	
 	/// <summary>
 	/// Expects at least nine entries. Index i is both the slot and the MugaiId.
 	/// </summary>
-	public override void before_battle_prepare_on_refresh_page_info (Notification e)
+	public virtual void before_battle_prepare_on_refresh_page_info (Notification e)
 	{
 		object myHeroInfoArr = e.data;
 		int i = 0;
@@ -405,7 +405,7 @@ public class M_BeforeBattlePrepare : UnityEngine.MonoBehaviour
 	
 	
 	//拖动逻辑
-	public override void DragLogicR(Notification e)
+	public virtual void DragLogicR(Notification e)
 	{
 		object evt = e.data;
 		UnityEngine.Vector3 endPos = (UnityEngine.Vector3)Reflect.field(evt,"EndPos");

@@ -28,7 +28,7 @@ public V_ChargeDart Viewer;
 		// Rank row spacing works the same way: 5 ranks give a 1.0-high area.
 		this.rankY_start = 0.2f;
 	}
-	public override void  Start (){
+	public virtual void  Start (){
 		M_ChargeDart self_ = this;
 		self_.init();
 	}
@@ -224,7 +224,7 @@ public V_ChargeDart Viewer;
 		C_ChargeDartList cur =  this.PlayerListArray[num] as C_ChargeDartList;
 		cur.Set_List_Data(type, ev);
 	}
-	public override void  M_Destroy (){
+	public virtual void  M_Destroy (){
 		for (int i = 0;i < this.PlayerListArray.Count; ++ i) {
 			C_ChargeDartList temp =  this.PlayerListArray[i] as C_ChargeDartList;
 			temp.Destroy();
@@ -359,7 +359,7 @@ public V_ChargeDart Viewer;
 	/// <summary>
 	/// true puts the panel at x 0, and false moves it off screen. y and z stay the same.
 	/// </summary>
-	public override void  M_SetPointion (  bool b ){
+	public virtual void  M_SetPointion (  bool b ){
 		if (b) {
 			int x =  0;
 			Vector3 temp_v3 =  this.Viewer.boats_T.localPosition;

@@ -12,7 +12,7 @@ public class M_GameDesContainer : MonoBehaviour {
 
 	private	DynamicObject		gemParam;
 
-	public	override	void	Start()
+	public	virtual	void	Start()
 	{
 		Viewer.BgClick.AddObserver( this,"on_release");
 		NotificationCenter.DefaultCenter().AddObserver( this,"TwelveAnimals_layer_change_for_infocheck");
@@ -23,7 +23,7 @@ public class M_GameDesContainer : MonoBehaviour {
 		Role_Operation.change_layer(RuntimeServices.UnboxInt32(e.data),Viewer.LongTips.transform);
 	}
 
-	public		override		void		on_release(Notification e)
+	public		virtual		void		on_release(Notification e)
 	{
 		// The background closes the popup. The gem button first sends its event to the game and
 		// then closes.
@@ -46,7 +46,7 @@ public class M_GameDesContainer : MonoBehaviour {
 		}
 	}
 
-	public	override	void	SetDesData( DynamicObject _data)
+	public	virtual	void	SetDesData( DynamicObject _data)
 	{
 	 	string rType = (string)Reflect.field(_data, "Type");
 		DynamicObject tTips = (DynamicObject)Reflect.field(_data, "Tips");
@@ -205,7 +205,7 @@ public class M_GameDesContainer : MonoBehaviour {
 	}
 
 		//------------------------------------------------------------------------------hero
-	public	override	void	SetHeroData( DynamicObject _data)
+	public	virtual	void	SetHeroData( DynamicObject _data)
 	{
 		Viewer.LongTips.SetActive(true);
 	 	Viewer.LongHero.SetActive(true);

@@ -17,7 +17,7 @@ public class M_GatherHeroInfo : UnityEngine.MonoBehaviour
 	private int HeroId;
 	
 
-	public override  void Start()
+	public virtual  void Start()
 	{
 		init();
 	}
@@ -34,7 +34,7 @@ public class M_GatherHeroInfo : UnityEngine.MonoBehaviour
 
 	
 	
-	public override void set_info_data(int _id, haxe.lang.DynamicObject _info, UnityEngine.GameObject slip_back, UnityEngine.Vector3 _point)
+	public virtual void set_info_data(int _id, haxe.lang.DynamicObject _info, UnityEngine.GameObject slip_back, UnityEngine.Vector3 _point)
 	{
 		// HeroId is matched against click broadcasts, and SampleId is sent as the click event's
 		// parameter.
@@ -49,7 +49,7 @@ public class M_GatherHeroInfo : UnityEngine.MonoBehaviour
 	
 	
 	
-public override void SetViewPoint(UnityEngine.Vector3 _point)
+public virtual void SetViewPoint(UnityEngine.Vector3 _point)
 	{
 		((UnityEngine.Component)Viewer).transform.position = _point;
 	}

@@ -160,7 +160,7 @@ public class M_GatherInfoExplain : MonoBehaviour
 	
 	
 	// Register ! 注册 star 函数，可以被UI管理器找到并执行
-	public override void  Start()
+	public virtual void  Start()
 	{
 		//需要得执行的函数
 		this.init();
@@ -342,7 +342,7 @@ public class M_GatherInfoExplain : MonoBehaviour
 	
 	#region "限时英雄的详细信息  ==>  gather_hero_on_detail_info_come()"
 	
-	public override void gather_hero_on_detail_info_come(DynamicObject _data)
+	public virtual void gather_hero_on_detail_info_come(DynamicObject _data)
 	{
 		// The view references are fetched again on every data update, so the Viewer's HashMap has
 		// to hold every key read in set_transform by the time the first update arrives.
@@ -659,7 +659,7 @@ public class M_GatherInfoExplain : MonoBehaviour
 	/// <summary>
 	/// 考虑资源回收.
 	/// </summary>
-	public override void M_Destroy()
+	public virtual void M_Destroy()
 	{
 		//销毁人偶
 		this._C_PeopleDoll.Destroy();

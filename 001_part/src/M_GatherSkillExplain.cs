@@ -38,7 +38,7 @@ public class M_GatherSkillExplain : MonoBehaviour
 	/// <summary>
 	/// 注销
 	/// </summary>
-	public override void M_Destroy()
+	public virtual void M_Destroy()
 	{
 		for (int i = 0; i < this.SkillArr.Count; i++)
 		{
@@ -52,7 +52,7 @@ public class M_GatherSkillExplain : MonoBehaviour
 
 	#region 隐藏事件 ==>  SetHide
 
-	public override void SetHide(bool isHide)
+	public virtual void SetHide(bool isHide)
 	{
 		if (isHide)
 		{
@@ -69,7 +69,7 @@ public class M_GatherSkillExplain : MonoBehaviour
 	
 	#region 技能面板的数据处理 ==>  Deal_Explain_info	
 	
-	public override void Deal_Explain_info(Notification _data)
+	public virtual void Deal_Explain_info(Notification _data)
 	{
 		// Items are built only once. Later calls just show the panel again and ignore the new
 		// data, so the list is never rebuilt.

@@ -16,7 +16,7 @@ public class M_MainSceneTopInfo : UnityEngine.MonoBehaviour {
 	float staminaBmpOrginScaleX;
 	float staminaBmpOrginSpriteWidth;
 	[System.NonSerialized]
-	static int Drug_Length = 0;
+	int Drug_Length = 0;
 	UnityScript.Lang.Array Drug_Arrlist;
 	public M_MainSceneTopInfo(){
 		// Sprite-sheet coordinates for the hero icon, one per HeroSex value.

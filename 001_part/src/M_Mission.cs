@@ -40,7 +40,7 @@ public class M_Mission : MonoBehaviour
 			object temp_i = HxArray.getChildByIndex ((Array)temp_missionArray1, i);
 			tempObj = (haxe.lang.DynamicObject)(temp_i);
 			tempMissionItemC = new C_Mission_Item ();
-			tempMissionItemC.Build (this.Msger, this.Viewer.MissionItem, ((Component)(((Viewer)).MissionSlip.groupObj)).transform, ((Component)(this)).transform);
+			tempMissionItemC.Build (this.Msger, this.Viewer.MissionItem, (((Viewer)).MissionSlip.groupObj).transform, ((Component)(this)).transform);
 			tempMissionItemM = (M_Mission_Item)(((C_Mission_Item)(tempMissionItemC)).modeler.GetComponent<M_Mission_Item> ());
 			// Each item returns the height it used, which moves the next item's start position.
 			nowTextPos.y = nowTextPos.y + ((M_Mission_Item)(tempMissionItemM)).MissionListInit (tempObj, nowTextPos, i);

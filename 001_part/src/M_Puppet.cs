@@ -12,7 +12,7 @@ public class M_Puppet : M_PeopleDoll
 	public M_Puppet()
 	{
 	}
-	public override void Init(Camera _cam2d, Camera _cam3d)
+	public virtual void Init(Camera _cam2d, Camera _cam3d)
 	{
 		Set2DPanelPostion(_cam2d, _cam3d);
 		Viewer.VB.AddObserver(this, "on_release");
@@ -21,7 +21,7 @@ public class M_Puppet : M_PeopleDoll
 	/// Projects a point 0.814273 above PanelPoint from the 3D camera to the screen, then into the
 	/// 2D camera at depth 50. Panel2D goes there with local z 0.
 	/// </summary>
-	public override void Set2DPanelPostion(Camera _cam2d, Camera _cam3d)
+	public virtual void Set2DPanelPostion(Camera _cam2d, Camera _cam3d)
 	{
 		Camera cam3d = _cam3d;
 		Camera cam2d = _cam2d;

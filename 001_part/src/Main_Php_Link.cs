@@ -27,7 +27,6 @@ public class Main_Php_Link : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		System.Console.WriteLine("DBG start " + SHUserInfo.PHP_LINK);
 		DynamicObject login = new DynamicObject();
 		Reflect.setField(login, "userId", SHUserInfo.UserId);
 		Reflect.setField(login, "openid", SHUserInfo.NowPlatformAccountId);
@@ -40,7 +39,6 @@ public class Main_Php_Link : MonoBehaviour
 		{
 			yield return www;
 		}
-		System.Console.WriteLine("DBG login " + www.error + " " + www.text);
 		object reply = read(www);
 		object server_data = Reflect.field(reply, "ServerData");
 		if (reply == null || !Runtime.eq(Reflect.field(server_data, "code"), 0))

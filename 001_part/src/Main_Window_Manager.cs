@@ -5,23 +5,30 @@ using haxe.lang;
 
 /// <summary>
 /// Builds the windows the logic opens (HxCreate, seen here as "on_HxCreate" with the window id):
-/// each top-level C_X builds its own view on its layer. A window's "CreatePerfabDone" is answered
+/// each top-level C_X builds its own view on its layer; a window that is a scene script's view
+/// alone (no control) is instantiated from Resources on its layer. A window's "CreatePerfabDone" is answered
 /// one frame later (some models post it before they observe) with the event Create/Done and the
 /// id, back to the logic; "On_Destory_Control" destroys the named window whatever the case of the
-/// name, and a null name the window opened last.
+/// name, and a null name the window opened last, other than the main scene's own.
 /// </summary>
 [Serializable]
 public class Main_Window_Manager : MonoBehaviour
 {
 	/// <summary>
-	/// Window id -> control class.
+	/// Window id -> control class, or the view of a window without one.
 	/// </summary>
 	public static readonly Dictionary<int, string> Windows = new Dictionary<int, string> {
 		{ HxWinIds.WIN_GameMenu, "C_GameMenu" },
 		{ HxWinIds.WIN_MainSceneTopInfo, "C_MainSceneTopInfo" },
 		{ HxWinIds.WIN_PeopleProperty, "C_PeopleProperty" },
 		{ HxWinIds.WIN_Toy, "C_Toy" },
+		{ HxWinIds.WIN_NewMenu, "Game_New_Function" },
 	};
+
+	/// <summary>
+	/// The layer of a window without a control.
+	/// </summary>
+	public const int ViewLayer = 5;
 
 	/// <summary>
 	/// The main scene's own windows: a null name never closes them.
@@ -33,6 +40,7 @@ public class Main_Window_Manager : MonoBehaviour
 		public int id;
 		public string name;
 		public ControlBase control;
+		public GameObject view;
 		public bool answered;
 	}
 
@@ -53,7 +61,8 @@ public class Main_Window_Manager : MonoBehaviour
 		int id = Runtime.toInt(Reflect.field(e.data, "EventParam"));
 		string name;
 		Type type = Windows.TryGetValue(id, out name) ? Type.GetType(name) : null;
-		if (type == null)
+		UnityEngine.Object view = name == null || type != null ? null : Resources.Load(name);
+		if ((type == null || !typeof(ControlBase).IsAssignableFrom(type)) && view == null)
 		{
 			Debug.Log("Main_Window_Manager: no window " + id);
 			return;
@@ -61,8 +70,14 @@ public class Main_Window_Manager : MonoBehaviour
 		Window window = new Window();
 		window.id = id;
 		window.name = name;
-		window.control = (ControlBase)Activator.CreateInstance(type);
 		open.Add(window);
+		if (view != null)
+		{
+			window.view = (GameObject)UnityEngine.Object.Instantiate(view);
+			window.view.transform.parent = SceneConfig.instance().Layer[ViewLayer];
+			return;
+		}
+		window.control = (ControlBase)Activator.CreateInstance(type);
 		window.control.Build((NotificationCenter)null);
 	}
 
@@ -89,15 +104,23 @@ public class Main_Window_Manager : MonoBehaviour
 			return;
 		}
 		open.Remove(window);
-		window.control.Destroy();
+		if (window.control != null)
+		{
+			window.control.Destroy();
+		}
+		else
+		{
+			UnityEngine.Object.Destroy(window.view);
+		}
 	}
 
 	/// <summary>
-	/// The open window of that name (any case, else the first whose name starts with it), or with
-	/// no name the last one that fits.
+	/// The last open window that fits, of that name (any case, else whose name starts with it), or
+	/// of any name.
 	/// </summary>
 	private Window find(string name, Predicate<Window> fits)
 	{
+		open.RemoveAll(w => w.control == null && w.view == null);
 		if (name == null)
 		{
 			return open.FindLast(fits);

@@ -16,13 +16,13 @@ public class PageDrag : NotificationCenter
 	/// </summary>
 	public GameObject StartPoint;
 	public string DragDir = "X";
-	public float TurnTime = 0.2f;
 	/// <summary>
 	/// Set once a press has moved the page; a button on the page takes its release as no click.
 	/// The next press, or the button, clears it.
 	/// </summary>
 	public bool BackHasDrag;
 
+	const float TurnTime = 0.2f;
 	int TotalPage = 1;
 	int NowPage = 1;
 	float PageLength;

@@ -31,7 +31,7 @@ public class VipTable_Accept : UnityEngine.MonoBehaviour
 	{
 	}
     
-    public override void Awake() 
+    public virtual void Awake() 
     {
         NotificationCenter.DefaultCenter().AddObserver(this, "on_HxVipTable_init");
         NotificationCenter.DefaultCenter().AddObserver(this, "VipTable_Start_Turn");
@@ -313,7 +313,7 @@ public class VipTable_Accept : UnityEngine.MonoBehaviour
         picPosition.set_mesh_uv();
     }
     
-    public override void FixedUpdate() 
+    public virtual void FixedUpdate() 
     {
         VipTable_Accept _gthis = this;
         if (Und3WindowId.Get_WIN_id() == 77) {
@@ -348,7 +348,7 @@ public class VipTable_Accept : UnityEngine.MonoBehaviour
         }
     }
     
-    public override void Main() 
+    public virtual void Main() 
     {
     }
 }

@@ -115,7 +115,7 @@ public class HxDuplicate : haxe.lang.HxObject
 
 	/// <summary>
 	/// {tollgate (the new progress), rewardsResult}; codes: -1 the stage is locked, -2 the difficulty
-	/// is not open.
+	/// is not open. The stage's scene closes and the map opens again.
 	/// </summary>
 	public virtual void DfirstPass(object v)
 	{
@@ -141,6 +141,8 @@ public class HxDuplicate : haxe.lang.HxObject
 
 		this.checkTollgateReward(default(Null<int>));
 		this.checkUnlockHero();
+		this.output("Hide", null);
+		HxWorldMap.instance().MenuOpen();
 	}
 
 	/// <summary>

@@ -14,11 +14,6 @@ public class HxGatherHero : haxe.lang.HxObject
 	public HxGatherHeroControl Control;
 
 	/// <summary>
-	/// The hero whose legend the window was opened on.
-	/// </summary>
-	public string juyiHeroId;
-
-	/// <summary>
 	/// GatherHeroOut's marks: 1 Init, 2 Show, 3 Hide, 4 BuySuccess, 5 GatherSuccess, 6 StrengthSuccess,
 	/// 7 GatherHeroDetailInfo, 8 StarUp (0 plays the star-up effect).
 	/// </summary>
@@ -49,11 +44,11 @@ public class HxGatherHero : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// Opens the gather window (as its menu button does) on the legend of a hero.
+	/// Opens the gather window as its menu button does, on the legend of a hero (the event's
+	/// EventParam).
 	/// </summary>
 	public virtual void OpenJuyi(string heroId)
 	{
-		this.juyiHeroId = heroId;
-		HxMain.root.event_in(HxMain.evt("UIMenuGatherHero", "Menu", "Show", null));
+		HxMain.root.event_in(HxMain.evt("UIMenuGatherHero", "Menu", "Show", heroId));
 	}
 }

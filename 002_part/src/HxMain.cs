@@ -35,11 +35,12 @@ public class HxMain : haxe.lang.HxObject
 	};
 
 	/// <summary>
-	/// "Menu"/"Show" events by EventFrom: the module and the method that opens the window.
+	/// "Menu"/"Show" events by EventFrom: the module and the method that opens the window (and its
+	/// argument, if any: the hero window's -1 keeps its selection).
 	/// </summary>
 	static readonly Dictionary<string, string[]> Menus = new Dictionary<string, string[]> {
 		{ "UIToy", new string[] { "HxToy", "toyInit" } },
-		{ "UIMenuPeopleProperty", new string[] { "HxPeopleProperty", "MenuOpen" } },
+		{ "UIMenuPeopleProperty", new string[] { "HxPeopleProperty", "MenuOpen", "-1" } },
 		{ "UIGameLevels", new string[] { "HxWorldMap", "MenuOpen" } },
 	};
 
@@ -147,7 +148,11 @@ public class HxMain : haxe.lang.HxObject
 		HxMainMenu.instance().init();
 		foreach (string name in new string[] { "Hx_Hero_HeroManager", "HxBagControl", "HxTollgateManager", "HxTaskList" })
 		{
-			call(HxMain.module(name), "init", null);
+			object m = HxMain.module(name);
+			if (m != null)
+			{
+				call(m, "init", null);
+			}
 		}
 		HxRoleUser.instance().sendCodeUserInfo();
 	}
@@ -168,7 +173,7 @@ public class HxMain : haxe.lang.HxObject
 		}
 		else if (node == "Menu" && Menus.TryGetValue(from, out open) && HxMain.module(open[0]) != null)
 		{
-			call(HxMain.module(open[0]), open[1], null);
+			call(HxMain.module(open[0]), open[1], open.Length > 2 ? (object)int.Parse(open[2]) : null);
 		}
 		else if (node != "Menu" && Nodes.ContainsKey(node) && HxMain.module(Nodes[node]) != null)
 		{

@@ -3,8 +3,9 @@ using haxe.lang;
 
 /// <summary>
 /// The main scene: opens its menu and top bar, and once the role has arrived sends the menu (the
-/// windows open at the role's level), the new-feature panel (up to three that open next; shown at
-/// each start), the left box's timers, the missions and the buff icons. Takes the main scene's own clicks (node "GameMenu").
+/// windows open at the role's level), the new-feature panel (up to three that open next; opened at
+/// each start, and filled at once, before its first frame takes the input layer), the left box's
+/// timers, the missions and the buff icons. Takes the main scene's own clicks (node "GameMenu").
 /// </summary>
 public class HxMainMenu : haxe.lang.HxObject
 {
@@ -89,6 +90,7 @@ public class HxMainMenu : haxe.lang.HxObject
 		this.sendTimers(Reflect.field(content, "timers"));
 		this.sendMissions((global::Array)Reflect.field(content, "tasks"));
 		this.sendBuffs((global::Array)Reflect.field(content, "buffs"));
+		HxCreate.Create(win(HxWinIds.WIN_NewMenu), default(Null<bool>));
 		this.output("HxGameNewMenuAccept", "Init", next);
 		this.output("HxGameNewMenuAccept", "Show", null);
 	}

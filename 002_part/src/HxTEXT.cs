@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using haxe.lang;
 
 /// <summary>
-/// The text table by id (read once); an id with no row gives "".
+/// The text table by id (read once the logic runs); an id with no row gives "".
 /// </summary>
 public class HxTEXT : haxe.lang.HxObject
 {
@@ -11,7 +11,7 @@ public class HxTEXT : haxe.lang.HxObject
 
 	public static string OneString(int id)
 	{
-		if (HxTEXT.texts == null)
+		if (HxTEXT.texts == null && HxMain.root != null)
 		{
 			HxTEXT.texts = new Dictionary<int, string>();
 			foreach (object row in HxDataManager.instance().read("text", null, null))
@@ -20,6 +20,6 @@ public class HxTEXT : haxe.lang.HxObject
 			}
 		}
 		string text;
-		return HxTEXT.texts.TryGetValue(id, out text) ? text : "";
+		return HxTEXT.texts != null && HxTEXT.texts.TryGetValue(id, out text) ? text : "";
 	}
 }

@@ -46,11 +46,28 @@ public class HxTollgateManager : haxe.lang.HxObject
 		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
 	}
 
+	/// <summary>
+	/// Also resumes the guide at the step saved last (guide), caches the story saved last (story), or
+	/// the current stage's, as the stage story, and loads the map's tables.
+	/// </summary>
 	public virtual void DtollgateInfo(object v)
 	{
-		if (Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
 		{
-			this.setProgress(Reflect.field(Reflect.field(v, "content"), "tollgate"));
+			return;
+		}
+
+		object progress = Reflect.field(Reflect.field(v, "content"), "tollgate");
+		this.setProgress(progress);
+		HxNewGuide.instance().setNodeIndex(System.Math.Max(1, Runtime.toInt(Reflect.field(progress, "guide"))));
+		HxNewGuide.instance().AllMaps = null;
+		HxWorldMapControl.instance().DataReadyCheck();
+		object story = Reflect.field(progress, "story") ?? Reflect.field(HxDataManager.instance().getStageSO(this.currentTollgate), "storyId");
+		if (story != null)
+		{
+			DynamicObject req = new DynamicObject();
+			Reflect.setField(req, "Mark", "init");
+			HxDataManager.instance().loadStoryConfigById(req, Runtime.toString(story));
 		}
 	}
 

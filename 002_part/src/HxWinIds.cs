@@ -15,6 +15,8 @@ public class HxWinIds : haxe.lang.HxObject
 	public const int WIN_SenceDialogue = 90;
 	public const int WIN_GameMenu = 91;
 	public const int WIN_MainSceneTopInfo = 92;
-	public const int WIN_GameLevels = 93;
-	public const int WIN_MainTask = 94;
+	/// <summary>The main scene's new-feature panel.</summary>
+	public const int WIN_NewMenu = 93;
+	public const int WIN_GameLevels = 95;
+	public const int WIN_MainTask = 96;
 }

@@ -53,10 +53,12 @@ public class HxWorldMap : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// Menu/Show: builds the map window; the map fills in when it is there (UICreated).
+	/// Menu/Show: builds the map window; the map fills in when it is there (UICreated). The map's
+	/// tables load meanwhile.
 	/// </summary>
 	public virtual void MenuOpen()
 	{
+		HxWorldMapControl.instance().DataReadyCheck();
 		DynamicObject open = new DynamicObject();
 		Reflect.setField(open, "Own", this);
 		Reflect.setField(open, "WinId", HxWinIds.WIN_GameLevels);
@@ -72,7 +74,6 @@ public class HxWorldMap : haxe.lang.HxObject
 		control.worldMap = this;
 		this.curDiff = "";
 		HxLoading.Register(HxLoading.WorldMap, default(Null<bool>));
-		control.DataReadyCheck();
 		control.getCurrentMap(default(Null<int>), new Null<bool>(true, true), default(Null<bool>));
 		control.getMapUserData();
 	}

@@ -51,11 +51,6 @@ public class Hx_Goods_Goods : haxe.lang.HxObject
 		return Runtime.toInt(Reflect.field(this.proto, "quality"));
 	}
 
-	public virtual int getLevel()
-	{
-		return Runtime.toInt(Reflect.field(this.proto, "level"));
-	}
-
 	public virtual int getGoldBuyPrice()
 	{
 		return Runtime.toInt(Reflect.field(this.proto, "goldPrice"));

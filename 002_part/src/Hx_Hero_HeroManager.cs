@@ -33,11 +33,15 @@ public class Hx_Hero_HeroManager : haxe.lang.HxObject
 		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
 	}
 
+	/// <summary>
+	/// {heroes, titles (the titles the role wears, [{id, point}])}.
+	/// </summary>
 	public virtual void DheroList(object v)
 	{
 		if (Runtime.eq(Reflect.field(v, "code"), 0))
 		{
 			this.setHeros(Reflect.field(Reflect.field(v, "content"), "heroes"));
+			HxPeopleProperty.instance().setHeroTitleList((global::Array) Reflect.field(Reflect.field(v, "content"), "titles") ?? new global::Array<object>());
 		}
 	}
 

@@ -62,6 +62,7 @@ namespace GameServer
 				["tasks"] = new JsonArray(role.tasks.Select(t => (JsonNode)new JsonObject { ["id"] = t.Key, ["state"] = t.Value }).ToArray()),
 			}));
 			GameCodes[PurseCode] = (area, data) => WithRole(area, data, role => Ok(new JsonObject { ["purse"] = role.Purse() }));
+			AddGameModel();
 		}
 
 		public static long NowMs()

@@ -36,14 +36,14 @@ namespace GameServer
 	}
 
 	/// <summary>
-	/// Codes: 2005_001 heroes -> {heroes:[record]}; 2005_002 bag -> {bag:[{id, amount}]}; 2005_003 tasks -> {tasks:[{id, state}]};
+	/// Codes: 2005_001 heroes -> {heroes:[record], titles:[{id, point}] (the titles worn)}; 2005_002 bag -> {bag:[{id, amount}]}; 2005_003 tasks -> {tasks:[{id, state}]};
 	/// 2004_004 progress -> {tollgate}; 2004_005 {stageId, difficulty} clears a stage -> {tollgate, rewardsResult};
 	/// 2004_001 {chapter, stars} a chapter's star reward -> {chapterstar:{stars, rewards}, rewardsResult};
 	/// 2004_002 {passNum} the other roles on the map -> [chapter][stage][{quality, nickname, namePoint}];
 	/// 2004_003 {storyId, guideId} saves the story step; 2003_002 {heroId, useGold} a star up -> {levelStar, loyaltyInfo, purse};
 	/// 2003_001 {useGuard, useGold} a growth upgrade of the role's hero -> {useDan, update, qualityLevel, useGuard, purse};
 	/// 2003_003 the titles -> {userInfo:[{id, isactivated}], allInfo:[{id, state, conditionsVo}]}; 2003_004 {ids} wears titles -> [{id, point}].
-	/// tollgate = {current, stages:[{id, pass}], chapters:[{id, stars, rewards}], guide}. A reward entry is {type ITEM|CURRENCY|HERO, code,
+	/// tollgate = {current, stages:[{id, pass}], chapters:[{id, stars, rewards}], guide, story}. A reward entry is {type ITEM|CURRENCY|HERO, code,
 	/// amount} (a hero's also carries its record as content).
 	/// </summary>
 	public partial class Server
@@ -74,7 +74,7 @@ namespace GameServer
 		/// <summary>Fills GameCodes with the codes above; AddGameLink calls it.</summary>
 		void AddGameModel()
 		{
-			GameCodes[HeroListCode] = (area, data) => WithModel(area, data, role => Ok(new JsonObject { ["heroes"] = new JsonArray(role.heroes.Select(h => (JsonNode)h.ToJson()).ToArray()) }));
+			GameCodes[HeroListCode] = (area, data) => WithModel(area, data, role => Ok(new JsonObject { ["heroes"] = new JsonArray(role.heroes.Select(h => (JsonNode)h.ToJson()).ToArray()), ["titles"] = Worn(role) }));
 			GameCodes[BagListCode] = (area, data) => WithModel(area, data, role => Ok(new JsonObject { ["bag"] = Bag(role) }));
 			GameCodes[TaskListCode] = (area, data) => WithModel(area, data, role => Ok(new JsonObject { ["tasks"] = new JsonArray((role.tasks ?? new Dictionary<string, string>()).Select(t => (JsonNode)new JsonObject { ["id"] = t.Key, ["state"] = t.Value }).ToArray()) }));
 			GameCodes[TollgateInfoCode] = (area, data) => WithModel(area, data, role => Ok(new JsonObject { ["tollgate"] = Progress(role) }));
@@ -171,7 +171,7 @@ namespace GameServer
 		/// <summary>A hero with growth has the quality of its growth, one quality per 10 points from 20; one without has its prototype's.</summary>
 		int Quality(HeroRecord hero)
 		{
-			return hero.qualityLevel > 0 ? Math.Max(1, Math.Min(6, 1 + (hero.qualityLevel - 20) / 10)) : Num(Row("hero", hero.sampleId), "quality");
+			return hero.qualityLevel > 0 ? System.Math.Max(1, System.Math.Min(6, 1 + (hero.qualityLevel - 20) / 10)) : Num(Row("hero", hero.sampleId), "quality");
 		}
 
 		/// <summary>Gives reward entries to the role; a hero it already has is not given. The entries given, as the client applies them.</summary>
@@ -218,13 +218,13 @@ namespace GameServer
 
 		static int TopDifficulty(JsonObject stage)
 		{
-			return Math.Max(1, Math.Min(3, Num(stage, "difficulty")));
+			return System.Math.Max(1, System.Math.Min(3, Num(stage, "difficulty")));
 		}
 
 		/// <summary>The stars a pass status shows: the top difficulty's when passed on it, else one a difficulty passed.</summary>
 		static int Stars(int pass, JsonObject stage)
 		{
-			return pass >= 4 ? TopDifficulty(stage) : Math.Max(0, pass - 1);
+			return pass >= 4 ? TopDifficulty(stage) : System.Math.Max(0, pass - 1);
 		}
 
 		int ChapterStars(Role role, int chapter)
@@ -242,10 +242,11 @@ namespace GameServer
 				chapters.Add(new JsonObject { ["id"] = Text(c, "id"), ["stars"] = ChapterStars(role, IndexOf(Text(c, "id"))), ["rewards"] = new JsonArray((taken ?? new List<int>()).Select(t => (JsonNode)t).ToArray()) });
 			}
 			return new JsonObject {
-				["current"] = "guanqia:" + Math.Max(1, role.stages.Where(s => s.Value >= 1).Select(s => IndexOf(s.Key)).DefaultIfEmpty(1).Max()),
+				["current"] = "guanqia:" + System.Math.Max(1, role.stages.Where(s => s.Value >= 1).Select(s => IndexOf(s.Key)).DefaultIfEmpty(1).Max()),
 				["stages"] = new JsonArray(role.stages.OrderBy(s => IndexOf(s.Key)).Select(s => (JsonNode)new JsonObject { ["id"] = s.Key, ["pass"] = s.Value }).ToArray()),
 				["chapters"] = chapters,
 				["guide"] = role.guideId,
+				["story"] = role.storyId,
 			};
 		}
 
@@ -337,7 +338,7 @@ namespace GameServer
 					return Fail(-1, "钻石不足");
 			}
 			role.gold -= cost;
-			role.bag[stone] = Math.Max(0, have - need);
+			role.bag[stone] = System.Math.Max(0, have - need);
 			hero.star++;
 			return Ok(new JsonObject { ["levelStar"] = hero.star, ["loyaltyInfo"] = new JsonArray(), ["purse"] = role.Purse() });
 		}
@@ -367,7 +368,7 @@ namespace GameServer
 				role.gold -= price;
 			if (useGuard)
 				role.bag["it:zizhibh"]--;
-			int update = luck.NextDouble() < Math.Pow(0.98, hero.qualityLevel - 20) + role.vip * 0.01 ? 1 : useGuard || hero.qualityLevel <= 20 ? 0 : -1;
+			int update = luck.NextDouble() < System.Math.Pow(0.98, hero.qualityLevel - 20) + role.vip * 0.01 ? 1 : useGuard || hero.qualityLevel <= 20 ? 0 : -1;
 			hero.qualityLevel += update;
 			return Ok(new JsonObject { ["useDan"] = useDan, ["update"] = update, ["qualityLevel"] = hero.qualityLevel, ["useGuard"] = useGuard, ["purse"] = role.Purse() });
 		}
@@ -415,7 +416,12 @@ namespace GameServer
 			if (wear.Any(id => Row("fightname", id) == null || !Earned(role, Row("fightname", id))))
 				return Fail(-1, "称号未获得");
 			role.activeTitles = wear;
-			return Ok(new JsonArray(wear.Select(id => (JsonNode)new JsonObject { ["id"] = id, ["point"] = Parsed(Row("fightname", id), "point") }).ToArray()));
+			return Ok(Worn(role));
+		}
+
+		JsonArray Worn(Role role)
+		{
+			return new JsonArray(role.activeTitles.Select(id => (JsonNode)new JsonObject { ["id"] = id, ["point"] = Parsed(Row("fightname", id), "point") }).ToArray());
 		}
 	}
 }

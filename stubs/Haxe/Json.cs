@@ -186,7 +186,8 @@ namespace haxe
 	}
 }
 
-namespace haxe.root { }
-namespace haxe.ds { }
-namespace haxe.io { }
-namespace haxe.xml { }
+// The code imports these namespaces and uses nothing from them; each holds one internal marker so that it exists for the game's assembly.
+namespace haxe.root { internal static class Namespace { } }
+namespace haxe.ds { internal static class Namespace { } }
+namespace haxe.io { internal static class Namespace { } }
+namespace haxe.xml { internal static class Namespace { } }

@@ -1,0 +1,36 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+/*===========================
+
+* Attach point: NULL
+
+* Function: 大转盘-数据初始化-脚本
+
+* Description: new
+
+===========================*/
+/// <summary>
+/// The maze's state from the logic (on_HxMazeInfo, EventParam {isGetReward}): isGetReward is 1
+/// while the reward can be claimed; Maze_Reward_Click reads it.
+/// </summary>
+[Serializable]
+public class Maze_Init : MonoBehaviour {
+
+	public int isGetReward;
+
+	public virtual void Awake () {
+		isGetReward = 0;
+		NotificationCenter.DefaultCenter().AddObserver(this,"on_HxMazeInfo");
+	}
+
+	public virtual void on_HxMazeInfo(Notification e){
+		object noticedata = Reflect.field(e.data,"EventParam");
+		if (Reflect.hasField(noticedata,"isGetReward")){
+			isGetReward = RuntimeServices.UnboxInt32(Reflect.field(noticedata,"isGetReward"));
+		}
+	}
+
+	public virtual void Main(){}
+}
