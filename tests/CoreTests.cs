@@ -6,44 +6,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The logic layer's core and the main scene: from the start to the main scene through the game link, the router, the window manager.</summary>
-[Collection("Engine")]
-public class CoreTests : IDisposable
+public class CoreTests : GameTest
 {
-	readonly string data = Path.Combine(Path.GetTempPath(), "core-test-" + Guid.NewGuid().ToString("N"));
-
-	public CoreTests()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA", data);
-		Program.Boot();
-		Host.Run(1.1f);
-	}
-
-	public void Dispose()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA", null);
-		if (Directory.Exists(data))
-			Directory.Delete(data, true);
-	}
-
-	static void Play(params string[] commands)
-	{
-		foreach (string command in commands)
-			Commands.Run(command, TextWriter.Null);
-	}
-
-	/// <summary>A new player signs up, creates a role and enters the main scene; the game link's first exchanges follow.</summary>
-	static Role EnterMainScene()
-	{
-		Play("click sign_in_box1", "type tester", "click sign_in_box2", "type secret1", "click Login_Btn", "wait 0.5",
-			"click Server_Btn", "wait 0.2", "click Create_Role_Btn", "wait 0.5");
-		Assert.Equal(Game_Scence_Info.MainScenceNum, Application.loadedLevel);
-		return Program.Server.Roles.Single();
-	}
-
-	static string Text(string name) => Commands.Find(name, TextWriter.Null).GetComponent<TextMesh>().text;
-
-	static string Tip() => ((ColorTextMain)GameObject.Find("System/System_Tip_Text").GetComponent("ColorTextMain")).Text;
-
 	static void Post(string name, object data) => NotificationCenter.DefaultCenter().PostNotification(null, name, data);
 
 	[Fact]

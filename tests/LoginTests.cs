@@ -6,39 +6,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The first job: log in, choose a server and a role (or create one), enter the main scene.</summary>
-[Collection("Engine")]
-public class LoginTests : IDisposable
+public class LoginTests : GameTest
 {
-	readonly string data = Path.Combine(Path.GetTempPath(), "login-test-" + Guid.NewGuid().ToString("N"));
-
-	public LoginTests()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA", data);
-		Program.Boot();
-		Host.Run(1.1f);
-	}
-
-	public void Dispose()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA", null);
-		if (Directory.Exists(data))
-			Directory.Delete(data, true);
-	}
-
-	static void Play(params string[] commands)
-	{
-		foreach (string command in commands)
-			Commands.Run(command, TextWriter.Null);
-	}
-
 	static void LogIn(string account, string password)
 	{
 		Play("click sign_in_box1", "type " + account, "click sign_in_box2", "type " + password, "click Login_Btn", "wait 0.5");
 	}
-
-	static string Text(string path) => GameObject.Find(path).GetComponent<TextMesh>().text;
-
-	static string Tip() => ((ColorTextMain)GameObject.Find("System/System_Tip_Text").GetComponent("ColorTextMain")).Text;
 
 	static Account Player(string name, string password)
 	{

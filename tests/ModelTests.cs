@@ -7,32 +7,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The logic layer's game model: heroes' attributes, goods stacks, stage progress, rewards.</summary>
-[Collection("Engine")]
-public class ModelTests : IDisposable
+public class ModelTests : GameTest
 {
-	readonly string data = Path.Combine(Path.GetTempPath(), "model-test-" + Guid.NewGuid().ToString("N"));
-
-	public ModelTests()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA", data);
-		Program.Boot();
-		Host.Run(1.1f);
-	}
-
-	public void Dispose()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA", null);
-		if (Directory.Exists(data))
-			Directory.Delete(data, true);
-	}
-
-	static Role EnterMainScene()
-	{
-		foreach (string command in new[] { "click sign_in_box1", "type tester", "click sign_in_box2", "type secret1", "click Login_Btn", "wait 0.5", "click Server_Btn", "wait 0.2", "click Create_Role_Btn", "wait 0.5" })
-			Commands.Run(command, TextWriter.Null);
-		return Program.Server.Roles.Single();
-	}
-
 	static object Json(string text) => haxe.Json.parse(text);
 
 	[Fact]
