@@ -80,6 +80,17 @@ public class NotificationCenter : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Some callers hold the name as an object (a boxed string).
+	/// </summary>
+	public void AddObserver( object _observer , object _name ) {
+		this.AddObserver( _observer , (string)_name );
+	}
+
+	public void PostNotification( object _sender , object _name , object _data ) {
+		this.PostNotification( _sender , (string)_name , _data );
+	}
+
+	/// <summary>
 	/// Calls the observers in the order they registered; one registered during the post is called
 	/// from the next post on.
 	/// </summary>
