@@ -10,6 +10,8 @@ public static partial class Scenes
 	static void MainScene()
 	{
 		AddCamera();
+		// The settings' sound slider looks its camera up by this name.
+		Add("MainCamera", null, "Camera");
 		Add("CoreMain", null, "CoreMain", "DataOut", "Main_Php_Link", "Main_Event_Out_Router", "Main_Window_Manager", "Main_Scence_On_Init_Msg_Come", "Left_Info_Box");
 		Add("Game", null, "Game_Accept");
 		Loading();

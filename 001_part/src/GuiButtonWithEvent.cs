@@ -26,6 +26,22 @@ public class GuiButtonWithEvent : NotificationCenter
 
 	private bool IsPressed = false;
 
+	/// <summary>
+	/// Set on a button that a drag script carries (ButtonMove, BattleArrayHeadButtonMove): while it
+	/// may be dragged it follows the pointer, and the script puts it back on release.
+	/// </summary>
+	public bool MoveOnDrag = false;
+
+	private Vector3 pointer;
+
+	public override void Update() {
+		Camera camera = Camera.main;
+		if (this.MoveOnDrag && this.is_can_drag() && camera != null) {
+			this.transform.position += camera.ScreenToWorldPoint( Input.mousePosition ) - camera.ScreenToWorldPoint( this.pointer );
+		}
+		this.pointer = Input.mousePosition;
+	}
+
 	public override void Awake() {
 		// The touch dispatcher lives on the default hub's object.
 		NotificationCenter.DefaultCenter();

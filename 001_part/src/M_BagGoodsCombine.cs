@@ -270,7 +270,7 @@ public class M_BagGoodsCombine : MonoBehaviour
 		string str2=get_color_num(Reflect.field(ev,"ItemAfterColor") as string);
 		
 		Viewer.PillCombineTopColorFont1.change_text(Reflect.field(ev,"Content1") as string);
-		Viewer.PillCombineTopColorFont1.change_text(Reflect.field(ev,"Content2") as string);
+		Viewer.PillCombineTopColorFont2.change_text(Reflect.field(ev,"Content2") as string);
 		
 		Viewer.PillCombineBottomText.or_text=Reflect.field(ev,"ItemUserInfor")+string.Empty;
 		Viewer.PillCombineBottomText.fomat_text();

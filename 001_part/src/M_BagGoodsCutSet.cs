@@ -134,7 +134,7 @@ public class M_BagGoodsCutSet:MonoBehaviour
                     break;
                 }
             }
-            if ( ! leftFound && i < this.maxObjPerPage * 3 )
+            if ( ! leftFound && i < this.maxObjPerPage * 2 )
             {
                 C_BagGoodsItem item = (C_BagGoodsItem)(((C_BagGoodsItem)(AllProp [ ( this.maxObjPerPage + i)] )));
                 if ( object.Equals((object)item.GetItemIndex(), Reflect.field(_v, "Index")) )

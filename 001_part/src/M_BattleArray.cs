@@ -646,7 +646,7 @@ public partial class M_BattleArray : MonoBehaviour
 				}
 				this.leftToRight((string)equipHeroId, nearest);
 			}
-			if (!RuntimeServices.EqualityOperator(heroId, peopleList[nearest]))
+			else if (!RuntimeServices.EqualityOperator(heroId, peopleList[nearest]))
 			{
 				object exchangeHeroId = heroId;
 				if (!(heroId is string))

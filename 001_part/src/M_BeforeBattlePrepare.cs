@@ -38,6 +38,7 @@ public class M_BeforeBattlePrepare : UnityEngine.MonoBehaviour
 	{
 		Viewer.FightBtn.AddObserver(this,"on_release");
 		Viewer.CloseBtn.AddObserver(this,"on_release");
+		Viewer.FirstPassPlayerBtn.AddObserver(this,"on_release");
 		
 		Msger.AddObserver(this,"DragLogicR");
 		
@@ -46,7 +47,6 @@ public class M_BeforeBattlePrepare : UnityEngine.MonoBehaviour
 		NotificationCenter.DefaultCenter().AddObserver(this,"on_hx_before_battle_prepare_show_close");
 		NotificationCenter.DefaultCenter().AddObserver(this,"system_tip_show_text");
 		NotificationCenter.DefaultCenter().AddObserver(this,"before_battle_prepare_hero_info_return");
-		NotificationCenter.DefaultCenter().AddObserver(this,"before_battle_prepare_on_receive_page_info");
 		NotificationCenter.DefaultCenter().AddObserver(this,"before_battle_prepare_enemy_info_return");
 		NotificationCenter.DefaultCenter().AddObserver(this,"before_battle_prepare_on_refresh_page_info");
 		
@@ -215,6 +215,7 @@ public class M_BeforeBattlePrepare : UnityEngine.MonoBehaviour
 		}
 		
 		// With no first clearer, a placeholder text is shown.
+		isFirstPlayerExist = !object.Equals(firstPassPlayer,string.Empty);
 		if(object.Equals(firstPassPlayer,string.Empty))
 			UI.SetObjText(Viewer.FirstPassPlayerText,"无");
 		else
@@ -446,9 +447,8 @@ public class M_BeforeBattlePrepare : UnityEngine.MonoBehaviour
 					leftToRight((string)heroId,finalPos);
 				}
 				
-				// This test also runs after leftToRight. The slot still reads null then, so
-				// dropping on an empty slot posts RightToRight too, with EquipPos1 null.
-				if(!object.Equals(heroId,peopleList[finalPos]))
+				// A drop on another hero's slot swaps the two.
+				else if(!object.Equals(heroId,peopleList[finalPos]))
 				{					
 					rightExchange(peopleList[finalPos],(string)heroId);
 				}

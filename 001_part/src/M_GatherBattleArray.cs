@@ -198,7 +198,7 @@ public class M_GatherBattleArray : MonoBehaviour
     {
         var thingsName = Reflect.field(e,"EventThingsName");
         // Show sets click layer 4, the same layer given to the slots. Hide restores layer 3 and
-        // asks for the c_beforebattleprepare control to be destroyed.
+        // asks for the c_gatherbattlearray control to be destroyed.
         if (Runtime.RuntimeServices.EqualityOperator(thingsName, "Show"))
         {
             ClickLayer.NowClickLayer = 4;
@@ -206,7 +206,7 @@ public class M_GatherBattleArray : MonoBehaviour
         else if (Runtime.RuntimeServices.EqualityOperator(thingsName, "Hide"))
         {          
             ClickLayer.NowClickLayer = 3;
-            NotificationCenter.DefaultCenter().PostNotification(this,"On_Destory_Control","c_beforebattleprepare");  
+            NotificationCenter.DefaultCenter().PostNotification(this,"On_Destory_Control","c_gatherbattlearray");  
         }
     }
 
@@ -429,7 +429,7 @@ public class M_GatherBattleArray : MonoBehaviour
 		   leftToRight((string)Runtime.RuntimeServices.Coerce(heroId, typeof(string)),changePos);
 		
 		// A drop onto the slot already holding this same hero sends no exchange.
-		if (!Runtime.RuntimeServices.EqualityOperator(heroId, peopleList[changePos]))	
+		else if (!Runtime.RuntimeServices.EqualityOperator(heroId, peopleList[changePos]))	
 		   rightExchange(peopleList[changePos],(string)Runtime.RuntimeServices.Coerce(heroId, typeof(string)));
 	}
 

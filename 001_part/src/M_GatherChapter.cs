@@ -62,7 +62,7 @@ public class M_GatherChapter : MonoBehaviour
 		{
 			perfectLoyaltyInfo = RuntimeServices.Coerce(perfectLoyaltyInfo, typeof(Array));
 		}
-		if (RuntimeServices.ToBool(HxArray.getChildByIndex((Array)perfectLoyaltyInfo, _curChapter)))
+		if (RuntimeServices.ToBool(HxArray.getChildByIndex((Array)perfectLoyaltyInfo, _chapter)))
 		{
 			((Component)this.Viewer.GatherHero_Pages_Bg_Gather).renderer.enabled = true;
 			int num = -1000;

@@ -59,14 +59,14 @@ public class M_GatherHero : MonoBehaviour
 		// Observers are registered before CreatePerfabDone is posted, so any reply already has a
 		// listener.
 		NotificationCenter.DefaultCenter().PostNotification(this, "CreatePerfabDone");
-		((V_GatherHero.StButton) this.Viewer.HashMap["CloseBtn"]).Button.AddObserver(this, "on_release");
-		((V_GatherHero.StButton) this.Viewer.HashMap["CardBtn"]).Button.AddObserver(this, "on_release");
-		((V_GatherHero.StButton) this.Viewer.HashMap["SkillBtn"]).Button.AddObserver(this, "on_release");
+		((ObjGameObject) this.Viewer.HashMap["CloseBtn"]).Button.AddObserver(this, "on_release");
+		((ObjGameObject) this.Viewer.HashMap["CardBtn"]).Button.AddObserver(this, "on_release");
+		((ObjGameObject) this.Viewer.HashMap["SkillBtn"]).Button.AddObserver(this, "on_release");
 		this.Msger.AddObserver(this, "DestroyGetHeroEffect");
 		this._CommonInfo_Control = new C_AllInfoRightUp();
 		this._CommonInfo_Control.Build(this.Msger, 5, 5, 2);
-		this.titleBtn1 = ((V_GatherHero.StButton) this.Viewer.HashMap["CardBtn"]).GameObj;
-		this.titleBtn2 = ((V_GatherHero.StButton) this.Viewer.HashMap["SkillBtn"]).GameObj;
+		this.titleBtn1 = ((ObjGameObject) this.Viewer.HashMap["CardBtn"]).GameObj;
+		this.titleBtn2 = ((ObjGameObject) this.Viewer.HashMap["SkillBtn"]).GameObj;
 		// The first entry is the button id. It matches the "set_Btn_status" payload ("btn1" or
 		// "btn2") posted in on_release.
 		string[] titleBtnHashObj = new string[]{

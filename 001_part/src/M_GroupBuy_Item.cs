@@ -98,7 +98,8 @@ public class M_GroupBuy_Item : MonoBehaviour {
 			
 			sp.SpriteX = 813;
 		}else if (status == 0){ //没解锁
-			ButtonName = "Buy";
+			// With "Active" the click posts the Active event at once, without opening the buy tip.
+			ButtonName = "Active";
 			set_local_y(Viewer.GroupBuyItem_Button_Buy.transform, 2.22556f);
 			set_local_y(Viewer.GroupBuyItem_BuyIco.transform, 10000);
 			set_local_y(Viewer.GroupBuyItem_Button_Lock.transform, 10000);
@@ -112,8 +113,7 @@ public class M_GroupBuy_Item : MonoBehaviour {
 			
 			sp.SpriteX = 692;
 		}else if (status == 2){ //激活了还没买
-			// With "Active" the click posts the Active event at once, without opening the buy tip.
-			ButtonName = "Active";
+			ButtonName = "Buy";
 			set_local_y(Viewer.GroupBuyItem_Button_Buy.transform, 2.22556f);
 			set_local_y(Viewer.GroupBuyItem_BuyIco.transform, 10000);
 			set_local_y(Viewer.GroupBuyItem_Button_Lock.transform, 10000);

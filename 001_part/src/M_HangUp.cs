@@ -61,7 +61,8 @@ public class M_HangUp : MonoBehaviour {
 	public virtual void M_Destroy() {
 		_CommonInfo_Control.Destroy();
 		_HangUpTip_C.Destroy();
-		_C_PeopleDoll.Destroy();
+		if (_C_PeopleDoll != null)
+			_C_PeopleDoll.Destroy();
 	}
 	
 	

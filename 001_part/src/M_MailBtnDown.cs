@@ -83,7 +83,7 @@ public class M_MailBtnDown : MonoBehaviour
 	
 	/// <summary>
 	/// Select-all highlights both bottom buttons whatever their state, then forwards "SelectAll"
-	/// once for each instance that receives it.
+	/// once, from the delete button.
 	/// </summary>
 	public virtual void  set_DownBtn3_status ( Notification e)
 	{
@@ -103,8 +103,8 @@ public class M_MailBtnDown : MonoBehaviour
 			tileAni.SpriteX = 838;
 			tileAni.SpriteY = 143;
 			tileAni.set_mesh_uv ();
+			set_status ("SelectAll");
 		}
-		set_status ("SelectAll");
 	}
 	
 	/// <summary>

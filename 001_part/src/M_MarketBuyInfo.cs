@@ -16,7 +16,7 @@ public class M_MarketBuyInfo : MonoBehaviour
     private int ItemPrice;
 
     [NonSerialized]
-    private static int[] arry_float;
+    private static int[] arry_float = {279, 302, 325, 346, 368};
     /*
     -以下是M层的初始化
     */
@@ -38,7 +38,7 @@ public class M_MarketBuyInfo : MonoBehaviour
         Viewer.HashMap["Reduction"].Button.AddObserver(this, "on_release");
         Viewer.HashMap["Buy"].Button.AddObserver(this, "on_release");
         Viewer.HashMap["Close"].Button.AddObserver(this, "on_release");
-        // Sprite rows for level tags, filled in Start and read by type_tag.
+        // Sprite rows for level tags, read by type_tag.
         arry_float = new int[5];
         arry_float[0] = 279;
         arry_float[1] = 302;

@@ -9,8 +9,6 @@ public class M_MarketItem : MonoBehaviour
 	}
 	
 	private void  init (){
-		// init runs in Start, so the static row table is only filled once some item has started;
-		// create_item and type_tag rely on that.
 		this.Viewer.Market_Item_pic_Btn.AddObserver (this, "on_button_click");
 		this.Viewer.Market_buy_btn_Btn.AddObserver (this, "on_button_click");
 		// Sprite rows for the level tag, indexed by level; levels 1-5 and 6-10 share the same five
@@ -97,5 +95,5 @@ public class M_MarketItem : MonoBehaviour
 	}
 	public M_MarketItem (){
 	}
-	private static int[] arry_float ;
+	private static int[] arry_float = {279, 302, 325, 346, 368};
 }

@@ -128,7 +128,7 @@ public class M_OnlineReward:MonoBehaviour {
 	//下排
 	public virtual void setBottomContent(object IteamArr) {
 		//重置位置
-		Slip DragSlip = (Slip)((Slip)Viewer.HashMap["TopDragObj"].GameObj.GetComponent("Slip"));
+		Slip DragSlip = (Slip)((Slip)Viewer.HashMap["ButtomDragObj"].GameObj.GetComponent("Slip"));
 		// Rows are positioned from DownStart and parented under ButtomDragObj. They use the same
 		// 0.3227421 spacing and the same end-edge rule as the upper rows.
 		DragSlip.reset_page_pos();

@@ -259,16 +259,16 @@ public class M_QualificationUpgrade : MonoBehaviour
 		{
 			Reflect.setField((object) eventData, "EventType", (object) "click");
 			Reflect.setField((object) eventData, "EventNode", (object) "PersonQualityLvUp");
-			Reflect.setField((object) eventData, "EventFrom", (object) "UIPersonQualityLvUp");
+			Reflect.setField((object) eventData, "EventFrom", (object) "UIPersonQualityUp");
 			Reflect.setField((object) eventData, "EventThingsName", (object) "Explain");
-			Reflect.setField((object) eventData, "EventParam", (object) "t:chengsezizhidan");
+			Reflect.setField((object) eventData, "EventParam", (object) "it:chengsezizhidan");
 			NotificationCenter.DefaultCenter().PostNotification((object) this, "main_on_event", (object) eventData);
 		}
 		else if (RuntimeServices.EqualityOperator((object) thingsName, (object) this.Viewer.ProtectPicObj))
 		{
 			Reflect.setField((object) eventData, "EventType", (object) "click");
 			Reflect.setField((object) eventData, "EventNode", (object) "PersonQualityLvUp");
-			Reflect.setField((object) eventData, "EventFrom", (object) "UIPersonQualityLvUp");
+			Reflect.setField((object) eventData, "EventFrom", (object) "UIPersonQualityUp");
 			Reflect.setField((object) eventData, "EventThingsName", (object) "Explain");
 			Reflect.setField((object) eventData, "EventParam", (object) "it:zizhibaohufu");
 			NotificationCenter.DefaultCenter().PostNotification((object) this, "main_on_event", (object) eventData);

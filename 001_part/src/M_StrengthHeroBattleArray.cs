@@ -139,12 +139,12 @@ public class M_StrengthHeroBattleArray : MonoBehaviour {
 	public virtual void on_hx_Strength_hero_battle_array_show_close (DynamicObject e){
 		object eventThingsName=Reflect.field(e,"EventThingsName");
 		// Showing raises the click layer to 4 so this screen takes input. Hiding returns it to 3
-		// and asks for the prepare control to be destroyed.
+		// and asks for this control to be destroyed.
 		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(eventThingsName, "Show"))
 			ClickLayer.NowClickLayer=4;
 		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(eventThingsName, "Hide")) {
 			ClickLayer.NowClickLayer=3;
-			NotificationCenter.DefaultCenter().PostNotification(this,"On_Destory_Control","c_beforebattleprepare");
+			NotificationCenter.DefaultCenter().PostNotification(this,"On_Destory_Control","c_strengthherobattlearray");
 		}
 	}
 	public virtual void  system_tip_show_text(Notification e){
@@ -290,7 +290,7 @@ public class M_StrengthHeroBattleArray : MonoBehaviour {
 			// An empty target slot asks to equip the dragged hero there.
 			if (peopleList[minPoskey] == (string)null)
 				this.leftToRight(Boo.Lang.Runtime.RuntimeServices.Coerce(heroId, typeof(string)) as string, minPoskey);
-			if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(heroId, peopleList[minPoskey]))
+			else if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(heroId, peopleList[minPoskey]))
 				this.rightExchange(peopleList[minPoskey],Boo.Lang.Runtime.RuntimeServices.Coerce(heroId, typeof(string)) as string);
 		}
 	}

@@ -380,12 +380,12 @@ public class M_Strengthen : MonoBehaviour
 			if (Runtime.RuntimeServices.ToBool(Reflect.field(v, "Goldselect")))
 			{
 				goldFlag = true;
-				Viewer.GoldSelectedObj.renderer.enabled = true;
+				Viewer.UseGoldSelectedObj.renderer.enabled = true;
 			}
 			else
 			{
 				goldFlag = false;
-				Viewer.GoldSelectedObj.renderer.enabled = false;
+				Viewer.UseGoldSelectedObj.renderer.enabled = false;
 			}
 		}
 		object obj2 = Reflect.field(v, "HeadPoint");

@@ -102,8 +102,8 @@ public class M_StrengthenHero_Succeed : MonoBehaviour {
     
     void on_release(Notification e)
     {
-        // Asks the owner to destroy the "c_gather" control, then restores click layer 3.
-        NotificationCenter.DefaultCenter().PostNotification(this, "On_Destory_Control", "c_gather");
+        // Asks the owner to destroy this control, then restores click layer 3.
+        NotificationCenter.DefaultCenter().PostNotification(this, "On_Destory_Control", "c_strengthenhero_succeed");
         ClickLayer.NowClickLayer = 3;
     }
     /// <summary>

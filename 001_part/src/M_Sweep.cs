@@ -578,11 +578,11 @@ public class M_Sweep : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.GameObject selectBg = Viewer.HashMap["SelectBg"].GameObj;
 		UnityEngine.Vector3 selectPos = selectBg.transform.localPosition;
-		// -1 only parks the highlight below view. selectData keeps whatever item was selected
-		// last.
+		// -1 parks the highlight below view and clears the selection.
 		if (num == -1)
 		{
 			selectPos.y = -100;
+			selectData = null;
 		}
 		else
 		{

@@ -39,7 +39,7 @@ public class M_TattooBagItem : MonoBehaviour
 	
 	public virtual void SetDragBack(GameObject _dragBack)
 	{
-		Viewer.ButtonMove.SetDragBack(_dragBack);
+		Viewer.ButtonMove.set_drag_back(_dragBack);
 	}
 	
 	public virtual void SetBagItemCanDragobj(GameObject _dragObj, The_2D_Tile_Sprite_MeshUV _spriteMeshUV)

@@ -109,7 +109,7 @@ public class M_TongPagePop : MonoBehaviour
 		Reflect.setField(eventObject,"EventNode","TongPanel");
 		Reflect.setField(eventObject,"EventFrom","UITongInfo");
 		Reflect.setField(eventObject,"EventThingsName",_eventThingsName);
-		Reflect.setField(eventObject,"EventParam",string.Empty);
+		Reflect.setField(eventObject,"EventParam",MemberId);
 		NotificationCenter.DefaultCenter().PostNotification(this,"main_on_event",eventObject);
 	}
 

@@ -14,6 +14,7 @@ public class Main_Event_Out_Router : MonoBehaviour
 	/// "EventFrom/EventThingsName" or "EventFrom" -> the notification names ('|' between several).
 	/// </summary>
 	public static readonly Dictionary<string, string> Irregular = new Dictionary<string, string> {
+		{ "HxChatPage", "chat_page_on_message_come" },
 		{ "HxPeoplePropertyPeople/SelectInit", "on_HxPeoplePropertyPeople|on_HxPeoplePropertySelectInit" },
 		{ "HxPeopleProperty/Init", "on_HxPeoplePropertyInit" },
 		{ "HxPeopleProperty/Show", "on_HxPeoplePropertyShowClose" },
@@ -33,18 +34,44 @@ public class Main_Event_Out_Router : MonoBehaviour
 		{ "HxGangEscort", "on_tong_page_message_come" },
 		{ "HxWeiMing", "on_tong_page_message_come" },
 		{ "HxWuhon", "on_tong_page_message_come" },
+		{ "HxJoinGuildScene", "On_HxOn_HxJoinGuildScene" },
+		{ "HxAcceptCreateGuild", "On_HxOn_HxAcceptCreateGuild" },
+		{ "HxGangEscortShowHide", "On_HxGangEscortShowHide" },
+		{ "HxWarCampClose", "On_Destory_Control" },
+		{ "HxCrossWarClose", "On_Destory_Control" },
 		{ "HxSettingPage", "on_setting_page_message_come" },
 		{ "HxPersonInfo", "on_setting_page_message_come" },
 		{ "HxAccountCenter", "on_setting_page_message_come" },
 		{ "HxGangMainTips", "on_HxHxGangMainTips" },
 		{ "HxNoticeCommon", "system_tip_show_text" },
 		{ "HxLoading", "system_show_loading" },
+		{ "HxGatherHeroBattleArray", "gather_hero_battle_array_on_msg_come" },
+		{ "HxStrengthHeroBattleArray", "Strength_hero_battle_array_on_msg_come" },
+		{ "HxBattleArray/PageInfo", "battle_array_on_receive_page_info" },
+		{ "HxBattleArray/EquipInfo", "battle_array_on_receive_equip_hero_info" },
+		{ "HxBattleArray/HeroInfo", "battle_array_on_hero_info_return" },
+		{ "HxBattleArray", "on_HxBattleArrayShowClose" },
+		{ "HxBeforeBattlePrepare/Page", "before_battle_prepare_on_receive_page_info" },
+		{ "HxBeforeBattlePrepare/Refresh", "before_battle_prepare_on_refresh_page_info" },
+		{ "HxBeforeBattlePrepare", "on_hx_before_battle_prepare_show_close" },
+		{ "HxTattooCombinePop", "createTattooCombinePop" },
+		{ "HxGemInlaid", "On_HxGemInlaid" },
+		{ "HxGemInlaidShowHide", "On_HxGemInlaidShowHide" },
+		{ "HxGemSell", "On_HxGemSell" },
+		{ "HxGemWashInit", "On_HxGemWashInit" },
+		{ "HxGemWashShowHide", "On_HxGemWashShowHide" },
+		{ "HxMarketInit", "HxMarketInit" },
+		{ "HxDiscountShopInit", "On_HxDiscountShopInit" },
+		{ "HxDiscountShopShowHide", "On_HxDiscountShopShowHide" },
+		{ "HxVip", "On_HxVip" },
 	};
 
 	/// <summary>
 	/// Notifications whose observers read the EventParam alone.
 	/// </summary>
-	public static readonly HashSet<string> ParamOnly = new HashSet<string> { "system_tip_show_text", "system_show_loading" };
+	public static readonly HashSet<string> ParamOnly = new HashSet<string> { "system_tip_show_text", "system_show_loading", "On_Destory_Control",
+		"battle_array_on_receive_page_info", "battle_array_on_receive_equip_hero_info", "battle_array_on_hero_info_return",
+		"before_battle_prepare_on_receive_page_info", "before_battle_prepare_on_refresh_page_info" };
 
 	public virtual void Awake()
 	{

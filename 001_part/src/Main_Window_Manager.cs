@@ -18,11 +18,48 @@ public class Main_Window_Manager : MonoBehaviour
 	/// Window id -> control class, or the view of a window without one.
 	/// </summary>
 	public static readonly Dictionary<int, string> Windows = new Dictionary<int, string> {
+		{ HxWinIds.WIN_Bag, "C_Bag" }, { HxWinIds.WIN_CheckEquip, "C_CheckEquip" },
+		{ HxWinIds.WIN_Mail, "C_Mail" }, { HxWinIds.WIN_ChatPage, "C_ChatPage" },
 		{ HxWinIds.WIN_GameMenu, "C_GameMenu" },
+		{ HxWinIds.WIN_Tong, "C_TongPage" }, { HxWinIds.WIN_ChargeDart, "C_ChargeDart" }, { HxWinIds.WIN_MoneyTree, "C_MineofDeepsea" }, { HxWinIds.WIN_FireFight, "C_FireFighting" },
+		{ HxWinIds.WIN_SelectWarCamp, "C_SelectWarCamp" }, { HxWinIds.WIN_WarCamp, "V_WarCamp" }, { HxWinIds.WIN_CrossWar, "CrossServerWar" },
 		{ HxWinIds.WIN_MainSceneTopInfo, "C_MainSceneTopInfo" },
 		{ HxWinIds.WIN_PeopleProperty, "C_PeopleProperty" },
 		{ HxWinIds.WIN_Toy, "C_Toy" },
+		{ HxWinIds.WIN_GatherHero, "C_GatherHero" },
+		{ HxWinIds.WIN_GatherBattleArray, "C_GatherBattleArray" },
+		{ HxWinIds.WIN_BattleArray, "C_BattleArray" },
+		{ HxWinIds.WIN_BeforeBattlePrepare, "C_BeforeBattlePrepare" },
+		{ HxWinIds.WIN_StrengthHeroBattleArray, "C_StrengthHeroBattleArray" },
+		{ HxWinIds.WIN_StrengthenHero_Succeed, "C_StrengthenHero_Succeed" },
+		{ HxWinIds.WIN_PointHero, "C_CheckHero" },
+		{ HxWinIds.WIN_GiftCommon, "C_GiftCommon" },
+		{ HxWinIds.WIN_Market, "C_Market" },
+		{ HxWinIds.WIN_Recharge, "C_Recharge" },
+		{ HxWinIds.WIN_DiscountShop, "C_DiscountStore" },
+		{ HxWinIds.WIN_GroupBuy, "C_GroupBuy" },
+		{ HxWinIds.WIN_Vip, "C_Vip" },
+		{ HxWinIds.WIN_RechargePackage, "C_RechargePackage" },
+		{ HxWinIds.WIN_VipTable, "V_VipTable" },
+		{ HxWinIds.WIN_OnlineReward, "C_OnlineReward" },
+		{ HxWinIds.WIN_GameGift, "C_GameGift" },
 		{ HxWinIds.WIN_NewMenu, "Game_New_Function" },
+		{ HxWinIds.WIN_GameLevels, "SeamapGameLevels" },
+		{ HxWinIds.WIN_MainTask, "C_MainTask" },
+		{ HxWinIds.WIN_Mission, "C_Mission" },
+		{ HxWinIds.WIN_Fighter, "V_Fight" },
+		{ HxWinIds.WIN_Sweep, "C_Sweep" },
+		{ HxWinIds.WIN_HangUp, "C_HangUp" },
+		{ HxWinIds.WIN_TattooTurntable, "C_TattooTurntable" },
+		{ HxWinIds.WIN_TattooBag, "C_TattooBag" },
+		{ HxWinIds.WIN_TattooShop, "C_TattooShop" },
+		{ HxWinIds.WIN_GemInlaid, "C_GemInlaid" },
+		{ HxWinIds.WIN_GemWash, "C_GemWash" },
+		{ HxWinIds.WIN_TianMing, "C_TianMing" },
+		{ HxWinIds.WIN_DanSoul, "C_DanSoul" },
+		{ HxWinIds.WIN_ActivityCommon, "C_ActivityCommon" }, { HxWinIds.WIN_EverydayActivity, "C_EverydayActivity" }, { HxWinIds.WIN_Daily, "C_Daily" },
+		{ HxWinIds.WIN_Wing, "C_Wing" }, { HxWinIds.WIN_Loyalty, "C_Loyalty" },
+		{ HxWinIds.WIN_SettingPage, "C_SettingPage" }, { HxWinIds.WIN_Ranking, "C_Ranking" }, { HxWinIds.WIN_MainBoat, "C_MainBoat" },
 	};
 
 	/// <summary>
@@ -33,7 +70,7 @@ public class Main_Window_Manager : MonoBehaviour
 	/// <summary>
 	/// The main scene's own windows: a null name never closes them.
 	/// </summary>
-	public static readonly HashSet<int> Resident = new HashSet<int> { HxWinIds.WIN_GameMenu, HxWinIds.WIN_MainSceneTopInfo };
+	public static readonly HashSet<int> Resident = new HashSet<int> { HxWinIds.WIN_GameMenu, HxWinIds.WIN_MainSceneTopInfo, HxWinIds.WIN_Mission, HxWinIds.WIN_Fighter };
 
 	private class Window
 	{
@@ -54,6 +91,39 @@ public class Main_Window_Manager : MonoBehaviour
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxCreate");
 		NotificationCenter.DefaultCenter().AddObserver(this, "CreatePerfabDone");
 		NotificationCenter.DefaultCenter().AddObserver(this, "On_Destory_Control");
+		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGuide");
+	}
+
+	/// <summary>
+	/// The guide's finger overlay on the screen it points at (its parentView), one at a time.
+	/// </summary>
+	private C_NewTeach teach;
+
+	/// <summary>
+	/// The guide (HxNewGuideView): FingerTips puts the overlay up with its data, Hide takes it down.
+	/// </summary>
+	public virtual void on_HxGuide(Notification e)
+	{
+		string things = Std.@string(Reflect.field(e.data, "EventThingsName"));
+		object data = Reflect.field(e.data, "EventParam");
+		if (things != "FingerTips" && things != "Hide")
+		{
+			return;
+		}
+		if (teach != null)
+		{
+			teach.Destroy();
+			teach = null;
+		}
+		if (things == "FingerTips" && Runtime.eq(Reflect.field(data, "IsShow"), true))
+		{
+			teach = new C_NewTeach();
+			teach.Build(Std.@string(Reflect.field(data, "parentView") ?? ""));
+			if (teach.modeler != null && teach.viewer != null)
+			{
+				teach.modeler.GetComponent<M_NewTeach>().SetTeachData((DynamicObject)data);
+			}
+		}
 	}
 
 	public virtual void on_HxCreate(Notification e)
@@ -75,6 +145,9 @@ public class Main_Window_Manager : MonoBehaviour
 		{
 			window.view = (GameObject)UnityEngine.Object.Instantiate(view);
 			window.view.transform.parent = SceneConfig.instance().Layer[ViewLayer];
+			// A view has no model to post CreatePerfabDone: it is ready at once.
+			window.answered = true;
+			StartCoroutine(NotificationCenter.DefaultCenter().AsynPostNotification(this, "main_on_event", HxMain.evt("UICreate", "Create", "Done", id)));
 			return;
 		}
 		window.control = (ControlBase)Activator.CreateInstance(type);

@@ -1,5 +1,4 @@
 using System;
-using haxe.root;
 
 /// <summary>
 /// A button of the VIP wheel, by ClickName: a reward picture (CheckInfo: the item's details, by

@@ -138,6 +138,7 @@ public class M_ChatPage : MonoBehaviour
                             playerName = RuntimeServices.Coerce (playerName, typeof (string));
                         }
                         Viewer.ChannelText.text = ColorFont.getColorText ("#00ffff", (string) playerName);
+                        Viewer.HashMap["InputNameText"].text.text = (string) playerName;
                         ClickLayer.NowClickLayer = 1;
                         Viewer.InputName.SetActive (false);
                     }

@@ -1,8 +1,9 @@
 using haxe.lang;
 
 /// <summary>
-/// A stage being played (node "MainTaskScence"): its scene, its opening story, and its clearing,
-/// which the server records (TOLLGATE_PASS) and rewards.
+/// A stage being played (node "MainTaskScence"): its scene with its monsters, its fight
+/// (HxFighter), and its clearing, which the server records (TOLLGATE_PASS) and rewards; or, lost,
+/// the failure page (node "FailurePage").
 /// </summary>
 public class HxDuplicate : haxe.lang.HxObject
 {
@@ -76,16 +77,48 @@ public class HxDuplicate : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// UIDuplicate/init_finish: the scene is ready for its picture, the line-up's heads and the
-	/// stage's opening story.
+	/// UIDuplicate: init_finish (the scene is ready for its picture, the line-up's heads and the
+	/// stage's monsters), people (a monster clicked: the pre-battle line-up, whose fight button fights), battle_finish (the battle view has
+	/// closed: a won fight clears the stage, a lost one shows the failure page). FailurePage: a
+	/// button names the screen that makes the line-up stronger; the stage is left for it.
 	/// </summary>
 	public virtual void event_in(object v)
 	{
-		if (!( Runtime.eq(Reflect.field(v, "EventFrom"), "UIDuplicate") && Runtime.eq(Reflect.field(v, "EventThingsName"), "init_finish") ))
+		string things = Runtime.toString(Reflect.field(v, "EventThingsName"));
+		if (Runtime.eq(Reflect.field(v, "EventNode"), "FailurePage"))
 		{
+			HxMain.root.event_out(HxMain.evt("HxFailurePageHide", "FailurePage", "Hide", null));
+			this.output("Hide", null);
+			HxMain.root.event_in(HxMain.evt(things, "Menu", "Show", null));
 			return;
 		}
 
+		switch (things)
+		{
+			case "init_finish":
+				this.fillScene();
+				break;
+			case "people":
+				HxBeforeBattlePrepare.instance().open(this.stageId, this.difficulty);
+				break;
+			case "battle_finish":
+				if (HxFighter.instance().won)
+				{
+					DynamicObject pass = new DynamicObject();
+					Reflect.setField(pass, "point", this.stageId);
+					Reflect.setField(pass, "difficulty", this.difficulty);
+					this.firstPass(pass);
+				}
+				else
+				{
+					HxMain.root.event_out(HxMain.evt("HxFailurePageShow", "FailurePage", "Show", null));
+				}
+				break;
+		}
+	}
+
+	void fillScene()
+	{
 		DynamicObject scene = new DynamicObject();
 		Reflect.setField(scene, "ScenceType", Runtime.toInt(Reflect.field(this.stage, "sceneType")));
 		Reflect.setField(scene, "ScencePicture", Reflect.field(this.stage, "scenePicture"));
@@ -97,8 +130,24 @@ public class HxDuplicate : haxe.lang.HxObject
 		}
 
 		this.output("LineupHeroInfo", heads);
+		object monsters = Reflect.field(this.stage, "monsters");
+		global::Array ids = (global::Array) ( monsters is string ? global::haxe.Json.parse((string) monsters) : monsters ) ?? new global::Array<object>();
+		for (int i = 0; i < ids.length; i++)
+		{
+			object proto = HxDataManager.instance().read("hero", "id", new global::Array<object>(new object[] { ids[i] })).__get(0);
+			DynamicObject man = new DynamicObject();
+			Reflect.setField(man, "Name", Reflect.field(proto, "name"));
+			Reflect.setField(man, "AniName", Reflect.field(proto, "model"));
+			Reflect.setField(man, "LocationX", 1.5 * i);
+			Reflect.setField(man, "LocationY", 0.0);
+			Reflect.setField(man, "LocationZ", 0.0);
+			Reflect.setField(man, "Rotation", 180.0);
+			Reflect.setField(man, "PointId", this.stageId);
+			Reflect.setField(man, "IsNewly", false);
+			this.output("add_people_to_scence", man);
+		}
+
 		HxStoryManager.instance().setPoint(this.stageId);
-		HxStoryManager.instance().checkStory(HxStoryManager.CONDITION_OPEN_FIGHT_COMPENT);
 	}
 
 	/// <summary>

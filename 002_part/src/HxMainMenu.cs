@@ -50,6 +50,7 @@ public class HxMainMenu : haxe.lang.HxObject
 		this.buffs = new global::Array<object>();
 		HxCreate.Create(win(HxWinIds.WIN_GameMenu), default(Null<bool>));
 		HxCreate.Create(win(HxWinIds.WIN_MainSceneTopInfo), default(Null<bool>));
+		HxCreate.Create(win(HxWinIds.WIN_Mission), default(Null<bool>));
 	}
 
 	void output(string from, string things, object param)
@@ -87,6 +88,8 @@ public class HxMainMenu : haxe.lang.HxObject
 			}
 		}
 		this.output("HxGameMenuAccept", "Init", open);
+		this.output("HxGameMenuAccept", "VipTable", HxVipTable.turntables());
+		HxPointGift.instance().check();
 		this.sendTimers(Reflect.field(content, "timers"));
 		this.sendMissions((global::Array)Reflect.field(content, "tasks"));
 		this.sendBuffs((global::Array)Reflect.field(content, "buffs"));
@@ -226,6 +229,10 @@ public class HxMainMenu : haxe.lang.HxObject
 				double rest = System.Math.Max(0, Runtime.toDouble(Reflect.field(buff, "endTime")) - HxDate.timestamp_utc);
 				HxMessageManager.Notice(Std.@string(Reflect.field(buff, "name")) + " " + (int)(rest / 3600000) + HxDate.time_to_string_format(rest, ":mm:ss"), default(string));
 			}
+		}
+		else if (Runtime.eq(from, "UIPointGift"))
+		{
+			HxPointGift.instance().event_in(v);
 		}
 		else if (!(Runtime.eq(from, "UIGameMenu") && Runtime.eq(things, "Done")))
 		{

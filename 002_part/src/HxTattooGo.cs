@@ -16,10 +16,10 @@ public class HxTattooGo : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// Opens it as its menu button does.
+	/// Opens the rune bag, where the heroes wear their runes.
 	/// </summary>
 	public virtual void MenuOpen()
 	{
-		HxMain.root.event_in(HxMain.evt("UIMenuTattoo", "Menu", "Show", null));
+		HxTattoo.instance().BagOpen(null);
 	}
 }

@@ -487,6 +487,7 @@ public class HxToy : haxe.lang.HxObject
 			if (global::haxe.lang.Runtime.eq(a, "Hide"))
 			{
 				this.toyOut(3, default(object));
+				global::HxGiftCommon.instance().closed(0);
 			}
 			else if (global::haxe.lang.Runtime.eq(a, "LotteryInit"))
 			{

@@ -63,6 +63,16 @@ namespace GameServer
 			}));
 			GameCodes[PurseCode] = (area, data) => WithRole(area, data, role => Ok(new JsonObject { ["purse"] = role.Purse() }));
 			AddGameModel();
+			AddShop();
+			AddTattoo();
+			AddMail();
+			AddGather();
+			AddHero();
+			AddBag();
+			AddGuild();
+			AddBattle();
+			AddActivity();
+			AddBoat();
 		}
 
 		public static long NowMs()

@@ -1,0 +1,167 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The everyday activities (tab 1 of the activity hub): the day's activities with their times and
+/// states from the server; joining one claims its supply, or closes the hub and opens the
+/// activity's own screen (its module's MenuOpen).
+/// </summary>
+public class HxActivity : haxe.lang.HxObject
+{
+	public static HxActivity m_instance;
+
+	public HxMain root;
+
+	bool open;
+
+	public HxActivity(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxActivity()
+	{
+	}
+
+	public static HxActivity instance()
+	{
+		if (HxActivity.m_instance == null || HxActivity.m_instance.root != HxMain.root)
+		{
+			HxActivity.m_instance = new HxActivity();
+			HxActivity.m_instance.root = HxMain.root;
+		}
+		return HxActivity.m_instance;
+	}
+
+	void output(string from, string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt(from, "Activity", things, param));
+	}
+
+	void send(string code, DynamicObject data)
+	{
+		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
+		HxMessage msg = new HxMessage();
+		msg.code = code;
+		msg.serverData = data == null ? null : haxe.Json.stringify(data);
+		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	public virtual void MenuOpen()
+	{
+		if (this.open || HxActivityCommon.instance().current == 1)
+		{
+			return;
+		}
+		HxActivityCommon.instance().page(1);
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "Own", this);
+		Reflect.setField(param, "WinId", HxWinIds.WIN_EverydayActivity);
+		HxCreate.Create(param, default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		this.open = true;
+		this.output("HxActivityShowClose", "Show", null);
+		HxActivityCommon.instance().select();
+		this.send(HxMessageCode.ACTIVITY_LIST, null);
+	}
+
+	public virtual void event_in(object v)
+	{
+		string things = Std.@string(Reflect.field(v, "EventThingsName"));
+		if (things == "Join")
+		{
+			DynamicObject id = new DynamicObject();
+			Reflect.setField(id, "id", Std.@string(Reflect.field(v, "EventParam")));
+			this.send(HxMessageCode.ACTIVITY_JOIN, id);
+		}
+		else if (things == "Hide")
+		{
+			this.hide();
+		}
+	}
+
+	void hide()
+	{
+		if (this.open)
+		{
+			this.open = false;
+			this.output("HxActivityShowClose", "Hide", null);
+		}
+		HxActivityCommon.instance().closed(1);
+	}
+
+	object take(object v)
+	{
+		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
+			return null;
+		}
+		return Reflect.field(v, "content");
+	}
+
+	public virtual void Dlist(object v)
+	{
+		object content = this.take(v);
+		if (content != null)
+		{
+			this.show(Reflect.field(content, "activities"));
+		}
+	}
+
+	/// <summary>The rows as the page reads them.</summary>
+	void show(object activities)
+	{
+		global::Array list = activities as global::Array;
+		if (!this.open || list == null)
+		{
+			return;
+		}
+		global::Array<object> rows = new global::Array<object>();
+		for (int i = 0; i < list.length; i++)
+		{
+			object a = list[i];
+			DynamicObject head = new DynamicObject();
+			Reflect.setField(head, "X", Runtime.toDouble(((global::Array)Reflect.field(a, "head"))[0]));
+			Reflect.setField(head, "Y", Runtime.toDouble(((global::Array)Reflect.field(a, "head"))[1]));
+			DynamicObject row = new DynamicObject();
+			Reflect.setField(row, "Head", head);
+			Reflect.setField(row, "RewardIntro", Reflect.field(a, "rewardIntro"));
+			Reflect.setField(row, "Time", Reflect.field(a, "time"));
+			Reflect.setField(row, "Name", Reflect.field(a, "name"));
+			Reflect.setField(row, "Status", Runtime.toInt(Reflect.field(a, "status")));
+			Reflect.setField(row, "Type", Runtime.toInt(Reflect.field(a, "type")));
+			Reflect.setField(row, "Auto", Runtime.eq(Reflect.field(a, "auto"), true));
+			Reflect.setField(row, "Tip", Reflect.field(a, "tip"));
+			Reflect.setField(row, "Id", Reflect.field(a, "id"));
+			rows.push(row);
+		}
+		this.output("HxActivity_Init", "Init", rows);
+	}
+
+	public virtual void Djoin(object v)
+	{
+		object content = this.take(v);
+		if (content == null)
+		{
+			return;
+		}
+		HxRoleUser.instance().refreshPurse(Reflect.field(content, "purse"));
+		string launch = Std.@string(Reflect.field(content, "launch"));
+		if (launch == "" || launch == "null")
+		{
+			this.show(Reflect.field(content, "activities"));
+			HxMessageManager.Notice("领取成功", default(string));
+			return;
+		}
+		this.hide();
+		object module = HxMain.module(launch);
+		if (module != null)
+		{
+			Runtime.callField(module, "MenuOpen", Runtime.hash("MenuOpen"), new global::Array<object>());
+		}
+	}
+}

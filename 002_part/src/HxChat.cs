@@ -1,0 +1,283 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The chat page and the friends page: a channel's lines from the server (world, camp, guild,
+/// private with a chosen role, system), saying a line there, a speaker's menu (view his equipment,
+/// add him as a friend, talk to him in private), and the friend list (add, remove, private chat).
+/// </summary>
+public class HxChat : haxe.lang.HxObject
+{
+	public static HxChat m_instance;
+
+	public HxMain root;
+
+	/// <summary>1 world, 2 camp, 3 guild, 4 private, 5 friends, -1 system.</summary>
+	public int channel = 1;
+
+	/// <summary>The role the private channel talks to ("" for none yet).</summary>
+	public string receiver = "";
+
+	/// <summary>The lines on show, by their Index: the speakers' names.</summary>
+	global::Array<object> lines = new global::Array<object>();
+
+	public HxChat(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxChat()
+	{
+	}
+
+	public static HxChat instance()
+	{
+		if (HxChat.m_instance == null || HxChat.m_instance.root != HxMain.root)
+		{
+			HxChat.m_instance = new HxChat();
+			HxChat.m_instance.root = HxMain.root;
+		}
+		return HxChat.m_instance;
+	}
+
+	/// <summary>Seen by the chat page (through the top bar) as chat_page_on_message_come.</summary>
+	void output(string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt("HxChatPage", "Chat_Page", things, param));
+	}
+
+	void send(string code, DynamicObject data)
+	{
+		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
+		HxMessage msg = new HxMessage();
+		msg.code = code;
+		msg.serverData = data == null ? null : haxe.Json.stringify(data);
+		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	static DynamicObject obj(string key, object value)
+	{
+		DynamicObject o = new DynamicObject();
+		Reflect.setField(o, key, value);
+		return o;
+	}
+
+	/// <summary>The reply's content, or null (with the server's tip) when it failed.</summary>
+	static object content(object v)
+	{
+		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
+			return null;
+		}
+		return Reflect.field(v, "content");
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		this.output("Show", null);
+		this.list(1);
+	}
+
+	/// <summary>A channel's lines; the friends channel shows the friend list instead.</summary>
+	void list(int c)
+	{
+		this.channel = c;
+		if (c == 5)
+		{
+			this.lines = new global::Array<object>();
+			DynamicObject none = obj("Channel", 5);
+			Reflect.setField(none, "Content", this.lines);
+			this.output("Get_Chat_Content", none);
+			this.send(HxMessageCode.FRIEND_LIST, null);
+			return;
+		}
+		this.send(HxMessageCode.CHAT_LIST, obj("channel", c));
+	}
+
+	/// <summary>{lines:[{index, channel, name, sex, vip, self, content}]} of the channel on show.</summary>
+	public virtual void Dlines(object v)
+	{
+		object c = content(v);
+		if (c == null)
+		{
+			return;
+		}
+		global::Array got = (global::Array)Reflect.field(c, "lines");
+		this.lines = new global::Array<object>();
+		for (int i = 0; i < got.length; i++)
+		{
+			object line = got[i];
+			object head = haxe.Json.parse(Std.@string(Reflect.field(HxDataManager.instance().read("hero", "id", new global::Array<object>(new object[] { "hero:role" + Std.@string(Reflect.field(line, "sex")) })).__get(0), "headPoint")));
+			DynamicObject one = obj("Channel", Runtime.toInt(Reflect.field(line, "channel")));
+			Reflect.setField(one, "Name", Std.@string(Reflect.field(line, "name")));
+			Reflect.setField(one, "Vip", Runtime.toInt(Reflect.field(line, "vip")));
+			Reflect.setField(one, "IsSelf", Runtime.eq(Reflect.field(line, "self"), true));
+			Reflect.setField(one, "Content", Std.@string(Reflect.field(line, "content")));
+			Reflect.setField(one, "X", Runtime.toInt(Reflect.field(head, "X")));
+			Reflect.setField(one, "Y", Runtime.toInt(Reflect.field(head, "Y")));
+			Reflect.setField(one, "Index", i);
+			this.lines.push(one);
+		}
+		DynamicObject param = obj("Channel", this.channel);
+		Reflect.setField(param, "Content", this.lines);
+		if (this.channel == 4)
+		{
+			DynamicObject info = obj("Receiver", this.receiver);
+			Reflect.setField(info, "PrivateChatType", this.receiver == "" ? "Open" : "");
+			Reflect.setField(info, "WindowId", WIN_ID.WIN_ID_CHAT);
+			Reflect.setField(param, "PrivateInfo", info);
+		}
+		this.output("Get_Chat_Content", param);
+	}
+
+	/// <summary>A line was said: the channel anew, and the top bar shows it.</summary>
+	public virtual void Dsay(object v)
+	{
+		object c = Reflect.field(v, "content");
+		global::Array got = Runtime.eq(Reflect.field(v, "code"), 0) ? (global::Array)Reflect.field(c, "lines") : null;
+		this.Dlines(v);
+		if (got != null && got.length > 0)
+		{
+			object last = got[got.length - 1];
+			DynamicObject words = obj("Content", Std.@string(Reflect.field(last, "name")) + ": " + Std.@string(Reflect.field(last, "content")));
+			Reflect.setField(words, "Prior", false);
+			this.output("Refresh_Single_Chat_Words", words);
+		}
+	}
+
+	/// <summary>The role to talk to in private exists: the private channel with him.</summary>
+	public virtual void Drole(object v)
+	{
+		object c = content(v);
+		if (c != null)
+		{
+			this.receiver = Std.@string(Reflect.field(c, "nickname"));
+			this.output("Get_Private_Chat_Player", obj("Name", this.receiver));
+			this.list(4);
+		}
+	}
+
+	/// <summary>{friends:[self, friend...]}: the friend list, shown when asked for.</summary>
+	public virtual void Dfriends(object v)
+	{
+		this.friends(v, true, null);
+	}
+
+	public virtual void DfriendAdded(object v)
+	{
+		this.friends(v, false, "添加好友成功");
+	}
+
+	public virtual void DfriendRemoved(object v)
+	{
+		this.friends(v, false, null);
+	}
+
+	void friends(object v, bool show, string tip)
+	{
+		object c = content(v);
+		if (c == null)
+		{
+			return;
+		}
+		if (tip != null)
+		{
+			HxMessageManager.Notice(tip, default(string));
+		}
+		HxMain.root.event_out(HxMain.evt("HxFriendList_Init", "Friend_Page", "Init", c));
+		if (show)
+		{
+			HxMain.root.event_out(HxMain.evt("HxFriendList_Init", "Friend_Page", "Show", null));
+		}
+	}
+
+	void talkTo(string name)
+	{
+		this.send(HxMessageCode.CHAT_ROLE, obj("name", name));
+	}
+
+	void addFriend(string name)
+	{
+		if (name.Trim() == "")
+		{
+			HxMessageManager.Notice("请输入好友名字", default(string));
+			return;
+		}
+		this.send(HxMessageCode.FRIEND_ADD, obj("name", name));
+	}
+
+	/// <summary>
+	/// Chat_Page/UIChat_Page: Show, Hide, Get_Chat_Content (channel), Send_Chat_Content (the line),
+	/// Get_Private_Chat_Player (a name), ShowChatOnly, Chat_Link_Clicked {Index, Event_Type 1 view
+	/// equipment, 2 add friend, 3 private chat, 4 guild invite}; Friend_Page/UIFriend_Page: Add
+	/// {InviteName}, Delete {DelPlayerId}, Hide.
+	/// </summary>
+	public virtual void event_in(object v)
+	{
+		string things = Std.@string(Reflect.field(v, "EventThingsName"));
+		object param = Reflect.field(v, "EventParam");
+		if (Runtime.eq(Reflect.field(v, "EventFrom"), "UIFriend_Page"))
+		{
+			if (things == "Add")
+			{
+				this.addFriend(Std.@string(Reflect.field(param, "InviteName") ?? ""));
+			}
+			else if (things == "Delete")
+			{
+				this.send(HxMessageCode.FRIEND_DELETE, obj("playerId", Runtime.toInt(Reflect.field(param, "DelPlayerId"))));
+			}
+			else if (things == "Hide")
+			{
+				HxMain.root.event_out(HxMain.evt("HxFriendList_Init", "Friend_Page", "Hide", null));
+			}
+			return;
+		}
+		switch (things)
+		{
+			case "Show":
+				this.channel = 1;
+				this.receiver = "";
+				DynamicObject open = obj("Own", this);
+				Reflect.setField(open, "WinId", HxWinIds.WIN_ChatPage);
+				HxCreate.Create(open, default(Null<bool>));
+				break;
+			case "Hide":
+				this.output("Hide", null);
+				break;
+			case "Get_Chat_Content":
+				this.list(Runtime.toInt(param));
+				break;
+			case "Send_Chat_Content":
+				DynamicObject line = obj("channel", this.channel);
+				Reflect.setField(line, "content", Std.@string(param));
+				Reflect.setField(line, "receiver", this.receiver);
+				this.send(HxMessageCode.CHAT_SEND, line);
+				break;
+			case "Get_Private_Chat_Player":
+				this.talkTo(Std.@string(param ?? ""));
+				break;
+			case "Chat_Link_Clicked":
+				object said = this.lines.__get(Runtime.toInt(Reflect.field(param, "Index")));
+				string name = said == null ? "" : Std.@string(Reflect.field(said, "Name"));
+				switch (Runtime.toInt(Reflect.field(param, "Event_Type")))
+				{
+					case 1:
+						DynamicObject who = obj("WindId", Reflect.field(param, "WindowId"));
+						Reflect.setField(who, "Name", name);
+						HxMain.root.event_in(HxMain.evt("UIGameContainer", "GameContainer", "ViewEquip", who));
+						break;
+					case 2:
+						this.addFriend(name);
+						break;
+					case 3:
+						this.talkTo(name);
+						break;
+					default:
+						HxMessageManager.Notice("您还没有加入联盟", default(string));
+						break;
+				}
+				break;
+		}
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The cross-server war's window. Its own script (CrossServerWar_Data) talks to the server and opens
+/// the fight, bet and prize windows; the logic opens the window and closes it.
+/// </summary>
+public class HxCrossWar : haxe.lang.HxObject
+{
+	public static HxCrossWar m_instance;
+
+	public HxMain root;
+
+	public HxCrossWar(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxCrossWar()
+	{
+	}
+
+	public static HxCrossWar instance()
+	{
+		if (HxCrossWar.m_instance == null || HxCrossWar.m_instance.root != HxMain.root)
+		{
+			HxCrossWar.m_instance = new HxCrossWar();
+			HxCrossWar.m_instance.root = HxMain.root;
+		}
+		return HxCrossWar.m_instance;
+	}
+
+	public virtual void MenuOpen()
+	{
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "Own", this);
+		Reflect.setField(param, "WinId", HxWinIds.WIN_CrossWar);
+		HxCreate.Create(param, default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		ClickLayer.NowClickLayer = 1;
+	}
+
+	public virtual void event_in(object v)
+	{
+		string things = Std.@string(Reflect.field(v, "EventThingsName"));
+		if (things == "Hide")
+		{
+			ClickLayer.NowClickLayer = 0;
+			// The window is a view without a control: the window manager closes it by name.
+			HxMain.root.event_out(HxMain.evt("HxCrossWarClose", "CrossWar", "Hide", "CrossServerWar"));
+		}
+		else
+		{
+			HxMessageManager.print("HxCrossWar: nothing takes " + things);
+		}
+	}
+}

@@ -1,0 +1,156 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The discount shop (tab 5 of the activity hub): today's discounted goods from the server, an
+/// item's details, and buying a number of one at its new price.
+/// </summary>
+public class HxDiscountShop : haxe.lang.HxObject
+{
+	public static HxDiscountShop m_instance;
+
+	public HxMain root;
+
+	public bool isOpen;
+
+	/// <summary>Today's goods as the server sent them, and the one whose details are on show.</summary>
+	public global::Array goods = new global::Array<object>();
+	public string selected;
+
+	public HxDiscountShop(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxDiscountShop()
+	{
+	}
+
+	public static HxDiscountShop instance()
+	{
+		if (HxDiscountShop.m_instance == null || HxDiscountShop.m_instance.root != HxMain.root)
+		{
+			HxDiscountShop.m_instance = new HxDiscountShop();
+			HxDiscountShop.m_instance.root = HxMain.root;
+		}
+		return HxDiscountShop.m_instance;
+	}
+
+	void output(string from, string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt(from, "DiscountShop", things, param));
+	}
+
+	static void send(string code, string data)
+	{
+		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
+		HxMessage msg = new HxMessage();
+		msg.code = code;
+		msg.serverData = data;
+		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	public virtual void MenuOpen()
+	{
+		HxActivityCommon.instance().page(5);
+		send(HxMessageCode.DISCOUNT_LIST, null);
+	}
+
+	/// <summary>{goods}: the window opens with them, or the open one shows them.</summary>
+	public virtual void DdiscountList(object v)
+	{
+		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			HxToy.instance().errorCodeHandle(Runtime.toInt(Reflect.field(v, "code")));
+			return;
+		}
+		this.goods = (global::Array)Reflect.field(Reflect.field(v, "content"), "goods");
+		if (this.isOpen)
+		{
+			this.output("HxDiscountShopInit", "refresh", this.list());
+			return;
+		}
+		this.isOpen = true;
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "Own", this);
+		Reflect.setField(param, "WinId", HxWinIds.WIN_DiscountShop);
+		HxCreate.Create(param, default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		this.output("HxDiscountShopInit", "init", this.list());
+		this.output("HxDiscountShopShowHide", "show", null);
+		HxActivityCommon.instance().select();
+	}
+
+	/// <summary>{GoodList}, each with its item's picture, name and colour.</summary>
+	DynamicObject list()
+	{
+		global::Array<object> list = new global::Array<object>();
+		foreach (object one in this.goods)
+		{
+			object item = HxDataManager.instance().getItemSO(Std.@string(Reflect.field(one, "item")));
+			DynamicObject good = new DynamicObject();
+			Reflect.setField(good, "id", Reflect.field(one, "id"));
+			Reflect.setField(good, "point", haxe.Json.parse(Std.@string(Reflect.field(item, "goodPoint"))));
+			Reflect.setField(good, "name", Reflect.field(item, "name"));
+			Reflect.setField(good, "nameColor", HxConstant.getEColorbyIndex(Runtime.toInt(Reflect.field(item, "quality"))));
+			foreach (string key in new string[] { "oldprice", "newprice", "num", "lefttime" })
+			{
+				Reflect.setField(good, key, Runtime.toInt(Reflect.field(one, key)));
+			}
+			Reflect.setField(good, "isshow", 1);
+			list.push(good);
+		}
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "GoodList", list);
+		return param;
+	}
+
+	/// <summary>
+	/// UIDiscountShop: buyPage or showTips (an id) shows its details; hide (the hub sends it lower-case).
+	/// UIDiscountInfo/buy (the
+	/// number) buys the one on show.
+	/// </summary>
+	public virtual void event_in(object v)
+	{
+		object things = Reflect.field(v, "EventThingsName");
+		object param = Reflect.field(v, "EventParam");
+		if (Runtime.eq(things, "buyPage") || Runtime.eq(things, "showTips"))
+		{
+			object one = this.goods.__get(HxArraySort.GetArrayIndex(this.goods, param, "id"));
+			if (one != null)
+			{
+				this.selected = Std.@string(param);
+				object item = HxDataManager.instance().getItemSO(Std.@string(Reflect.field(one, "item")));
+				DynamicObject info = new DynamicObject();
+				Reflect.setField(info, "point", haxe.Json.parse(Std.@string(Reflect.field(item, "goodPoint"))));
+				Reflect.setField(info, "Content", Std.@string(Reflect.field(item, "desc")));
+				Reflect.setField(info, "IteamPrice", Runtime.toInt(Reflect.field(one, "newprice")));
+				this.output("HxDiscountShopInit", "discountInfo", info);
+			}
+		}
+		else if (Runtime.eq(things, "buy"))
+		{
+			send(HxMessageCode.DISCOUNT_BUY, "{\"id\":" + haxe.Json.stringify(this.selected) + ",\"num\":" + Runtime.toInt(param) + "}");
+		}
+		else if (Runtime.eq(things, "Hide") || Runtime.eq(things, "hide"))
+		{
+			this.isOpen = false;
+			this.output("HxDiscountShopShowHide", "hide", null);
+			HxActivityCommon.instance().closed(5);
+		}
+	}
+
+	/// <summary>{purse, rewardsResult, goods}.</summary>
+	public virtual void Dbuy(object v)
+	{
+		HxMarket.instance().Dbuy(v);
+		if (Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			this.goods = (global::Array)Reflect.field(Reflect.field(v, "content"), "goods");
+			this.output("HxDiscountShopInit", "refresh", this.list());
+		}
+	}
+}

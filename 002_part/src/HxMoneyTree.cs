@@ -1,0 +1,177 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The money tree: shaking it for copper, once or ten times; the day's first shake is free, the
+/// others cost gold, which a system tip asks about first. It shows the shakes left today.
+/// </summary>
+public class HxMoneyTree : haxe.lang.HxObject
+{
+	public static HxMoneyTree m_instance;
+
+	public HxMain root;
+
+	/// <summary>The server's last tree: {left, free, cost, each, purse}.</summary>
+	public object info;
+
+	/// <summary>The shakes the open system tip asks about (0 when none).</summary>
+	int asking;
+	bool open;
+
+	public HxMoneyTree(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxMoneyTree()
+	{
+	}
+
+	public static HxMoneyTree instance()
+	{
+		if (HxMoneyTree.m_instance == null || HxMoneyTree.m_instance.root != HxMain.root)
+		{
+			HxMoneyTree.m_instance = new HxMoneyTree();
+			HxMoneyTree.m_instance.root = HxMain.root;
+		}
+		return HxMoneyTree.m_instance;
+	}
+
+	void output(string from, string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt(from, "MoneyTree", things, param));
+	}
+
+	void send(string code, DynamicObject data)
+	{
+		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
+		HxMessage msg = new HxMessage();
+		msg.code = code;
+		msg.serverData = data == null ? null : haxe.Json.stringify(data);
+		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	/// <summary>The tree is tab 3 of the activity hub, which opens with it.</summary>
+	public virtual void MenuOpen()
+	{
+		if (this.open || HxActivityCommon.instance().current == 3)
+		{
+			return;
+		}
+		HxActivityCommon.instance().page(3);
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "Own", this);
+		Reflect.setField(param, "WinId", HxWinIds.WIN_MoneyTree);
+		HxCreate.Create(param, default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		this.open = true;
+		this.output("HxMoneyTreeShowClose", "Show", null);
+		HxActivityCommon.instance().select();
+		this.send(HxMessageCode.MONEYTREE_INFO, null);
+	}
+
+	public virtual void event_in(object v)
+	{
+		string from = Std.@string(Reflect.field(v, "EventFrom")), things = Std.@string(Reflect.field(v, "EventThingsName"));
+		if (from == "UIMoneyTree" && (things == "HandMoney" || things == "HandMoneyTen"))
+		{
+			this.shake(things == "HandMoney" ? 1 : 10);
+		}
+		else if (from == "UIMoneyTree" && things == "Hide")
+		{
+			if (this.open)
+			{
+				this.open = false;
+				this.output("HxMoneyTreeShowClose", "Hide", null);
+			}
+			HxActivityCommon.instance().closed(3);
+		}
+		else if (from == "UISystemTip" && things == "Sure" && this.asking > 0)
+		{
+			this.output("HxSystemTipShowClose", "Hide", null);
+			this.send(HxMessageCode.MONEYTREE_SHAKE, HxMoneyTree.times(this.asking));
+			this.asking = 0;
+		}
+		else if (from == "UISystemTip" && things == "Hide")
+		{
+			this.asking = 0;
+			this.output("HxSystemTipShowClose", "Hide", null);
+		}
+	}
+
+	static DynamicObject times(int n)
+	{
+		DynamicObject o = new DynamicObject();
+		Reflect.setField(o, "times", n);
+		return o;
+	}
+
+	/// <summary>Shakes left are checked first; shakes that cost gold are asked about.</summary>
+	void shake(int n)
+	{
+		if (this.info == null)
+		{
+			return;
+		}
+		if (Runtime.toInt(Reflect.field(this.info, "left")) < n)
+		{
+			HxMessageManager.Notice("今日摇钱次数不足", default(string));
+			return;
+		}
+		int paid = n - (Runtime.eq(Reflect.field(this.info, "free"), true) ? 1 : 0);
+		if (paid == 0)
+		{
+			this.send(HxMessageCode.MONEYTREE_SHAKE, HxMoneyTree.times(n));
+			return;
+		}
+		this.asking = n;
+		DynamicObject tip = new DynamicObject();
+		Reflect.setField(tip, "TipString", "<s:0.042><c:ffffff>是否花费" + paid * Runtime.toInt(Reflect.field(this.info, "cost")) + "钻石摇钱" + n + "次?");
+		this.output("HxSystemTipShowClose", "SystemTipShow", tip);
+	}
+
+	object take(object v)
+	{
+		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
+			return null;
+		}
+		this.info = Reflect.field(v, "content");
+		HxRoleUser.instance().refreshPurse(Reflect.field(this.info, "purse"));
+		return this.info;
+	}
+
+	public virtual void Dinfo(object v)
+	{
+		if (this.take(v) != null)
+		{
+			this.show();
+		}
+	}
+
+	void show()
+	{
+		if (this.open)
+		{
+			DynamicObject init = new DynamicObject();
+			Reflect.setField(init, "Num", Runtime.toInt(Reflect.field(this.info, "left")));
+			Reflect.setField(init, "Contents", "<s:0.042><c:ffffff>每次摇钱获得" + Std.@string(Reflect.field(this.info, "each")) + "贝里<n>每天第一次免费,之后每次" +
+				Std.@string(Reflect.field(this.info, "cost")) + "钻石");
+			this.output("HxMoneyTreeInfo", "Init", init);
+		}
+	}
+
+	public virtual void Dshake(object v)
+	{
+		if (this.take(v) != null)
+		{
+			this.show();
+			this.output("HxMoneyTreeInfo", "HangSuccess", null);
+			HxMessageManager.Notice("获得" + Std.@string(Reflect.field(this.info, "gained")) + "贝里", default(string));
+		}
+	}
+}

@@ -1,0 +1,144 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// Online rewards (the main menu's online button): rewards for the minutes online today and for
+/// the days logged in, from the server; a reached one is taken.
+/// </summary>
+public class HxOnlineReward : haxe.lang.HxObject
+{
+	public static HxOnlineReward m_instance;
+
+	public HxMain root;
+
+	public bool isOpen;
+
+	public object info;
+
+	public HxOnlineReward(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxOnlineReward()
+	{
+	}
+
+	public static HxOnlineReward instance()
+	{
+		if (HxOnlineReward.m_instance == null || HxOnlineReward.m_instance.root != HxMain.root)
+		{
+			HxOnlineReward.m_instance = new HxOnlineReward();
+			HxOnlineReward.m_instance.root = HxMain.root;
+		}
+		return HxOnlineReward.m_instance;
+	}
+
+	void output(string from, string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt(from, "OnlineReward", things, param));
+	}
+
+	static void send(string code, string data)
+	{
+		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
+		HxMessage msg = new HxMessage();
+		msg.code = code;
+		msg.serverData = data;
+		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	public virtual void MenuOpen()
+	{
+		send(HxMessageCode.ONLINE_INFO, null);
+	}
+
+	/// <summary>{days, online, gifts} (and, after a take, rewardsResult).</summary>
+	public virtual void Donline(object v)
+	{
+		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			HxToy.instance().errorCodeHandle(Runtime.toInt(Reflect.field(v, "code")));
+			return;
+		}
+		this.info = Reflect.field(v, "content");
+		HxRewardsResult result = new HxRewardsResult();
+		result.setRewards(Reflect.field(this.info, "rewardsResult"));
+		result.Deal(default(Null<int>));
+		if (this.isOpen)
+		{
+			this.init();
+			return;
+		}
+		this.isOpen = true;
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "Own", this);
+		Reflect.setField(param, "WinId", HxWinIds.WIN_OnlineReward);
+		HxCreate.Create(param, default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		this.init();
+		this.output("HxOnlineRewardShowClose", "Show", null);
+	}
+
+	static string names(object rewards)
+	{
+		string text = "";
+		foreach (object e in (global::Array)rewards)
+		{
+			object item = HxDataManager.instance().getItemSO(Std.@string(Reflect.field(e, "code")));
+			text = text + (text == "" ? "" : " ") + (item == null ? Std.@string(Reflect.field(e, "code")) : Std.@string(Reflect.field(item, "name"))) + "x" + Std.@string(Reflect.field(e, "amount"));
+		}
+		return text;
+	}
+
+	/// <summary>
+	/// {OnlineDays, OnlineGift (by minutes online), FirstOnlineGift (by days)}, then the time to the
+	/// next online reward.
+	/// </summary>
+	void init()
+	{
+		global::Array<object> online = new global::Array<object>();
+		global::Array<object> days = new global::Array<object>();
+		int onlineSeconds = Runtime.toInt(Reflect.field(this.info, "online"));
+		int next = -1;
+		foreach (object gift in (global::Array)Reflect.field(this.info, "gifts"))
+		{
+			bool byDays = Runtime.eq(Reflect.field(gift, "kind"), "days");
+			int need = Runtime.toInt(Reflect.field(gift, "need"));
+			DynamicObject row = new DynamicObject();
+			Reflect.setField(row, "CompleteCondition", byDays ? "Day " + need : need + " min");
+			Reflect.setField(row, "RewardDes", names(Reflect.field(gift, "rewards")));
+			Reflect.setField(row, "Id", Reflect.field(gift, "id"));
+			Reflect.setField(row, "State", Std.@string(Reflect.field(gift, "state")));
+			(byDays ? days : online).push(row);
+			if (!byDays && need * 60 > onlineSeconds && next < 0)
+			{
+				next = need * 60 - onlineSeconds;
+			}
+		}
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "OnlineDays", Runtime.toInt(Reflect.field(this.info, "days")));
+		Reflect.setField(param, "OnlineGift", online);
+		Reflect.setField(param, "FirstOnlineGift", days);
+		this.output("HxOnlineRewardInfo", "Init", param);
+		this.output("HxOnlineRewardInfo", "refreshTime", next < 0 ? "" : HxDate.time_to_string_format(next * 1000.0, "HH:mm:ss"));
+	}
+
+	/// <summary>UIOnlineReward: GainReward (its id) takes it; Hide.</summary>
+	public virtual void event_in(object v)
+	{
+		object things = Reflect.field(v, "EventThingsName");
+		if (Runtime.eq(things, "GainReward"))
+		{
+			send(HxMessageCode.ONLINE_TAKE, "{\"id\":" + haxe.Json.stringify(Std.@string(Reflect.field(v, "EventParam"))) + "}");
+		}
+		else if (Runtime.eq(things, "Hide"))
+		{
+			this.isOpen = false;
+			this.output("HxOnlineRewardShowClose", "Hide", null);
+		}
+	}
+}

@@ -1,0 +1,73 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The recharge page (tab 4 of the gift frame): a diamond amount chosen (type 1-9) goes back to the
+/// page, which orders it from the platform server and asks the platform to pay it.
+/// </summary>
+public class HxRecharge : haxe.lang.HxObject
+{
+	public static HxRecharge m_instance;
+
+	public HxMain root;
+
+	public HxRecharge(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxRecharge()
+	{
+	}
+
+	public static HxRecharge instance()
+	{
+		if (HxRecharge.m_instance == null || HxRecharge.m_instance.root != HxMain.root)
+		{
+			HxRecharge.m_instance = new HxRecharge();
+			HxRecharge.m_instance.root = HxMain.root;
+		}
+		return HxRecharge.m_instance;
+	}
+
+	void output(string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt("HxRecharge_Accept", "Recharge", things, param));
+	}
+
+	public virtual void MenuOpen()
+	{
+		HxGiftCommon.instance().page(4);
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "Own", this);
+		Reflect.setField(param, "WinId", HxWinIds.WIN_Recharge);
+		HxCreate.Create(param, default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		this.output("Show", null);
+	}
+
+	/// <summary>
+	/// UIRecharge: Recharge (the amount's type, 1-9) has the page order and pay it; Hide.
+	/// </summary>
+	public virtual void event_in(object v)
+	{
+		object things = Reflect.field(v, "EventThingsName");
+		if (Runtime.eq(things, "Recharge"))
+		{
+			int type = Runtime.toInt(Reflect.field(v, "EventParam"));
+			if (type >= 1 && type <= 9)
+			{
+				DynamicObject param = new DynamicObject();
+				Reflect.setField(param, "Type", type);
+				this.output("Recharge", param);
+			}
+		}
+		else if (Runtime.eq(things, "Hide"))
+		{
+			this.output("Hide", null);
+			HxGiftCommon.instance().closed(4);
+		}
+	}
+}

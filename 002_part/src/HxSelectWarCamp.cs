@@ -1,0 +1,218 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The camp war: a role without a camp chooses one (or lets chance choose, for a bonus); a role in
+/// one sees the war: the two camps' goals and power, their players by level band, the fights of
+/// all and its own, its streak and geste. The war's panel asks for each of its tabs anew.
+/// </summary>
+public class HxSelectWarCamp : haxe.lang.HxObject
+{
+	public static HxSelectWarCamp m_instance;
+
+	public HxMain root;
+
+	/// <summary>The server's last war: {camp, time, camps, all, person, me}.</summary>
+	public object info;
+
+	/// <summary>The role level that splits a camp's players into the low and high lists.</summary>
+	public const int HIGH_LEVEL = 40;
+
+	int opening;
+	string tab = "Init";
+
+	public HxSelectWarCamp(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxSelectWarCamp()
+	{
+	}
+
+	public static HxSelectWarCamp instance()
+	{
+		if (HxSelectWarCamp.m_instance == null || HxSelectWarCamp.m_instance.root != HxMain.root)
+		{
+			HxSelectWarCamp.m_instance = new HxSelectWarCamp();
+			HxSelectWarCamp.m_instance.root = HxMain.root;
+		}
+		return HxSelectWarCamp.m_instance;
+	}
+
+	void output(string from, string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt(from, "SelectWarCamp", things, param));
+	}
+
+	void send(string code, DynamicObject data)
+	{
+		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
+		HxMessage msg = new HxMessage();
+		msg.code = code;
+		msg.serverData = data == null ? null : haxe.Json.stringify(data);
+		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	static DynamicObject obj(params object[] pairs)
+	{
+		DynamicObject o = new DynamicObject();
+		for (int i = 0; i < pairs.Length; i += 2)
+		{
+			Reflect.setField(o, (string)pairs[i], pairs[i + 1]);
+		}
+		return o;
+	}
+
+	/// <summary>The choice of camp, or the war for a role in one.</summary>
+	public virtual void MenuOpen()
+	{
+		this.opening = HxRoleUser.instance().camp == 0 ? HxWinIds.WIN_SelectWarCamp : HxWinIds.WIN_WarCamp;
+		HxCreate.Create(obj("Own", this, "WinId", this.opening), default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		if (this.opening == HxWinIds.WIN_SelectWarCamp)
+		{
+			this.output("HxSelectWarCampShowClose", "Show", null);
+		}
+		else
+		{
+			this.tab = "Init";
+			this.send(HxMessageCode.CAMP_WAR, null);
+		}
+	}
+
+	public virtual void event_in(object v)
+	{
+		string from = Std.@string(Reflect.field(v, "EventFrom")), things = Std.@string(Reflect.field(v, "EventThingsName"));
+		if (from == "UISelectWarCamp" && things == "Choose")
+		{
+			this.send(HxMessageCode.CAMP_CHOOSE, obj("camp", Runtime.toInt(Reflect.field(v, "EventParam"))));
+		}
+		else if (from == "UISelectWarCamp" && things == "Hide")
+		{
+			this.output("HxSelectWarCampShowClose", "Hide", null);
+		}
+		else if (from == "UIWarCamp" && things == "Hide")
+		{
+			// The panel is a view without a control: the window manager closes it by name.
+			HxMain.root.event_out(HxMain.evt("HxWarCampClose", "SelectWarCamp", "Hide", "V_WarCamp"));
+		}
+		else if (from == "UIWarCamp")
+		{
+			this.tab = things;
+			this.send(HxMessageCode.CAMP_WAR, null);
+		}
+	}
+
+	bool take(object v)
+	{
+		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
+			return false;
+		}
+		return true;
+	}
+
+	/// <summary>Chosen: the role's camp, the choice closes and the war opens.</summary>
+	public virtual void Dchoose(object v)
+	{
+		if (!this.take(v))
+		{
+			return;
+		}
+		object content = Reflect.field(v, "content");
+		HxRoleUser.instance().camp = Runtime.toInt(Reflect.field(content, "camp"));
+		HxRoleUser.instance().refreshPurse(Reflect.field(content, "purse"));
+		HxMessageManager.Notice(HxRoleUser.instance().camp == 1 ? "您加入了海军" : "您加入了海贼", default(string));
+		this.output("HxSelectWarCampShowClose", "Hide", null);
+		this.opening = HxWinIds.WIN_WarCamp;
+		HxCreate.Create(obj("Own", this, "WinId", this.opening), default(Null<bool>));
+	}
+
+	static object side(object war, int camp)
+	{
+		return ((global::Array)Reflect.field(war, "camps"))[camp - 1];
+	}
+
+	/// <summary>A camp's players of a level band, as lines.</summary>
+	static string players(object war, int camp, bool high)
+	{
+		global::Array list = (global::Array)Reflect.field(side(war, camp), "players");
+		string text = "<s:0.042><c:ffffff>";
+		for (int i = 0; i < list.length; i++)
+		{
+			if ((Runtime.toInt(Reflect.field(list[i], "level")) >= HIGH_LEVEL) == high)
+			{
+				text += Std.@string(Reflect.field(list[i], "name")) + " Lv." + Std.@string(Reflect.field(list[i], "level")) + "<n>";
+			}
+		}
+		return text;
+	}
+
+	static string lines(object war, string key)
+	{
+		global::Array list = (global::Array)Reflect.field(war, key);
+		string text = "<s:0.042><c:ffffff>";
+		for (int i = 0; i < list.length; i++)
+		{
+			text += Std.@string(list[i]) + "<n>";
+		}
+		return text;
+	}
+
+	static global::Array<object> rank(object war, int camp)
+	{
+		global::Array list = (global::Array)Reflect.field(side(war, camp), "players");
+		global::Array<object> rows = new global::Array<object>();
+		for (int i = 0; i < list.length && i < 5; i++)
+		{
+			rows.push(obj("Name", Std.@string(Reflect.field(list[i], "name")), "ContinuWin", Runtime.toInt(Reflect.field(list[i], "win"))));
+		}
+		return rows;
+	}
+
+	public virtual void Dwar(object v)
+	{
+		if (!this.take(v))
+		{
+			return;
+		}
+		object war = this.info = Reflect.field(v, "content");
+		object me = Reflect.field(war, "me");
+		DynamicObject state = obj("Time", Std.@string(Reflect.field(war, "time")), "HeroicGoals", Runtime.toDouble(Reflect.field(side(war, 1), "goals")),
+			"JusticeGoals", Runtime.toDouble(Reflect.field(side(war, 2), "goals")), "HeroicPower", Reflect.field(side(war, 1), "power"), "JusticePower", Reflect.field(side(war, 2), "power"),
+			"AttAdd", "0%", "Gold", 0, "HightVictory", Reflect.field(me, "best"), "Exp", 0, "CurrentVictory", Reflect.field(me, "win"), "Geste", Reflect.field(me, "geste"));
+		DynamicObject ranks = obj("HeroicRank", rank(war, 1), "JusticeRank", rank(war, 2), "PlayFight", true);
+		switch (this.tab)
+		{
+			case "All":
+			case "Person":
+				this.output("HxWarCampInfo", this.tab, lines(war, this.tab == "All" ? "all" : "person"));
+				break;
+			case "HeroicLow":
+			case "HeroicHigh":
+			case "JusticeLow":
+			case "JusticeHigh":
+				this.output("HxWarCampInfo", this.tab, obj("Players", players(war, this.tab.StartsWith("Heroic") ? 1 : 2, this.tab.EndsWith("High"))));
+				break;
+			case "Rank":
+				this.output("HxWarCampInfo", "Rank", ranks);
+				break;
+			default:
+				Reflect.setField(ranks, "State", state);
+				Reflect.setField(ranks, "Reward", null);
+				Reflect.setField(ranks, "HeroicLowLv", players(war, 1, false));
+				Reflect.setField(ranks, "HeroicHighLv", players(war, 1, true));
+				Reflect.setField(ranks, "JusticeLowLv", players(war, 2, false));
+				Reflect.setField(ranks, "JusticeHighLv", players(war, 2, true));
+				Reflect.setField(ranks, "All", lines(war, "all"));
+				Reflect.setField(ranks, "Person", lines(war, "person"));
+				this.output("HxWarCampInfo", "Init", ranks);
+				break;
+		}
+	}
+}

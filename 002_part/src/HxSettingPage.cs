@@ -1,0 +1,170 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The settings: the player's details (from the server), the account centre (the areas and the
+/// account's roles there, read from the platform server at the link the page gives), the VIP page.
+/// Feedback, the password and the binding go from the screens to the servers directly.
+/// </summary>
+public class HxSettingPage : haxe.lang.HxObject
+{
+	public static HxSettingPage m_instance;
+
+	public HxMain root;
+
+	bool open;
+
+	public HxSettingPage(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxSettingPage()
+	{
+	}
+
+	public static HxSettingPage instance()
+	{
+		if (HxSettingPage.m_instance == null || HxSettingPage.m_instance.root != HxMain.root)
+		{
+			HxSettingPage.m_instance = new HxSettingPage();
+			HxSettingPage.m_instance.root = HxMain.root;
+		}
+		return HxSettingPage.m_instance;
+	}
+
+	void output(string from, string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt(from, "SettingPage", things, param));
+	}
+
+	public virtual void MenuOpen()
+	{
+		if (this.open)
+		{
+			return;
+		}
+		this.open = true;
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "Own", this);
+		Reflect.setField(param, "WinId", HxWinIds.WIN_SettingPage);
+		HxCreate.Create(param, default(Null<bool>));
+	}
+
+	/// <summary>The page opens on the player's details.</summary>
+	public virtual void UICreated(object mark)
+	{
+		this.output("HxSettingPage", "Show", null);
+		this.personInfo();
+	}
+
+	void personInfo()
+	{
+		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
+		HxMessage msg = new HxMessage();
+		msg.code = HxMessageCode.PERSON_INFO;
+		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	public virtual void event_in(object v)
+	{
+		string from = Std.@string(Reflect.field(v, "EventFrom")), things = Std.@string(Reflect.field(v, "EventThingsName"));
+		if (from == "UISettingPage" && (things == "Hide" || things == "VIP"))
+		{
+			this.open = false;
+			this.output("HxSettingPage", "Hide", null);
+			if (things == "VIP")
+			{
+				HxMain.root.event_in(HxMain.evt("UIVip", "Vip", "Show", null));
+			}
+		}
+		else if (from == "UIPersonInfo" && things == "Show")
+		{
+			this.personInfo();
+		}
+		else if (from == "UIAccountCenter" && things == "Show")
+		{
+			HxMain.root.MainMc.main_php_out_www(Std.@string(Reflect.field(v, "EventParam")), HxMain.evt("UIAccountCenter", "SettingPage", "ServerList", null));
+		}
+		else if (from == "UIAccountCenter" && things == "ServerList" && this.open)
+		{
+			DynamicObject init = new DynamicObject();
+			Reflect.setField(init, "ServerInfo", HxSettingPage.servers(Reflect.field(Reflect.field(Reflect.field(v, "EventParam"), "ServerData"), "content")));
+			this.output("HxAccountCenter", "Init", init);
+		}
+	}
+
+	/// <summary>The server list's areas as the account page reads them, each role with its head by sex.</summary>
+	static global::Array<object> servers(object content)
+	{
+		global::Array<object> list = new global::Array<object>();
+		object areas = Reflect.field(content, "areas");
+		for (int i = 0; i < HxArray.getLength(areas); i++)
+		{
+			object area = HxArray.getChildByIndex(areas, i);
+			DynamicObject server = new DynamicObject();
+			Reflect.setField(server, "Id", Reflect.field(area, "id"));
+			Reflect.setField(server, "Name", Reflect.field(area, "name"));
+			Reflect.setField(server, "State", Reflect.field(area, "state"));
+			Reflect.setField(server, "Host", Reflect.field(area, "host"));
+			Reflect.setField(server, "Url", Reflect.field(area, "url"));
+			global::Array<object> roles = new global::Array<object>();
+			object given = Reflect.field(area, "roles");
+			for (int j = 0; j < HxArray.getLength(given); j++)
+			{
+				object r = HxArray.getChildByIndex(given, j);
+				DynamicObject role = new DynamicObject();
+				Reflect.setField(role, "HeadBmp", HxSettingPage.head(Runtime.toInt(Reflect.field(r, "sex"))));
+				Reflect.setField(role, "Level", Reflect.field(r, "level"));
+				Reflect.setField(role, "NickName", Std.@string(Reflect.field(r, "nickname")));
+				Reflect.setField(role, "AreaId", Std.@string(Reflect.field(r, "areaId")));
+				Reflect.setField(role, "UserId", Runtime.toInt(Reflect.field(r, "user_id")));
+				Reflect.setField(role, "Pf", Std.@string(Reflect.field(r, "pf")));
+				Reflect.setField(role, "OpenId", Std.@string(Reflect.field(r, "openid")));
+				roles.push(role);
+			}
+			Reflect.setField(server, "Roles", roles);
+			list.push(server);
+		}
+		return list;
+	}
+
+	/// <summary>The head icon's cell for a sex (0, 1, 2), as on the server list.</summary>
+	static DynamicObject head(int sex)
+	{
+		DynamicObject o = new DynamicObject();
+		Reflect.setField(o, "X", sex == 1 ? 1378 : 1459);
+		Reflect.setField(o, "Y", sex == 0 ? 1 : 487);
+		return o;
+	}
+
+	/// <summary>{code, content:{profile, purse, exp, maxExp}}.</summary>
+	public virtual void DpersonInfo(object v)
+	{
+		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
+		if (!Runtime.eq(Reflect.field(v, "code"), 0) || !this.open)
+		{
+			return;
+		}
+		object content = Reflect.field(v, "content"), profile = Reflect.field(content, "profile"), purse = Reflect.field(content, "purse");
+		HxRoleUser.instance().setProfile(profile);
+		HxRoleUser.instance().refreshPurse(purse);
+		HxRoleUser user = HxRoleUser.instance();
+		DynamicObject info = new DynamicObject();
+		Reflect.setField(info, "VIP_Level", user.vip);
+		Reflect.setField(info, "Hp", user.hp);
+		Reflect.setField(info, "MaxHp", user.maxHp);
+		Reflect.setField(info, "Health", user.health);
+		Reflect.setField(info, "MaxHealth", user.maxHealth);
+		Reflect.setField(info, "Stamina", user.stamina);
+		Reflect.setField(info, "MaxStamina", user.maxStamina);
+		Reflect.setField(info, "Exp", Runtime.toInt(Reflect.field(content, "exp")));
+		Reflect.setField(info, "MaxExp", Runtime.toInt(Reflect.field(content, "maxExp")));
+		Reflect.setField(info, "Profession", "");
+		Reflect.setField(info, "Name", user.nickName);
+		Reflect.setField(info, "Color", "Green");
+		Reflect.setField(info, "VipTip", "VIP" + user.vip);
+		Reflect.setField(info, "Level", user.level);
+		Reflect.setField(info, "HeadBmp", HxSettingPage.head(user.sex));
+		this.output("HxPersonInfo", "Init", info);
+	}
+}

@@ -1,0 +1,109 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The VIP page (tab 3 of the gift frame): the role's VIP level from what it has paid, and what the
+/// next level needs; its charge buttons go to the recharge page.
+/// </summary>
+public class HxVip : haxe.lang.HxObject
+{
+	public static HxVip m_instance;
+
+	public HxMain root;
+
+	public bool isOpen;
+
+	public object info;
+
+	public HxVip(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxVip()
+	{
+	}
+
+	public static HxVip instance()
+	{
+		if (HxVip.m_instance == null || HxVip.m_instance.root != HxMain.root)
+		{
+			HxVip.m_instance = new HxVip();
+			HxVip.m_instance.root = HxMain.root;
+		}
+		return HxVip.m_instance;
+	}
+
+	void output(string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt("HxVip", "Vip", things, param));
+	}
+
+	public virtual void MenuOpen()
+	{
+		HxGiftCommon.instance().page(3);
+		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
+		HxMessage msg = new HxMessage();
+		msg.code = HxMessageCode.VIP_INFO;
+		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	/// <summary>{vip, paid, next}.</summary>
+	public virtual void DvipInfo(object v)
+	{
+		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
+		if (!Runtime.eq(Reflect.field(v, "code"), 0) || HxGiftCommon.instance().current != 3)
+		{
+			return;
+		}
+		this.info = Reflect.field(v, "content");
+		HxRoleUser.instance().vip = Runtime.toInt(Reflect.field(this.info, "vip"));
+		if (this.isOpen)
+		{
+			this.init();
+			return;
+		}
+		this.isOpen = true;
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "Own", this);
+		Reflect.setField(param, "WinId", HxWinIds.WIN_Vip);
+		HxCreate.Create(param, default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		this.init();
+		this.output("Show", null);
+	}
+
+	void init()
+	{
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "VipLevel", Runtime.toInt(Reflect.field(this.info, "vip")));
+		Reflect.setField(param, "Current", Runtime.toInt(Reflect.field(this.info, "paid")));
+		Reflect.setField(param, "NextLevel", Runtime.toInt(Reflect.field(this.info, "next")));
+		this.output("Init", param);
+	}
+
+	/// <summary>
+	/// UIVip: Show (the top bar's VIP, the frame's tab) opens it; Charge goes to the recharge page;
+	/// Hide.
+	/// </summary>
+	public virtual void event_in(object v)
+	{
+		object things = Reflect.field(v, "EventThingsName");
+		if (Runtime.eq(things, "Show"))
+		{
+			this.MenuOpen();
+		}
+		else if (Runtime.eq(things, "Charge"))
+		{
+			HxRecharge.instance().MenuOpen();
+		}
+		else if (Runtime.eq(things, "Hide"))
+		{
+			this.isOpen = false;
+			this.output("Hide", null);
+			HxGiftCommon.instance().closed(3);
+		}
+	}
+}

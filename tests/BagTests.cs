@@ -1,0 +1,235 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The bag (goods, tips, selling, using, combining, wearing, the reel), strengthening, another role's equipment, the currency bar.</summary>
+public class BagTests : GameTest
+{
+	/// <summary>The main scene, then the bag from the main menu; before is the server state the role has by then.</summary>
+	static Role OpenBag(Action<Role> before = null)
+	{
+		Role role = EnterMainScene();
+		Play("click Game_New_Close", "wait 0.1");
+		before?.Invoke(role);
+		Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).First(b => b != null && b.Win_id == 7).Viewer.gameObject);
+		return role;
+	}
+
+	static void Click(GameObject button)
+	{
+		Host.Press(button);
+		Host.Frame();
+		Host.Release();
+		Host.Frame();
+		Host.Run(0.3f);
+	}
+
+	static void Click(string name) => Click(Commands.Find(name, System.IO.TextWriter.Null));
+
+	static readonly FieldInfo SlotId = typeof(M_BagGoodsItem).GetField("id", BindingFlags.NonPublic | BindingFlags.Instance);
+
+	/// <summary>The clickable slot of the page on show holding a good (an item id or an equipment uid).</summary>
+	static GameObject Slot(string id) => Host.Objects.Select(o => o.GetComponent<M_BagGoodsItem>())
+		.First(m => m != null && m.Viewer.ClickBtn.MyClickLayer == 1 && (string)SlotId.GetValue(m) == id).Viewer.ClickBtn.gameObject;
+
+	/// <summary>A number shown in colour markup.</summary>
+	static int Plain(string name) => int.Parse(System.Text.RegularExpressions.Regex.Replace(Text(name), "<[^>]*>", ""));
+
+	static string Colour(string name) => ((ColorTextMain)GameObject.Find(name).GetComponent("ColorTextMain")).Text;
+
+	[Fact]
+	public void TheBagShowsSellsUsesCombinesAndWears()
+	{
+		Role role = OpenBag();
+		Assert.Equal(1, ClickLayer.NowClickLayer);
+		Assert.Contains(role.bag.Count(b => b.Value > 0) + 2 + "/48", Text("ContainerText"));
+		EquipRecord sword = role.equips.First(e => e.id == "eq:wuqi01");
+
+		// A slot's tip; wearing it puts the sword on the role's hero and its attack on the panel.
+		int attack = Plain("Bag_Attack");
+		Click(Slot(sword.uid));
+		Assert.Contains("Iron sword", Text("Title"));
+		Click("Bag_Equip");
+		Assert.Equal(role.heroes.First(h => h.role).id, sword.hero);
+		Assert.Equal(attack + 20, Plain("Bag_Attack"));
+		Click("HeroHead1");
+		Assert.Contains("Swordsman", Text("Bag_HeroName"));
+		Click("HeroHead0");
+
+		// Selling a stack: its copper, the stack gone (the reply brings the goods given meanwhile).
+		role.bag["it:tongqiandai"] = 2;
+		role.bag["it:baoshi01"] = 7;
+		int copper = role.copper;
+		Click("Bag_Sell");
+		Click(Slot("it:zizhi01"));
+		Click("Bag_Sell");
+		Assert.Equal((copper + 5, 0), (role.copper, role.bag["it:zizhi01"]));
+
+		// Using a copper purse, combining pearl shards.
+		Click("Bag_Head_Consume");
+		Click(Slot("it:tongqiandai"));
+		Click("Bag_Equip");
+		Click("Combine_Usebtn");
+		Assert.Equal((copper + 1005, 1), (role.copper, role.bag["it:tongqiandai"]));
+		Assert.Equal(1, ClickLayer.NowClickLayer);
+		Click("Bag_Head_Materia");
+		Click(Slot("it:baoshi01"));
+		Click("Bag_Combine");
+		Click("Combine_PropCombineBtn");
+		Assert.Equal((1, 2), (role.bag["it:baoshi01"], role.bag["it:baoshi02"]));
+
+		// Runes are worn from level 10: before, the code's tip.
+		Click("Bag_Tattoo");
+		Assert.Contains("穿戴符文未开启", Tip());
+		Click("Bag_Hide");
+		Assert.Null(GameObject.Find("V_Bag(Clone)"));
+		Assert.Equal(0, ClickLayer.NowClickLayer);
+	}
+
+	[Fact]
+	public void StrengtheningPaysFromThePurseAndCoolsDown()
+	{
+		Role role = OpenBag();
+		EquipRecord sword = role.equips.First(e => e.id == "eq:wuqi01");
+		role.gold = 3;
+		Click(Slot(sword.uid));
+		Click("Bag_Strengthen");
+		Assert.Equal(2, ClickLayer.NowClickLayer);
+		Assert.Contains("Iron sword(+0)", Text("EName"));
+		Assert.Contains("100%", Text("SuccessRate"));
+
+		// With the gold checkbox: a sure success for 1 gold and its copper; the bar and the cooling show it.
+		int copper = role.copper;
+		Click("Strengthen_UseGold");
+		Click("Strengthen_Once");
+		Assert.Equal((1, 2, copper - 200), (sword.level, role.gold, role.copper));
+		Assert.Contains("强化成功 +1", Text("StrengthenSucceed_Text"));
+		Assert.Equal((role.gold.ToString(), role.copper.ToString()), (Text("GoldNum"), Text("MoneyNum")));
+		Assert.Contains("00:01:00", Text("Cooling"));
+		Play("wait 2");
+		Assert.Contains("00:00:58", Text("Cooling"));
+
+		// Clearing the cooling for a gold, after its pop.
+		Click("Strengthen_ClearCooling");
+		Assert.Contains("<c:ffff00>1<c:ffffff>钻石", Colour("Des"));
+		Click("Cooling_Confirm");
+		Assert.Equal((1, false), (role.gold, role.timers.ContainsKey("Strengthen")));
+		Assert.Equal("", Text("Cooling"));
+
+		// Not enough copper: the tip, nothing paid.
+		role.copper = 100;
+		Click("Strengthen_Once");
+		Assert.Contains("贝里不足", Tip());
+		Assert.Equal((1, 1), (sword.level, role.gold));
+
+		// The help pop, then closing back to the bag.
+		Click("Strengthen_Help");
+		Assert.Contains("装备强化", Text("Title"));
+		Click("Instruction_Ok");
+		Click("Strengthen_Hide");
+		Assert.Equal(1, ClickLayer.NowClickLayer);
+		Assert.NotNull(GameObject.Find("V_Bag(Clone)"));
+	}
+
+	[Fact]
+	public void AnotherRolesEquipmentShowsFromTheChat()
+	{
+		Role role = EnterMainScene();
+		Role bob = new Role { id = role.id + 100, user_id = role.user_id + 100, area = role.area, openid = "other", nickname = "Bob", sex = 1, level = 20 };
+		Program.Server.Roles.Add(bob);
+		bob.equips = new System.Collections.Generic.List<EquipRecord> { new EquipRecord { uid = "b1", id = "eq:wuqi01", level = 3, hero = bob.user_id + "hero:role1" } };
+		Program.Server.Chat.Add(new ChatLine { index = 1, channel = 1, area = role.area, from = bob, content = "Ahoy" });
+		Play("click Game_New_Close", "wait 0.1", "click ChatBtn", "wait 0.3");
+		Click(Host.Objects.First(o => o.name == "Chat_Item_Left(Clone)" && o.transform.Find("Chat_Name").GetComponent<TextMesh>().text == "Bob").transform.Find("Chat_Head").gameObject);
+		Click(Host.Objects.First(o => o.name.StartsWith("ClickMenuItem") && o.GetComponent<TextMesh>().text == "查看装备"));
+
+		// Bob's own hero, at Bob's level, with his sword; its tip.
+		Assert.Equal(2, ClickLayer.NowClickLayer);
+		Assert.Contains("Bob", Text("Check_NickName"));
+		Assert.Contains("20", Text("Check_Level"));
+		Assert.Contains("+3", Text("Equip0/Level"));
+		Assert.StartsWith("总战斗力:", Text("Check_FightPower"));
+		Click("Check_Equip0");
+		Assert.Contains("Iron sword +3  攻击 +32", Tip());
+
+		// His companion: no equipment.
+		Click("HeroHead1");
+		Assert.Contains("Swordsman", Text("Check_NickName"));
+		Click("Check_Hide");
+		Assert.Null(GameObject.Find("V_CheckEquip(Clone)"));
+	}
+
+	[Fact]
+	public void TheReelCombinesAnEquipmentAndFailuresKeepTheLevel()
+	{
+		Role role = OpenBag(r => { r.bag["it:juanzhou01"] = 1; r.bag["it:tiekuang"] = 3; });
+		EquipRecord sword = role.equips.First(e => e.id == "eq:wuqi01");
+		sword.level = 5;
+		Click("Bag_Head_Weapon");
+
+		// The reel: its goods held/needed; without gold the steel sword keeps half the level.
+		Click(Slot(sword.uid));
+		Click("Bag_Combine");
+		Assert.Equal(2, ClickLayer.NowClickLayer);
+		Assert.Contains("3/3", Text("Item4/Num"));
+		Click("Reel_Combine");
+		Assert.Equal(("eq:wuqi02", 2, 0, 0), (sword.id, sword.level, role.bag["it:juanzhou01"], role.bag["it:tiekuang"]));
+		Assert.Equal(1, ClickLayer.NowClickLayer);
+
+		// Worn and at the top level only deifying is left: its pop first, then a failure keeps the level and plays its effect.
+		sword.level = HxRoleUser.instance().getLevel() + 10;
+		role.copper = 100000;
+		Click(Slot(sword.uid));
+		Click("Bag_Equip");
+		Click("Bag_Eq0");
+		Click("Bag_Strengthen");
+		Click("Strengthen_Once");
+		Click("Deify_NotAgain");
+		Click("Deify_Confirm");
+		for (int i = 0; i < 20 && GameObject.Find("DeifyFail_Anim") == null; i++)
+			Click("Strengthen_Once");
+		Assert.NotNull(GameObject.Find("DeifyFail_Anim"));
+		Assert.Equal(HxRoleUser.instance().getLevel() + 10, sword.level);
+	}
+
+	[Fact]
+	public void TheServerPricesWearsAndStopsStrengtheningByItsRules()
+	{
+		Role role = EnterMainScene();
+		Area area = Program.Server.Areas.First(a => a.Id == role.area);
+		System.Text.Json.Nodes.JsonObject Ask(string code, string json)
+		{
+			var data = System.Text.Json.Nodes.JsonNode.Parse(json).AsObject();
+			data["sid"] = role.sid;
+			return (System.Text.Json.Nodes.JsonObject)Program.Server.GameCodes[code](area, data);
+		}
+		Ask(Server.BagInfoCode, "{}");
+		EquipRecord sword = role.equips.First(e => e.id == "eq:wuqi01");
+		string hero = role.heroes.First(h => h.role).id;
+
+		// Ten strengthens (200 copper, then 400) stop where the copper runs out; the ones made are paid and kept.
+		role.copper = 700;
+		var ten = Ask(Server.StrengthenCode, "{\"uid\":\"" + sword.uid + "\",\"gold\":false,\"num\":10}");
+		Assert.Equal((0, 2, 100, 600), ((int)ten["code"], ten["content"]["results"].AsArray().Count, role.copper, sword.spent));
+
+		// Cooling full: no strengthening; a deify needs the top level and quality 3.
+		role.copper = 100000;
+		role.timers["Strengthen"] = Server.NowMs() + Server.CoolingMax + 60000;
+		Assert.Equal(-4, (int)Ask(Server.StrengthenCode, "{\"uid\":\"" + sword.uid + "\",\"num\":1}")["code"]);
+		Assert.Equal(-5, (int)Ask(Server.StrengthenCode, "{\"uid\":\"" + sword.uid + "\",\"num\":1,\"deify\":true}")["code"]);
+
+		// A second sword worn on the same hero sends the first back; selling gives the price and the copper spent on it.
+		Ask(Server.EquipWearCode, "{\"uid\":\"" + sword.uid + "\",\"heroId\":\"" + hero + "\"}");
+		EquipRecord other = new EquipRecord { uid = "x", id = "eq:wuqi01" };
+		role.equips.Add(other);
+		Ask(Server.EquipWearCode, "{\"uid\":\"x\",\"heroId\":\"" + hero + "\"}");
+		Assert.Equal((null, hero), (sword.hero, other.hero));
+		int copper = role.copper;
+		Ask(Server.BagSellCode, "{\"uids\":[\"" + sword.uid + "\"]}");
+		Assert.Equal(copper + 100 + sword.spent, role.copper);
+		Assert.Equal(-1, (int)Ask(Server.BagSellCode, "{\"uids\":[\"x\"]}")["code"]);
+	}
+}

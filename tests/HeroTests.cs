@@ -1,0 +1,199 @@
+using System;
+using System.IO;
+using System.Linq;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The hero jobs: the hero properties window, star-up, aptitude, titles, wings, loyalty.</summary>
+[Collection("Engine")]
+public class HeroTests : IDisposable
+{
+	readonly string data = Path.Combine(Path.GetTempPath(), "hero-test-" + Guid.NewGuid().ToString("N"));
+
+	public HeroTests()
+	{
+		Environment.SetEnvironmentVariable("GAME_DATA", data);
+		Program.Boot();
+		Host.Run(1.1f);
+	}
+
+	public void Dispose()
+	{
+		Environment.SetEnvironmentVariable("GAME_DATA", null);
+		if (Directory.Exists(data))
+			Directory.Delete(data, true);
+	}
+
+	static void Play(params string[] commands)
+	{
+		foreach (string command in commands)
+			Commands.Run(command, TextWriter.Null);
+	}
+
+	/// <summary>A new role in the main scene, its new-feature panel closed, the logic past its start.</summary>
+	static Role EnterMainScene()
+	{
+		Play("click sign_in_box1", "type tester", "click sign_in_box2", "type secret1", "click Login_Btn", "wait 0.5",
+			"click Server_Btn", "wait 0.2", "click Create_Role_Btn", "wait 0.5", "click Game_New_Close", "wait 1");
+		return Program.Server.Roles.Single();
+	}
+
+	static string Text(string name) => Commands.Find(name, TextWriter.Null).GetComponent<TextMesh>().text;
+
+	static string Tip() => ((ColorTextMain)GameObject.Find("System/System_Tip_Text").GetComponent("ColorTextMain")).Text;
+
+	[Fact]
+	public void ThePropertiesWindowShowsTheLineUpAndSelectsAHero()
+	{
+		Role role = EnterMainScene();
+		Play("click UIMenuPeopleProperty", "wait 0.3");
+		GameObject[] heroes = Host.Objects.Where(o => o.name == "PeoplePropertyCenter(Clone)").ToArray();
+		Assert.Equal(2, heroes.Length);
+		Assert.Equal(role.nickname, Text("PeoplePropertyCenter(Clone)/TitleName"));
+		Assert.Equal("Swordsman", heroes[1].transform.Find("TitleName").GetComponent<TextMesh>().text);
+		Assert.Equal("100", heroes[1].transform.Find("Left/HealthMultiNum").GetComponent<TextMesh>().text);
+		Assert.NotNull(heroes[1].transform.Find("Role/Hero_101(Clone)"));
+
+		// A click on the second head selects the second hero, in the screen and in the logic.
+		Play("click V_PeoplePropertyIconContainer(Clone)/Hero1/Btn", "wait 1");
+		Assert.Equal(2, HxPeopleProperty.instance().selectedIndex);
+		Assert.True(heroes[1].transform.Find("BlueEdge").gameObject.activeSelf);
+		Assert.False(heroes[0].transform.Find("BlueEdge").gameObject.activeSelf);
+
+		// A skill not open yet at star 0 tells how to open it.
+		Play("click PeoplePropertyCenter(Clone)/Skills/Skill0", "wait 0.1");
+		Assert.Contains("将伙伴霸气提升到一阶即可开启", Tip());
+		Play("click Close", "wait 0.2");
+		Assert.Null(GameObject.Find("V_PeopleProperty(Clone)"));
+	}
+
+	[Fact]
+	public void AStarUpTakesStonesThenGoldAndShowsTheNewSkill()
+	{
+		Role role = EnterMainScene();
+		HeroRecord hero = role.heroes.First(h => h.role);
+		Play("click UIMenuPeopleProperty", "wait 0.3", "click ImproveBaqi", "wait 0.3");
+		Assert.Equal("5/1", Text("diaNum"));
+		Play("click upgradeBtn", "wait 0.5");
+		Assert.Equal((1, 4), (hero.star, role.bag["it:huobansp01"]));
+		Assert.Equal("<color=#ffffff>Broadside</color>", Text("skill_name"));
+		Play("click btn_close", "wait 0.2", "click ImproveBaqi", "wait 0.3", "click upgradeBtn", "wait 0.5", "click btn_close", "wait 0.2");
+		Assert.Equal((2, 0), (hero.star, role.bag["it:huobansp01"]));
+
+		// The third star needs 16 stones: without the gold box ticked, the code's tip and no request.
+		Play("click ImproveBaqi", "wait 0.3", "click upgradeBtn", "wait 0.5");
+		Assert.Contains("text:220", Tip());
+		Assert.Equal(2, hero.star);
+		Assert.Equal("（32钻石）", Text("starPrice"));
+		Play("click selectBoxBtn", "click upgradeBtn", "wait 0.5");
+		Assert.Equal((3, 68), (hero.star, role.gold));
+	}
+
+	/// <summary>Catches the item tips the logic opens.</summary>
+	class TipSpy
+	{
+		public object Item;
+		public void on_HxDesInstructAccept(Notification e) => Item = Reflect.field(Reflect.field(Reflect.field(e.data, "EventParam"), "Tips"), "Name");
+	}
+
+	[Fact]
+	public void AnAptitudeUpgradeTakesAPillOrGoldAndTheExplainOpensTheItemTip()
+	{
+		Role role = EnterMainScene();
+		HeroRecord hero = role.heroes.First(h => h.role);
+		Play("click UIMenuPeopleProperty", "wait 0.3", "click ImproveProperty", "wait 0.3");
+		Assert.Equal(("<color=#d1c7a7>20</color>", "<color=#d1c7a7>100%</color>", "1/1"), (Text("CurrentQValue"), Text("CurrentPValue"), Text("DrugNumObj")));
+		Play("click UpgradeBtn", "wait 0.5");
+		Assert.Equal((21, 0), (hero.qualityLevel, role.bag["it:zizhi01"]));
+		Assert.Equal("<color=#d1c7a7>21</color>", Text("CurrentQValue"));
+
+		// No pill and gold not chosen: the code's prompt, no request; with gold chosen, its price is paid.
+		Play("click UpgradeBtn", "wait 0.5");
+		Assert.Contains("text:211", ((ColorTextMain)Commands.Find("V_QU_SystemPrompt(Clone)/Text", TextWriter.Null).GetComponent("ColorTextMain")).Text);
+		Assert.Equal(21, hero.qualityLevel);
+		Play("click DrugBtn", "click UpgradeBtn", "wait 0.5");
+		Assert.Equal(90, role.gold);
+
+		TipSpy spy = new TipSpy();
+		NotificationCenter.DefaultCenter().AddObserver(spy, "on_HxDesInstructAccept");
+		Play("click ProtectPicObj", "wait 0.1");
+		Assert.Equal("Growth guard charm", spy.Item);
+	}
+
+	[Fact]
+	public void TheTitlesListMineAndAllAndWearTheChosen()
+	{
+		Role role = EnterMainScene();
+		role.stages["guanqia:1"] = 2;
+		Play("click UIMenuPeopleProperty", "wait 0.3", "click Title", "wait 0.5");
+		Assert.Equal("<color=#edbb5a>Rookie</color>", Text("V_TitleListObj(Clone)/TitleName"));
+		Play("click V_TitleListObj(Clone)/CheckBox", "click ConfirmBtn", "wait 0.5");
+		Assert.Equal(new[] { "title:1" }, role.activeTitles);
+		Assert.Contains("text:780", Tip());
+
+		// All titles, with how far the role is on each.
+		Play("click TotalTitleBtn", "wait 0.5");
+		Assert.Contains("<color=#563003>title:2(2/3)</color>", Host.Objects.Where(o => o.name == "Des" && o.activeInHierarchy).Select(o => o.GetComponent<TextMesh>().text));
+		Play("click CloseBtn", "wait 0.2");
+		Assert.Null(GameObject.Find("V_PeopleTitle(Clone)"));
+		Assert.NotNull(GameObject.Find("V_PeopleProperty(Clone)"));
+	}
+
+	/// <summary>The role grows to the level that opens a menu button, and the player presses that button.</summary>
+	static void OpenFromMenuAtLevel(Role role, int level, int winId)
+	{
+		role.level = level;
+		HxRoleUser.instance().sendCodeUserInfo();
+		Play("wait 0.3", "click Game_New_Close", "wait 0.2");
+		Host.Press(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Last(b => b != null && b.Win_id == winId && b.Viewer.GameMenuBtn.gameObject.activeInHierarchy).Viewer.GameMenuBtn.gameObject);
+		Play("release", "wait 0.3");
+	}
+
+	[Fact]
+	public void TheWingsListFeedShowAndPassOnTheirExperience()
+	{
+		Role role = EnterMainScene();
+		OpenFromMenuAtLevel(role, 22, 56);
+		Assert.Equal(("<color=#754201>Feather wings</color>", "<color=#bea679>1000</color>"), (Text("WingItem0/WingName"), Text("currentExperiences")));
+		Assert.Equal("Lv.40 开启", ((ColorTextMain)Commands.Find("WingItem2/WingCondition", TextWriter.Null).GetComponent("ColorTextMain")).Text);
+
+		// Feeding 400: level 2 with 200 over; more than is left: the server's tip.
+		Play("click Experience_plus", "click Button_Upgrade", "wait 0.3");
+		Assert.Equal(new[] { 2, 200, 600 }, role.wings["wing:1"].Append(role.wingExp));
+		Assert.Equal("<color=#00ff00>200/400</color>", Text("rate_value"));
+		Play("click Experience_plus", "click Experience_plus", "click Experience_plus", "click Experience_plus", "click Button_Upgrade", "wait 0.3");
+		Assert.Contains("经验不足", Tip());
+		Play("click WingItem1", "wait 0.2");
+		Assert.True(GameObject.Find("zhujue/Wing2").activeSelf);
+
+		// Passing on: the heads dragged onto the two slots, half the experience (400 in all) without gold.
+		Play("click titleBtn3", "wait 0.3", "press Wing_cut_prop5/Wing_Head_Bmp_Btn", "wait 0.5", "drag -277 128", "wait 0.1", "release", "wait 0.2",
+			"press Wing_cut_prop6/Wing_Head_Bmp_Btn", "wait 0.5", "drag -205 128", "wait 0.1", "release", "wait 0.2", "click btn_cc", "wait 0.5");
+		Assert.Equal("<color=#ffff00>继承经验值为200点，确定传承吗？</color>", Text("Tips2Text"));
+		Play("click ConfirmBtn", "wait 0.5");
+		Assert.Equal(new[] { 1, 0, 2, 0 }, role.wings["wing:1"].Concat(role.wings["wing:2"]));
+		Play("click btn_hide", "wait 0.3");
+		Assert.Null(GameObject.Find("V_Wing(Clone)"));
+	}
+
+	[Fact]
+	public void TheMagicStrengthTakesTheChosenStones()
+	{
+		Role role = EnterMainScene();
+		role.bag["it:monengshi"] = 7;
+		// The soul screen's magic-strength button (M_DanSoul) posts this.
+		NotificationCenter.DefaultCenter().PostNotification(null, "main_on_event", HxMain.evt("UIMenuLoyalty", "Menu", "Show", null));
+		Play("wait 0.3");
+		Assert.Equal(("0/50", "7"), (Text("moliProgressNum"), Text("maxMnNum")));
+
+		// Six stones, 10 each: level 1 (50) with 10 toward the next 100.
+		Play("click plusBtn", "click plusBtn", "click plusBtn", "click plusBtn", "click plusBtn", "click plusBtn", "click moliStrengthBtn", "wait 0.3");
+		Assert.Equal((1, 10, 1), (role.magicLevel, role.magicExp, role.bag["it:monengshi"]));
+		Assert.Equal(("魔力强化等级：1 级", "当前等级：魔力效果 +2%"), (Text("moliStrengthLv"), Text("curLvEffect")));
+		Play("click moliStrengthBtn", "wait 0.3");
+		Assert.Contains("魔能石不足", Tip());
+		Play("click closeBtn", "wait 0.3");
+		Assert.Null(GameObject.Find("V_Loyalty(Clone)"));
+	}
+}

@@ -1,0 +1,190 @@
+using System;
+using System.IO;
+using System.Linq;
+using GameServer;
+using haxe.lang;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The world map and the stages: the map, a stage's run and battle, rewards, sweep, idle, boss, story, guide.</summary>
+public class WorldMapTests : GameTest
+{
+	static GameObject Dot(string gate) => Host.Objects.Single(o => o.activeInHierarchy && o.GetComponent<DotClick>() is DotClick d && d.PointType == gate);
+
+	static void Click(GameObject go)
+	{
+		Host.Press(go);
+		Host.Frame();
+		Host.Release();
+		Host.Frame();
+	}
+
+	static string Text(GameObject go) => go.GetComponent<TextMesh>().text;
+
+	static string Plain(string markup) => System.Text.RegularExpressions.Regex.Replace(markup, "<[^>]*>", "");
+
+	/// <summary>From the main scene's task list to the sea map.</summary>
+	static Role OpenMap(Action<Role> progress = null)
+	{
+		Role role = EnterMainScene();
+		progress?.Invoke(role);
+		HxTollgateManager.instance().init();
+		Play("click Game_New_Close", "wait 0.1", "click DuplicateBtn", "wait 0.3");
+		return role;
+	}
+
+	[Fact]
+	public void TheMapShowsTheChapterFromTheProgressAndGivesItsStarReward()
+	{
+		// Stage 1 passed on its top difficulty (3 stars), stage 2 on the first (1 star): 4 of chapter 1's stars.
+		Role role = OpenMap(r => { r.stages["guanqia:1"] = 4; r.stages["guanqia:2"] = 2; r.stages["guanqia:3"] = 1; r.stages["guanqia:4"] = 1; });
+		// The map opens on the chapter of the stage got to; the one before shows its stars.
+		Assert.Equal(("2", "0/6"), (Text("ChapterName"), Text("Title_txt")));
+		Play("click PreChapter", "wait 0.2");
+		Assert.Equal(("1", "4/9"), (Text("ChapterName"), Text("Title_txt")));
+		Assert.Equal(new[] { true, true, true }, new[] { 0, 1, 2 }.Select(i => Dot("guanqia:1").transform.parent.Find("Star" + i).gameObject.activeSelf));
+		Assert.Equal(new[] { true, false, false }, new[] { 0, 1, 2 }.Select(i => Dot("guanqia:2").transform.parent.Find("Star" + i).gameObject.activeSelf));
+
+		// The 4-star box: its rewards, taken once.
+		int gold = role.gold;
+		Play("click GiftBox1", "wait 0.2");
+		Assert.Equal(2, ClickLayer.NowClickLayer);
+		Assert.Equal("4", Text("SubTitle/Num"));
+		Play("click ChapterReceivedBtn", "wait 0.2");
+		Assert.Equal(gold + 20, role.gold);
+		Assert.Contains("领取奖励成功", Tip());
+		Play("click ChapterReceivedBtn", "wait 0.2");
+		Assert.Equal(gold + 20, role.gold);
+		Play("click ChapterReward_Close", "wait 0.1");
+
+		// A stage: the ship sails there and its window opens, with what it drops and its difficulties.
+		Click(Dot("guanqia:2"));
+		Host.Run(2);
+		Assert.Equal("Stage 2", Text("GameLevelsSelectItem_Title_name"));
+		Play("click SeamapGameLevels_Close", "wait 0.2");
+		Assert.Null(GameObject.Find("SeamapGameLevels(Clone)"));
+	}
+
+	/// <summary>The stage's window, its first difficulty: the stage's scene with its monsters.</summary>
+	static void EnterStage(string gate)
+	{
+		Click(Dot(gate));
+		Host.Run(2);
+		Play("click GameLevelsSelectItem_work_btn", "wait 0.5");
+	}
+
+	static string[] Fighters() => Host.Objects.Where(o => o.activeInHierarchy && o.GetComponent<V_PeopleDoll>() != null && o.transform.parent.name == "ModleAll").Select(o => o.name.Replace("(Clone)", "")).ToArray();
+
+	[Fact]
+	public void AStageIsFoughtPlayedBackAndItsClearingSaved()
+	{
+		Role role = OpenMap();
+		using (var w = File.CreateText("/tmp/h15/show.txt")) { Commands.Show(w); w.WriteLine("DBG guide=" + HxNewGuide.instance().getNodeIndex()); }
+		int copper = role.copper, stones = role.bag["it:huobansp01"];
+		EnterStage("guanqia:1");
+		Assert.Null(GameObject.Find("SeamapGameLevels(Clone)"));
+		Play("click Content3D/Hero_103(Clone)/VB", "wait 0.3", "click BeforeBattle_Fight", "wait 1");
+		Assert.Equal(new[] { "Role_1", "Hero_101", "Hero_103" }, Fighters());
+
+		// Played back action by action, the server's report: the monster falls, the line-up wins.
+		Play("wait 30");
+		Assert.Equal(new[] { "Role_1", "Hero_101" }, Fighters());
+		Assert.Equal("胜利", Text("WinPanel(Clone)/Result"));
+		Play("click WinPanel(Clone)/ReplayBtn", "wait 1");
+		Assert.Equal(new[] { "Role_1", "Hero_101", "Hero_103" }, Fighters());
+		Play("wait 30", "click WinPanel(Clone)/CloseBtn", "wait 1");
+
+		// Cleared: the progress and the rewards are the server's, the map opens again with the next stage.
+		Assert.Equal((2, 1), (role.stages["guanqia:1"], role.stages["guanqia:2"]));
+		Assert.Equal((copper + 200, stones + 2), (HxRoleUser.instance().getcopper(), HxBagControl.instance().getAmount("it:huobansp01")));
+		Assert.Null(GameObject.Find("V_MainTask(Clone)"));
+		Assert.Equal("Stage 2", Text(Dot("guanqia:2").transform.parent.Find("Name").gameObject));
+	}
+
+	[Fact]
+	public void ALostFightShowsTheFailurePageAndSavesNothing()
+	{
+		Role role = OpenMap(r => { r.stages["guanqia:1"] = 4; r.stages["guanqia:2"] = 4; r.stages["guanqia:3"] = 1; });
+		EnterStage("guanqia:3");
+		Play("click Content3D/Hero_101(Clone)/VB", "wait 0.3", "click BeforeBattle_Fight", "wait 40");
+		Assert.Equal("失败", Text("FailPanel(Clone)/Result"));
+		Play("click FailPanel(Clone)/CloseBtn", "wait 1");
+		Assert.Equal(-32f, GameObject.Find("V_Fight(Clone)/FailurePage").transform.localPosition.z);
+		Assert.Equal(1, role.stages["guanqia:3"]);
+		// Its way to a stronger line-up leaves the stage.
+		Play("click FailurePage/UIMenuPeopleProperty", "wait 0.5");
+		Assert.Equal(10000f, GameObject.Find("V_Fight(Clone)/FailurePage").transform.localPosition.z);
+		Assert.Null(GameObject.Find("V_MainTask(Clone)"));
+	}
+
+	[Fact]
+	public void APassedStageIsSweptForStaminaAndCools()
+	{
+		Role role = EnterMainScene();
+		role.level = 5;
+		role.stages["guanqia:1"] = 4;
+		role.stages["guanqia:2"] = 2;
+		HxRoleUser.instance().sendCodeUserInfo();
+		// The role's new level comes with a second new-feature panel; both keep the input's layer as they found it (theirs).
+		Play("wait 0.3", "click Game_New_Close", "wait 0.1", "click Game_New_Close", "wait 0.1");
+		ClickLayer.NowClickLayer = 0;
+		Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Last(b => b != null && b.Win_id == 10 && b.Viewer.GameMenuBtn.gameObject.activeInHierarchy).Viewer.GameMenuBtn.gameObject);
+		Play("wait 0.3");
+		// The stages passed that drop star stones, on the highest difficulty passed.
+		Assert.Equal(new[] { "Stage 1", "Stage 2" }, Host.Objects.Where(o => o.activeInHierarchy && o.name == "Address").Select(o => Plain(Text(o))));
+		Assert.Equal((role.stamina + "/" + role.MaxStamina, "Star stone 1"), (Text("AllManualText"), Plain(Text("Right/ItemName"))));
+
+		int stamina = role.stamina, copper = role.copper, stones = role.bag["it:huobansp01"];
+		Play("click SweepBtn", "wait 0.3");
+		Assert.Equal((stamina - HxSweep.STAMINA, copper + 200, stones + 2), (role.stamina, role.copper, role.bag["it:huobansp01"]));
+		Assert.Equal(stones + 2, HxBagControl.instance().getAmount("it:huobansp01"));
+		Assert.Contains("Star stone 1 x2", ((ColorTextMain)GameObject.Find("ResultColorFont").GetComponent("ColorTextMain")).Text);
+		Play("click ResultSure", "wait 0.1", "click SweepBtn", "wait 0.3");
+		Assert.Contains("扫荡冷却中", Tip());
+		Assert.Equal(stamina - HxSweep.STAMINA, role.stamina);
+
+		// The cooling ended for a gold; then a tab without drops has nothing to sweep.
+		int gold = role.gold;
+		Play("click CoolDown", "wait 0.2");
+		Assert.Equal("1钻石", Text("SpendMoney"));
+		Play("click TipSure", "wait 0.3");
+		Assert.Equal(gold - 1, role.gold);
+		Play("click EquipBtn3", "wait 0.3", "click SweepBtn", "wait 0.3");
+		Assert.Contains("当前没有可供扫荡的物品", Tip());
+		Play("click SweepHide", "wait 0.3");
+		Assert.Null(GameObject.Find("V_Sweep(Clone)"));
+		Assert.Equal(0, ClickLayer.NowClickLayer);
+	}
+
+	[Fact]
+	public void TheIdleBottleFillsOverTimeAndIsPouredIntoTheRole()
+	{
+		Role role = EnterMainScene();
+		Play("click Game_New_Close", "wait 0.1");
+		// Two hours away at level 1: 15 a minute.
+		role.idleStart = Server.NowMs() - 2 * 3600000;
+		// The boat page's idle button (Game_menu_HangUp) asks for the window so.
+		NotificationCenter.DefaultCenter().PostNotification(null, "main_on_event", HxMain.evt("UIMenuHangUp", "Menu", "Show", null));
+		Play("wait 0.5");
+		Assert.Equal(("1800 / 7200", "15经验/分钟"), (Plain(Text("ProgressText")), Plain(Text("NotesText"))));
+		Assert.NotNull(GameObject.Find("RoleContainer/Role_" + role.sex + "(Clone)"));
+
+		// Poured: 1800 experience takes the role from level 1 (100 x level each) to 6 with 300 over; the bottle starts again.
+		Play("click HangUp_GetExp_Btn", "wait 0.3");
+		Assert.Equal((6, 300), (role.level, role.exp));
+		Assert.Equal((6, "0 / 19200"), (HxRoleUser.instance().getLevel(), Plain(Text("ProgressText"))));
+		Play("click HangUp_GetExp_Btn", "wait 0.3");
+		Assert.Contains("没有可领取的经验", Tip());
+
+		// A speed-up, after the tip, for 10 gold: twice the flow.
+		int gold = role.gold;
+		Play("click HangUp_UpSpeed_Btn", "wait 0.4");
+		Assert.Equal(2, ClickLayer.NowClickLayer);
+		Play("click SureBtn", "wait 0.4");
+		Assert.Equal((gold - 10, 1), (role.gold, role.idleSpeed));
+		Assert.Equal("80经验/分钟", Plain(Text("NotesText")));
+		Play("click HangUP_Hide", "wait 0.5");
+		Assert.Null(GameObject.Find("V_HangUp(Clone)"));
+		Assert.Equal(0, ClickLayer.NowClickLayer);
+	}
+}
