@@ -115,4 +115,217 @@ public class ActivityTests : GameTest
 		Assert.Null(GameObject.Find("V_ActivityCommon(Clone)"));
 		Assert.Equal(0, ClickLayer.NowClickLayer);
 	}
+
+	[Fact]
+	public void TheMissionListLeadsToTheQuestsTargetAndGivesItsReward()
+	{
+		Role role = MainMenu();
+		Assert.Equal("1", Text("MissionBtn_Num"));
+		// Closed until the second stage is passed.
+		Play("click MissionBtn", "wait 0.1");
+		Assert.Contains("请先打通第二关", Tip());
+		Assert.True(GameObject.Find("MissionBtn").activeSelf);
+
+		role.stages["guanqia:2"] = 2;
+		role.stages["guanqia:3"] = 1;
+		HxTollgateManager.instance().init();
+		HxMission.instance().init();
+		Play("wait 0.2", "click MissionBtn", "wait 0.1");
+		Assert.Null(GameObject.Find("MissionBtn"));
+		Assert.Contains("初出茅庐", ((ColorTextMain)GameObject.Find("MissionContent").GetComponent("ColorTextMain")).Text);
+
+		// The quest's step is done: its reward, the effect, and the next step.
+		(int gold, int copper) = (role.gold, role.copper);
+		Play("click V_Mission_CompleteBtn(Clone)", "wait 0.3");
+		Assert.Equal((gold + 10, copper + 1000), (role.gold, role.copper));
+		Assert.Equal("IN_PROGRESS", role.tasks["tasktrunk:602"]);
+		Assert.NotNull(GameObject.Find("TaskRewardEffect(Clone)"));
+		Assert.Contains("扬帆起航", ((ColorTextMain)GameObject.Find("MissionContent").GetComponent("ColorTextMain")).Text);
+		Play("wait 4");
+		Assert.Null(GameObject.Find("TaskRewardEffect(Clone)"));
+
+		// A step in progress leads to its target: the sea map.
+		Play("click V_Mission_ItemBtn(Clone)", "wait 0.3");
+		Assert.NotNull(GameObject.Find("SeamapGameLevels(Clone)"));
+	}
+
+	/// <summary>The active items of a kind in place (not parked at -1100), in their order.</summary>
+	static T[] Shown<T>() where T : Component => Host.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<T>()).Where(v => v != null && v.transform.position.x > -1000).OrderBy(v => v.transform.position.y).ToArray();
+
+	[Fact]
+	public void LimitedActivitiesGiveTheRewardsReached()
+	{
+		Role role = MainMenu();
+		Play("click UIActivityCommon", "wait 0.5", "click Activity_Tab_Limit", "wait 0.5");
+		Assert.Null(GameObject.Find("V_EverydayActivity(Clone)"));
+		Assert.Equal(3, Shown<V_LimitActivityLeftBtnItem>().Length);
+		Assert.Contains("充值有礼", Text("Limit_Title"));
+		Assert.Contains("马上充值", Shown<V_LimitActivityRewardItem>()[0].BtnText.text);
+
+		// The level gifts: the first reached, the second not; each icon tells its own reward.
+		Click(Shown<V_LimitActivityLeftBtnItem>()[1].Btn.gameObject);
+		Assert.Contains("冲级奖励", Text("Limit_Title"));
+		V_LimitActivityRewardItem[] rewards = Shown<V_LimitActivityRewardItem>();
+		Assert.Equal(2, rewards.Length);
+		Click(rewards[1].BmpBtn.gameObject);
+		Assert.Contains("钻石x50", ((ColorTextMain)GameObject.Find("Limit_RewardInfo_Text").GetComponent("ColorTextMain")).Text);
+		Play("click Limit_RewardInfo_Close", "wait 0.1");
+
+		// Receiving the one reached gives it and leaves the other; the one not reached asks nothing.
+		int copper = role.copper;
+		Click(rewards[0].Btn.gameObject);
+		Assert.Equal(copper + 3000, role.copper);
+		Assert.Contains("limit:2:1", role.limitReceived);
+		Click(Shown<V_LimitActivityLeftBtnItem>()[1].Btn.gameObject);
+		Assert.Single(Shown<V_LimitActivityRewardItem>());
+		Click(Shown<V_LimitActivityRewardItem>()[0].Btn.gameObject);
+		Assert.Equal(copper + 3000, role.copper);
+		Assert.DoesNotContain("limit:2:2", role.limitReceived);
+
+		Play("click Activity_Close", "wait 0.2");
+		Assert.Null(GameObject.Find("V_LimitActivity(Clone)"));
+		Assert.Null(GameObject.Find("V_ActivityCommon(Clone)"));
+	}
+
+	static string Colored(string name) => ((ColorTextMain)GameObject.Find(name).GetComponent("ColorTextMain")).Text;
+
+	[Fact]
+	public void BecomeStrongLeadsToEachWayAndTellsTheComingFeatures()
+	{
+		MainMenu();
+		Play("click UIBecomeStrong", "wait 0.3", "click LimitActivity_left_Btn3", "wait 0.1");
+		Assert.Null(GameObject.Find("Zhanli_Up_Items_Content1"));
+		Play("click Goto_Text_Btn3", "wait 0.5");
+		Assert.Null(GameObject.Find("V_BecomeStrong(Clone)"));
+		Assert.NotNull(GameObject.Find("V_GatherHero(Clone)"));
+		Play("click V_GatherHero(Clone)/GatherHero_Button_Close", "wait 0.3");
+
+		// The coming features, by the level each opens at, against the role's level.
+		Play("click UIBecomeStrong", "wait 0.3", "click BecomeStrong_Pages_2_Bg", "wait 0.7");
+		Assert.Contains("开放等级:1级<n><c:00ff00>已开启", Colored("Gongneng_Yugao_Intro_text"));
+		GameObject tattoo = Host.Objects.Single(o => o.activeInHierarchy && o.name == "Gongneng_Yugao_btn_text1" && o.GetComponent<TextMesh>().text == "Tattoo");
+		Click(tattoo.transform.parent.gameObject);
+		Assert.Contains("Tattoo<n>开放等级:10级<n><c:ff0000>未开启", Colored("Gongneng_Yugao_Intro_text"));
+		Play("click Hide_Btn", "wait 0.2");
+		Assert.Null(GameObject.Find("V_BecomeStrong(Clone)"));
+		Assert.Equal(0, ClickLayer.NowClickLayer);
+	}
+
+	static string Question() => ((TextWarp)GameObject.Find("AnswerPart_Problem_Contents_Text").GetComponent("TextWarp")).or_text;
+
+	[Fact]
+	public void TheQuizAsksTheDaysQuestionsInTimeAndScoresThem()
+	{
+		Role role = MainMenu();
+		Play("click UIActivityCommon", "wait 0.5");
+		Click(Row("activity:2").Activity_Button.gameObject);
+		Assert.Null(GameObject.Find("V_ActivityCommon(Clone)"));
+		Assert.Equal(("(1/3)一年有几个季节?", "两个"), (Question(), Text("AnswerPart_Answer_A_text")));
+		Assert.StartsWith("00:00:", Text("AnswerPart_DownTime_text"));
+		Assert.Equal(2, ClickLayer.NowClickLayer);
+
+		// None picked: the tip; a right answer scores and gives copper; a wrong one scores nothing.
+		Play("click AnswerPart_Sure", "wait 0.2");
+		Assert.Contains("请选择答案", Tip());
+		int copper = role.copper;
+		Play("click AnswerPart_Answer_C_hook_bg", "click AnswerPart_Sure", "wait 0.3");
+		Assert.Equal((10, copper + 500), (role.quizScore, role.copper));
+		Assert.Contains("回答正确,积分+10,当前积分:10", Tip());
+		Assert.StartsWith("(2/3)", Question());
+		Play("click AnswerPart_Answer_B_hook_bg", "click AnswerPart_Sure", "wait 0.3");
+		Assert.Contains("回答错误,当前积分:10", Tip());
+
+		// A right answer given too late does not count; the last question ends the day's quiz.
+		role.quizShown -= 25000;
+		Play("click AnswerPart_Answer_C_hook_bg", "click AnswerPart_Sure", "wait 0.3");
+		Assert.Contains("回答错误,今日答题已完成,当前积分:10", Tip());
+		Assert.Null(GameObject.Find("V_Answer(Clone)"));
+		Assert.Equal(0, ClickLayer.NowClickLayer);
+	}
+
+	[Fact]
+	public void TheMazeMovesOnWithTheDaysActionsAndGivesItsRewards()
+	{
+		Role role = MainMenu();
+		Play("click UIActivityCommon", "wait 0.5");
+		Click(Row("activity:3").Activity_Button.gameObject);
+		Assert.NotNull(GameObject.Find("Maze(Clone)"));
+		Assert.Equal(("0/4", "3", "00:00:00"), (Text("Maze_Step"), Text("Maze_Actions"), Text("Maze_Cool")));
+		Play("click Maze_Trumpet", "wait 0.1");
+		Assert.Contains("破阵行动中", Tip());
+
+		// A move gives its cell's reward and starts the cool-down, which gold clears when asked.
+		(int gold, int copper) = (role.gold, role.copper);
+		Play("click Maze_Move", "wait 0.3");
+		Assert.Equal(("1/4", "2", copper + 200), (Text("Maze_Step"), Text("Maze_Actions"), role.copper));
+		Assert.StartsWith("00:01:00", Text("Maze_Cool"));
+		Play("click Maze_Move", "wait 0.2");
+		Assert.Equal((3, "<s:0.042><c:ffffff>是否花费5钻石清除冷却?"), (ClickLayer.NowClickLayer, Colored("Maze_Tip_Text")));
+		Play("click Maze_Tip_Sure", "wait 0.3");
+		Assert.Equal((1, gold - 5, "00:00:00"), (ClickLayer.NowClickLayer, role.gold, Text("Maze_Cool")));
+
+		// Out of actions: one is bought when asked.
+		Play("click Maze_Move", "wait 0.3", "click Maze_Move", "wait 0.2", "click Maze_Tip_Sure", "wait 0.3", "click Maze_Move", "wait 0.3");
+		Play("click Maze_Move", "wait 0.2", "click Maze_Tip_Sure", "wait 0.3", "click Maze_Move", "wait 0.2");
+		Assert.Equal(("3/4", "0"), (Text("Maze_Step"), Text("Maze_Actions")));
+		Assert.Contains("是否花费10钻石购买1次行动?", Colored("Maze_Tip_Text"));
+		Play("click Maze_Tip_Sure", "wait 0.3", "click Maze_Move", "wait 0.3");
+		Assert.Equal(("4/4", "0", gold - 25), (Text("Maze_Step"), Text("Maze_Actions"), role.gold));
+
+		// At the end: the end's reward, once; no move further.
+		Play("click Maze_Reward", "wait 0.3");
+		Assert.Equal((gold - 5, 50), (role.gold, role.geste));
+		Assert.True(role.mazeClaimed);
+		Play("click Maze_Move", "wait 0.2");
+		Assert.Contains("已到达终点", Tip());
+
+		Play("click Maze_Close", "wait 0.5");
+		Assert.Null(GameObject.Find("Maze(Clone)"));
+		Assert.Equal(0, ClickLayer.NowClickLayer);
+	}
+
+	[Fact]
+	public void TheZodiacDrawsAnAnimalAndGivesItsProp()
+	{
+		Role role = EnterMainScene();
+		role.level = 30;
+		Play("click Game_New_Close", "wait 0.1");
+		HxRoleUser.instance().sendCodeUserInfo();
+		Play("wait 0.3", "click Game_New_Close", "wait 0.1");
+		Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).First(b => b != null && b.Win_id == 34).Viewer.gameObject);
+		Assert.NotNull(GameObject.Find("Twelve_Animals(Clone)"));
+		Assert.Equal(1, ClickLayer.NowClickLayer);
+
+		// A prop tells what it is; a draw turns the wheel, then tells the animal and gives its prop.
+		Play("click Twelve_Animals_Prop1", "wait 0.1");
+		Assert.Contains("Star stone 1:", Tip());
+		int items = role.bag.Values.Sum();
+		Play("click Twelve_Animals_Draw", "wait 2.5");
+		Assert.Contains("恭喜你获得", Tip());
+		Assert.True(role.bag.Values.Sum() > items);
+		Assert.Equal(1, role.zodiacUsed);
+
+		// The day's free draws used up: the server's refusal.
+		Play("click Twelve_Animals_Draw", "wait 2.5", "click Twelve_Animals_Draw", "wait 2.5", "click Twelve_Animals_Draw", "wait 0.3");
+		Assert.Contains("今日免费次数已用完", Tip());
+		Assert.Equal(3, role.zodiacUsed);
+
+		Play("click Twelve_Animals_Close", "wait 0.2");
+		Assert.Null(GameObject.Find("Twelve_Animals(Clone)"));
+		Assert.Equal(0, ClickLayer.NowClickLayer);
+	}
+
+	[Fact]
+	public void ADailyTasksProgressFollowsWhatTheRoleDid()
+	{
+		MainMenu();
+		Play("click UIActivityCommon", "wait 0.5");
+		Click(Row("activity:1").Activity_Button.gameObject);
+		Play("click Activity_Tab_Daily", "wait 0.5");
+		Assert.Equal("1/1", Task("daily:1").Daily_huodong_money_huodong_tip.GetComponent<TextMesh>().text);
+		Assert.Equal(0.5139793f, Task("daily:1").DailyContents_done.transform.localPosition.y, 4);
+		Play("click Activity_Tab_Activity", "wait 0.5");
+		Assert.Null(GameObject.Find("V_Daily(Clone)"));
+		Assert.Equal(1, Reflect.field(Row("activity:1").ActivityInfo, "Status"));
+	}
 }

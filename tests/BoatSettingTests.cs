@@ -6,12 +6,35 @@ using Xunit;
 /// <summary>The settings, the rankings and the black-market boat.</summary>
 public class BoatSettingTests : GameTest
 {
-	static Role MainMenu()
+	/// <summary>The main scene of a role at the level given (as the server keeps it), its new-feature panel closed.</summary>
+	static Role MainMenu(int level = 1)
 	{
 		Role role = EnterMainScene();
+		role.level = level;
 		Play("click Game_New_Close", "wait 0.1");
+		HxRoleUser.instance().sendCodeUserInfo();
+		Play("wait 0.3", "click Game_New_Close", "wait 0.1");
 		return role;
 	}
+
+	static Role Other(Role like, string name, int level)
+	{
+		Role other = new Role { id = like.id + 100 + Program.Server.Roles.Count, user_id = like.user_id + 100 + Program.Server.Roles.Count, area = like.area, openid = "other", nickname = name, level = level };
+		Program.Server.Roles.Add(other);
+		return other;
+	}
+
+	static void Click(GameObject button)
+	{
+		Host.Press(button);
+		Host.Frame();
+		Host.Release();
+		Play("wait 0.3");
+	}
+
+	static void Menu(int id) => Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).First(b => b != null && b.Win_id == id).Viewer.gameObject);
+
+	static GameObject Row(int n) => GameObject.Find("Ranking_message" + n);
 
 	[Fact]
 	public void SettingsShowThePlayerTakeFeedbackAndManageTheAccount()
@@ -58,14 +81,103 @@ public class BoatSettingTests : GameTest
 	{
 		MainMenu();
 		Play("click HeroInfo", "wait 0.3", "click Bg2", "wait 0.3");
-		GameObject area2 = Host.Objects.Where(o => o.name == "SettingInfoBtn(Clone)").Last().transform.FindChild("ServerBtn").gameObject;
-		Host.Press(area2);
-		Host.Frame();
-		Host.Release();
-		Play("wait 0.5");
+		Click(Host.Objects.Where(o => o.name == "SettingInfoBtn(Clone)").Last().transform.FindChild("ServerBtn").gameObject);
 		Assert.Equal(Game_Scence_Info.CreateRoleOpenScenceNum, Application.loadedLevel);
 		Play("click Create_Role_Btn", "wait 0.5");
 		Assert.Equal(Game_Scence_Info.MainScenceNum, Application.loadedLevel);
 		Assert.Equal(new[] { "area:1", "area:2" }, Program.Server.Roles.Select(r => r.area));
+	}
+
+	[Fact]
+	public void RankingsRankTheAreasRolesAndShowAnothersEquipment()
+	{
+		Role role = MainMenu(18);
+		Other(role, "Bob", 20);
+		Menu(12);
+		// The level ranking: Bob above the player, the rest of the hundred rows empty.
+		Assert.Contains("我的名次：2", Text("MyPosition"));
+		Assert.Contains("主角名称", Text("Title2"));
+		Assert.Contains("Bob", Row(0).transform.Find("text2").GetComponent<TextMesh>().text);
+		Assert.Contains(role.nickname, Row(1).transform.Find("text2").GetComponent<TextMesh>().text);
+		Assert.Equal("", Row(2).transform.Find("text2").GetComponent<TextMesh>().text);
+
+		// Another type; a search for a name not there gives a notice.
+		role.campWin = 3;
+		Click(GameObject.Find("head_War"));
+		Assert.Contains("我的名次：1", Text("MyPosition"));
+		Play("click rank_search_name", "type Nobody", "click rank_search_btn", "wait 0.2");
+		Assert.Contains("排行榜中没有Nobody", Tip());
+
+		// Bob's equipment, through the row's menu; back to the ranking, which closes.
+		Click(Row(1).transform.Find("btn_select").gameObject);
+		Click(Host.Objects.First(o => o.name.StartsWith("ClickMenuItem") && o.GetComponent<TextMesh>().text == "查看装备"));
+		Assert.Contains("Bob", Text("Check_NickName"));
+		Play("click Check_Hide", "wait 0.2", "click rank_btn_hide", "wait 0.2");
+		Assert.Null(GameObject.Find("V_Ranking(Clone)"));
+		Assert.Equal(0, ClickLayer.NowClickLayer);
+	}
+
+	[Fact]
+	public void TheBoatsIndustriesAreBoughtRunAndHarvested()
+	{
+		Role role = MainMenu();
+		Play("click BackBoatBtn", "wait 0.3");
+		Assert.NotNull(GameObject.Find("V_MainBoat(Clone)"));
+		Play("click BlackShop_industry_star_stone_clickopen_btn", "wait 0.1");
+		Assert.Contains("20级开启星石产业", Tip());
+
+		// Buying the first industry for its copper; the manager's offers, a better set for gold (asked once, then not).
+		Play("click BlackShop_industry_meritorious_service_clickopen_btn", "wait 0.1");
+		Assert.Contains("1000贝里", Text("BuyContents"));
+		Play("click BlackShop_buy_industry_sure", "wait 0.3");
+		Assert.Equal((1, 9000), (role.industries[0].State, role.copper));
+		Play("click BlackShop_industry_meritorious_service_management_btn", "wait 0.3");
+		Assert.Contains("60分钟产出", GameObject.Find("ThreeContents").GetComponent<ColorTextMain>().Text);
+		Play("click BlackShop_business_strategy_refresh_btn", "wait 0.1", "click BlackShopTip_Ask_Page_Button_If_Never_Tip", "click BlackShopTip_Ask_Page_Button_Yes", "wait 0.3",
+			"click BlackShop_business_strategy_refresh_btn", "wait 0.3");
+		Assert.Equal((80, 2), (role.gold, role.industries[0].tier));
+
+		// An offer that costs gold is asked about; it runs for its hour, sped up for six gold, then harvested.
+		Play("click BlackShop_business_strategy_work3", "wait 0.1", "click BlackShopTip_Ask_Page_Button_Yes", "wait 1.2");
+		Assert.Equal((70, 2), (role.gold, role.industries[0].State));
+		Assert.StartsWith("00:59:", Text("Service_TiemText"));
+		Play("click BlackShop_industry_meritorious_service_acceleration", "wait 0.1", "click BlackShopTip_Ask_Page_Button_Yes", "wait 0.3");
+		Assert.Equal((64, 3), (role.gold, role.industries[0].State));
+		Play("click BlackShop_industry_meritorious_service_harvest", "wait 0.3");
+		Assert.Equal((240, 1), (role.geste, role.industries[0].State));
+		Assert.Contains("获得240功勋", Tip());
+
+		// Without gold the server refuses; the boat button closes the boat.
+		role.gold = 0;
+		Play("click BlackShop_industry_meritorious_service_management_btn", "wait 0.3", "click BlackShop_business_strategy_work4", "wait 0.1", "click BlackShopTip_Ask_Page_Button_Yes", "wait 0.3");
+		Assert.Contains("钻石不足", Tip());
+		Play("click BlackShop_business_strategy_close", "wait 0.1", "click BackBoatBtn", "wait 0.3");
+		Assert.Null(GameObject.Find("V_MainBoat(Clone)"));
+	}
+
+	[Fact]
+	public void PlunderRobsAnotherBoatAndLogsIt()
+	{
+		Role role = MainMenu();
+		Role bob = Other(role, "Bob", 1);
+		IndustryRecord copper = bob.industries[1];
+		(copper.open, copper.producing, copper.offer, copper.end) = (true, true, 4, Server.NowMs() + 3600000);
+		Play("click BackBoatBtn", "wait 0.3", "click MainBoatPage_Boat_Lueduo", "wait 0.3");
+		Assert.Equal(("Bob", "5"), (Text("Bottom1_name"), Text("PlunderNum").Substring(Text("PlunderNum").IndexOf('>') + 1, 1)));
+		Assert.Contains("可抢夺1200贝里", Text("Bottom1_reward"));
+
+		// A fifth of Bob's copper changes hands; both logs tell of it; the boat is gone from the sea.
+		int copperBefore = role.copper;
+		Play("click BoatPlunder_Bottom_PlayerList_rob_btn1", "wait 0.3");
+		Assert.Equal((copperBefore + 1200, 1200, 1), (role.copper, copper.robbed, copper.robCount));
+		Assert.Contains("抢夺成功", Tip());
+		Assert.Contains("成功抢夺[<c:FFFF33>Bob", Host.Objects.Single(o => o.name == "V_BoatPlunderLogTipsItem(Clone)").GetComponent<ColorTextMain>().Text);
+		Assert.Equal("ROBBED", (string)bob.boatLog.Single()["type"]);
+		Play("click BoatPlunder_Bottom_PlayerList_rob_btn1", "wait 0.3");
+		Assert.Contains("已没有可抢夺的产出", Tip());
+
+		Play("click BoatPlunder_Button_Close", "wait 0.2");
+		Assert.Null(GameObject.Find("V_BoatPlunder(Clone)"));
+		Assert.NotNull(GameObject.Find("V_MainBoat(Clone)"));
 	}
 }

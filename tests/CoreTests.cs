@@ -17,8 +17,8 @@ public class CoreTests : GameTest
 		Assert.Equal(role.nickname, HxRoleUser.getNickName());
 		Assert.Equal((role.level.ToString(), role.gold.ToString(), role.copper.ToString(), role.Power.ToString()), (Text("Level"), Text("Gold"), Text("Money"), Text("Power")));
 		Assert.Equal(role.stamina + "/" + role.MaxStamina, Text("HeroStamina_Text"));
-		// The menu holds the windows open at level 1 (and the turntable the VIP wheel); the panel names the next ones to open.
-		Assert.Equal(new[] { 2, 3, 7, 77 }, Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Where(b => b != null && b.Slip == GameObject.Find("BoatScene/Slip").GetComponent<Slip_Auto>()).Select(b => b.Win_id));
+		// The menu holds the windows open at level 1 (and the turntable the VIP wheel and the diamonds table); the panel names the next ones to open.
+		Assert.Equal(new[] { 2, 3, 7, 77, 78 }, Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Where(b => b != null && b.Slip == GameObject.Find("BoatScene/Slip").GetComponent<Slip_Auto>()).Select(b => b.Win_id));
 		Assert.Equal("Lv.5 Sweep", GameObject.Find("Game_New_Text0").GetComponent<TextWarp>().or_text);
 
 		// The panel holds the input until it is closed; then the menu's buttons work.

@@ -326,4 +326,43 @@ public class ShopTests : GameTest
 		Host.Run(0.5f);
 		Assert.Null(GameObject.Find("V_GameGift(Clone)"));
 	}
+	[Fact]
+	public void OpenServerPacksComeByDaysFromJoiningAndByVip()
+	{
+		Role role = MainMenu();
+		Play("click UIActivityCommon", "wait 0.5", "click Activity_Tab_ServicePacks", "wait 0.5");
+		Assert.Equal(("Celebration", "VIP"), (Text("SP_Type0/Text"), Text("SP_Type1/Text")));
+		// The celebration gift of the first days is due; taken, it is past.
+		int copper = role.copper;
+		Play("click SP_Gain", "wait 0.5");
+		Assert.Equal(copper + 5000, role.copper);
+		Assert.Equal(0, GameObject.Find("SP_Gain").GetComponent<GuiButtonWithEvent>().MyClickLayer);
+		// The VIP gifts need VIP levels; day 2's gift comes tomorrow.
+		Play("click SP_Type1", "wait 0.3");
+		Assert.Equal(new[] { "VIP1", "VIP2", "VIP3" }, Active("SP_Request").Select(o => o.GetComponent<TextMesh>().text));
+		Assert.All(Active("SP_RowGain"), b => Assert.Equal(0, b.GetComponent<GuiButtonWithEvent>().MyClickLayer));
+		Play("click SP_Tab1", "wait 0.5");
+		Assert.Equal("Day 2", Text("SP_Type0/Text"));
+		Assert.Equal(0, GameObject.Find("SP_Gain").GetComponent<GuiButtonWithEvent>().MyClickLayer);
+		Play("click Activity_Close", "wait 0.2");
+		Assert.Null(GameObject.Find("V_ServicePacks(Clone)"));
+	}
+	[Fact]
+	public void TheDiamondsTableTurnsForItsGold()
+	{
+		Role role = MainMenu();
+		Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Single(b => b != null && b.Win_id == 78).Viewer.gameObject);
+		Assert.NotNull(GameObject.Find("V_DiamondsTable(Clone)"));
+		int gold = role.gold;
+		Play("click Diamonds_Turn", "wait 3");
+		Assert.Contains("恭喜你获得", Tip());
+		Assert.True(role.gold <= gold - 10 + 15 && role.gold >= gold - 10);
+		Assert.Equal(role.gold, HxRoleUser.instance().getgold());
+		role.gold = 5;
+		Play("wait 3", "click Diamonds_Turn", "wait 0.3");
+		Assert.Contains("钻石不足", Tip());
+		Play("click Diamonds_Close", "wait 0.1");
+		Assert.Null(GameObject.Find("V_DiamondsTable(Clone)"));
+		Assert.Equal(0, ClickLayer.NowClickLayer);
+	}
 }

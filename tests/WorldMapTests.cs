@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GameServer;
@@ -6,7 +7,7 @@ using haxe.lang;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The world map and the stages: the map, a stage's run and battle, rewards, sweep, idle, boss, story, guide.</summary>
+/// <summary>The world map and the stages: the map and its star rewards, a stage's run and battle, the guide's finger on them, sweep, idle.</summary>
 public class WorldMapTests : GameTest
 {
 	static GameObject Dot(string gate) => Host.Objects.Single(o => o.activeInHierarchy && o.GetComponent<DotClick>() is DotClick d && d.PointType == gate);
@@ -37,7 +38,15 @@ public class WorldMapTests : GameTest
 	public void TheMapShowsTheChapterFromTheProgressAndGivesItsStarReward()
 	{
 		// Stage 1 passed on its top difficulty (3 stars), stage 2 on the first (1 star): 4 of chapter 1's stars.
-		Role role = OpenMap(r => { r.stages["guanqia:1"] = 4; r.stages["guanqia:2"] = 2; r.stages["guanqia:3"] = 1; r.stages["guanqia:4"] = 1; });
+		// Another captain of the area at stage 4.
+		Role role = OpenMap(r =>
+		{
+			r.stages["guanqia:1"] = 4; r.stages["guanqia:2"] = 2; r.stages["guanqia:3"] = 1; r.stages["guanqia:4"] = 1;
+			Program.Server.Roles.Add(new Role { id = r.id + 100, user_id = r.user_id + 100, area = r.area, openid = "other", nickname = "Bob", level = 9,
+				stages = new Dictionary<string, int> { ["guanqia:4"] = 1 }, heroes = new List<HeroRecord> { new HeroRecord { sampleId = "hero:role0", role = true } },
+				starRewards = new Dictionary<string, List<int>>() });
+		});
+		Assert.Equal(new[] { "Bob" }, Host.Objects.Where(o => o.activeInHierarchy && o.name == "name" && o.transform.parent.parent.name == "AIShips").Select(Text));
 		// The map opens on the chapter of the stage got to; the one before shows its stars.
 		Assert.Equal(("2", "0/6"), (Text("ChapterName"), Text("Title_txt")));
 		Play("click PreChapter", "wait 0.2");
@@ -70,8 +79,12 @@ public class WorldMapTests : GameTest
 	{
 		Click(Dot(gate));
 		Host.Run(2);
+		if (gate == "guanqia:1")
+			Assert.Equal("guide:2", GuideText());
 		Play("click GameLevelsSelectItem_work_btn", "wait 0.5");
 	}
+
+	static string GuideText() => Plain(((ColorTextMain)GameObject.Find("V_NewTeach(Clone)/MainBg/TipsText").GetComponent("ColorTextMain")).Text);
 
 	static string[] Fighters() => Host.Objects.Where(o => o.activeInHierarchy && o.GetComponent<V_PeopleDoll>() != null && o.transform.parent.name == "ModleAll").Select(o => o.name.Replace("(Clone)", "")).ToArray();
 
@@ -79,8 +92,9 @@ public class WorldMapTests : GameTest
 	public void AStageIsFoughtPlayedBackAndItsClearingSaved()
 	{
 		Role role = OpenMap();
-		using (var w = File.CreateText("/tmp/h15/show.txt")) { Commands.Show(w); w.WriteLine("DBG guide=" + HxNewGuide.instance().getNodeIndex()); }
 		int copper = role.copper, stones = role.bag["it:huobansp01"];
+		// The new player's guide points at the map, then at the stage's window.
+		Assert.Equal("guide:1", GuideText());
 		EnterStage("guanqia:1");
 		Assert.Null(GameObject.Find("SeamapGameLevels(Clone)"));
 		Play("click Content3D/Hero_103(Clone)/VB", "wait 0.3", "click BeforeBattle_Fight", "wait 1");

@@ -94,7 +94,7 @@ public class M_LimitActivity : MonoBehaviour
 	}
 
 	/// <summary>
-	/// num comes from a reward item as its index + 1, and it is used as-is to index RewardInfoData.
+	/// num comes from a reward item as its index + 1, so reward num - 1 of RewardInfoData is shown.
 	/// </summary>
 	private void tip_contents_set(int num)
 	{
@@ -104,7 +104,7 @@ public class M_LimitActivity : MonoBehaviour
 		{
 			arrayContainer2 = (Array)RuntimeServices.Coerce(arrayContainer, typeof(Array));
 		}
-		object mod = HxArray.getChildByIndex(arrayContainer2, num);
+		object mod = HxArray.getChildByIndex(arrayContainer2, num - 1);
 		string text = Boo.Lang.Runtime.RuntimeServices.op_Addition("<s:0.042><c:FFFFFF>", Reflect.field(mod, "rewardInfo"));
 		this.Viewer.RewardItemInfoColorFont.change_text(text);
 		// Setting this position shows the tip; on_release hides it by moving it to (-20, -20,

@@ -64,6 +64,10 @@ public class Main_Event_Out_Router : MonoBehaviour
 		{ "HxDiscountShopInit", "On_HxDiscountShopInit" },
 		{ "HxDiscountShopShowHide", "On_HxDiscountShopShowHide" },
 		{ "HxVip", "On_HxVip" },
+		{ "HxTaskRewardEffect", "PlayTaskRewardAnimation" },
+		{ "HxLimitActivityInit", "On_HxLimitActivityInit" },
+		{ "HxLimitActivityShowHide", "On_HxLimitActivityShowHide" },
+		{ "HxMazeShowClose", "On_HxMazeShowClose" },
 	};
 
 	/// <summary>

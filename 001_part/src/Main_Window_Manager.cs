@@ -43,6 +43,8 @@ public class Main_Window_Manager : MonoBehaviour
 		{ HxWinIds.WIN_VipTable, "V_VipTable" },
 		{ HxWinIds.WIN_OnlineReward, "C_OnlineReward" },
 		{ HxWinIds.WIN_GameGift, "C_GameGift" },
+		{ HxWinIds.WIN_ServicePacks, "C_ServicePacks" },
+		{ HxWinIds.WIN_DiamondsTable, "V_DiamondsTable" },
 		{ HxWinIds.WIN_NewMenu, "Game_New_Function" },
 		{ HxWinIds.WIN_GameLevels, "SeamapGameLevels" },
 		{ HxWinIds.WIN_MainTask, "C_MainTask" },
@@ -57,7 +59,7 @@ public class Main_Window_Manager : MonoBehaviour
 		{ HxWinIds.WIN_GemWash, "C_GemWash" },
 		{ HxWinIds.WIN_TianMing, "C_TianMing" },
 		{ HxWinIds.WIN_DanSoul, "C_DanSoul" },
-		{ HxWinIds.WIN_ActivityCommon, "C_ActivityCommon" }, { HxWinIds.WIN_EverydayActivity, "C_EverydayActivity" }, { HxWinIds.WIN_Daily, "C_Daily" },
+		{ HxWinIds.WIN_ActivityCommon, "C_ActivityCommon" }, { HxWinIds.WIN_EverydayActivity, "C_EverydayActivity" }, { HxWinIds.WIN_Daily, "C_Daily" }, { HxWinIds.WIN_TaskRewardEffect, "TaskRewardEffect" }, { HxWinIds.WIN_LimitActivity, "C_LimitActivity" }, { HxWinIds.WIN_BecomeStrong, "C_BecomeStrong" }, { HxWinIds.WIN_Answer, "C_Answer" }, { HxWinIds.WIN_Maze, "Maze" }, { HxWinIds.WIN_Zodiac, "Twelve_Animals" },
 		{ HxWinIds.WIN_Wing, "C_Wing" }, { HxWinIds.WIN_Loyalty, "C_Loyalty" },
 		{ HxWinIds.WIN_SettingPage, "C_SettingPage" }, { HxWinIds.WIN_Ranking, "C_Ranking" }, { HxWinIds.WIN_MainBoat, "C_MainBoat" },
 	};

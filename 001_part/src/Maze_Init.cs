@@ -12,13 +12,17 @@ using Boo.Lang.Runtime;
 
 ===========================*/
 /// <summary>
-/// The maze's state from the logic (on_HxMazeInfo, EventParam {isGetReward}): isGetReward is 1
-/// while the reward can be claimed; Maze_Reward_Click reads it.
+/// The maze's state from the logic (on_HxMazeInfo, EventParam {isGetReward, Step, Actions, Cool}):
+/// isGetReward is 1 while the reward can be claimed (Maze_Reward_Click reads it); the cell reached,
+/// the actions left and the cool-down show in their texts.
 /// </summary>
 [Serializable]
 public class Maze_Init : MonoBehaviour {
 
 	public int isGetReward;
+	public TextMesh stepText;
+	public TextMesh actionText;
+	public TextMesh coolText;
 
 	public virtual void Awake () {
 		isGetReward = 0;
@@ -29,6 +33,11 @@ public class Maze_Init : MonoBehaviour {
 		object noticedata = Reflect.field(e.data,"EventParam");
 		if (Reflect.hasField(noticedata,"isGetReward")){
 			isGetReward = RuntimeServices.UnboxInt32(Reflect.field(noticedata,"isGetReward"));
+		}
+		if (Reflect.hasField(noticedata,"Step")){
+			stepText.text = Reflect.field(noticedata,"Step") + "";
+			actionText.text = Reflect.field(noticedata,"Actions") + "";
+			coolText.text = Reflect.field(noticedata,"Cool") + "";
 		}
 	}
 

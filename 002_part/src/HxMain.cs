@@ -35,9 +35,9 @@ public class HxMain : haxe.lang.HxObject
 		{ "Tattoo", "HxTattoo" }, { "TattooPack", "HxTattoo" }, { "TattooShop", "HxTattoo" }, { "GemPanel", "HxGem" }, { "GemSuccinct", "HxGem" }, { "TianMing", "HxTianMing" }, { "DanSoul", "HxDanSoul" },
 		{ "Toy", "HxToy" }, { "PeopleProperty", "HxPeopleProperty" }, { "PersonQualityLvUp", "HxPeopleProperty" },
 		{ "HeroStarUp", "HxPeopleProperty" }, { "SenceDialogue", "HxStoryManager" }, { "GameMenu", "HxMainMenu" },
-		{ "GameLevels", "HxWorldMap" }, { "GatherHero", "HxGatherHero" }, { "StrengthHero", "HxGatherHero" }, { "PointHero", "HxPointHero" }, { "Battle_Array", "HxBattleArray" }, { "Battle_Array_Before_Battle_Prepare", "HxBeforeBattlePrepare" }, { "Market", "HxMarket" }, { "Recharge", "HxRecharge" }, { "DiscountShop", "HxDiscountShop" }, { "GroupBuy", "HxGroupBuy" }, { "Vip", "HxVip" }, { "RechargePackage", "HxRechargePackage" }, { "VipTable", "HxVipTable" }, { "OnlineReward", "HxOnlineReward" }, { "MainTaskScence", "HxDuplicate" },
+		{ "GameLevels", "HxWorldMap" }, { "GatherHero", "HxGatherHero" }, { "StrengthHero", "HxGatherHero" }, { "PointHero", "HxPointHero" }, { "Battle_Array", "HxBattleArray" }, { "Battle_Array_Before_Battle_Prepare", "HxBeforeBattlePrepare" }, { "Market", "HxMarket" }, { "Recharge", "HxRecharge" }, { "DiscountShop", "HxDiscountShop" }, { "GroupBuy", "HxGroupBuy" }, { "Vip", "HxVip" }, { "RechargePackage", "HxRechargePackage" }, { "VipTable", "HxVipTable" }, { "OnlineReward", "HxOnlineReward" }, { "ServicePacks", "HxServicePacks" }, { "DiamondsTable", "HxVipTable" }, { "MainTaskScence", "HxDuplicate" },
 		{ "Sobriquet", "HxWing" }, { "Loyalty", "HxLoyalty" },
-		{ "Activity", "HxActivity" }, { "Daily", "HxDaily" },
+		{ "Activity", "HxActivity" }, { "Daily", "HxDaily" }, { "Mission", "HxMission" }, { "LimitActivity", "HxLimitActivity" }, { "BecomeStrong", "HxBecomeStrong" }, { "Answer", "HxAnswer" }, { "Maze", "HxMaze" }, { "ManageUI", "HxZodiac" },
 		{ "SettingPage", "HxSettingPage" }, { "Ranking", "HxRanking" }, { "BlackShop", "HxBlackShop" }, { "GripServant", "HxBlackShop" },
 		{ "UIFighter", "HxFighter" }, { "FailurePage", "HxDuplicate" }, { "Sweep", "HxSweep" }, { "HangUp", "HxHangUp" },
 	};
@@ -66,6 +66,8 @@ public class HxMain : haxe.lang.HxObject
 		{ "UIRechargePackage", new string[] { "HxRechargePackage", "MenuOpen" } },
 		{ "UIVipTable", new string[] { "HxVipTable", "MenuOpen" } },
 		{ "UIOnlineReward", new string[] { "HxOnlineReward", "MenuOpen" } },
+		{ "UIMenuServicePacks", new string[] { "HxServicePacks", "MenuOpen" } },
+		{ "UIDiamondsTable", new string[] { "HxVipTable", "diamondsOpen" } },
 		{ "UIMenuNickName", new string[] { "HxWing", "MenuOpen" } },
 		{ "UIMenuLoyalty", new string[] { "HxLoyalty", "MenuOpen" } },
 		{ "UIMenuPeopleProperty", new string[] { "HxPeopleProperty", "MenuOpen", "-1" } },
@@ -79,6 +81,10 @@ public class HxMain : haxe.lang.HxObject
 		{ "UIActivityCommon", new string[] { "HxActivityCommon", "MenuOpen" } },
 		{ "UIActivity", new string[] { "HxActivity", "MenuOpen" } },
 		{ "UIMenuDaily", new string[] { "HxDaily", "MenuOpen" } },
+		{ "UILimitActivity", new string[] { "HxLimitActivity", "MenuOpen" } },
+		{ "UIBecomeStrong", new string[] { "HxBecomeStrong", "MenuOpen" } },
+		{ "UIMaze", new string[] { "HxMaze", "MenuOpen" } },
+		{ "UIZodia", new string[] { "HxZodiac", "MenuOpen" } },
 	};
 
 	/// <summary>
@@ -150,6 +156,10 @@ public class HxMain : haxe.lang.HxObject
 		{ HxMessageCode.ONLINE_TAKE, new string[] { "HxOnlineReward", "Donline" } },
 		{ HxMessageCode.POINTGIFT_INFO, new string[] { "HxPointGift", "Dgift" } },
 		{ HxMessageCode.POINTGIFT_TAKE, new string[] { "HxPointGift", "Dgift" } },
+		{ HxMessageCode.SERVICEPACK_TAB, new string[] { "HxServicePacks", "Dpacks" } },
+		{ HxMessageCode.SERVICEPACK_TAKE, new string[] { "HxServicePacks", "Dpacks" } },
+		{ HxMessageCode.DIAMOND_INFO, new string[] { "HxVipTable", "Dwheel" } },
+		{ HxMessageCode.DIAMOND_TURN, new string[] { "HxVipTable", "Dwheel" } },
 		{ HxMessageCode.U_UPDATE_QUALITY, new string[] { "HxPeopleProperty", "D_CodeQualityUp" } },
 		{ HxMessageCode.U_UPDATE_STAR, new string[] { "HxPeopleProperty", "D_CodeStarUp" } },
 		{ HxMessageCode.INIT_HEROTITLE, new string[] { "HxPeopleProperty", "DinitHeroTitle" } },
@@ -163,6 +173,10 @@ public class HxMain : haxe.lang.HxObject
 		{ HxMessageCode.TASK_LIST, new string[] { "HxTaskList", "DtaskList" } },
 		{ HxMessageCode.ACTIVITY_LIST, new string[] { "HxActivity", "Dlist" } }, { HxMessageCode.ACTIVITY_JOIN, new string[] { "HxActivity", "Djoin" } },
 		{ HxMessageCode.DAILY_LIST, new string[] { "HxDaily", "Dlist" } }, { HxMessageCode.DAILY_REWARD, new string[] { "HxDaily", "Dreward" } }, { HxMessageCode.DAILY_QUICK, new string[] { "HxDaily", "Dquick" } },
+		{ HxMessageCode.MISSION_LIST, new string[] { "HxMission", "Dlist" } }, { HxMessageCode.MISSION_REWARD, new string[] { "HxMission", "Dreward" } },
+		{ HxMessageCode.LIMIT_LIST, new string[] { "HxLimitActivity", "Dlist" } }, { HxMessageCode.LIMIT_RECEIVE, new string[] { "HxLimitActivity", "Dreceive" } },
+		{ HxMessageCode.QUIZ, new string[] { "HxAnswer", "Dinfo" } }, { HxMessageCode.QUIZ_ANSWER, new string[] { "HxAnswer", "Danswer" } },
+		{ HxMessageCode.MAZE, new string[] { "HxMaze", "Dmaze" } }, { HxMessageCode.MAZE_MOVE, new string[] { "HxMaze", "Dmaze" } }, { HxMessageCode.MAZE_CLEAR, new string[] { "HxMaze", "Dmaze" } }, { HxMessageCode.MAZE_BUY, new string[] { "HxMaze", "Dmaze" } }, { HxMessageCode.MAZE_REWARD, new string[] { "HxMaze", "Dmaze" } },
 		{ HxMessageCode.BATTLE, new string[] { "HxFighter", "Dfight" } },
 		{ HxMessageCode.SWEEP_LIST, new string[] { "HxSweep", "DsweepList" } },
 		{ HxMessageCode.SWEEP, new string[] { "HxSweep", "Dsweep" } },
@@ -182,6 +196,10 @@ public class HxMain : haxe.lang.HxObject
 		{ HxMessageCode.POINT_CHANGE, new string[] { "HxPointHero", "Dstate" } },
 		{ HxMessageCode.POINT_REWARD, new string[] { "HxPointHero", "Dstate" } },
 		{ HxMessageCode.PERSON_INFO, new string[] { "HxSettingPage", "DpersonInfo" } },
+		{ HxMessageCode.RANKING_LIST, new string[] { "HxRanking", "DrankingList" } },
+		{ HxMessageCode.BOAT_INFO, new string[] { "HxBlackShop", "Dboat" } }, { HxMessageCode.BOAT_OPEN, new string[] { "HxBlackShop", "Dopen" } }, { HxMessageCode.BOAT_OFFERS, new string[] { "HxBlackShop", "Doffers" } },
+		{ HxMessageCode.BOAT_REFRESH, new string[] { "HxBlackShop", "Doffers" } }, { HxMessageCode.BOAT_CHOOSE, new string[] { "HxBlackShop", "Dchoose" } }, { HxMessageCode.BOAT_SPEED, new string[] { "HxBlackShop", "Dspeed" } }, { HxMessageCode.BOAT_GAIN, new string[] { "HxBlackShop", "Dgain" } },
+		{ HxMessageCode.SEA_INFO, new string[] { "HxBlackShop", "Dsea" } }, { HxMessageCode.SEA_REFRESH, new string[] { "HxBlackShop", "Dsea" } }, { HxMessageCode.PLUNDER, new string[] { "HxBlackShop", "Dplunder" } }, { HxMessageCode.BOAT_LOG, new string[] { "HxBlackShop", "Dlog" } },
 	};
 
 	public HxMain(haxe.lang.EmptyObject empty)
@@ -259,7 +277,7 @@ public class HxMain : haxe.lang.HxObject
 			call(view, "Init", null);
 		}
 		HxMainMenu.instance().init();
-		foreach (string name in new string[] { "Hx_Hero_HeroManager", "HxBagControl", "HxTollgateManager", "HxTaskList", "HxFighter", "HxMail" })
+		foreach (string name in new string[] { "Hx_Hero_HeroManager", "HxBagControl", "HxTollgateManager", "HxTaskList", "HxFighter", "HxMail", "HxMission" })
 		{
 			object m = HxMain.module(name);
 			if (m != null)

@@ -37,6 +37,10 @@ public class HxMessageCode : haxe.lang.HxObject
 	public const string ONLINE_TAKE = "3016_014";
 	public const string POINTGIFT_INFO = "3016_015";
 	public const string POINTGIFT_TAKE = "3016_016";
+	public const string SERVICEPACK_TAB = "3016_017";
+	public const string SERVICEPACK_TAKE = "3016_018";
+	public const string DIAMOND_INFO = "3016_019";
+	public const string DIAMOND_TURN = "3016_020";
 
 	public const string U_UPDATE_QUALITY = "2003_001";
 	public const string U_UPDATE_STAR = "2003_002";
@@ -180,6 +184,33 @@ public class HxMessageCode : haxe.lang.HxObject
 	public const string DAILY_LIST = "3018_003";
 	public const string DAILY_REWARD = "3018_004";
 	public const string DAILY_QUICK = "3018_005";
+	/// <summary>The main scene's tasks: the list, receiving a task's reward.</summary>
+	public const string MISSION_LIST = "3018_006";
+	public const string MISSION_REWARD = "3018_007";
+	/// <summary>Limited activities: the list, receiving a reward.</summary>
+	public const string LIMIT_LIST = "3018_008";
+	public const string LIMIT_RECEIVE = "3018_009";
+	/// <summary>The quiz: its question, answering it.</summary>
+	public const string QUIZ = "3018_010";
+	public const string QUIZ_ANSWER = "3018_011";
+	/// <summary>The maze: its state, moving on, clearing the cool-down, buying an action, the end's reward.</summary>
+	public const string MAZE = "3018_012";
+	public const string MAZE_MOVE = "3018_013";
+	public const string MAZE_CLEAR = "3018_014";
+	public const string MAZE_BUY = "3018_015";
+	public const string MAZE_REWARD = "3018_016";
 	/// <summary>Settings, rankings, the black-market boat.</summary>
 	public const string PERSON_INFO = "3019_001";
+	public const string RANKING_LIST = "3019_002";
+	public const string BOAT_INFO = "3019_010";
+	public const string BOAT_OPEN = "3019_011";
+	public const string BOAT_OFFERS = "3019_012";
+	public const string BOAT_REFRESH = "3019_013";
+	public const string BOAT_CHOOSE = "3019_014";
+	public const string BOAT_SPEED = "3019_015";
+	public const string BOAT_GAIN = "3019_016";
+	public const string SEA_INFO = "3019_020";
+	public const string SEA_REFRESH = "3019_021";
+	public const string PLUNDER = "3019_022";
+	public const string BOAT_LOG = "3019_023";
 }

@@ -2,9 +2,9 @@ using System;
 using haxe.lang;
 
 /// <summary>
-/// The VIP wheel (the main menu's turntable): eight rewards, a free turn a day for each VIP level;
-/// a turn lands on a reward the server chose, and the role gets it. A role without VIP is shown
-/// the VIP panel instead.
+/// The main menu's wheels: the VIP wheel (eight rewards, a free turn a day for each VIP level; a
+/// role without VIP is shown the VIP panel) and the diamonds table (a turn for its gold). A turn
+/// lands on a reward the server chose, and the role gets it.
 /// </summary>
 public class HxVipTable : haxe.lang.HxObject
 {
@@ -15,6 +15,9 @@ public class HxVipTable : haxe.lang.HxObject
 	public bool isOpen;
 
 	public object info;
+
+	/// <summary>The wheel open is the diamonds table.</summary>
+	public bool diamonds;
 
 	public HxVipTable(haxe.lang.EmptyObject empty)
 	{
@@ -34,16 +37,21 @@ public class HxVipTable : haxe.lang.HxObject
 		return HxVipTable.m_instance;
 	}
 
-	/// <summary>The main menu's turntable buttons: the VIP wheel (window 77).</summary>
+	/// <summary>The main menu's turntable buttons: the VIP wheel (window 77) and the diamonds table (78).</summary>
 	public static global::Array<object> turntables()
 	{
-		DynamicObject wheel = new DynamicObject();
-		foreach (string key in new string[] { "x", "y", "w", "h" })
+		global::Array<object> list = new global::Array<object>();
+		foreach (int id in new int[] { 77, 78 })
 		{
-			Reflect.setField(wheel, key, key == "w" || key == "h" ? 64 : 0);
+			DynamicObject wheel = new DynamicObject();
+			foreach (string key in new string[] { "x", "y", "w", "h" })
+			{
+				Reflect.setField(wheel, key, key == "w" || key == "h" ? 64 : 0);
+			}
+			Reflect.setField(wheel, "id", id);
+			list.push(wheel);
 		}
-		Reflect.setField(wheel, "id", 77);
-		return new global::Array<object>(new object[] { wheel });
+		return list;
 	}
 
 	void output(string things, object param)
@@ -61,7 +69,15 @@ public class HxVipTable : haxe.lang.HxObject
 
 	public virtual void MenuOpen()
 	{
+		this.diamonds = false;
 		send(HxMessageCode.WHEEL_INFO);
+	}
+
+	/// <summary>Menu/UIDiamondsTable.</summary>
+	public virtual void diamondsOpen()
+	{
+		this.diamonds = true;
+		send(HxMessageCode.DIAMOND_INFO);
 	}
 
 	/// <summary>The wheel {count, vip, items, logs}; after a turn also {index, rewardsResult}.</summary>
@@ -93,12 +109,12 @@ public class HxVipTable : haxe.lang.HxObject
 		}
 		this.isOpen = true;
 		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "WinId", HxWinIds.WIN_VipTable);
+		Reflect.setField(param, "WinId", this.diamonds ? HxWinIds.WIN_DiamondsTable : HxWinIds.WIN_VipTable);
 		HxCreate.Create(param, default(Null<bool>));
 		// The wheel is a scene view: built at once, observing from its Awake.
 		this.init();
 		this.output("Show", null);
-		if (Runtime.toInt(Reflect.field(this.info, "vip")) == 0)
+		if (!this.diamonds && Runtime.toInt(Reflect.field(this.info, "vip")) == 0)
 		{
 			this.output("VIP", null);
 		}
@@ -135,12 +151,17 @@ public class HxVipTable : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// UIVipTable: Turn (without VIP: the VIP panel), End (the wheel stopped: the page anew), Hide.
+	/// UIVipTable and UIDiamondsTable: Turn (the VIP wheel without VIP: the VIP panel), End (the
+	/// wheel stopped: the page anew), Hide.
 	/// </summary>
 	public virtual void event_in(object v)
 	{
 		object things = Reflect.field(v, "EventThingsName");
-		if (Runtime.eq(things, "Turn"))
+		if (Runtime.eq(things, "Turn") && this.diamonds)
+		{
+			send(HxMessageCode.DIAMOND_TURN);
+		}
+		else if (Runtime.eq(things, "Turn"))
 		{
 			if (Runtime.toInt(Reflect.field(this.info, "vip")) == 0)
 			{

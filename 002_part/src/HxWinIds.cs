@@ -21,6 +21,8 @@ public class HxWinIds : haxe.lang.HxObject
 	public const int WIN_RechargePackage = 226;
 	public const int WIN_VipTable = 227;
 	public const int WIN_GameGift = 228;
+	public const int WIN_ServicePacks = 229;
+	public const int WIN_DiamondsTable = 230;
 	public const int WIN_SenceDialogue = 90;
 	public const int WIN_GameMenu = 91;
 	public const int WIN_MainSceneTopInfo = 92;
@@ -70,6 +72,14 @@ public class HxWinIds : haxe.lang.HxObject
 	public const int WIN_ActivityCommon = 260;
 	public const int WIN_EverydayActivity = 261;
 	public const int WIN_Daily = 262;
+	/// <summary>A task reward's effect (a view alone).</summary>
+	public const int WIN_TaskRewardEffect = 263;
+	public const int WIN_LimitActivity = 264;
+	public const int WIN_BecomeStrong = 265;
+	public const int WIN_Answer = 266;
+	public const int WIN_Maze = 267;
+	/// <summary>The zodiac (a view alone).</summary>
+	public const int WIN_Zodiac = 268;
 	/// <summary>Settings, rankings, the black-market boat.</summary>
 	public const int WIN_SettingPage = 280;
 	public const int WIN_Ranking = 281;

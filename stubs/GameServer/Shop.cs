@@ -34,6 +34,8 @@ namespace GameServer
 		public long onlineDay;
 		/// <summary>The level gifts taken.</summary>
 		public HashSet<int> pointGifts = new HashSet<int>();
+		/// <summary>The open-server and registration packs taken.</summary>
+		public HashSet<string> servicePacks = new HashSet<string>();
 	}
 
 	/// <summary>
@@ -64,6 +66,12 @@ namespace GameServer
 	/// -11 not reached, -8 taken.
 	/// The level gift: 3016_015 -> {gift: the lowest level gift the role's level reaches and it has not taken {level, rewards}, or null};
 	/// 3016_016 takes it -> {rewardsResult (currencies too), gift (the next)}; -11 none due.
+	/// Open-server packs: 3016_017 {tab} -> {entries:[{id, name, kind ""|vip, need, state, rewards}]}: a "" pack of CelebrateOpen is open for
+	/// its need in days from the role's joining, one of the Registe tabs from day need on; a vip one needs that VIP level; state COMPLETED,
+	/// IN_PROGRESS, or EXPIRED (taken, or its days past). 3016_018 {id} takes one -> {rewardsResult (currencies too), tab}; -11 not
+	/// reached, -8 taken or past.
+	/// The diamonds table: 3016_019 -> {count 0, cost (gold a turn), items, logs}; 3016_020 turns it for its cost -> {index, rewardsResult
+	/// (currencies too, and the cost as gold -cost), count, cost, items, logs}; -3 gold short.
 	/// Failure codes follow the client's shop notices (HxToy.errorCodeHandle).
 	/// </summary>
 	public partial class Server
@@ -73,7 +81,8 @@ namespace GameServer
 		public const string DiscountListCode = "3016_002", DiscountBuyCode = "3016_003", GroupBuyInfoCode = "3016_004", GroupBuyActiveCode = "3016_005",
 			GroupBuyBuyCode = "3016_006", GroupBuyReceiveCode = "3016_007", VipInfoCode = "3016_008", PackListCode = "3016_009", PackTakeCode = "3016_010",
 			WheelInfoCode = "3016_011", WheelTurnCode = "3016_012", OnlineInfoCode = "3016_013", OnlineTakeCode = "3016_014", PointGiftCode = "3016_015",
-			PointGiftTakeCode = "3016_016";
+			PointGiftTakeCode = "3016_016", ServicePackTabCode = "3016_017", ServicePackTakeCode = "3016_018", DiamondInfoCode = "3016_019",
+			DiamondTurnCode = "3016_020";
 		public const string MarketBuyCode = "3016_001", ToyInitCode = "2002_001", ToyLotteryCode = "2002_002", ToyCleanCode = "2002_003",
 			ToyFragmentsCode = "2002_004", ToyCallHeroCode = "2002_005", ToyAlchemyCode = "2002_006", ToyComposeCode = "2002_007", ToySellCode = "2002_008";
 		static readonly string[] ToyLotteryTypes = { "normal", "medium", "advance" };
@@ -109,6 +118,35 @@ namespace GameServer
 				role.pointGifts.Add(Num(gift, "level"));
 				JsonArray given = Give(role, gift["rewards"] as JsonArray);
 				return Ok(new JsonObject { ["rewardsResult"] = given, ["gift"] = DueGift(role) });
+			});
+			GameCodes[ServicePackTabCode] = (area, data) => WithModel(area, data, role => Ok(ServicePacks(role, Text(data, "tab"))));
+			GameCodes[ServicePackTakeCode] = (area, data) => WithModel(area, data, role =>
+			{
+				JsonObject pack = Row("servicepacks", Text(data, "id"));
+				string state = pack == null ? null : ServicePackState(role, pack);
+				if (state != "COMPLETED")
+					return state == "IN_PROGRESS" ? Fail(-11, "数量不够") : Fail(-8, "兑换失败");
+				role.servicePacks.Add(Text(pack, "id"));
+				JsonObject tab = ServicePacks(role, Text(pack, "tab"));
+				tab["rewardsResult"] = Give(role, Parsed(pack, "rewards") as JsonArray);
+				return Ok(tab);
+			});
+			GameCodes[DiamondInfoCode] = (area, data) => WithModel(area, data, role => Ok(DiamondTable()));
+			GameCodes[DiamondTurnCode] = (area, data) => WithModel(area, data, role =>
+			{
+				JsonArray items = Table("diamondtable");
+				int cost = Num((JsonObject)items[0], "cost");
+				if (!ShopPay(role, cost))
+					return Fail(-3, "钻石不足");
+				JsonObject item = (JsonObject)items[luck.Next(items.Count)];
+				JsonArray given = Give(role, new JsonArray(item.DeepClone()));
+				given.Insert(0, new JsonObject { ["type"] = "CURRENCY", ["code"] = "gold", ["amount"] = -cost });
+				JsonObject row = Row("item", Text(item, "code"));
+				wheelLogs.Insert(0, role.nickname + ": " + (row == null ? Text(item, "code") : Text(row, "name")) + " x" + Num(item, "amount"));
+				JsonObject table = DiamondTable();
+				table["index"] = Num(item, "index");
+				table["rewardsResult"] = given;
+				return Ok(table);
 			});
 			GameCodes[VipInfoCode] = (area, data) => WithModel(area, data, role => Ok(VipInfo(role)));
 			GameCodes[DiscountListCode] = (area, data) => WithModel(area, data, role => Ok(new JsonObject { ["goods"] = Discounts(role) }));
@@ -377,6 +415,31 @@ namespace GameServer
 		{
 			JsonObject row = Table("pointgift").OfType<JsonObject>().OrderBy(g => Num(g, "level")).FirstOrDefault(g => Num(g, "level") <= role.level && !role.pointGifts.Contains(Num(g, "level")));
 			return row == null ? null : new JsonObject { ["level"] = Num(row, "level"), ["rewards"] = Parsed(row, "rewards") };
+		}
+
+		string ServicePackState(Role role, JsonObject pack)
+		{
+			int day = (int)((NowMs() / 1000 - role.jointime) / 86400) + 1, need = Num(pack, "need");
+			if (role.servicePacks.Contains(Text(pack, "id")))
+				return "EXPIRED";
+			if (Text(pack, "kind") == "vip")
+				return role.vip >= need ? "COMPLETED" : "IN_PROGRESS";
+			if (Text(pack, "tab") == "CelebrateOpen")
+				return day <= need ? "COMPLETED" : "EXPIRED";
+			return day >= need ? "COMPLETED" : "IN_PROGRESS";
+		}
+
+		JsonObject ServicePacks(Role role, string tab)
+		{
+			return new JsonObject { ["tab"] = tab, ["entries"] = new JsonArray(Table("servicepacks").OfType<JsonObject>().Where(p => Text(p, "tab") == tab)
+				.Select(p => (JsonNode)new JsonObject { ["id"] = Text(p, "id"), ["name"] = Text(p, "name"), ["kind"] = Text(p, "kind"), ["need"] = Num(p, "need"),
+					["state"] = ServicePackState(role, p), ["rewards"] = Parsed(p, "rewards") }).ToArray()) };
+		}
+
+		JsonObject DiamondTable()
+		{
+			JsonArray items = Table("diamondtable");
+			return new JsonObject { ["count"] = 0, ["cost"] = items.Count == 0 ? 0 : Num((JsonObject)items[0], "cost"), ["items"] = items.DeepClone(), ["logs"] = string.Join("\n", wheelLogs.Take(10)) };
 		}
 
 		JsonObject VipInfo(Role role)

@@ -1,0 +1,100 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// Become stronger: the ways to more power, each leading to its screen, and the coming features
+/// (the menu's functions by the level they open at), each with its level and whether the role has
+/// reached it.
+/// </summary>
+public class HxBecomeStrong : haxe.lang.HxObject
+{
+	public static HxBecomeStrong m_instance;
+
+	/// <summary>Each way's screen: the Menu EventFrom that opens it.</summary>
+	static readonly string[][] Screens = {
+		new string[] { "BattleArray", "UIMenuLineUp" }, new string[] { "PeopleProperty", "UIMenuPeopleProperty" }, new string[] { "GatherHero", "UIMenuGatherHero" },
+		new string[] { "Tattoo", "UIMenuTattoo" }, new string[] { "GemInLaid", "UIGemPanel" },
+	};
+
+	public HxMain root;
+
+	/// <summary>The menu's functions, by the level they open at.</summary>
+	global::Array functions;
+
+	public HxBecomeStrong(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxBecomeStrong()
+	{
+	}
+
+	public static HxBecomeStrong instance()
+	{
+		if (HxBecomeStrong.m_instance == null || HxBecomeStrong.m_instance.root != HxMain.root)
+		{
+			HxBecomeStrong.m_instance = new HxBecomeStrong();
+			HxBecomeStrong.m_instance.root = HxMain.root;
+		}
+		return HxBecomeStrong.m_instance;
+	}
+
+	void output(string from, string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt(from, "BecomeStrong", things, param));
+	}
+
+	public virtual void MenuOpen()
+	{
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "Own", this);
+		Reflect.setField(param, "WinId", HxWinIds.WIN_BecomeStrong);
+		HxCreate.Create(param, default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		this.functions = HxArraySort.sortArrayByKeys(HxDataManager.instance().getMenuConfig(), new global::Array<object>(new object[] { "level" }), new global::Array<int>(new int[] { HxArraySort.NUMERIC | HxArraySort.ASC }));
+		global::Array<object> labels = new global::Array<object>();
+		for (int i = 0; i < this.functions.length; i++)
+		{
+			labels.push(Std.@string(Reflect.field(this.functions[i], "name")));
+		}
+		this.output("HxBecomeStrongShowClose", "Show", null);
+		this.output("HxBecomeStrong_Init", "Init", labels);
+	}
+
+	public virtual void event_in(object v)
+	{
+		string things = Std.@string(Reflect.field(v, "EventThingsName"));
+		object param = Reflect.field(v, "EventParam");
+		if (things == "Functionstate" && this.functions != null)
+		{
+			// The page sends the row as a string, a row itself as a number.
+			int index;
+			if (int.TryParse(Std.@string(param), out index) && index >= 0 && index < this.functions.length)
+			{
+				object f = this.functions[index];
+				int level = Runtime.toInt(Reflect.field(f, "level"));
+				bool open = HxRoleUser.instance().getLevel() >= level;
+				this.output("HxBecomeStrong_Functionstate_Init", "Functionstate", "<s:0.042><c:ffffff>" + Std.@string(Reflect.field(f, "name")) + "<n>开放等级:" + level + "级<n>" +
+					(open ? "<c:00ff00>已开启" : "<c:ff0000>未开启"));
+			}
+		}
+		else if (things == "Launch")
+		{
+			foreach (string[] screen in Screens)
+			{
+				if (screen[0] == Std.@string(param))
+				{
+					this.output("HxBecomeStrongShowClose", "Hide", null);
+					HxMain.root.event_in(HxMain.evt(screen[1], "Menu", "Show", null));
+				}
+			}
+		}
+		else if (things == "Hide")
+		{
+			this.output("HxBecomeStrongShowClose", "Hide", null);
+		}
+	}
+}

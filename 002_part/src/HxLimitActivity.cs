@@ -1,0 +1,173 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The limited activities (tab 4 of the activity hub): each activity with its rewards and their
+/// states from the server; a reward reached is received, a recharge one not reached leads to the
+/// recharge screen (the page does that itself).
+/// </summary>
+public class HxLimitActivity : haxe.lang.HxObject
+{
+	public static HxLimitActivity m_instance;
+
+	public HxMain root;
+
+	bool open;
+
+	public HxLimitActivity(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxLimitActivity()
+	{
+	}
+
+	public static HxLimitActivity instance()
+	{
+		if (HxLimitActivity.m_instance == null || HxLimitActivity.m_instance.root != HxMain.root)
+		{
+			HxLimitActivity.m_instance = new HxLimitActivity();
+			HxLimitActivity.m_instance.root = HxMain.root;
+		}
+		return HxLimitActivity.m_instance;
+	}
+
+	void output(string from, string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt(from, "LimitActivity", things, param));
+	}
+
+	void send(string code, string id)
+	{
+		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
+		HxMessage msg = new HxMessage();
+		msg.code = code;
+		if (id != null)
+		{
+			DynamicObject data = new DynamicObject();
+			Reflect.setField(data, "id", id);
+			msg.serverData = haxe.Json.stringify(data);
+		}
+		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	public virtual void MenuOpen()
+	{
+		if (this.open || HxActivityCommon.instance().current == 4)
+		{
+			return;
+		}
+		HxActivityCommon.instance().page(4);
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "Own", this);
+		Reflect.setField(param, "WinId", HxWinIds.WIN_LimitActivity);
+		HxCreate.Create(param, default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		this.open = true;
+		this.output("HxLimitActivityShowHide", "show", null);
+		HxActivityCommon.instance().select();
+		this.send(HxMessageCode.LIMIT_LIST, null);
+	}
+
+	public virtual void event_in(object v)
+	{
+		string things = Std.@string(Reflect.field(v, "EventThingsName"));
+		if (things == "Receive")
+		{
+			this.send(HxMessageCode.LIMIT_RECEIVE, Std.@string(Reflect.field(v, "EventParam")));
+		}
+		else if (things == "Hide" || things == "hide")
+		{
+			if (this.open)
+			{
+				this.open = false;
+				this.output("HxLimitActivityShowHide", "hide", null);
+			}
+			HxActivityCommon.instance().closed(4);
+		}
+	}
+
+	/// <summary>A reward's entries as text: the currencies by name, an item by its id.</summary>
+	static string rewardText(object entries)
+	{
+		global::Array list = entries as global::Array;
+		string text = "";
+		for (int i = 0; list != null && i < list.length; i++)
+		{
+			string code = Std.@string(Reflect.field(list[i], "code"));
+			string name = code == "gold" ? "钻石" : code == "copper" ? "贝里" : code == "geste" ? "功勋" : code;
+			text += (i > 0 ? "  " : "") + name + "x" + Runtime.toInt(Reflect.field(list[i], "amount"));
+		}
+		return text;
+	}
+
+	void show(object activities)
+	{
+		global::Array list = activities as global::Array;
+		if (!this.open || list == null)
+		{
+			return;
+		}
+		global::Array<object> rows = new global::Array<object>();
+		for (int i = 0; i < list.length; i++)
+		{
+			object a = list[i];
+			global::Array<object> rewards = new global::Array<object>();
+			global::Array given = Reflect.field(a, "rewards") as global::Array;
+			for (int j = 0; given != null && j < given.length; j++)
+			{
+				object r = given[j];
+				DynamicObject point = new DynamicObject();
+				Reflect.setField(point, "X", Runtime.toDouble(((global::Array)Reflect.field(r, "point"))[0]));
+				Reflect.setField(point, "Y", Runtime.toDouble(((global::Array)Reflect.field(r, "point"))[1]));
+				DynamicObject reward = new DynamicObject();
+				Reflect.setField(reward, "intro", Reflect.field(r, "intro"));
+				Reflect.setField(reward, "point", point);
+				Reflect.setField(reward, "configId", Reflect.field(r, "configId"));
+				Reflect.setField(reward, "eventType", Runtime.toInt(Reflect.field(r, "eventType")));
+				Reflect.setField(reward, "state", Reflect.field(r, "state"));
+				Reflect.setField(reward, "rewardInfo", HxLimitActivity.rewardText(Reflect.field(r, "reward")));
+				rewards.push(reward);
+			}
+			DynamicObject row = new DynamicObject();
+			Reflect.setField(row, "activityName", Reflect.field(a, "name"));
+			Reflect.setField(row, "activityTitle", Reflect.field(a, "title"));
+			Reflect.setField(row, "activityIntro", Reflect.field(a, "intro"));
+			Reflect.setField(row, "activityType", Reflect.field(a, "type"));
+			Reflect.setField(row, "activity", rewards);
+			rows.push(row);
+		}
+		this.output("HxLimitActivityInit", "init", rows);
+	}
+
+	object take(object v)
+	{
+		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
+			return null;
+		}
+		object content = Reflect.field(v, "content");
+		HxRoleUser.instance().refreshPurse(Reflect.field(content, "purse"));
+		this.show(Reflect.field(content, "activities"));
+		return content;
+	}
+
+	public virtual void Dlist(object v)
+	{
+		this.take(v);
+	}
+
+	public virtual void Dreceive(object v)
+	{
+		object content = this.take(v);
+		if (content != null)
+		{
+			HxMessageManager.Notice("获得 " + HxLimitActivity.rewardText(Reflect.field(content, "given")), default(string));
+		}
+	}
+}

@@ -1,0 +1,178 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The maze: moving on a cell at a time with the day's actions, each move followed by a
+/// cool-down; a move during the cool-down asks to clear it for gold, one without actions asks to
+/// buy one; the end's reward is received once. The maze's scripts observe On_HxMazeShowClose,
+/// on_HxMazeInfo ({isGetReward, Step, Actions, Cool}) and on_HxMazeTipShowClose.
+/// </summary>
+public class HxMaze : haxe.lang.HxObject
+{
+	public static HxMaze m_instance;
+
+	/// <summary>The gold to clear the cool-down and to buy an action (as the server takes them).</summary>
+	const int ClearCost = 5, ActionCost = 10;
+
+	public HxMain root;
+
+	/// <summary>The server's last maze: {step, length, actions, cool, isGetReward}.</summary>
+	object info;
+
+	bool open;
+
+	/// <summary>When the cool-down ends (ms).</summary>
+	double coolEnd;
+
+	/// <summary>A tip (clear the cool-down, buy an action) is on show.</summary>
+	bool asking;
+
+	public HxMaze(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxMaze()
+	{
+	}
+
+	public static HxMaze instance()
+	{
+		if (HxMaze.m_instance == null || HxMaze.m_instance.root != HxMain.root)
+		{
+			HxMaze.m_instance = new HxMaze();
+			HxMaze.m_instance.root = HxMain.root;
+		}
+		return HxMaze.m_instance;
+	}
+
+	void output(string from, string things, object param)
+	{
+		HxMain.root.event_out(HxMain.evt(from, "Maze", things, param));
+	}
+
+	void send(string code)
+	{
+		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
+		HxMessage msg = new HxMessage();
+		msg.code = code;
+		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	public virtual void MenuOpen()
+	{
+		if (this.open)
+		{
+			return;
+		}
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "Own", this);
+		Reflect.setField(param, "WinId", HxWinIds.WIN_Maze);
+		HxCreate.Create(param, default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		this.open = true;
+		this.output("HxMazeShowClose", "Show", null);
+		this.send(HxMessageCode.MAZE);
+	}
+
+	/// <summary>Paying gold: too little is the tip, else the server is asked.</summary>
+	void pay(int cost, string code)
+	{
+		if (HxRoleUser.instance().getgold() < cost)
+		{
+			HxMessageManager.Notice("钻石不足", default(string));
+			return;
+		}
+		this.send(code);
+	}
+
+	public virtual void event_in(object v)
+	{
+		string things = Std.@string(Reflect.field(v, "EventThingsName"));
+		if (things == "Move" && this.info != null)
+		{
+			if (Runtime.toInt(Reflect.field(this.info, "step")) >= Runtime.toInt(Reflect.field(this.info, "length")))
+			{
+				HxMessageManager.Notice("已到达终点", default(string));
+			}
+			else if (this.coolEnd > HxDate.timestamp_utc)
+			{
+				this.asking = true;
+				this.output("HxMazeTipShowClose", "clearCDTips", "<s:0.042><c:ffffff>是否花费" + ClearCost + "钻石清除冷却?");
+			}
+			else if (Runtime.toInt(Reflect.field(this.info, "actions")) <= 0)
+			{
+				this.asking = true;
+				this.output("HxMazeTipShowClose", "BuyActionCountTips", "<s:0.042><c:ffffff>是否花费" + ActionCost + "钻石购买1次行动?");
+			}
+			else
+			{
+				this.send(HxMessageCode.MAZE_MOVE);
+			}
+		}
+		else if (things == "clearCD")
+		{
+			this.pay(ClearCost, HxMessageCode.MAZE_CLEAR);
+		}
+		else if (things == "BuyActionCount")
+		{
+			this.pay(ActionCost, HxMessageCode.MAZE_BUY);
+		}
+		else if (things == "GetReward")
+		{
+			this.send(HxMessageCode.MAZE_REWARD);
+		}
+		else if (things == "TipsHide")
+		{
+			this.asking = false;
+			this.output("HxMazeTipShowClose", "TipsHide", null);
+		}
+		else if (things == "Hide" && this.open)
+		{
+			this.open = false;
+			this.output("HxMazeShowClose", "Hide", null);
+		}
+	}
+
+	/// <summary>A reply: the maze's state on show, what it gave told, the tip on show closed.</summary>
+	public virtual void Dmaze(object v)
+	{
+		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
+			return;
+		}
+		this.info = Reflect.field(v, "content");
+		this.coolEnd = HxDate.timestamp_utc + Runtime.toInt(Reflect.field(this.info, "cool")) * 1000.0;
+		HxRoleUser.instance().refreshPurse(Reflect.field(this.info, "purse"));
+		if (!this.open)
+		{
+			return;
+		}
+		DynamicObject show = new DynamicObject();
+		Reflect.setField(show, "isGetReward", Runtime.toInt(Reflect.field(this.info, "isGetReward")));
+		Reflect.setField(show, "Step", Runtime.toInt(Reflect.field(this.info, "step")) + "/" + Runtime.toInt(Reflect.field(this.info, "length")));
+		Reflect.setField(show, "Actions", Std.@string(Runtime.toInt(Reflect.field(this.info, "actions"))));
+		Reflect.setField(show, "Cool", HxDate.time_to_string_format(Runtime.toInt(Reflect.field(this.info, "cool")) * 1000.0, "HH:mm:ss"));
+		this.output("HxMazeInfo", "Init", show);
+		if (this.asking)
+		{
+			this.asking = false;
+			this.output("HxMazeTipShowClose", "ClearCD", null);
+		}
+		global::Array given = Reflect.field(this.info, "given") as global::Array;
+		string text = "";
+		for (int i = 0; given != null && i < given.length; i++)
+		{
+			string code = Std.@string(Reflect.field(given[i], "code"));
+			text += (code == "gold" ? "钻石" : code == "copper" ? "贝里" : code == "geste" ? "功勋" : code) + "x" + Runtime.toInt(Reflect.field(given[i], "amount")) + " ";
+		}
+		if (text != "")
+		{
+			HxMessageManager.Notice("获得 " + text, default(string));
+		}
+	}
+}

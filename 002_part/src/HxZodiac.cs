@@ -1,0 +1,69 @@
+using System;
+using haxe.lang;
+
+/// <summary>
+/// The zodiac (node ManageUI): its window of the twelve animals, whose draw the window asks the
+/// server itself (Twelve_Animals_Php); an animal's prop tells what it is, and the window closes.
+/// </summary>
+public class HxZodiac : haxe.lang.HxObject
+{
+	public static HxZodiac m_instance;
+
+	public HxMain root;
+
+	bool open;
+
+	public HxZodiac(haxe.lang.EmptyObject empty)
+	{
+	}
+
+	public HxZodiac()
+	{
+	}
+
+	public static HxZodiac instance()
+	{
+		if (HxZodiac.m_instance == null || HxZodiac.m_instance.root != HxMain.root)
+		{
+			HxZodiac.m_instance = new HxZodiac();
+			HxZodiac.m_instance.root = HxMain.root;
+		}
+		return HxZodiac.m_instance;
+	}
+
+	public virtual void MenuOpen()
+	{
+		if (this.open)
+		{
+			return;
+		}
+		DynamicObject param = new DynamicObject();
+		Reflect.setField(param, "Own", this);
+		Reflect.setField(param, "WinId", HxWinIds.WIN_Zodiac);
+		HxCreate.Create(param, default(Null<bool>));
+	}
+
+	public virtual void UICreated(object mark)
+	{
+		this.open = true;
+		HxMain.root.event_out(HxMain.evt("HxZodiacShowClose", "ManageUI", "Show", null));
+	}
+
+	public virtual void event_in(object v)
+	{
+		string things = Std.@string(Reflect.field(v, "EventThingsName"));
+		if (things == "Des")
+		{
+			Hx_Goods_Goods prop = Hx_Goods_GoodsParser.GetGoods(Std.@string(Reflect.field(v, "EventParam")));
+			if (prop != null)
+			{
+				HxMessageManager.Notice(prop.getName() + ":" + prop.getDes(), default(string));
+			}
+		}
+		else if (things == "Hide" && this.open)
+		{
+			this.open = false;
+			HxMain.root.event_out(HxMain.evt("HxZodiacShowClose", "ManageUI", "Hide", null));
+		}
+	}
+}
