@@ -54,28 +54,31 @@ public static class Commands
 		return true;
 	}
 
-	/// <summary>An active object by path or by name.</summary>
+	/// <summary>An active object by path or by name; "NAME#N" is the Nth active object of that name, as show numbers them.</summary>
 	public static GameObject Find(string name, TextWriter output)
 	{
-		GameObject go = GameObject.Find(name) ?? Host.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+		int hash = name.LastIndexOf('#');
+		GameObject go = hash > 0 && int.TryParse(name.Substring(hash + 1), out int n)
+			? Host.Objects.Where(o => o.name == name.Substring(0, hash) && o.activeInHierarchy).ElementAtOrDefault(n - 1)
+			: GameObject.Find(name) ?? Host.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 		if (go == null)
 			output.WriteLine("no active object named " + name);
 		return go;
 	}
 
-	/// <summary>Prints the scene's active objects, indented by depth, with their texts.</summary>
+	/// <summary>Prints the scene's active objects, indented by depth, with their texts; a name that several share gets #N.</summary>
 	public static void Show(TextWriter output)
 	{
 		output.WriteLine("scene " + Application.loadedLevel);
-		foreach (GameObject go in Host.Objects)
+		GameObject[] active = Host.Objects.Where(o => o.activeInHierarchy).ToArray();
+		foreach (GameObject go in active)
 		{
-			if (!go.activeInHierarchy)
-				continue;
+			GameObject[] named = active.Where(o => o.name == go.name).ToArray();
 			int depth = 0;
 			for (Transform t = go.transform.parent; t != null; t = t.parent)
 				depth++;
 			TextMesh text = go.GetComponent<TextMesh>();
-			output.WriteLine(new string(' ', depth * 2) + go.name + (text != null && !string.IsNullOrEmpty(text.text) ? " \"" + text.text + "\"" : ""));
+			output.WriteLine(new string(' ', depth * 2) + go.name + (named.Length > 1 ? "#" + (System.Array.IndexOf(named, go) + 1) : "") + (text != null && !string.IsNullOrEmpty(text.text) ? " \"" + text.text + "\"" : ""));
 		}
 	}
 }
