@@ -253,6 +253,11 @@ public class ActivityTests : GameTest
 		Assert.Equal(("0/4", "3", "00:00:00"), (Text("Maze_Step"), Text("Maze_Actions"), Text("Maze_Cool")));
 		Play("click Maze_Trumpet", "wait 0.1");
 		Assert.Contains("破阵行动中", Tip());
+		// Before the end, the reward shows what it gives.
+		Play("click Maze_Reward", "wait 0.1");
+		Assert.Equal((2, Vector3.zero), (ClickLayer.NowClickLayer, GameObject.Find("Maze_RewardTip").transform.localPosition));
+		Play("click Maze_RewardTip_Close", "wait 0.1");
+		Assert.Equal(1, ClickLayer.NowClickLayer);
 
 		// A move gives its cell's reward and starts the cool-down, which gold clears when asked.
 		(int gold, int copper) = (role.gold, role.copper);

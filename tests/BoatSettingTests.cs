@@ -44,6 +44,15 @@ public class BoatSettingTests : GameTest
 		Play("click HeroInfo", "wait 0.3");
 		Assert.Equal((role.nickname, role.hp + "/" + role.MaxHp, "40/100"), (Text("Name"), Text("HpValue"), Text("ExpValue")));
 
+		// Potions for gold (two small ones: the hp fills up); full, the server says so; a stamina refill.
+		(role.hp, role.stamina) = (10, 0);
+		Play("click HpBtn", "wait 0.1", "click HPAdd", "click HPOK", "wait 0.3");
+		Assert.Equal((80, "110/110"), (role.gold, Text("HpValue")));
+		Play("click HpBtn", "wait 0.1", "click HPOK", "wait 0.3");
+		Assert.Contains("生命值已满", Tip());
+		Play("click StaminaBtn", "wait 0.1", "click StaminaOK", "wait 0.3");
+		Assert.Equal((60, "50/" + role.MaxStamina), (role.gold, Text("StaminaValue")));
+
 		// The account page: the areas from the platform server, the role in this one.
 		Play("click Bg2", "wait 0.3");
 		Assert.Equal(("一区", role.nickname), (Text("ServerValue"), Text("UserName")));
@@ -179,5 +188,34 @@ public class BoatSettingTests : GameTest
 		Play("click BoatPlunder_Button_Close", "wait 0.2");
 		Assert.Null(GameObject.Find("V_BoatPlunder(Clone)"));
 		Assert.NotNull(GameObject.Find("V_MainBoat(Clone)"));
+	}
+
+	[Fact]
+	public void SlavesAreGrippedIntoACageGiveGesteAndGoFree()
+	{
+		Role role = MainMenu();
+		Role bob = Other(role, "Bob", 1);
+		Play("click BackBoatBtn", "wait 0.3", "click MainBoatPage_Boat_Gang_Lao3", "wait 0.3");
+		Assert.Contains("自由", Text("SlaverStatus_Value"));
+
+		// The first cage's list, Bob gripped (the same power wins); the second cage for gold; no one left to grip.
+		Play("click CageBg1", "wait 0.3", "click Slaver_button", "wait 0.3");
+		Assert.Equal(role, bob.master);
+		Assert.Contains("俘虏了[Bob]", Tip());
+		Assert.Contains("主人", Text("SlaverStatus_Value"));
+		Assert.Contains("Bob", Text("SlaverName"));
+		Play("click Lock2", "wait 0.3", "click CageBg2", "wait 0.3");
+		Assert.Equal((true, 0), (role.cage2, role.gold));
+		Assert.Contains("暂时还没有可俘虏的玩家", Tip());
+
+		// Ten minutes of service bring ten geste; freeing him is asked first.
+		bob.slaveTaken -= 600000;
+		Play("click HeadMap", "wait 0.5", "click MySlaver_btn_Receive", "wait 0.3", "click guibutton");
+		Assert.Equal(10, role.geste);
+		Play("click HeadMap", "wait 0.5", "click MySlaver_btn_Release", "wait 0.1", "click BlackShop_Slaver_dealwith_sure", "wait 0.3");
+		Assert.Null(bob.master);
+		Assert.Empty(role.slaves);
+		Play("click BoatPlunder_Button_Close", "wait 0.2");
+		Assert.Null(GameObject.Find("V_BoatSlaver(Clone)"));
 	}
 }

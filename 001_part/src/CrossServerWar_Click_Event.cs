@@ -7,7 +7,7 @@ using haxe.lang;
 /// BtnName: "player" shows the player uid, "guess" bets on guesswinnerId in the fight fightId (race
 /// is the fight's round) with the status window's chip choice, "replay" replays the round
 /// checkFightID, "fight" opens the status of the fight fightId, "myGuess" and "myPrize" open the
-/// player's bets and prizes, "hide" closes the war window. WarStatus_Init fills the status window's
+/// player's bets and prizes, "close" closes the status window, "hide" the war window. WarStatus_Init fills the status window's
 /// heads, bet buttons and round buttons.
 /// </summary>
 [Serializable]
@@ -55,6 +55,11 @@ public class CrossServerWar_Click_Event : MonoBehaviour
 			break;
 		case "myPrize":
 			data.RequestMyPrize();
+			break;
+		case "close":
+			System.Collections.Hashtable close = new System.Collections.Hashtable();
+			close["EventThingsName"] = "hide";
+			NotificationCenter.DefaultCenter().PostNotification(this, "on_WarStatus_Show_Hide", close);
 			break;
 		case "replay":
 		case "hide":

@@ -22,6 +22,7 @@ public class M_GameLevelsRewardItem : MonoBehaviour
 	private string heroName;
 	private string geste;
 	private string quality;
+	private object entry;
 
 	public M_GameLevelsRewardItem ()
 	{
@@ -60,6 +61,7 @@ public class M_GameLevelsRewardItem : MonoBehaviour
 			k = Boo.Lang.Runtime.RuntimeServices.Coerce ((k), typeof (DynamicObject));
 		}
 		DynamicObject m = (DynamicObject)(k);
+		entry = m;
 		d = (Runtime.UnboxInt32 (global::Reflect.field (m, "CurrentGate")));
 		e = (Runtime.UnboxInt32 (global::Reflect.field (m, "TotalGate")));
 		// Concatenating with string.Empty turns the field into a string, and a null field becomes
@@ -141,11 +143,7 @@ public class M_GameLevelsRewardItem : MonoBehaviour
 			DynamicObject o = new DynamicObject ();
 			// This data goes out on Msger before the Receive event, so the panel already holds
 			// this hero when the claim result arrives.
-			global::Reflect.setField (o, "SpriteX", Viewer.Reward_HeroHead.SpriteX);
-			global::Reflect.setField (o, "SpriteY", Viewer.Reward_HeroHead.SpriteY);
-			global::Reflect.setField (o, "Name", heroName);
-			global::Reflect.setField (o, "Geste", geste);
-			global::Reflect.setField (o, "Quality", quality);
+			global::Reflect.setField (o, "EventParam", entry);
 			
 			Msger.PostNotification (this, "gamelevelreward_data", (o));
 			a.sendData ("Receive", (index));

@@ -14,7 +14,8 @@ using Boo.Lang.Runtime;
 /// <summary>
 /// The maze's state from the logic (on_HxMazeInfo, EventParam {isGetReward, Step, Actions, Cool}):
 /// isGetReward is 1 while the reward can be claimed (Maze_Reward_Click reads it); the cell reached,
-/// the actions left and the cool-down show in their texts.
+/// the actions left and the cool-down show in their texts. The reward tip that Maze_Reward_Click
+/// shows closes with its button.
 /// </summary>
 [Serializable]
 public class Maze_Init : MonoBehaviour {
@@ -23,10 +24,21 @@ public class Maze_Init : MonoBehaviour {
 	public TextMesh stepText;
 	public TextMesh actionText;
 	public TextMesh coolText;
+	public Transform rewardTip;
+	public GuiButtonWithEvent rewardTipClose;
 
 	public virtual void Awake () {
 		isGetReward = 0;
 		NotificationCenter.DefaultCenter().AddObserver(this,"on_HxMazeInfo");
+	}
+
+	public virtual void Start () {
+		rewardTipClose.AddObserver(this,"on_release");
+	}
+
+	public virtual void on_release(Notification e){
+		rewardTip.localPosition = new Vector3(-20,-20,-20);
+		ClickLayer.NowClickLayer = 1;
 	}
 
 	public virtual void on_HxMazeInfo(Notification e){

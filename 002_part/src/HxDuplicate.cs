@@ -79,7 +79,7 @@ public class HxDuplicate : haxe.lang.HxObject
 	/// <summary>
 	/// UIDuplicate: init_finish (the scene is ready for its picture, the line-up's heads and the
 	/// stage's monsters), people (a monster clicked: the pre-battle line-up, whose fight button fights), battle_finish (the battle view has
-	/// closed: a won fight clears the stage, a lost one shows the failure page). FailurePage: a
+	/// closed after a stage's fight, fightType 1: a won fight clears the stage, a lost one shows the failure page). FailurePage: a
 	/// button names the screen that makes the line-up stronger; the stage is left for it.
 	/// </summary>
 	public virtual void event_in(object v)
@@ -102,6 +102,10 @@ public class HxDuplicate : haxe.lang.HxObject
 				HxBeforeBattlePrepare.instance().open(this.stageId, this.difficulty);
 				break;
 			case "battle_finish":
+				if (HxStoryManager.fightType != 1)
+				{
+					break;
+				}
 				if (HxFighter.instance().won)
 				{
 					DynamicObject pass = new DynamicObject();
@@ -177,6 +181,7 @@ public class HxDuplicate : haxe.lang.HxObject
 
 		object content = Reflect.field(v, "content");
 		HxTollgateManager.instance().setProgress(Reflect.field(content, "tollgate"));
+		HxMission.instance().init();
 		this.pending = new HxRewardsResult();
 		this.pending.setRewards(Reflect.field(content, "rewardsResult"));
 		this.unlocked = new global::Array<object>();

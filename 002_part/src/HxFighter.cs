@@ -117,6 +117,19 @@ public class HxFighter : haxe.lang.HxObject
 		HxCreate.Create(open, default(Null<bool>));
 	}
 
+	/// <summary>
+	/// A report another screen replays (the arena's, the cross-server war's): played as a fight that
+	/// is no stage's (fightType 0); closing it gives the click layer back to that screen.
+	/// </summary>
+	public virtual void replay(object v, int layer)
+	{
+		HxStoryManager.fightType = 0;
+		this.backLayer = layer;
+		this.Dfight(v);
+	}
+
+	int backLayer;
+
 	public virtual void UICreated(object mark)
 	{
 		this.viewOpen = true;
@@ -235,6 +248,10 @@ public class HxFighter : haxe.lang.HxObject
 				break;
 			case "CloseWindow":
 				HxFighter.output("Hide", null);
+				if (HxStoryManager.fightType == 0)
+				{
+					ClickLayer.NowClickLayer = this.backLayer;
+				}
 				break;
 		}
 	}

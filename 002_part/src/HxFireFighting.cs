@@ -3,7 +3,7 @@ using haxe.lang;
 
 /// <summary>
 /// The arena: the role's rank, best rank, cooldown and the day's reward of its rank; the roles
-/// ranked round it, to pick and challenge (the server fights it out); the fight reports.
+/// ranked round it, to pick and challenge (the server fights it out); the fight reports, each replayed.
 /// </summary>
 public class HxFireFighting : haxe.lang.HxObject
 {
@@ -91,6 +91,9 @@ public class HxFireFighting : haxe.lang.HxObject
 			case "Dekaron":
 				this.send(HxMessageCode.ARENA_FIGHT, obj("playerId", Std.@string(param)));
 				break;
+			case "View":
+				this.send(HxMessageCode.ARENA_REPLAY, obj("id", Std.@string(param)));
+				break;
 			case "Hide":
 				this.open = false;
 				HxTimer.Release(this);
@@ -161,6 +164,12 @@ public class HxFireFighting : haxe.lang.HxObject
 			}
 			this.output("ReportInit_info", "Init", rows);
 		}
+	}
+
+	/// <summary>A report's fight, played in the battle view; the report list (click layer 2) is back when it closes.</summary>
+	public virtual void Dreplay(object v)
+	{
+		HxFighter.instance().replay(v, 2);
 	}
 
 	/// <summary>A challenge: its outcome, then the arena.</summary>

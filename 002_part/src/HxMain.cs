@@ -38,7 +38,7 @@ public class HxMain : haxe.lang.HxObject
 		{ "GameLevels", "HxWorldMap" }, { "GatherHero", "HxGatherHero" }, { "StrengthHero", "HxGatherHero" }, { "PointHero", "HxPointHero" }, { "Battle_Array", "HxBattleArray" }, { "Battle_Array_Before_Battle_Prepare", "HxBeforeBattlePrepare" }, { "Market", "HxMarket" }, { "Recharge", "HxRecharge" }, { "DiscountShop", "HxDiscountShop" }, { "GroupBuy", "HxGroupBuy" }, { "Vip", "HxVip" }, { "RechargePackage", "HxRechargePackage" }, { "VipTable", "HxVipTable" }, { "OnlineReward", "HxOnlineReward" }, { "ServicePacks", "HxServicePacks" }, { "DiamondsTable", "HxVipTable" }, { "MainTaskScence", "HxDuplicate" },
 		{ "Sobriquet", "HxWing" }, { "Loyalty", "HxLoyalty" },
 		{ "Activity", "HxActivity" }, { "Daily", "HxDaily" }, { "Mission", "HxMission" }, { "LimitActivity", "HxLimitActivity" }, { "BecomeStrong", "HxBecomeStrong" }, { "Answer", "HxAnswer" }, { "Maze", "HxMaze" }, { "ManageUI", "HxZodiac" },
-		{ "SettingPage", "HxSettingPage" }, { "Ranking", "HxRanking" }, { "BlackShop", "HxBlackShop" }, { "GripServant", "HxBlackShop" },
+		{ "SettingPage", "HxSettingPage" }, { "Ranking", "HxRanking" }, { "BlackShop", "HxBlackShop" }, { "GripServant", "HxGripServant" },
 		{ "UIFighter", "HxFighter" }, { "FailurePage", "HxDuplicate" }, { "Sweep", "HxSweep" }, { "HangUp", "HxHangUp" },
 	};
 
@@ -74,6 +74,7 @@ public class HxMain : haxe.lang.HxObject
 		{ "UIGameLevels", new string[] { "HxWorldMap", "MenuOpen" } },
 		{ "UIMenuSweep", new string[] { "HxSweep", "MenuOpen" } },
 		{ "UIMenuHangUp", new string[] { "HxHangUp", "MenuOpen" } },
+		{ "UIGameLevelsReward", new string[] { "HxGameLevelsReward", "MenuOpen" } },
 		{ "UIMenuGatherHero", new string[] { "HxGatherHero", "MenuOpen" } },
 		{ "UIMenuLineUp", new string[] { "HxBattleArray", "MenuOpen" } },
 		{ "UIPointHero", new string[] { "HxPointHero", "MenuOpen" } },
@@ -103,6 +104,7 @@ public class HxMain : haxe.lang.HxObject
 		{ HxMessageCode.ESCORT_FIGHT, new string[] { "HxGangEscort", "Dfight" } }, { HxMessageCode.ESCORT_CLEAR, new string[] { "HxGangEscort", "Dinfo" } },
 		{ HxMessageCode.MONEYTREE_INFO, new string[] { "HxMoneyTree", "Dinfo" } }, { HxMessageCode.MONEYTREE_SHAKE, new string[] { "HxMoneyTree", "Dshake" } },
 		{ HxMessageCode.ARENA_INFO, new string[] { "HxFireFighting", "Dinfo" } }, { HxMessageCode.ARENA_FIGHT, new string[] { "HxFireFighting", "Dfight" } }, { HxMessageCode.ARENA_RECEIVE, new string[] { "HxFireFighting", "Dinfo" } },
+		{ HxMessageCode.ARENA_REPLAY, new string[] { "HxFireFighting", "Dreplay" } }, { HxMessageCode.CROSS_REPLAY, new string[] { "HxCrossWar", "Dreplay" } },
 		{ HxMessageCode.CAMP_CHOOSE, new string[] { "HxSelectWarCamp", "Dchoose" } }, { HxMessageCode.CAMP_WAR, new string[] { "HxSelectWarCamp", "Dwar" } },
 		{ HxMessageCode.MAIL_LIST, new string[] { "HxMail", "Dlist" } }, { HxMessageCode.MAIL_DELETE, new string[] { "HxMail", "Dlist" } },
 		{ HxMessageCode.MAIL_READ, new string[] { "HxMail", "Dread" } }, { HxMessageCode.MAIL_TAKE, new string[] { "HxMail", "Dtake" } },
@@ -133,6 +135,7 @@ public class HxMain : haxe.lang.HxObject
 		{ HxMessageCode.USER_INFO, new string[] { "HxRoleUser", "DuserInfo" } },
 		{ HxMessageCode.USER_PURSE, new string[] { "HxRoleUser", "DrefreshPurse" } },
 		{ HxMessageCode.TOY_INIT, new string[] { "HxToy", "DtoyInit" } },
+		{ HxMessageCode.LEVELS_REWARD_INFO, new string[] { "HxGameLevelsReward", "Dinfo" } }, { HxMessageCode.LEVELS_REWARD_TAKE, new string[] { "HxGameLevelsReward", "Dtake" } },
 		{ HxMessageCode.TOY_LOTTERY, new string[] { "HxToy", "Dlottery" } },
 		{ HxMessageCode.TOY_CLEAN_LOTTERY, new string[] { "HxToy", "Dlottery" } },
 		{ HxMessageCode.TOY_CALLHERO_INIT, new string[] { "HxToy", "DcallheroInit" } },
@@ -195,11 +198,12 @@ public class HxMain : haxe.lang.HxObject
 		{ HxMessageCode.POINT_START, new string[] { "HxPointHero", "Dstate" } },
 		{ HxMessageCode.POINT_CHANGE, new string[] { "HxPointHero", "Dstate" } },
 		{ HxMessageCode.POINT_REWARD, new string[] { "HxPointHero", "Dstate" } },
-		{ HxMessageCode.PERSON_INFO, new string[] { "HxSettingPage", "DpersonInfo" } },
+		{ HxMessageCode.PERSON_INFO, new string[] { "HxSettingPage", "DpersonInfo" } }, { HxMessageCode.PERSON_BUY, new string[] { "HxSettingPage", "DpersonInfo" } },
 		{ HxMessageCode.RANKING_LIST, new string[] { "HxRanking", "DrankingList" } },
 		{ HxMessageCode.BOAT_INFO, new string[] { "HxBlackShop", "Dboat" } }, { HxMessageCode.BOAT_OPEN, new string[] { "HxBlackShop", "Dopen" } }, { HxMessageCode.BOAT_OFFERS, new string[] { "HxBlackShop", "Doffers" } },
 		{ HxMessageCode.BOAT_REFRESH, new string[] { "HxBlackShop", "Doffers" } }, { HxMessageCode.BOAT_CHOOSE, new string[] { "HxBlackShop", "Dchoose" } }, { HxMessageCode.BOAT_SPEED, new string[] { "HxBlackShop", "Dspeed" } }, { HxMessageCode.BOAT_GAIN, new string[] { "HxBlackShop", "Dgain" } },
 		{ HxMessageCode.SEA_INFO, new string[] { "HxBlackShop", "Dsea" } }, { HxMessageCode.SEA_REFRESH, new string[] { "HxBlackShop", "Dsea" } }, { HxMessageCode.PLUNDER, new string[] { "HxBlackShop", "Dplunder" } }, { HxMessageCode.BOAT_LOG, new string[] { "HxBlackShop", "Dlog" } },
+		{ HxMessageCode.GRIP_INFO, new string[] { "HxGripServant", "Dgrip" } }, { HxMessageCode.GRIP_LIST, new string[] { "HxGripServant", "Dlist" } }, { HxMessageCode.GRIP_ACTION, new string[] { "HxGripServant", "Dgrip" } },
 	};
 
 	public HxMain(haxe.lang.EmptyObject empty)

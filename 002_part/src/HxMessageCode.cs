@@ -163,6 +163,9 @@ public class HxMessageCode : haxe.lang.HxObject
 	public const string ARENA_INFO = "3017_050";
 	public const string ARENA_FIGHT = "3017_051";
 	public const string ARENA_RECEIVE = "3017_052";
+	/// <summary>Replays: an arena report's fight, a cross-server war bout.</summary>
+	public const string ARENA_REPLAY = "3027_001";
+	public const string CROSS_REPLAY = "3027_002";
 	/// <summary>The camp war: choosing a camp, the war.</summary>
 	public const string CAMP_CHOOSE = "3017_060";
 	public const string CAMP_WAR = "3017_061";
@@ -202,6 +205,7 @@ public class HxMessageCode : haxe.lang.HxObject
 	/// <summary>Settings, rankings, the black-market boat.</summary>
 	public const string PERSON_INFO = "3019_001";
 	public const string RANKING_LIST = "3019_002";
+	public const string PERSON_BUY = "3019_003";
 	public const string BOAT_INFO = "3019_010";
 	public const string BOAT_OPEN = "3019_011";
 	public const string BOAT_OFFERS = "3019_012";
@@ -213,4 +217,9 @@ public class HxMessageCode : haxe.lang.HxObject
 	public const string SEA_REFRESH = "3019_021";
 	public const string PLUNDER = "3019_022";
 	public const string BOAT_LOG = "3019_023";
+	public const string GRIP_INFO = "3019_030";
+	public const string GRIP_LIST = "3019_031";
+	public const string GRIP_ACTION = "3019_032";
+	public const string LEVELS_REWARD_INFO = "3025_001";
+	public const string LEVELS_REWARD_TAKE = "3025_002";
 }

@@ -13,6 +13,8 @@ public class HxSettingPage : haxe.lang.HxObject
 	public HxMain root;
 
 	bool open;
+	/// <summary>The last details: {profile, purse, exp, maxExp, healthLeft, staminaLeft}.</summary>
+	object details;
 
 	public HxSettingPage(haxe.lang.EmptyObject empty)
 	{
@@ -59,10 +61,41 @@ public class HxSettingPage : haxe.lang.HxObject
 
 	void personInfo()
 	{
+		this.send(HxMessageCode.PERSON_INFO, null);
+	}
+
+	void send(string code, DynamicObject data)
+	{
 		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
 		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.PERSON_INFO;
+		msg.code = code;
+		msg.serverData = data == null ? null : haxe.Json.stringify(data);
 		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	void buy(string kind, object p)
+	{
+		DynamicObject data = new DynamicObject();
+		Reflect.setField(data, "kind", kind);
+		Reflect.setField(data, "type", Runtime.toInt(Reflect.field(p, "PackageType")));
+		Reflect.setField(data, "num", Runtime.toInt(Reflect.field(p, "PackageNum")));
+		this.send(HxMessageCode.PERSON_BUY, data);
+	}
+
+	/// <summary>The health or stamina dialog: the price and the buys left today (none left: the notice instead).</summary>
+	void refill(string things, string field, string what)
+	{
+		int left = this.details == null ? 0 : Runtime.toInt(Reflect.field(this.details, field));
+		if (left <= 0)
+		{
+			HxMessageManager.Notice("今日购买" + what + "次数已用完", default(string));
+			return;
+		}
+		DynamicObject p = new DynamicObject();
+		Reflect.setField(p, "Result", true);
+		Reflect.setField(p, "Title", "<s:0.042><c:ffffff>是否花费20钻石购买50点" + what + "?");
+		Reflect.setField(p, "TimesLeft", left);
+		this.output("HxPersonInfo", things, p);
 	}
 
 	public virtual void event_in(object v)
@@ -80,6 +113,29 @@ public class HxSettingPage : haxe.lang.HxObject
 		else if (from == "UIPersonInfo" && things == "Show")
 		{
 			this.personInfo();
+		}
+		else if (from == "UIPersonInfo" && things == "InitHp")
+		{
+			DynamicObject prices = new DynamicObject();
+			Reflect.setField(prices, "BigPrice", 20);
+			Reflect.setField(prices, "SmallPrice", 10);
+			this.output("HxPersonInfo", "InitHp", prices);
+		}
+		else if (from == "UIPersonInfo" && things == "InitHealth")
+		{
+			this.refill(things, "healthLeft", "体力");
+		}
+		else if (from == "UIPersonInfo" && things == "InitStamina")
+		{
+			this.refill(things, "staminaLeft", "精力");
+		}
+		else if (from == "UIPersonInfo" && things == "BuyHp")
+		{
+			this.buy("hp", Reflect.field(v, "EventParam"));
+		}
+		else if (from == "UIPersonInfo" && (things == "BuyHealth" || things == "BuyStamina"))
+		{
+			this.buy(things == "BuyHealth" ? "health" : "stamina", new DynamicObject());
 		}
 		else if (from == "UIAccountCenter" && things == "Show")
 		{
@@ -137,15 +193,20 @@ public class HxSettingPage : haxe.lang.HxObject
 		return o;
 	}
 
-	/// <summary>{code, content:{profile, purse, exp, maxExp}}.</summary>
+	/// <summary>{code, content:{profile, purse, exp, maxExp, healthLeft, staminaLeft}}, for the details and after a purchase.</summary>
 	public virtual void DpersonInfo(object v)
 	{
 		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0) || !this.open)
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
+			return;
+		}
+		if (!this.open)
 		{
 			return;
 		}
-		object content = Reflect.field(v, "content"), profile = Reflect.field(content, "profile"), purse = Reflect.field(content, "purse");
+		object content = this.details = Reflect.field(v, "content"), profile = Reflect.field(content, "profile"), purse = Reflect.field(content, "purse");
 		HxRoleUser.instance().setProfile(profile);
 		HxRoleUser.instance().refreshPurse(purse);
 		HxRoleUser user = HxRoleUser.instance();

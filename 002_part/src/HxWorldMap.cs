@@ -104,7 +104,8 @@ public class HxWorldMap : haxe.lang.HxObject
 
 	/// <summary>
 	/// UIGameLevels: ShowSelectWin (gate id), BeforePages/NextPages (the chapter shown), Stars (a
-	/// tier), ReceiveReward (a tier), Hide; UIGameLevelsSelect: EnterScene (difficulty), Hide.
+	/// tier), ReceiveReward (a tier), Hide; UIGameLevelsSelect: EnterScene (difficulty), Hide;
+	/// UIGameLevelsReward goes to HxGameLevelsReward.
 	/// </summary>
 	public virtual void event_in(object v)
 	{
@@ -140,6 +141,10 @@ public class HxWorldMap : haxe.lang.HxObject
 					this.initMap(3, null);
 					break;
 			}
+		}
+		else if (Runtime.eq(from, "UIGameLevelsReward"))
+		{
+			HxGameLevelsReward.instance().event_in(v);
 		}
 		else if (Runtime.eq(from, "UIGameLevelsSelect"))
 		{

@@ -148,6 +148,12 @@ namespace GameServer
 			JsonArray monsters = Parsed(stage, "monsters") as JsonArray ?? new JsonArray();
 			for (int i = 0; i < monsters.Count && i < EnemyBase; i++)
 				all.Add(MakeFighter(Row("hero", (string)monsters[i]), EnemyBase + i, IndexOf(stageId) * d));
+			return Ok(Fight(all));
+		}
+
+		/// <summary>The fight of the fighters placed (the first side at 0-8, the second from EnemyBase): its report.</summary>
+		static JsonObject Fight(List<Fighter> all)
+		{
 			JsonArray fighters = new JsonArray(all.Select(f => (JsonNode)f.view.DeepClone()).ToArray()), actions = new JsonArray();
 			Func<bool> enemiesStand = () => all.Any(f => f.at >= EnemyBase && f.hp > 0);
 			for (int round = 1; round <= MaxRounds && enemiesStand() && all.Any(f => f.at < EnemyBase && f.hp > 0); round++)
@@ -160,7 +166,7 @@ namespace GameServer
 					aim.hp = Math.Max(0, aim.hp - damage);
 					actions.Add(new JsonObject { ["round"] = round, ["from"] = f.at, ["to"] = aim.at, ["damage"] = damage, ["fromHp"] = f.hp, ["toHp"] = aim.hp });
 				}
-			return Ok(new JsonObject { ["win"] = !enemiesStand(), ["fighters"] = fighters, ["actions"] = actions });
+			return new JsonObject { ["win"] = !enemiesStand(), ["fighters"] = fighters, ["actions"] = actions };
 		}
 	}
 }

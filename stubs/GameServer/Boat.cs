@@ -26,6 +26,8 @@ namespace GameServer
 		public List<(int type, string question, string answer)> feedback = new List<(int, string, string)>();
 
 		public int MaxExp { get { return 100 * level; } }
+		/// <summary>The health and stamina bought on day buyDay.</summary>
+		public int healthBuys, staminaBuys, buyDay = -1;
 
 		/// <summary>The roles this one holds as slaves (the black-market boat's prison).</summary>
 		public List<Role> slaves = new List<Role>();
@@ -50,7 +52,9 @@ namespace GameServer
 	/// <summary>
 	/// Platform codes: 1002_102 feedback {user_id, areaId, openid, sessionid, type 1-4, content} -> "ok" (-9999 an empty text);
 	/// 1002_103 the role's feedback {user_id, areaId, openid, sessionid} -> [{question, answer}].
-	/// Game-link codes: 3019_001 the player's details -> {profile, purse, exp, maxExp};
+	/// Game-link codes: 3019_001 the player's details -> {profile, purse, exp, maxExp, healthLeft, staminaLeft};
+	/// 3019_003 {kind hp|health|stamina, type 0 small|1 big, num} buys hp potions (small: 100 hp for 10 gold, big: 500 for 20, each) or a day's
+	/// health or stamina refill (50 for 20 gold, five a day each) -> the details (-1 already full / none left today, -2 gold short);
 	/// 3019_002 {type} a ranking of the area's roles (or guilds, type Thegang), at most 100 rows, best first ->
 	/// {type, titles:[5], rows:[{cells:[rank, 4 values], playerId, sex, self}], rank (the role's own, 0 when not in it)} (-4 an unknown type).
 	/// The boat (each with {location}): 3019_010 the industries -> boat; 3019_011 opens one for its copper -> boat (-1 level too low, -2 copper short);
@@ -71,7 +75,7 @@ namespace GameServer
 	/// </summary>
 	public partial class Server
 	{
-		public const string FeedbackCode = "1002_102", FeedbackListCode = "1002_103", PersonInfoCode = "3019_001", RankingCode = "3019_002",
+		public const string FeedbackCode = "1002_102", FeedbackListCode = "1002_103", PersonInfoCode = "3019_001", RankingCode = "3019_002", BuyCode = "3019_003",
 			BoatCode = "3019_010", BoatOpenCode = "3019_011", BoatOffersCode = "3019_012", BoatRefreshCode = "3019_013", BoatChooseCode = "3019_014", BoatSpeedCode = "3019_015", BoatGainCode = "3019_016";
 
 		static readonly int[] OfferMinutes = { 10, 30, 60, 120 }, OfferGold = { 0, 0, 10, 20 };
@@ -98,7 +102,30 @@ namespace GameServer
 			});
 			MainCodes[FeedbackListCode] = data => WithAccountRole(data, role =>
 				Ok(new JsonArray(role.feedback.Select(f => (JsonNode)new JsonObject { ["question"] = f.question, ["answer"] = f.answer }).ToArray())));
-			GameCodes[PersonInfoCode] = (area, data) => WithRole(area, data, role => Ok(new JsonObject { ["profile"] = role.Profile(), ["purse"] = role.Purse(), ["exp"] = role.exp, ["maxExp"] = role.MaxExp }));
+			GameCodes[PersonInfoCode] = (area, data) => WithRole(area, data, role => Details(role));
+			GameCodes[BuyCode] = (area, data) => WithRole(area, data, role =>
+			{
+				Details(role);
+				string kind = Text(data, "kind");
+				int num, big = Text(data, "type") == "1" ? 1 : 0;
+				if (!int.TryParse(Text(data, "num"), out num) || num < 1)
+					num = 1;
+				if (kind == "hp")
+					return role.hp >= role.MaxHp ? Fail(-1, "生命值已满") : role.gold < (10 + 10 * big) * num ? Fail(-2, "钻石不足")
+						: Bought(role, (10 + 10 * big) * num, () => role.hp = Math.Min(role.MaxHp, role.hp + (100 + 400 * big) * num));
+				bool health = kind == "health";
+				if ((health ? role.healthBuys : role.staminaBuys) >= DayBuys)
+					return Fail(-1, "今日购买次数已用完");
+				if (health ? role.health >= role.MaxHealth : role.stamina >= role.MaxStamina)
+					return Fail(-1, health ? "体力已满" : "精力已满");
+				return role.gold < BuyGold ? Fail(-2, "钻石不足") : Bought(role, BuyGold, () =>
+				{
+					if (health)
+						(role.health, role.healthBuys) = (Math.Min(role.MaxHealth, role.health + 50), role.healthBuys + 1);
+					else
+						(role.stamina, role.staminaBuys) = (Math.Min(role.MaxStamina, role.stamina + 50), role.staminaBuys + 1);
+				});
+			});
 			GameCodes[RankingCode] = (area, data) => WithRole(area, data, role => Ranking(role, Text(data, "type")));
 			AddPlunder();
 			AddGrip();
@@ -189,17 +216,17 @@ namespace GameServer
 							return Fail(-1, "该牢笼不能关押俘虏");
 						if (other == null || other == role || Free(other) == null || other.master == role)
 							return Fail(-1, "不能俘虏该玩家");
-						return Fight(role, ref role.huntsLeft, other.master ?? other, other, () => Enslave(other, role, cage), "俘虏了", "被[" + role.nickname + "]俘虏了");
+						return role.huntsLeft-- <= 0 ? Tired(role) : Fight(role, role, other.master ?? other, other, () => Enslave(other, role, cage), "俘虏了", "被[" + role.nickname + "]俘虏了");
 					case "Help":
 						if (other == null || other.master == null || other.master == role || !role.friends.Contains(other.user_id))
 							return Fail(-1, "不能解救该玩家");
-						return Fight(role, ref role.helpsLeft, other.master, other, () => Enslave(other, null, 0), "解救了", "被[" + role.nickname + "]解救了");
+						return role.helpsLeft-- <= 0 ? Tired(role) : Fight(role, role, other.master, other, () => Enslave(other, null, 0), "解救了", "被[" + role.nickname + "]解救了");
 					case "Save":
 						if (role.master == null || other == null || other == role.master)
 							return Fail(-1, "不能向该玩家求救");
-						return role.savesLeft <= 0 ? Fail(-1, "今日求救次数已用完") : Fight(other, ref role.savesLeft, role.master, role, () => Enslave(role, null, 0), "解救了", "重获自由");
+						return role.savesLeft-- <= 0 ? Tired(role) : Fight(role, other, role.master, role, () => Enslave(role, null, 0), "在[" + other.nickname + "]帮助下摆脱了", "");
 					case "Revolt":
-						return role.master == null ? Fail(-1, "你不是俘虏") : Fight(role, ref role.savesLeft, role.master, role, () => Enslave(role, null, 0), "反抗成功,摆脱了", "重获自由");
+						return role.master == null ? Fail(-1, "你不是俘虏") : role.savesLeft-- <= 0 ? Tired(role) : Fight(role, role, role.master, role.master, () => Enslave(role, null, 0), "反抗成功,摆脱了", "[" + role.nickname + "]反抗成功");
 					case "Receive":
 					case "Release":
 					case "Press":
@@ -268,23 +295,28 @@ namespace GameServer
 			return role.master != null ? "SLAVE" : role.slaves.Count > 0 ? "KING" : "CIVY";
 		}
 
-		/// <summary>One of the day's tries: fighter against the defender; the change when won; both sides' logs.</summary>
-		JsonNode Fight(Role fighter, ref int tries, Role defender, Role about, Action won, string verb, string aboutText)
+		/// <summary>No try was left (the count taken below zero goes back).</summary>
+		static JsonNode Tired(Role role)
 		{
-			Role role = tries == fighter.huntsLeft || tries == fighter.helpsLeft ? fighter : about;
-			if (tries <= 0)
-				return Fail(-1, "今日次数已用完");
-			tries--;
+			role.huntsLeft = Math.Max(0, role.huntsLeft);
+			role.helpsLeft = Math.Max(0, role.helpsLeft);
+			role.savesLeft = Math.Max(0, role.savesLeft);
+			return Fail(-1, "今日次数已用完");
+		}
+
+		/// <summary>The actor's try (its count already taken): the fighter against the defender; the change when won; the logs of the actor and of the one it is about.</summary>
+		JsonNode Fight(Role actor, Role fighter, Role defender, Role about, Action won, string verb, string aboutText)
+		{
 			if (fighter.Power < defender.Power)
 			{
-				GripLog(role, 2, "挑战[" + defender.nickname + "]失败");
+				GripLog(actor, 2, "挑战[" + defender.nickname + "]失败");
 				return Fail(-3, "对方实力太强,挑战失败");
 			}
 			won();
-			GripLog(role, 1, verb + "[" + about.nickname + "]");
-			if (about != role)
+			GripLog(actor, 1, verb + "[" + about.nickname + "]");
+			if (about != actor && aboutText != "")
 				GripLog(about, 2, aboutText);
-			return Grip(role, verb + "[" + about.nickname + "]");
+			return Grip(actor, verb + "[" + about.nickname + "]");
 		}
 
 		static void GripLog(Role role, int type, string content)
@@ -425,6 +457,24 @@ namespace GameServer
 			JsonObject offers = Offers(ind, row);
 			offers["content"]["purse"] = role.Purse();
 			return offers;
+		}
+
+		const int DayBuys = 5, BuyGold = 20;
+
+		JsonObject Details(Role role)
+		{
+			int day = (int)(NowMs() / 86400000);
+			if (role.buyDay != day)
+				(role.buyDay, role.healthBuys, role.staminaBuys) = (day, 0, 0);
+			return Ok(new JsonObject { ["profile"] = role.Profile(), ["purse"] = role.Purse(), ["exp"] = role.exp, ["maxExp"] = role.MaxExp,
+				["healthLeft"] = DayBuys - role.healthBuys, ["staminaLeft"] = DayBuys - role.staminaBuys });
+		}
+
+		JsonObject Bought(Role role, int gold, Action change)
+		{
+			role.gold -= gold;
+			change();
+			return Details(role);
 		}
 
 		/// <summary>A ranking's column titles and, per role, its sort key and its four shown values.</summary>

@@ -73,6 +73,8 @@ namespace GameServer
 			AddBattle();
 			AddActivity();
 			AddBoat();
+			AddBoss();
+			AddReplays();
 		}
 
 		public static long NowMs()

@@ -465,7 +465,7 @@ namespace GameServer
 		// ---- the arena ----
 
 		/// <summary>3017_050 the arena -> arena (the role takes the last rank on its first visit); 3017_051 {playerId} challenges a role of the
-		/// list -> arena + {won, rank} (-1 not on the list, -2 cooling down): the higher power wins, a win over a better rank swaps the two, both
+		/// list -> arena + {won, rank} (-1 not on the list, -2 cooling down): the two line-ups fight it out (Duel), a win over a better rank swaps the two, both
 		/// get a report, and the challenger cools down ArenaCool (its "Duel" timer); 3017_052 takes the day's reward of its rank (-5 taken).
 		/// arena = {rank, best, coolUntil, copper (the reward left today), geste, opponents:[{id, name, level, camp, rank, power, copper, model,
 		/// guild}] (five ranks above the role to two below), reports:[{time, text, id}] (newest first), purse}.</summary>
@@ -487,7 +487,9 @@ namespace GameServer
 				if (role.arenaCoolUntil > NowMs())
 					return Fail(-2, "挑战冷却中");
 				role.arenaCoolUntil = role.timers["Duel"] = NowMs() + ArenaCool;
-				bool won = role.Power >= other.Power;
+				JsonObject battle = Duel(role, other), theirs = (JsonObject)battle.DeepClone();
+				bool won = (bool)battle["win"];
+				theirs["win"] = !won;
 				int mine = ranks.IndexOf(role), theirs = ranks.IndexOf(other);
 				if (won && theirs < mine)
 				{
@@ -496,8 +498,8 @@ namespace GameServer
 				}
 				role.arenaBest = Math.Min(role.arenaBest, ranks.IndexOf(role) + 1);
 				long now = NowMs();
-				role.arenaReports.Insert(0, new ArenaReport { time = now, id = now + "_" + role.user_id, text = "你挑战了" + other.nickname + (won ? ",胜利" : ",失败") + ",排名" + (ranks.IndexOf(role) + 1) });
-				other.arenaReports.Insert(0, new ArenaReport { time = now, id = now + "_" + role.user_id, text = role.nickname + "挑战了你" + (won ? ",你失败了" : ",你胜利了") + ",排名" + (ranks.IndexOf(other) + 1) });
+				role.arenaReports.Insert(0, new ArenaReport { time = now, id = now + "_" + role.user_id, text = "你挑战了" + other.nickname + (won ? ",胜利" : ",失败") + ",排名" + (ranks.IndexOf(role) + 1), battle = battle });
+				other.arenaReports.Insert(0, new ArenaReport { time = now, id = now + "_" + role.user_id, text = role.nickname + "挑战了你" + (won ? ",你失败了" : ",你胜利了") + ",排名" + (ranks.IndexOf(other) + 1), battle = theirs });
 				JsonObject reply = Ok(Arena(role));
 				reply["content"]["won"] = won;
 				return reply;
@@ -618,7 +620,7 @@ namespace GameServer
 
 		/// <summary>The cross-server war among the eight strongest roles the server keeps (all areas): quarter-finals (race "A-08-04", fights
 		/// 1-4, fought when the war is drawn), semi-finals ("A-04-02", 5-6) and the final ("A-02-01", 7), each fought by PlayCrossRound
-		/// (the war's clock). A fight is three bouts; the stronger wins each. Codes (CrossServerWar_Data): 2091_001 -> {userinfo:[{uid,
+		/// (the war's clock). A fight is three bouts, each the fight of the two line-ups (Duel). Codes (CrossServerWar_Data): 2091_001 -> {userinfo:[{uid,
 		/// nickname, gender, soul}], timer:[3 times]}; 2091_002 {id} -> {racedetail:{race, chiptype1, chiptype2}, fightdetail:{id, attacker,
 		/// defender, fightdata:{ids, winners} (absent until fought)}, guessdetail (the role's bet or null)} (-1 no such fight yet);
 		/// 2091_003 {id, race, winner, chips 1|2} bets chiptype copper on a fight not yet fought (-1 fought or not drawn, -2 bet already,
@@ -633,6 +635,8 @@ namespace GameServer
 			public int id;
 			public string race;
 			public Role attacker, defender, winner;
+			/// <summary>The fight's report, once fought.</summary>
+			public JsonObject battle;
 		}
 
 		public class CrossBet
@@ -747,7 +751,10 @@ namespace GameServer
 		{
 			List<CrossFight> due = CrossFights.Where(f => f.winner == null).ToList();
 			foreach (CrossFight f in due)
-				f.winner = f.attacker.Power >= f.defender.Power ? f.attacker : f.defender;
+			{
+				f.battle = Duel(f.attacker, f.defender);
+				f.winner = (bool)f.battle["win"] ? f.attacker : f.defender;
+			}
 			if (due.Count > 1)
 				for (int i = 0; i < due.Count; i += 2)
 					CrossFights.Add(new CrossFight { id = CrossFights.Count + 1, race = due.Count == 4 ? "A-04-02" : "A-02-01", attacker = due[i].winner, defender = due[i + 1].winner });
@@ -900,7 +907,7 @@ namespace GameServer
 	}
 
 	/// <summary>An arena fight as a role's report.</summary>
-	public class ArenaReport
+	public partial class ArenaReport
 	{
 		public long time;
 		public string text, id;
