@@ -11,20 +11,10 @@ public class BagTests : GameTest
 	/// <summary>The main scene, then the bag from the main menu; before is the server state the role has by then.</summary>
 	static Role OpenBag(Action<Role> before = null)
 	{
-		Role role = EnterMainScene();
-		Play("click Game_New_Close", "wait 0.1");
+		Role role = MainMenu();
 		before?.Invoke(role);
-		Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).First(b => b != null && b.Win_id == 7).Viewer.gameObject);
+		Menu(7);
 		return role;
-	}
-
-	static void Click(GameObject button)
-	{
-		Host.Press(button);
-		Host.Frame();
-		Host.Release();
-		Host.Frame();
-		Host.Run(0.3f);
 	}
 
 	static void Click(string name) => Click(Commands.Find(name, System.IO.TextWriter.Null));
@@ -37,8 +27,6 @@ public class BagTests : GameTest
 
 	/// <summary>A number shown in colour markup.</summary>
 	static int Plain(string name) => int.Parse(System.Text.RegularExpressions.Regex.Replace(Text(name), "<[^>]*>", ""));
-
-	static string Colour(string name) => ((ColorTextMain)GameObject.Find(name).GetComponent("ColorTextMain")).Text;
 
 	[Fact]
 	public void TheBagShowsSellsUsesCombinesAndWears()

@@ -43,7 +43,52 @@ public abstract class GameTest : IDisposable
 		return Program.Server.Roles.Single();
 	}
 
+	/// <summary>The main scene, its new-feature panel closed.</summary>
+	protected static Role MainMenu()
+	{
+		Role role = EnterMainScene();
+		Play("click Game_New_Close", "wait 0.1");
+		return role;
+	}
+
+	/// <summary>The main scene of a role at the level given (as the server keeps it), its new-feature panel closed.</summary>
+	protected static Role MainMenu(int level)
+	{
+		Role role = EnterMainScene();
+		role.level = level;
+		Play("click Game_New_Close", "wait 0.1");
+		HxRoleUser.instance().sendCodeUserInfo();
+		Play("wait 0.3", "click Game_New_Close", "wait 0.1");
+		return role;
+	}
+
+	/// <summary>Another role of the same area, as another account that played would have left it.</summary>
+	protected static Role Other(Role like, string name, int level = 20)
+	{
+		Role other = new Role { id = like.id + 100 + Program.Server.Roles.Count, user_id = like.user_id + 100 + Program.Server.Roles.Count, area = like.area, openid = "other", nickname = name, level = level };
+		Program.Server.Roles.Add(other);
+		return other;
+	}
+
+	/// <summary>Presses and releases a button, then lets the game run for wait seconds.</summary>
+	protected static void Click(GameObject button, float wait = 0.3f)
+	{
+		Host.Press(button);
+		Host.Frame();
+		Host.Release();
+		Host.Frame();
+		Host.Run(wait);
+	}
+
+	/// <summary>The main menu's button of window id.</summary>
+	protected static void Menu(int winId) => Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).First(b => b != null && b.Win_id == winId).Viewer.gameObject);
+
+	protected static GameObject Live(string name) => Host.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+
 	protected static string Text(string name) => Commands.Find(name, TextWriter.Null).GetComponent<TextMesh>().text;
 
-	protected static string Tip() => ((ColorTextMain)GameObject.Find("System/System_Tip_Text").GetComponent("ColorTextMain")).Text;
+	/// <summary>A text in colour markup.</summary>
+	protected static string Colour(string name) => ((ColorTextMain)GameObject.Find(name).GetComponent("ColorTextMain")).Text;
+
+	protected static string Tip() => Colour("System/System_Tip_Text");
 }

@@ -7,21 +7,6 @@ using Xunit;
 /// <summary>Gathering heroes, the line-ups, the pre-battle and hero fights, the point-hero stage.</summary>
 public class GatherTests : GameTest
 {
-	static void Press(GameObject go)
-	{
-		Host.Press(go);
-		Host.Frame();
-		Host.Release();
-		Play("wait 0.3");
-	}
-
-	/// <summary>Presses the main menu's slip button of a window.</summary>
-	static void Menu(int winId)
-	{
-		Play("click Game_New_Close", "wait 0.1");
-		Press(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).First(b => b != null && b.Win_id == winId).Viewer.gameObject);
-	}
-
 	static M_GatherHeroInfo[] Cards() => Host.Objects.Select(o => o.GetComponent<M_GatherHeroInfo>()).Where(m => m != null).ToArray();
 
 	/// <summary>Holds a head until it may be dragged, drags it by a world offset and lets go.</summary>
@@ -48,6 +33,7 @@ public class GatherTests : GameTest
 	public void GatheringHeroesBuysAndGathersAChaptersHero()
 	{
 		Role role = EnterMainScene();
+		Play("click Game_New_Close", "wait 0.1");
 		Menu(3);
 		// Chapter 1 is open on its two heroes: the role's companion and one to buy; chapter 2's hero stays locked.
 		Assert.Equal("第1章", Text("V_GatherChapter(Clone)/GatherHero_Chapter_Btn/Text_Con/TitleTxt"));
@@ -57,7 +43,7 @@ public class GatherTests : GameTest
 		Assert.True(cards[1].Viewer.GatherHero_status_Buy.renderer.enabled);
 
 		// The hero to buy: its legend, then the buy window with its cost; the role has no geste yet.
-		Press(cards[1].Viewer.HashMap["Btn"].GameObj);
+		Click(cards[1].Viewer.HashMap["Btn"].GameObj);
 		Play("click GatherHero_Buy_Button", "wait 0.3");
 		Assert.Contains("Navigator", Text("V_GatherInfoExplain(Clone)/Info/Name"));
 		Assert.Contains("200", ((ColorTextMain)GameObject.Find("Page/ColorFont").GetComponent("ColorTextMain")).Text);
@@ -77,7 +63,7 @@ public class GatherTests : GameTest
 		// The legend now offers to gather it; chapter 2's page shows its hero locked.
 		Assert.Contains("参 悟", Text("V_GatherInfoExplain(Clone)/GatherHero_Done_Button"));
 		Play("click V_GatherInfoExplain(Clone)/GatherHero_Button_Close", "wait 0.1");
-		Press(Host.Objects.Select(o => o.GetComponent<M_GatherChapter>()).Where(m => m != null).ElementAt(1).Viewer.HashMap["Btn"].GameObj);
+		Click(Host.Objects.Select(o => o.GetComponent<M_GatherChapter>()).Where(m => m != null).ElementAt(1).Viewer.HashMap["Btn"].GameObj);
 		Assert.Contains("Cook", Cards()[0].Viewer.HashMap["Name"].text.text);
 		Assert.True(Cards()[0].Viewer.GatherHero_HeadBackShieldLock.renderer.enabled);
 		Play("click V_GatherHero(Clone)/GatherHero_Button_Close", "wait 0.2");
@@ -89,8 +75,9 @@ public class GatherTests : GameTest
 	public void GatheringAHeroIsWonByTheLineUpAgainstIt()
 	{
 		Role role = EnterMainScene();
+		Play("click Game_New_Close", "wait 0.1");
 		Menu(3);
-		Press(Cards()[0].Viewer.HashMap["Btn"].GameObj);
+		Click(Cards()[0].Viewer.HashMap["Btn"].GameObj);
 		Play("click GatherHero_Done_Button", "wait 0.3");
 		Assert.Contains("Swordsman", Text("GatherEnemyName"));
 		Assert.NotNull(GameObject.Find("V_GatherBattleArray(Clone)/Enemy4/Hero_101(Clone)"));
@@ -148,7 +135,7 @@ public class GatherTests : GameTest
 		Assert.Equal(4, role.heroes.Single(h => h.role).lineupPos);
 
 		// A hero's card, the shout, closing.
-		Press(card.gameObject);
+		Click(card.gameObject);
 		Assert.Equal("Swordsman", Text(view + "/HeroInfo/Name"));
 		Play("click HeroInfo_Close", "wait 0.3");
 		GameObject.Find(view + "/HanhuaText").GetComponent<TextMesh>().text = "Onward!";
@@ -161,7 +148,7 @@ public class GatherTests : GameTest
 	/// <summary>From the sea map, stage 1's first difficulty, its monster clicked: the pre-battle line-up.</summary>
 	static void PreBattle()
 	{
-		Press(Host.Objects.Single(o => o.activeInHierarchy && o.GetComponent<DotClick>() is DotClick d && d.PointType == "guanqia:1"));
+		Click(Host.Objects.Single(o => o.activeInHierarchy && o.GetComponent<DotClick>() is DotClick d && d.PointType == "guanqia:1"));
 		Play("wait 2", "click GameLevelsSelectItem_work_btn", "wait 0.5", "click Content3D/Hero_103(Clone)/VB", "wait 0.3");
 	}
 
@@ -199,8 +186,9 @@ public class GatherTests : GameTest
 		HeroRecord swordsman = role.heroes.Single(h => h.sampleId == "hero:101");
 		swordsman.star = 3;
 		Hx_Hero_HeroManager.instance().init();
+		Play("click Game_New_Close", "wait 0.1");
 		Menu(3);
-		Press(Cards()[0].Viewer.HashMap["Btn"].GameObj);
+		Click(Cards()[0].Viewer.HashMap["Btn"].GameObj);
 		Assert.Contains("强化训练", Text("V_GatherInfoExplain(Clone)/GatherHero_Streng_Button"));
 		Play("click GatherHero_Streng_Button", "wait 0.3");
 		Assert.Contains("Swordsman", Text("V_StrengthHeroBattleArray(Clone)/GatherEnemyName"));

@@ -268,6 +268,8 @@ public class GuildTests : GameTest
 		Play("click ChallengeBtn", "wait 0.3");
 		Assert.Contains("挑战胜利,当前排名2", Tip());
 		Assert.Equal(("2", role), (Text("MyNum"), Program.Server.ArenaRanks[role.area][1]));
+		// The fight plays in the battle view; closing it goes back to the arena.
+		Play("wait 40", "click WinPanel(Clone)/CloseBtn", "wait 1");
 		Click(Pick("Carl").Viewer.ItemBtn.gameObject);
 		Play("click ChallengeBtn", "wait 0.3");
 		Assert.Contains("挑战冷却中", Tip());

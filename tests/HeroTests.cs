@@ -6,42 +6,15 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The hero jobs: the hero properties window, star-up, aptitude, titles, wings, loyalty.</summary>
-[Collection("Engine")]
-public class HeroTests : IDisposable
+public class HeroTests : GameTest
 {
-	readonly string data = Path.Combine(Path.GetTempPath(), "hero-test-" + Guid.NewGuid().ToString("N"));
-
-	public HeroTests()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA", data);
-		Program.Boot();
-		Host.Run(1.1f);
-	}
-
-	public void Dispose()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA", null);
-		if (Directory.Exists(data))
-			Directory.Delete(data, true);
-	}
-
-	static void Play(params string[] commands)
-	{
-		foreach (string command in commands)
-			Commands.Run(command, TextWriter.Null);
-	}
-
 	/// <summary>A new role in the main scene, its new-feature panel closed, the logic past its start.</summary>
-	static Role EnterMainScene()
+	static new Role EnterMainScene()
 	{
-		Play("click sign_in_box1", "type tester", "click sign_in_box2", "type secret1", "click Login_Btn", "wait 0.5",
-			"click Server_Btn", "wait 0.2", "click Create_Role_Btn", "wait 0.5", "click Game_New_Close", "wait 1");
-		return Program.Server.Roles.Single();
+		Role role = GameTest.EnterMainScene();
+		Play("click Game_New_Close", "wait 1");
+		return role;
 	}
-
-	static string Text(string name) => Commands.Find(name, TextWriter.Null).GetComponent<TextMesh>().text;
-
-	static string Tip() => ((ColorTextMain)GameObject.Find("System/System_Tip_Text").GetComponent("ColorTextMain")).Text;
 
 	[Fact]
 	public void ThePropertiesWindowShowsTheLineUpAndSelectsAHero()

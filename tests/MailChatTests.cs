@@ -7,21 +7,11 @@ using Xunit;
 public class MailChatTests : GameTest
 {
 	/// <summary>Another role of the same area, as another account that played would have left it.</summary>
-	static Role Other(Role like, string name, int n = 1)
+	static new Role Other(Role like, string name, int n = 1)
 	{
 		Role other = new Role { id = like.id + 100 * n, user_id = like.user_id + 100 * n, area = like.area, openid = "other", nickname = name, sex = 1 };
 		Program.Server.Roles.Add(other);
 		return other;
-	}
-
-	static GameObject Live(string name) => Host.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
-
-	static void Click(GameObject go)
-	{
-		Host.Press(go);
-		Host.Frame();
-		Host.Release();
-		Host.Run(0.2f);
 	}
 
 	[Fact]

@@ -3,7 +3,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Fights between roles replayed: an arena report, a cross-server war bout; the war's status window closing.</summary>
+/// <summary>Fights between roles played back: an arena challenge and its report, a cross-server war bout; the war's status window closing.</summary>
 public class SiegeTests : GameTest
 {
 	static Role MainMenu(int level)
@@ -37,7 +37,7 @@ public class SiegeTests : GameTest
 	static int Fighters() => Host.Objects.Count(o => o.activeInHierarchy && o.GetComponent<V_PeopleDoll>() != null && o.transform.parent.name == "ModleAll");
 
 	[Fact]
-	public void AnArenaReportReplaysTheFightThatDecidedIt()
+	public void AnArenaChallengeAndItsReportPlayTheFightThatDecidedIt()
 	{
 		Role role = MainMenu(15);
 		Role bob = Other(role, "Bob", 10);
@@ -46,6 +46,8 @@ public class SiegeTests : GameTest
 		Click(Host.Objects.Select(o => o.GetComponent<M_FireFighting_Item>()).First(m => m != null && m.Viewer.Name.GetComponent<TextMesh>().text.Contains("Bob")).Viewer.ItemBtn.gameObject);
 		Play("click ChallengeBtn", "wait 0.3");
 		Assert.Contains("挑战胜利", Tip());
+		Play("wait 40", "click WinPanel(Clone)/CloseBtn", "wait 1");
+		Assert.Equal(1, ClickLayer.NowClickLayer);
 
 		// Bob's report is the same fight, lost from his side; the role's plays back both line-ups and ends as it did.
 		Assert.Equal((true, false), ((bool)role.arenaReports[0].battle["win"], (bool)bob.arenaReports[0].battle["win"]));
@@ -61,18 +63,26 @@ public class SiegeTests : GameTest
 	}
 
 	[Fact]
-	public void ACrossServerWarBoutIsReplayedAndTheStatusWindowCloses()
+	public void ACrossServerWarBoutIsReplayedFromABetAndTheStatusWindowCloses()
 	{
 		Role role = MainMenu(35);
+		role.copper = 20000;
 		foreach (int level in new[] { 80, 70, 60, 30, 25, 20, 10 })
 			Other(role, "P" + level, level);
 		Menu(67);
-		Play("wait 0.3", "click CrossWar_Fight4", "wait 0.5");
-		Assert.Equal(("P30", role.nickname), (Text("WarStatus_Right_Hero_Name_Text"), Text("FightInfo0")));
+		// A bet on the semi-final P80 - P70, fought by the war's clock.
+		Play("wait 0.3", "click CrossWar_Fight5", "wait 0.5", "click WarStatus_Check_Left_Btn", "wait 0.3", "click WarStatus_Close", "wait 0.5");
+		Assert.Null(GameObject.Find("V_WarStatus(Clone)"));
+		Program.Server.PlayCrossRound();
+
+		// The bet's first bout: its fight's status, whose bout replays the fight.
+		Play("click CrossWar_MyGuess", "wait 0.5", "click MyGuessItem(Clone)/MyGuessItem_1_Btn", "wait 0.5");
+		Assert.Equal(("P70", "P80"), (Text("WarStatus_Right_Hero_Name_Text"), Text("FightInfo0")));
 		Play("click Check0", "wait 1");
 		Assert.Equal(4, Fighters());
-		Play("wait 40", "click WinPanel(Clone)/CloseBtn", "wait 1", "click WarStatus_Close", "wait 0.5");
+		Play("wait 40", "click WinPanel(Clone)/CloseBtn", "wait 1");
+		Assert.Equal(2, ClickLayer.NowClickLayer);
+		Play("click WarStatus_Close", "wait 0.5");
 		Assert.Null(GameObject.Find("V_WarStatus(Clone)"));
-		Assert.Equal(1, ClickLayer.NowClickLayer);
 	}
 }

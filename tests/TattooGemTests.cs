@@ -9,31 +9,6 @@ using Xunit;
 /// <summary>The rune jobs (wheel, bag, shop), gems (inlay, refining), destiny and magic soul.</summary>
 public class TattooGemTests : GameTest
 {
-	/// <summary>The main scene of a role at the level given (as the server keeps it), its new-feature panel closed.</summary>
-	static Role MainMenu(int level)
-	{
-		Role role = EnterMainScene();
-		role.level = level;
-		Play("click Game_New_Close", "wait 0.1");
-		HxRoleUser.instance().sendCodeUserInfo();
-		Play("wait 0.3", "click Game_New_Close", "wait 0.1");
-		return role;
-	}
-
-	static void Click(GameObject button)
-	{
-		Host.Press(button);
-		Host.Frame();
-		Host.Release();
-		Host.Frame();
-		Host.Run(0.3f);
-	}
-
-	/// <summary>The main menu's button of window id.</summary>
-	static void Menu(int id) => Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).First(b => b != null && b.Win_id == id).Viewer.gameObject);
-
-	static string Colour(string name) => ((ColorTextMain)GameObject.Find(name).GetComponent("ColorTextMain")).Text;
-
 	[Fact]
 	public void TheRuneWheelTurnsForItsCostAndPutsTheRunesInTheBag()
 	{

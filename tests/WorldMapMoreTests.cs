@@ -40,4 +40,26 @@ public class WorldMapMoreTests : GameTest
 		Assert.Null(GameObject.Find("V_GameLevelsReward(Clone)"));
 		Assert.Equal(0, ClickLayer.NowClickLayer);
 	}
+
+	[Fact]
+	public void ANewLevelThatOpensAFeatureShowsTheNewFeaturesOnceTheFirstPanelIsClosed()
+	{
+		Role role = EnterMainScene();
+		int panels() => Host.Objects.Count(o => o.name == "Game_New_Function(Clone)");
+		// Level 8 opens the sweep and the arena while the first panel is up (the level gifts on the way are taken).
+		role.level = 8;
+		role.pointGifts.UnionWith(new[] { 2, 5 });
+		HxRoleUser.instance().sendCodeUserInfo();
+		Play("wait 0.3");
+		Assert.Equal(1, panels());
+		Play("click Game_New_Close", "wait 0.3");
+		Assert.Equal((1, 5), (panels(), ClickLayer.NowClickLayer));
+		Assert.Contains("Lv.10 Tattoo", Text("Game_New_Text0").Replace("\n", ""));
+		Play("click Game_New_Close", "wait 0.1");
+		Assert.Equal((0, 0), (panels(), ClickLayer.NowClickLayer));
+		// The same level again opens none.
+		HxRoleUser.instance().sendCodeUserInfo();
+		Play("wait 0.3");
+		Assert.Equal(0, panels());
+	}
 }

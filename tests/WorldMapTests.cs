@@ -139,9 +139,8 @@ public class WorldMapTests : GameTest
 		role.stages["guanqia:1"] = 4;
 		role.stages["guanqia:2"] = 2;
 		HxRoleUser.instance().sendCodeUserInfo();
-		// The role's new level comes with a second new-feature panel; both keep the input's layer as they found it (theirs).
+		// The role's new level opens the sweep: a new-feature panel follows the first one.
 		Play("wait 0.3", "click Game_New_Close", "wait 0.1", "click Game_New_Close", "wait 0.1");
-		ClickLayer.NowClickLayer = 0;
 		Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Last(b => b != null && b.Win_id == 10 && b.Viewer.GameMenuBtn.gameObject.activeInHierarchy).Viewer.GameMenuBtn.gameObject);
 		Play("wait 0.3");
 		// The stages passed that drop star stones, on the highest difficulty passed.

@@ -132,7 +132,7 @@ public class M_RankingRole : MonoBehaviour
         
         // At most three titles are shown and extras are ignored. Each title's X and Y select its
         // tile, and unused slots are hidden.
-        for (int i = 0; i < 3; i++)
+        for (int i = titleLength == 0 ? 1 : 0; i < 3; i++)
         {
             if (i < titleLength)
             {

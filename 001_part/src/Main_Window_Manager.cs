@@ -62,7 +62,7 @@ public class Main_Window_Manager : MonoBehaviour
 		{ HxWinIds.WIN_ActivityCommon, "C_ActivityCommon" }, { HxWinIds.WIN_EverydayActivity, "C_EverydayActivity" }, { HxWinIds.WIN_Daily, "C_Daily" }, { HxWinIds.WIN_TaskRewardEffect, "TaskRewardEffect" }, { HxWinIds.WIN_LimitActivity, "C_LimitActivity" }, { HxWinIds.WIN_BecomeStrong, "C_BecomeStrong" }, { HxWinIds.WIN_Answer, "C_Answer" }, { HxWinIds.WIN_Maze, "Maze" }, { HxWinIds.WIN_Zodiac, "Twelve_Animals" },
 		{ HxWinIds.WIN_Wing, "C_Wing" }, { HxWinIds.WIN_Loyalty, "C_Loyalty" },
 		{ HxWinIds.WIN_SettingPage, "C_SettingPage" }, { HxWinIds.WIN_Ranking, "C_Ranking" }, { HxWinIds.WIN_MainBoat, "C_MainBoat" },
-		{ HxWinIds.WIN_GameLevelsReward, "C_GameLevelsReward" }, { HxWinIds.WIN_NewSystem, "C_NewSystem" },
+		{ HxWinIds.WIN_GameLevelsReward, "C_GameLevelsReward" },
 	};
 
 	/// <summary>

@@ -37,15 +37,6 @@ public class HxActivity : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "Activity", things, param));
 	}
 
-	void send(string code, DynamicObject data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data == null ? null : haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	public virtual void MenuOpen()
 	{
 		if (this.open || HxActivityCommon.instance().current == 1)
@@ -53,10 +44,7 @@ public class HxActivity : haxe.lang.HxObject
 			return;
 		}
 		HxActivityCommon.instance().page(1);
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_EverydayActivity);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_EverydayActivity);
 	}
 
 	public virtual void UICreated(object mark)
@@ -64,7 +52,7 @@ public class HxActivity : haxe.lang.HxObject
 		this.open = true;
 		this.output("HxActivityShowClose", "Show", null);
 		HxActivityCommon.instance().select();
-		this.send(HxMessageCode.ACTIVITY_LIST, null);
+		HxMessageManager.send(HxMessageCode.ACTIVITY_LIST, null);
 	}
 
 	public virtual void event_in(object v)
@@ -74,7 +62,7 @@ public class HxActivity : haxe.lang.HxObject
 		{
 			DynamicObject id = new DynamicObject();
 			Reflect.setField(id, "id", Std.@string(Reflect.field(v, "EventParam")));
-			this.send(HxMessageCode.ACTIVITY_JOIN, id);
+			HxMessageManager.send(HxMessageCode.ACTIVITY_JOIN, id);
 		}
 		else if (things == "Hide")
 		{

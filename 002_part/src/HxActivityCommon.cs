@@ -55,9 +55,7 @@ public class HxActivityCommon : haxe.lang.HxObject
 		}
 		if (this.current < 0)
 		{
-			DynamicObject param = new DynamicObject();
-			Reflect.setField(param, "WinId", HxWinIds.WIN_ActivityCommon);
-			HxCreate.Create(param, default(Null<bool>));
+			HxCreate.open(null, HxWinIds.WIN_ActivityCommon);
 		}
 		else
 		{

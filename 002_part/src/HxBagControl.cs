@@ -31,9 +31,7 @@ public class HxBagControl : haxe.lang.HxObject
 	/// </summary>
 	public virtual void init()
 	{
-		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.BAG_LIST;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.post(HxMessageCode.BAG_LIST, null);
 	}
 
 	public virtual void DbagList(object v)

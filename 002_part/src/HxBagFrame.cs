@@ -99,15 +99,6 @@ public class HxBagFrame : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "Bag", things, param));
 	}
 
-	public static void send(string code, object data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = global::haxe.Json.stringify(data ?? new DynamicObject());
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	/// <summary>A reply's content, or null (its message tipped) when it failed.</summary>
 	public static object content(object v)
 	{
@@ -255,7 +246,7 @@ public class HxBagFrame : haxe.lang.HxObject
 
 	public virtual void MenuOpen()
 	{
-		HxCreate.Create(obj("Own", this, "Param", HxWinIds.WIN_Bag, "WinId", HxWinIds.WIN_Bag), default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Bag, HxWinIds.WIN_Bag);
 	}
 
 	public virtual void UICreated(object mark)
@@ -268,7 +259,7 @@ public class HxBagFrame : haxe.lang.HxObject
 		global::Array menus = HxDataManager.instance().getMenuConfig();
 		int tattooLevel = num(menus.__get(HxArraySort.GetArrayIndex(menus, "Tattoo", "name")), "level");
 		HxMain.root.event_out(HxMain.evt("HxBagFrameShowClose", "Bag", "Show", obj("TattooState", HxRoleUser.instance().getLevel() >= tattooLevel)));
-		send(HxMessageCode.BAG_INFO, null);
+		HxMessageManager.send(HxMessageCode.BAG_INFO, null);
 		this.showHero();
 	}
 
@@ -453,7 +444,7 @@ public class HxBagFrame : haxe.lang.HxObject
 		Hx_Hero_Hero hero = this.selectedHero();
 		if (this.equip(uid) != null && Reflect.field(this.equip(uid), "hero") == null && hero != null)
 		{
-			send(HxMessageCode.EQUIP_WEAR, obj("uid", uid, "heroId", hero.id));
+			HxMessageManager.send(HxMessageCode.EQUIP_WEAR, obj("uid", uid, "heroId", hero.id));
 		}
 	}
 
@@ -461,7 +452,7 @@ public class HxBagFrame : haxe.lang.HxObject
 	{
 		if (this.equip(uid) != null)
 		{
-			send(HxMessageCode.EQUIP_UNWEAR, obj("uid", uid));
+			HxMessageManager.send(HxMessageCode.EQUIP_UNWEAR, obj("uid", uid));
 		}
 	}
 
@@ -487,7 +478,7 @@ public class HxBagFrame : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt("HxSell", "Bag", "Hide", null));
 		if (items.length + uids.length > 0)
 		{
-			send(HxMessageCode.BAG_SELL, obj("items", items, "uids", uids));
+			HxMessageManager.send(HxMessageCode.BAG_SELL, obj("items", items, "uids", uids));
 		}
 	}
 
@@ -587,11 +578,11 @@ public class HxBagFrame : haxe.lang.HxObject
 				break;
 			case "UIUse/Use":
 				this.closing = "HxBagPopFrameShowClose";
-				send(HxMessageCode.BAG_USE, obj("id", str(p, "Id"), "num", num(p, "Nums")));
+				HxMessageManager.send(HxMessageCode.BAG_USE, obj("id", str(p, "Id"), "num", num(p, "Nums")));
 				break;
 			case "UIBagCombine/Combine":
 				this.closing = "HxBagPopFrameShowClose";
-				send(HxMessageCode.BAG_COMBINE, obj("id", str(p, "ItemId"), "num", num(p, "Nums")));
+				HxMessageManager.send(HxMessageCode.BAG_COMBINE, obj("id", str(p, "ItemId"), "num", num(p, "Nums")));
 				break;
 			case "UIBagpopPropCombineShowHide/Hide":
 				HxMain.root.event_out(HxMain.evt("HxBagPopFrameShowClose", "Bag", "Hide", null));
@@ -601,7 +592,7 @@ public class HxBagFrame : haxe.lang.HxObject
 				break;
 			case "UIBag_Reel/Combine":
 				this.closing = "HxBagReelAccept";
-				send(HxMessageCode.EQUIP_REEL, obj("uid", this.reelUid, "gold", HxBagFrame.truthy(p)));
+				HxMessageManager.send(HxMessageCode.EQUIP_REEL, obj("uid", this.reelUid, "gold", HxBagFrame.truthy(p)));
 				break;
 			case "UIBag_Reel/Watch":
 				this.reelTip(Runtime.toInt(p), false);

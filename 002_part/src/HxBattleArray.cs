@@ -39,25 +39,14 @@ public class HxBattleArray : haxe.lang.HxObject
 	public virtual void MenuOpen()
 	{
 		this.opening = true;
-		HxBattleArray.sendYell(null);
+		HxMessageManager.post(HxMessageCode.YELL_WORDS, null);
 	}
 
 	bool opening;
 
-	static void sendYell(object param)
-	{
-		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.YELL_WORDS;
-		msg.serverData = param == null ? null : global::haxe.Json.stringify(param);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	void open()
 	{
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_BattleArray);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_BattleArray);
 	}
 
 	/// <summary>
@@ -110,7 +99,7 @@ public class HxBattleArray : haxe.lang.HxObject
 				HxLineupControl.instance().move(this, Std.@string(Reflect.field(param, "EquipPos2")), there == null ? -1 : there.hmodel.getLineupPos());
 				break;
 			case "Change_Yell_Words":
-				HxBattleArray.sendYell(param);
+				HxMessageManager.post(HxMessageCode.YELL_WORDS, param);
 				break;
 			case "GetHeroInfo":
 				HxBattleArray.output("HeroInfo", HxBattleArray.heroInfo(Hx_Hero_HeroManager.instance().getHeroById(Std.@string(Reflect.field(param, "HeroId")))));

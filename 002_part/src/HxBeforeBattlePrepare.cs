@@ -45,10 +45,7 @@ public class HxBeforeBattlePrepare : haxe.lang.HxObject
 	{
 		this.stageId = stageId;
 		this.difficulty = difficulty;
-		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.STAGE_FIRST_PASS;
-		msg.serverData = "{\"stageId\":\"" + stageId + "\"}";
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.post(HxMessageCode.STAGE_FIRST_PASS, "{\"stageId\":\"" + stageId + "\"}");
 	}
 
 	public virtual void DfirstPass(object v)
@@ -56,10 +53,7 @@ public class HxBeforeBattlePrepare : haxe.lang.HxObject
 		if (HxGatherHero.succeeded(v))
 		{
 			this.firstPass = Reflect.field(v, "content");
-			DynamicObject param = new DynamicObject();
-			Reflect.setField(param, "Own", this);
-			Reflect.setField(param, "WinId", HxWinIds.WIN_BeforeBattlePrepare);
-			HxCreate.Create(param, default(Null<bool>));
+			HxCreate.open(this, HxWinIds.WIN_BeforeBattlePrepare);
 		}
 	}
 

@@ -5,7 +5,8 @@ using haxe.lang;
 /// The black-market boat: its five industries, bought with copper, each run by the manager on one
 /// of four offers until its time is up (or sped up for gold), then harvested. Spending gold (a
 /// better set of offers, an offer that costs gold, speeding up) is asked about first; the two
-/// tips with a "don't ask again" hook stop asking once it is ticked.
+/// tips with a "don't ask again" hook stop asking once it is ticked. From the boat, the plunder page
+/// robs other roles' running industries (the sea, its refresh, the log).
 /// </summary>
 public class HxBlackShop : haxe.lang.HxObject
 {

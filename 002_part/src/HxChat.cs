@@ -45,15 +45,6 @@ public class HxChat : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt("HxChatPage", "Chat_Page", things, param));
 	}
 
-	void send(string code, DynamicObject data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data == null ? null : haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	static DynamicObject obj(string key, object value)
 	{
 		DynamicObject o = new DynamicObject();
@@ -89,10 +80,10 @@ public class HxChat : haxe.lang.HxObject
 			DynamicObject none = obj("Channel", 5);
 			Reflect.setField(none, "Content", this.lines);
 			this.output("Get_Chat_Content", none);
-			this.send(HxMessageCode.FRIEND_LIST, null);
+			HxMessageManager.send(HxMessageCode.FRIEND_LIST, null);
 			return;
 		}
-		this.send(HxMessageCode.CHAT_LIST, obj("channel", c));
+		HxMessageManager.send(HxMessageCode.CHAT_LIST, obj("channel", c));
 	}
 
 	/// <summary>{lines:[{index, channel, name, sex, vip, self, content}]} of the channel on show.</summary>
@@ -194,7 +185,7 @@ public class HxChat : haxe.lang.HxObject
 
 	void talkTo(string name)
 	{
-		this.send(HxMessageCode.CHAT_ROLE, obj("name", name));
+		HxMessageManager.send(HxMessageCode.CHAT_ROLE, obj("name", name));
 	}
 
 	void addFriend(string name)
@@ -204,7 +195,7 @@ public class HxChat : haxe.lang.HxObject
 			HxMessageManager.Notice("请输入好友名字", default(string));
 			return;
 		}
-		this.send(HxMessageCode.FRIEND_ADD, obj("name", name));
+		HxMessageManager.send(HxMessageCode.FRIEND_ADD, obj("name", name));
 	}
 
 	/// <summary>
@@ -225,7 +216,7 @@ public class HxChat : haxe.lang.HxObject
 			}
 			else if (things == "Delete")
 			{
-				this.send(HxMessageCode.FRIEND_DELETE, obj("playerId", Runtime.toInt(Reflect.field(param, "DelPlayerId"))));
+				HxMessageManager.send(HxMessageCode.FRIEND_DELETE, obj("playerId", Runtime.toInt(Reflect.field(param, "DelPlayerId"))));
 			}
 			else if (things == "Hide")
 			{
@@ -238,9 +229,7 @@ public class HxChat : haxe.lang.HxObject
 			case "Show":
 				this.channel = 1;
 				this.receiver = "";
-				DynamicObject open = obj("Own", this);
-				Reflect.setField(open, "WinId", HxWinIds.WIN_ChatPage);
-				HxCreate.Create(open, default(Null<bool>));
+				HxCreate.open(this, HxWinIds.WIN_ChatPage);
 				break;
 			case "Hide":
 				this.output("Hide", null);
@@ -252,7 +241,7 @@ public class HxChat : haxe.lang.HxObject
 				DynamicObject line = obj("channel", this.channel);
 				Reflect.setField(line, "content", Std.@string(param));
 				Reflect.setField(line, "receiver", this.receiver);
-				this.send(HxMessageCode.CHAT_SEND, line);
+				HxMessageManager.send(HxMessageCode.CHAT_SEND, line);
 				break;
 			case "Get_Private_Chat_Player":
 				this.talkTo(Std.@string(param ?? ""));

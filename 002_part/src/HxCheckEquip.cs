@@ -72,7 +72,7 @@ public class HxCheckEquip : haxe.lang.HxObject
 			this.show();
 			return;
 		}
-		HxCreate.Create(HxBagFrame.obj("Own", this, "Param", HxWinIds.WIN_CheckEquip, "WinId", HxWinIds.WIN_CheckEquip), default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_CheckEquip, HxWinIds.WIN_CheckEquip);
 	}
 
 	public virtual void UICreated(object mark)
@@ -178,7 +178,7 @@ public class HxCheckEquip : haxe.lang.HxObject
 		if (things == "ViewEquip")
 		{
 			this.winId = HxBagFrame.num(p, "WindId");
-			HxBagFrame.send(HxMessageCode.CHECK_EQUIP, HxBagFrame.obj("name", Reflect.field(p, "Name")));
+			HxMessageManager.send(HxMessageCode.CHECK_EQUIP, HxBagFrame.obj("name", Reflect.field(p, "Name")));
 		}
 		else if (from == "UICheckEquipPeople" && things == "Hide")
 		{

@@ -25,6 +25,18 @@ public class HxCreate : haxe.lang.HxObject
 	}
 
 	/// <summary>
+	/// Opens window winId for own (may be null); param comes back in own's UICreated.
+	/// </summary>
+	public static void open(object own, int winId, object param = null)
+	{
+		DynamicObject request = new DynamicObject();
+		Reflect.setField(request, "Own", own);
+		Reflect.setField(request, "Param", param);
+		Reflect.setField(request, "WinId", winId);
+		HxCreate.Create(request, default(Null<bool>));
+	}
+
+	/// <summary>
 	/// The manager's answer: the oldest request for that window gets its UICreated.
 	/// </summary>
 	public static void created(object v)

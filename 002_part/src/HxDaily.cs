@@ -60,10 +60,7 @@ public class HxDaily : haxe.lang.HxObject
 			return;
 		}
 		HxActivityCommon.instance().page(2);
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_Daily);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Daily);
 	}
 
 	public virtual void UICreated(object mark)

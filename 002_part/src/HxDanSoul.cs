@@ -45,16 +45,13 @@ public class HxDanSoul : haxe.lang.HxObject
 
 	public virtual void MenuOpen()
 	{
-		DynamicObject win = new DynamicObject();
-		Reflect.setField(win, "Own", this);
-		Reflect.setField(win, "WinId", HxWinIds.WIN_DanSoul);
-		HxCreate.Create(win, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_DanSoul);
 	}
 
 	public virtual void UICreated(object mark)
 	{
 		this.showing = true;
-		HxGem.send(HxMessageCode.SOUL_INFO, "{}");
+		HxMessageManager.send(HxMessageCode.SOUL_INFO, "{}");
 	}
 
 	object soul(int n)

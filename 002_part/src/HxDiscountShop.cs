@@ -71,10 +71,7 @@ public class HxDiscountShop : haxe.lang.HxObject
 			return;
 		}
 		this.isOpen = true;
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_DiscountShop);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_DiscountShop);
 	}
 
 	public virtual void UICreated(object mark)

@@ -118,8 +118,8 @@ public class HxFighter : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// A report another screen replays (the arena's, the cross-server war's): played as a fight that
-	/// is no stage's (fightType 0); closing it gives the click layer back to that screen.
+	/// A fight between roles that another screen plays (an arena challenge or report, a cross-server
+	/// war bout): no stage's (fightType 0); closing it gives the click layer back to that screen.
 	/// </summary>
 	public virtual void replay(object v, int layer)
 	{

@@ -172,7 +172,7 @@ public class HxFireFighting : haxe.lang.HxObject
 		HxFighter.instance().replay(v, 2);
 	}
 
-	/// <summary>A challenge: its outcome, then the arena.</summary>
+	/// <summary>A challenge: its outcome, the arena, and the fight played in the battle view (the arena, click layer 1, is back when it closes).</summary>
 	public virtual void Dfight(object v)
 	{
 		this.Dinfo(v);
@@ -180,6 +180,7 @@ public class HxFireFighting : haxe.lang.HxObject
 		{
 			object content = Reflect.field(v, "content");
 			HxMessageManager.Notice(Runtime.eq(Reflect.field(content, "won"), true) ? "挑战胜利,当前排名" + Std.@string(Reflect.field(content, "rank")) : "挑战失败", default(string));
+			HxFighter.instance().replay(obj("code", 0, "content", Reflect.field(content, "battle")), 1);
 		}
 	}
 }

@@ -42,15 +42,6 @@ public class HxGangEscort : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "GangEscort", things, param));
 	}
 
-	void send(string code, DynamicObject data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data == null ? null : haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	static DynamicObject obj(params object[] pairs)
 	{
 		DynamicObject o = new DynamicObject();
@@ -78,28 +69,28 @@ public class HxGangEscort : haxe.lang.HxObject
 		switch (things)
 		{
 			case "Show":
-				this.send(HxMessageCode.ESCORT_INFO, null);
+				HxMessageManager.send(HxMessageCode.ESCORT_INFO, null);
 				this.output("HxGangEscort", "Show", null);
 				break;
 			case "Join":
 				this.output("HxGangEscort", "TipsShow", "<s:0.042><c:ffffff>参加今天的海上运输?<n>护船方修理货船,劫船方破坏货船;击败敌对玩家可获得点数。");
 				break;
 			case "JoinCar":
-				this.send(HxMessageCode.ESCORT_JOIN, null);
+				HxMessageManager.send(HxMessageCode.ESCORT_JOIN, null);
 				break;
 			case "AllHero":
 			case "MyTong":
 				this.list = things == "AllHero" ? 1 : 0;
-				this.send(HxMessageCode.ESCORT_INFO, null);
+				HxMessageManager.send(HxMessageCode.ESCORT_INFO, null);
 				break;
 			case "HitCar":
-				this.send(HxMessageCode.ESCORT_HIT, null);
+				HxMessageManager.send(HxMessageCode.ESCORT_HIT, null);
 				break;
 			case "ClearTime":
-				this.send(HxMessageCode.ESCORT_CLEAR, null);
+				HxMessageManager.send(HxMessageCode.ESCORT_CLEAR, null);
 				break;
 			case "Fight":
-				this.send(HxMessageCode.ESCORT_FIGHT, obj("playerId", Runtime.toInt(param)));
+				HxMessageManager.send(HxMessageCode.ESCORT_FIGHT, obj("playerId", Runtime.toInt(param)));
 				break;
 			case "Hide":
 				this.open = false;
@@ -152,7 +143,7 @@ public class HxGangEscort : haxe.lang.HxObject
 		if (this.take(v) != null)
 		{
 			this.list = 1;
-			HxCreate.Create(obj("Own", this, "WinId", HxWinIds.WIN_ChargeDart), default(Null<bool>));
+			HxCreate.open(this, HxWinIds.WIN_ChargeDart);
 		}
 	}
 

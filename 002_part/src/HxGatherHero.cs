@@ -63,15 +63,7 @@ public class HxGatherHero : haxe.lang.HxObject
 	/// </summary>
 	public virtual void MenuOpen()
 	{
-		HxGatherHero.send(HxMessageCode.GATHER_INFO, null);
-	}
-
-	static void send(string code, string data)
-	{
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.post(HxMessageCode.GATHER_INFO, null);
 	}
 
 	/// <summary>
@@ -95,10 +87,7 @@ public class HxGatherHero : haxe.lang.HxObject
 		if (HxGatherHero.succeeded(v))
 		{
 			this.Control.setGatherState(Reflect.field(v, "content"));
-			DynamicObject param = new DynamicObject();
-			Reflect.setField(param, "Own", this);
-			Reflect.setField(param, "WinId", HxWinIds.WIN_GatherHero);
-			HxCreate.Create(param, default(Null<bool>));
+			HxCreate.open(this, HxWinIds.WIN_GatherHero);
 		}
 	}
 
@@ -111,15 +100,6 @@ public class HxGatherHero : haxe.lang.HxObject
 	/// The last strengthening won {StrengthenAttr, Quality, Name, ModelName}, for its result window.
 	/// </summary>
 	public object strengthResult;
-
-	void openWindow(int winId, string param)
-	{
-		DynamicObject create = new DynamicObject();
-		Reflect.setField(create, "Own", this);
-		Reflect.setField(create, "Param", param);
-		Reflect.setField(create, "WinId", winId);
-		HxCreate.Create(create, default(Null<bool>));
-	}
 
 	/// <summary>
 	/// The gather window (Param null), the line-up against the hero to gather (Param "Fight") or to
@@ -180,17 +160,17 @@ public class HxGatherHero : haxe.lang.HxObject
 				break;
 			case "UIGatherHero/Gather":
 				this.arrayFrom = "HxGatherHeroBattleArray";
-				this.openWindow(HxWinIds.WIN_GatherBattleArray, "Fight");
+				HxCreate.open(this, HxWinIds.WIN_GatherBattleArray, "Fight");
 				break;
 			case "UIGatherHero/StrengthHero":
 				this.arrayFrom = "HxStrengthHeroBattleArray";
-				this.openWindow(HxWinIds.WIN_StrengthHeroBattleArray, "Strength");
+				HxCreate.open(this, HxWinIds.WIN_StrengthHeroBattleArray, "Strength");
 				break;
 			case "UIGatherHeroBattleArray/Fight":
-				HxGatherHero.send(HxMessageCode.GATHER_HERO, "{\"sampleId\":\"" + this.selected + "\"}");
+				HxMessageManager.post(HxMessageCode.GATHER_HERO, "{\"sampleId\":\"" + this.selected + "\"}");
 				break;
 			case "UIStrengthHeroBattleArray/Fight":
-				HxGatherHero.send(HxMessageCode.STRENGTH_HERO, "{\"sampleId\":\"" + this.selected + "\"}");
+				HxMessageManager.post(HxMessageCode.STRENGTH_HERO, "{\"sampleId\":\"" + this.selected + "\"}");
 				break;
 			case "UIGatherHeroBattleArray/Hide":
 			case "UIStrengthHeroBattleArray/Hide":
@@ -209,7 +189,7 @@ public class HxGatherHero : haxe.lang.HxObject
 				this.buyWindow();
 				break;
 			case "UIBuyWindow/BuyWindow":
-				HxGatherHero.send(HxMessageCode.BUY_HERO, "{\"sampleId\":\"" + Std.@string(Reflect.field(param, "SampleId")) + "\"}");
+				HxMessageManager.post(HxMessageCode.BUY_HERO, "{\"sampleId\":\"" + Std.@string(Reflect.field(param, "SampleId")) + "\"}");
 				break;
 			case "UISkillDes/Show":
 				HxMain.root.event_out(HxMain.evt("HxSkillExplain_Init", "GatherHero", "Init", this.Control.getSkillExplain()));
@@ -306,7 +286,7 @@ public class HxGatherHero : haxe.lang.HxObject
 		Reflect.setField(result, "ModelName", hero.hmodel.getModel());
 		this.strengthResult = result;
 		this.arrayOut("Hide", null);
-		this.openWindow(HxWinIds.WIN_StrengthenHero_Succeed, "Succeed");
+		HxCreate.open(this, HxWinIds.WIN_StrengthenHero_Succeed, "Succeed");
 		this.GatherHeroOut(new Null<int>(6, true), null);
 		this.refresh();
 	}

@@ -99,16 +99,6 @@ public class HxGem : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "GemPanel", things, param));
 	}
 
-	/// <summary>A request, the screen held until its reply (content releases it).</summary>
-	public static void send(string code, string data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	/// <summary>A reply's content (its purse taken), or null (its message tipped) when it failed; for the rune, destiny and soul modules too.</summary>
 	public static object content(object v)
 	{
@@ -125,12 +115,12 @@ public class HxGem : haxe.lang.HxObject
 
 	public virtual void MenuOpen()
 	{
-		HxCreate.Create(obj("Own", this, "Param", HxWinIds.WIN_GemInlaid, "WinId", HxWinIds.WIN_GemInlaid), default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_GemInlaid, HxWinIds.WIN_GemInlaid);
 	}
 
 	public virtual void WashOpen()
 	{
-		HxCreate.Create(obj("Own", this, "Param", HxWinIds.WIN_GemWash, "WinId", HxWinIds.WIN_GemWash), default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_GemWash, HxWinIds.WIN_GemWash);
 	}
 
 	public virtual void UICreated(object mark)
@@ -140,7 +130,7 @@ public class HxGem : haxe.lang.HxObject
 			this.washOpen = true;
 			this.washGem = -1;
 			this.fu = 1;
-			send(HxMessageCode.GEM_INIT, "{}");
+			HxMessageManager.send(HxMessageCode.GEM_INIT, "{}");
 			return;
 		}
 		this.open = true;
@@ -148,7 +138,7 @@ public class HxGem : haxe.lang.HxObject
 		this.heroIndex = 1;
 		this.equipIndex = 0;
 		this.selling = false;
-		send(HxMessageCode.GEM_INIT, "{}");
+		HxMessageManager.send(HxMessageCode.GEM_INIT, "{}");
 	}
 
 	/// <summary>The first reply shows the window; later ones its changes.</summary>
@@ -266,7 +256,7 @@ public class HxGem : haxe.lang.HxObject
 				HxMessageManager.Notice("请选择宝石", default(string));
 				return;
 			}
-			send(HxMessageCode.GEM_REFINE, "{\"gem\":" + this.washGem + ",\"fu\":" + this.fu + ",\"gold\":" + (Runtime.eq(Reflect.field(param, "useGold"), true) ? "true" : "false") + "}");
+			HxMessageManager.send(HxMessageCode.GEM_REFINE, "{\"gem\":" + this.washGem + ",\"fu\":" + this.fu + ",\"gold\":" + (Runtime.eq(Reflect.field(param, "useGold"), true) ? "true" : "false") + "}");
 		}
 	}
 
@@ -275,7 +265,7 @@ public class HxGem : haxe.lang.HxObject
 	{
 		if (this.open)
 		{
-			send(HxMessageCode.GEM_INIT, "{}");
+			HxMessageManager.send(HxMessageCode.GEM_INIT, "{}");
 		}
 	}
 
@@ -423,7 +413,7 @@ public class HxGem : haxe.lang.HxObject
 			HxMessageManager.Notice("请先选择装备", default(string));
 			return;
 		}
-		send(HxMessageCode.GEM_INLAY, "{\"gem\":" + id + ",\"equip\":\"" + Std.@string(Reflect.field(piece, "uid")) + "\"}");
+		HxMessageManager.send(HxMessageCode.GEM_INLAY, "{\"gem\":" + id + ",\"equip\":\"" + Std.@string(Reflect.field(piece, "uid")) + "\"}");
 	}
 
 	/// <summary>The sell button: selling mode on; pressed again, the marked gems are sold and the mode ends.</summary>
@@ -445,7 +435,7 @@ public class HxGem : haxe.lang.HxObject
 				ids += (i > 0 ? "," : "") + Std.@string(this.marks[i]);
 			}
 			this.marks = new global::Array<object>();
-			send(HxMessageCode.GEM_SELL, "{\"gems\":[" + ids + "]}");
+			HxMessageManager.send(HxMessageCode.GEM_SELL, "{\"gems\":[" + ids + "]}");
 		}
 	}
 
@@ -485,7 +475,7 @@ public class HxGem : haxe.lang.HxObject
 		}
 		else if (Runtime.eq(things, "CenterClick") || Runtime.eq(things, "TakeOff"))
 		{
-			send(HxMessageCode.GEM_TAKEOUT, "{\"gem\":" + num(param, "Index") + "}");
+			HxMessageManager.send(HxMessageCode.GEM_TAKEOUT, "{\"gem\":" + num(param, "Index") + "}");
 		}
 		else if (Runtime.eq(things, "SellBtn"))
 		{

@@ -63,9 +63,7 @@ public class HxGiftCommon : haxe.lang.HxObject
 		}
 		if (this.current < 0)
 		{
-			DynamicObject param = new DynamicObject();
-			Reflect.setField(param, "WinId", HxWinIds.WIN_GiftCommon);
-			HxCreate.Create(param, default(Null<bool>));
+			HxCreate.open(null, HxWinIds.WIN_GiftCommon);
 		}
 		else
 		{

@@ -78,10 +78,7 @@ public class HxGroupBuy : haxe.lang.HxObject
 			return;
 		}
 		this.isOpen = true;
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_GroupBuy);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_GroupBuy);
 	}
 
 	public virtual void UICreated(object mark)

@@ -32,28 +32,16 @@ public class HxHangUp : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "HangUp", things, param));
 	}
 
-	static void send(string code)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = "{}";
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	/// <summary>Menu/UIMenuHangUp.</summary>
 	public virtual void MenuOpen()
 	{
-		DynamicObject open = new DynamicObject();
-		Reflect.setField(open, "Own", this);
-		Reflect.setField(open, "WinId", HxWinIds.WIN_HangUp);
-		HxCreate.Create(open, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_HangUp);
 	}
 
 	public virtual void UICreated(object mark)
 	{
 		this.opening = true;
-		HxHangUp.send(HxMessageCode.IDLE);
+		HxMessageManager.send(HxMessageCode.IDLE, null);
 	}
 
 	/// <summary>The bottle now: what it held, and what has run in since, up to its size.</summary>
@@ -146,7 +134,7 @@ public class HxHangUp : haxe.lang.HxObject
 		{
 			if (things == "Sure")
 			{
-				HxHangUp.send(HxMessageCode.IDLE_SPEED);
+				HxMessageManager.send(HxMessageCode.IDLE_SPEED, null);
 			}
 			else
 			{
@@ -159,7 +147,7 @@ public class HxHangUp : haxe.lang.HxObject
 		switch (things)
 		{
 			case "GainExp":
-				HxHangUp.send(HxMessageCode.IDLE_GAIN);
+				HxMessageManager.send(HxMessageCode.IDLE_GAIN, null);
 				break;
 			case "UpSpeed":
 				HxHangUp.output("HxHangUpTipShowClose", "Show", "花费" + 10 * ( Runtime.toInt(Reflect.field(this.idle, "speed")) + 1 ) + "钻石加速挂机?");

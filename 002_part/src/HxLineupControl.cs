@@ -53,10 +53,7 @@ public class HxLineupControl : haxe.lang.HxObject
 	public virtual void move(object owner, string heroId, int pos)
 	{
 		this.owner = owner;
-		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.LINEUP_MOVE;
-		msg.serverData = "{\"heroId\":\"" + heroId + "\",\"pos\":" + pos + "}";
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.post(HxMessageCode.LINEUP_MOVE, "{\"heroId\":\"" + heroId + "\",\"pos\":" + pos + "}");
 	}
 
 	/// <summary>

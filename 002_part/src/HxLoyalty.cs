@@ -34,27 +34,15 @@ public class HxLoyalty : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "Loyalty", things, param));
 	}
 
-	void send(string code, string data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	public virtual void MenuOpen()
 	{
-		DynamicObject create = new DynamicObject();
-		Reflect.setField(create, "Own", this);
-		Reflect.setField(create, "WinId", HxWinIds.WIN_Loyalty);
-		HxCreate.Create(create, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Loyalty);
 	}
 
 	public virtual void UICreated(object mark)
 	{
 		this.output("HxLoyaltyShowClose", "Show", null);
-		this.send(HxMessageCode.LOYALTY_INFO, "{}");
+		HxMessageManager.send(HxMessageCode.LOYALTY_INFO, "{}");
 	}
 
 	/// <summary>The magic strength {level, exp, next, stones}, as the window shows it.</summary>
@@ -85,7 +73,7 @@ public class HxLoyalty : haxe.lang.HxObject
 		string things = Std.@string(Reflect.field(v, "EventThingsName"));
 		if (things == "Upgrade")
 		{
-			this.send(HxMessageCode.LOYALTY_UPGRADE, "{\"num\":" + Runtime.toInt(Reflect.field(v, "EventParam")) + "}");
+			HxMessageManager.send(HxMessageCode.LOYALTY_UPGRADE, "{\"num\":" + Runtime.toInt(Reflect.field(v, "EventParam")) + "}");
 		}
 		else if (things == "Hide")
 		{

@@ -53,15 +53,6 @@ public class HxMail : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "Mail", things, param));
 	}
 
-	void send(string code, DynamicObject data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data == null ? null : haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	static DynamicObject obj(string key, object value)
 	{
 		DynamicObject o = new DynamicObject();
@@ -75,17 +66,14 @@ public class HxMail : haxe.lang.HxObject
 	public virtual void init()
 	{
 		this.open = false;
-		this.send(HxMessageCode.MAIL_LIST, null);
+		HxMessageManager.send(HxMessageCode.MAIL_LIST, null);
 	}
 
 	public virtual void MenuOpen()
 	{
 		this.tab = "All";
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_Mail);
-		HxCreate.Create(param, default(Null<bool>));
-		this.send(HxMessageCode.MAIL_LIST, null);
+		HxCreate.open(this, HxWinIds.WIN_Mail);
+		HxMessageManager.send(HxMessageCode.MAIL_LIST, null);
 	}
 
 	public virtual void UICreated(object mark)
@@ -236,7 +224,7 @@ public class HxMail : haxe.lang.HxObject
 
 	void delete(global::Array<object> ids)
 	{
-		this.send(HxMessageCode.MAIL_DELETE, obj("ids", ids));
+		HxMessageManager.send(HxMessageCode.MAIL_DELETE, obj("ids", ids));
 	}
 
 	object mailOf(object id)
@@ -305,7 +293,7 @@ public class HxMail : haxe.lang.HxObject
 				if (mail != null && !Runtime.eq(Reflect.field(mail, "Read"), true))
 				{
 					Reflect.setField(mail, "Read", true);
-					this.send(HxMessageCode.MAIL_READ, obj("id", Runtime.toInt(param)));
+					HxMessageManager.send(HxMessageCode.MAIL_READ, obj("id", Runtime.toInt(param)));
 				}
 				break;
 			case "UIMailAceept/WriteMail":
@@ -316,7 +304,7 @@ public class HxMail : haxe.lang.HxObject
 				this.output("HxMailAccept", "Hide", null);
 				break;
 			case "UIMailGet/Get":
-				this.send(HxMessageCode.MAIL_TAKE, obj("id", Runtime.toInt(param)));
+				HxMessageManager.send(HxMessageCode.MAIL_TAKE, obj("id", Runtime.toInt(param)));
 				break;
 			case "UIMailGet/Delete":
 				this.delete(new global::Array<object>(new object[] { Runtime.toInt(param) }));
@@ -346,7 +334,7 @@ public class HxMail : haxe.lang.HxObject
 					DynamicObject data = obj("receiver", recipient);
 					Reflect.setField(data, "theme", Std.@string(Reflect.field(param, "Theme") ?? ""));
 					Reflect.setField(data, "content", contain);
-					this.send(HxMessageCode.MAIL_WRITE, data);
+					HxMessageManager.send(HxMessageCode.MAIL_WRITE, data);
 				}
 				break;
 			case "UIMailWrite/Hide":

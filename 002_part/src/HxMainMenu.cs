@@ -4,7 +4,8 @@ using haxe.lang;
 /// <summary>
 /// The main scene: opens its menu and top bar, and once the role has arrived sends the menu (the
 /// windows open at the role's level), the new-feature panel (up to three that open next; opened at
-/// each start, and filled at once, before its first frame takes the input layer), the left box's
+/// the start and when a new level opens a feature, one at a time, and filled at once, before its
+/// first frame takes the input layer), the left box's
 /// timers, the missions and the buff icons. Takes the main scene's own clicks (node "GameMenu").
 /// </summary>
 public class HxMainMenu : haxe.lang.HxObject
@@ -19,6 +20,11 @@ public class HxMainMenu : haxe.lang.HxObject
 
 	/// <summary>The role's active buffs: the buff table's rows with their endTime.</summary>
 	public global::Array<object> buffs = new global::Array<object>();
+
+	/// <summary>The level the menu was sent for last (0 before the first); the features that open next; the new-feature panel is up, is due.</summary>
+	int shownLevel;
+	global::Array<object> next = new global::Array<object>();
+	bool previewOpen, previewDue;
 
 	public HxMainMenu(haxe.lang.EmptyObject empty)
 	{
@@ -48,6 +54,9 @@ public class HxMainMenu : haxe.lang.HxObject
 	{
 		HxMainMenu.heroOpen = false;
 		this.buffs = new global::Array<object>();
+		this.shownLevel = 0;
+		this.previewOpen = false;
+		this.previewDue = false;
 		HxCreate.Create(win(HxWinIds.WIN_GameMenu), default(Null<bool>));
 		HxCreate.Create(win(HxWinIds.WIN_MainSceneTopInfo), default(Null<bool>));
 		HxCreate.Create(win(HxWinIds.WIN_Mission), default(Null<bool>));
@@ -77,6 +86,7 @@ public class HxMainMenu : haxe.lang.HxObject
 			if (Runtime.toInt(Reflect.field(row, "level")) <= level)
 			{
 				open.push(item);
+				this.previewDue = this.previewDue || Runtime.toInt(Reflect.field(row, "level")) > this.shownLevel;
 			}
 			else if (next.length < 3)
 			{
@@ -93,9 +103,22 @@ public class HxMainMenu : haxe.lang.HxObject
 		this.sendTimers(Reflect.field(content, "timers"));
 		this.sendMissions((global::Array)Reflect.field(content, "tasks"));
 		this.sendBuffs((global::Array)Reflect.field(content, "buffs"));
-		HxCreate.Create(win(HxWinIds.WIN_NewMenu), default(Null<bool>));
-		this.output("HxGameNewMenuAccept", "Init", next);
-		this.output("HxGameNewMenuAccept", "Show", null);
+		this.shownLevel = level;
+		this.next = next;
+		this.showPreview();
+	}
+
+	/// <summary>One panel at a time: a second would take the first's input layer as the one to give back.</summary>
+	void showPreview()
+	{
+		if (this.previewDue && !this.previewOpen)
+		{
+			this.previewOpen = true;
+			this.previewDue = false;
+			HxCreate.Create(win(HxWinIds.WIN_NewMenu), default(Null<bool>));
+			this.output("HxGameNewMenuAccept", "Init", this.next);
+			this.output("HxGameNewMenuAccept", "Show", null);
+		}
 	}
 
 	static string left(object timers, string key)
@@ -214,8 +237,8 @@ public class HxMainMenu : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// UIBuffDrug/Click (the icon's index) tips the buff and its time left; UIGameMenu/Done closes
-	/// the new-feature panel (the screen does it). Others are logged.
+	/// UIBuffDrug/Click (the icon's index) tips the buff and its time left; UIGameMenu/Done: the
+	/// new-feature panel closed (the screen does it), one due shows. Others are logged.
 	/// </summary>
 	public virtual void event_in(object v)
 	{
@@ -234,7 +257,12 @@ public class HxMainMenu : haxe.lang.HxObject
 		{
 			HxPointGift.instance().event_in(v);
 		}
-		else if (!(Runtime.eq(from, "UIGameMenu") && Runtime.eq(things, "Done")))
+		else if (Runtime.eq(from, "UIGameMenu") && Runtime.eq(things, "Done"))
+		{
+			this.previewOpen = false;
+			this.showPreview();
+		}
+		else
 		{
 			HxMessageManager.print("HxMainMenu: no action for " + Std.@string(from) + "/" + Std.@string(things));
 		}

@@ -41,10 +41,7 @@ public class HxMarket : haxe.lang.HxObject
 	public virtual void MenuOpen()
 	{
 		HxGiftCommon.instance().page(1);
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_Market);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Market);
 	}
 
 	public virtual void UICreated(object mark)
@@ -131,11 +128,7 @@ public class HxMarket : haxe.lang.HxObject
 
 	public virtual void buy(string id, int num)
 	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.MARKET_BUY;
-		msg.serverData = "{\"id\":" + haxe.Json.stringify(id) + ",\"num\":" + num + "}";
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.send(HxMessageCode.MARKET_BUY, "{\"id\":" + haxe.Json.stringify(id) + ",\"num\":" + num + "}");
 	}
 
 	/// <summary>

@@ -35,6 +35,26 @@ public class HxMessageManager : haxe.lang.HxObject
 	}
 
 	/// <summary>
+	/// A request of code; data is an object (sent as its JSON), JSON text (sent as it is) or null ({}).
+	/// </summary>
+	public static void post(string code, object data)
+	{
+		HxMessage msg = new HxMessage();
+		msg.code = code;
+		msg.serverData = data == null ? null : data as string ?? haxe.Json.stringify(data);
+		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+	}
+
+	/// <summary>
+	/// post, holding the Common loading lock until the reply's handler releases it.
+	/// </summary>
+	public static void send(string code, object data)
+	{
+		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
+		HxMessageManager.post(code, data);
+	}
+
+	/// <summary>
 	/// The floating tip, in the tip markup (the same event the screens post by hand).
 	/// </summary>
 	public static void Notice(string text, string unused)

@@ -41,15 +41,6 @@ public class HxMoneyTree : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "MoneyTree", things, param));
 	}
 
-	void send(string code, DynamicObject data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data == null ? null : haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	/// <summary>The tree is tab 3 of the activity hub, which opens with it.</summary>
 	public virtual void MenuOpen()
 	{
@@ -58,10 +49,7 @@ public class HxMoneyTree : haxe.lang.HxObject
 			return;
 		}
 		HxActivityCommon.instance().page(3);
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_MoneyTree);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_MoneyTree);
 	}
 
 	public virtual void UICreated(object mark)
@@ -69,7 +57,7 @@ public class HxMoneyTree : haxe.lang.HxObject
 		this.open = true;
 		this.output("HxMoneyTreeShowClose", "Show", null);
 		HxActivityCommon.instance().select();
-		this.send(HxMessageCode.MONEYTREE_INFO, null);
+		HxMessageManager.send(HxMessageCode.MONEYTREE_INFO, null);
 	}
 
 	public virtual void event_in(object v)
@@ -91,7 +79,7 @@ public class HxMoneyTree : haxe.lang.HxObject
 		else if (from == "UISystemTip" && things == "Sure" && this.asking > 0)
 		{
 			this.output("HxSystemTipShowClose", "Hide", null);
-			this.send(HxMessageCode.MONEYTREE_SHAKE, HxMoneyTree.times(this.asking));
+			HxMessageManager.send(HxMessageCode.MONEYTREE_SHAKE, HxMoneyTree.times(this.asking));
 			this.asking = 0;
 		}
 		else if (from == "UISystemTip" && things == "Hide")
@@ -123,7 +111,7 @@ public class HxMoneyTree : haxe.lang.HxObject
 		int paid = n - (Runtime.eq(Reflect.field(this.info, "free"), true) ? 1 : 0);
 		if (paid == 0)
 		{
-			this.send(HxMessageCode.MONEYTREE_SHAKE, HxMoneyTree.times(n));
+			HxMessageManager.send(HxMessageCode.MONEYTREE_SHAKE, HxMoneyTree.times(n));
 			return;
 		}
 		this.asking = n;

@@ -38,18 +38,9 @@ public class HxOnlineReward : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "OnlineReward", things, param));
 	}
 
-	static void send(string code, string data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	public virtual void MenuOpen()
 	{
-		send(HxMessageCode.ONLINE_INFO, null);
+		HxMessageManager.send(HxMessageCode.ONLINE_INFO, null);
 	}
 
 	/// <summary>{days, online, gifts} (and, after a take, rewardsResult).</summary>
@@ -71,10 +62,7 @@ public class HxOnlineReward : haxe.lang.HxObject
 			return;
 		}
 		this.isOpen = true;
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_OnlineReward);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_OnlineReward);
 	}
 
 	public virtual void UICreated(object mark)
@@ -133,7 +121,7 @@ public class HxOnlineReward : haxe.lang.HxObject
 		object things = Reflect.field(v, "EventThingsName");
 		if (Runtime.eq(things, "GainReward"))
 		{
-			send(HxMessageCode.ONLINE_TAKE, "{\"id\":" + haxe.Json.stringify(Std.@string(Reflect.field(v, "EventParam"))) + "}");
+			HxMessageManager.send(HxMessageCode.ONLINE_TAKE, "{\"id\":" + haxe.Json.stringify(Std.@string(Reflect.field(v, "EventParam"))) + "}");
 		}
 		else if (Runtime.eq(things, "Hide"))
 		{

@@ -39,20 +39,12 @@ public class HxPointGift : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt("HxPointGift", "GameMenu", things, param));
 	}
 
-	static void send(string code)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	/// <summary>The role arrived (or changed): is a gift due?</summary>
 	public virtual void check()
 	{
 		if (!this.isOpen)
 		{
-			send(HxMessageCode.POINTGIFT_INFO);
+			HxMessageManager.send(HxMessageCode.POINTGIFT_INFO, null);
 		}
 	}
 
@@ -72,10 +64,7 @@ public class HxPointGift : haxe.lang.HxObject
 		if (this.gift != null && !this.isOpen)
 		{
 			this.isOpen = true;
-			DynamicObject param = new DynamicObject();
-			Reflect.setField(param, "Own", this);
-			Reflect.setField(param, "WinId", HxWinIds.WIN_GameGift);
-			HxCreate.Create(param, default(Null<bool>));
+			HxCreate.open(this, HxWinIds.WIN_GameGift);
 		}
 	}
 
@@ -111,7 +100,7 @@ public class HxPointGift : haxe.lang.HxObject
 		else if (Runtime.eq(things, "Done"))
 		{
 			this.isOpen = false;
-			send(HxMessageCode.POINTGIFT_TAKE);
+			HxMessageManager.send(HxMessageCode.POINTGIFT_TAKE, null);
 		}
 	}
 }

@@ -24,21 +24,13 @@ public class HxPointHero : haxe.lang.HxObject
 		return HxPointHero.m_instance;
 	}
 
-	static void send(string code, string data)
-	{
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	/// <summary>
 	/// Menu/UIPointHero: asks the server for the stage; the window opens on the reply.
 	/// </summary>
 	public virtual void MenuOpen()
 	{
 		this.opening = true;
-		HxPointHero.send(HxMessageCode.POINT_INFO, null);
+		HxMessageManager.post(HxMessageCode.POINT_INFO, null);
 	}
 
 	object state;
@@ -63,10 +55,7 @@ public class HxPointHero : haxe.lang.HxObject
 			return;
 		}
 		this.opening = false;
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_PointHero);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_PointHero);
 	}
 
 	void output(string from, string thing, object param)
@@ -124,13 +113,13 @@ public class HxPointHero : haxe.lang.HxObject
 		switch (Std.@string(Reflect.field(v, "EventThingsName")))
 		{
 			case "StartPoint":
-				HxPointHero.send(HxMessageCode.POINT_START, null);
+				HxMessageManager.post(HxMessageCode.POINT_START, null);
 				break;
 			case "ChangeHero":
-				HxPointHero.send(HxMessageCode.POINT_CHANGE, "{\"flags\":\"" + Std.@string(Reflect.field(v, "EventParam")) + "\"}");
+				HxMessageManager.post(HxMessageCode.POINT_CHANGE, "{\"flags\":\"" + Std.@string(Reflect.field(v, "EventParam")) + "\"}");
 				break;
 			case "ReceiveReward":
-				HxPointHero.send(HxMessageCode.POINT_REWARD, null);
+				HxMessageManager.post(HxMessageCode.POINT_REWARD, null);
 				break;
 			case "Hide":
 				this.output("HxCheckHeroShowCloseWin", "Hide", null);

@@ -37,10 +37,7 @@ public class HxRecharge : haxe.lang.HxObject
 	public virtual void MenuOpen()
 	{
 		HxGiftCommon.instance().page(4);
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_Recharge);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Recharge);
 	}
 
 	public virtual void UICreated(object mark)

@@ -38,19 +38,10 @@ public class HxRechargePackage : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "RechargePackage", things, param));
 	}
 
-	static void send(string code, string data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	public virtual void MenuOpen()
 	{
 		HxGiftCommon.instance().page(2);
-		send(HxMessageCode.PACK_LIST, null);
+		HxMessageManager.send(HxMessageCode.PACK_LIST, null);
 	}
 
 	/// <summary>{packs} (and, after a take, rewardsResult).</summary>
@@ -74,10 +65,7 @@ public class HxRechargePackage : haxe.lang.HxObject
 		else if (HxGiftCommon.instance().current == 2)
 		{
 			this.isOpen = true;
-			DynamicObject param = new DynamicObject();
-			Reflect.setField(param, "Own", this);
-			Reflect.setField(param, "WinId", HxWinIds.WIN_RechargePackage);
-			HxCreate.Create(param, default(Null<bool>));
+			HxCreate.open(this, HxWinIds.WIN_RechargePackage);
 		}
 	}
 
@@ -128,7 +116,7 @@ public class HxRechargePackage : haxe.lang.HxObject
 		object param = Reflect.field(v, "EventParam");
 		if (Runtime.eq(things, "ClickButton") && Runtime.eq(Reflect.field(param, "Mark"), 1))
 		{
-			send(HxMessageCode.PACK_TAKE, "{\"id\":" + haxe.Json.stringify(Std.@string(Reflect.field(param, "Id"))) + "}");
+			HxMessageManager.send(HxMessageCode.PACK_TAKE, "{\"id\":" + haxe.Json.stringify(Std.@string(Reflect.field(param, "Id"))) + "}");
 		}
 		else if (Runtime.eq(things, "ClickButton") && Runtime.eq(Reflect.field(param, "Mark"), 0))
 		{

@@ -113,9 +113,7 @@ public class HxRoleUser : haxe.lang.HxObject
 	void send(string code, int loading)
 	{
 		HxLoading.Register(loading, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.post(code, null);
 	}
 
 	/// <summary>

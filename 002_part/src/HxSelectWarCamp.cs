@@ -44,15 +44,6 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "SelectWarCamp", things, param));
 	}
 
-	void send(string code, DynamicObject data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data == null ? null : haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	static DynamicObject obj(params object[] pairs)
 	{
 		DynamicObject o = new DynamicObject();
@@ -67,7 +58,7 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 	public virtual void MenuOpen()
 	{
 		this.opening = HxRoleUser.instance().camp == 0 ? HxWinIds.WIN_SelectWarCamp : HxWinIds.WIN_WarCamp;
-		HxCreate.Create(obj("Own", this, "WinId", this.opening), default(Null<bool>));
+		HxCreate.open(this, this.opening);
 	}
 
 	public virtual void UICreated(object mark)
@@ -79,7 +70,7 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		else
 		{
 			this.tab = "Init";
-			this.send(HxMessageCode.CAMP_WAR, null);
+			HxMessageManager.send(HxMessageCode.CAMP_WAR, null);
 		}
 	}
 
@@ -88,7 +79,7 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		string from = Std.@string(Reflect.field(v, "EventFrom")), things = Std.@string(Reflect.field(v, "EventThingsName"));
 		if (from == "UISelectWarCamp" && things == "Choose")
 		{
-			this.send(HxMessageCode.CAMP_CHOOSE, obj("camp", Runtime.toInt(Reflect.field(v, "EventParam"))));
+			HxMessageManager.send(HxMessageCode.CAMP_CHOOSE, obj("camp", Runtime.toInt(Reflect.field(v, "EventParam"))));
 		}
 		else if (from == "UISelectWarCamp" && things == "Hide")
 		{
@@ -102,7 +93,7 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		else if (from == "UIWarCamp")
 		{
 			this.tab = things;
-			this.send(HxMessageCode.CAMP_WAR, null);
+			HxMessageManager.send(HxMessageCode.CAMP_WAR, null);
 		}
 	}
 
@@ -130,7 +121,7 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		HxMessageManager.Notice(HxRoleUser.instance().camp == 1 ? "您加入了海军" : "您加入了海贼", default(string));
 		this.output("HxSelectWarCampShowClose", "Hide", null);
 		this.opening = HxWinIds.WIN_WarCamp;
-		HxCreate.Create(obj("Own", this, "WinId", this.opening), default(Null<bool>));
+		HxCreate.open(this, this.opening);
 	}
 
 	static object side(object war, int camp)

@@ -96,7 +96,7 @@ public class HxStrengthen : haxe.lang.HxObject
 
 	void strengthen(object p, bool deify)
 	{
-		HxBagFrame.send(HxMessageCode.EQUIP_STRENGTHEN, HxBagFrame.obj("uid", this.uid, "gold", HxBagFrame.truthy(Reflect.field(p, "Gold")),
+		HxMessageManager.send(HxMessageCode.EQUIP_STRENGTHEN, HxBagFrame.obj("uid", this.uid, "gold", HxBagFrame.truthy(Reflect.field(p, "Gold")),
 			"num", HxBagFrame.num(p, "Num"), "deify", deify));
 	}
 
@@ -167,7 +167,7 @@ public class HxStrengthen : haxe.lang.HxObject
 				this.output("HxStrengthenInstructShowClose", "Show", HxBagFrame.obj("Type", type, "Des", des));
 				break;
 			case "UIStrengthenFrameRight/Coolingtime":
-				HxBagFrame.send(HxMessageCode.STRENGTHEN_CLEAR_COOLING, null);
+				HxMessageManager.send(HxMessageCode.STRENGTHEN_CLEAR_COOLING, null);
 				break;
 		}
 	}

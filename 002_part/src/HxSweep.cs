@@ -44,22 +44,10 @@ public class HxSweep : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "Sweep", things, param));
 	}
 
-	static void send(string code, string data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	/// <summary>Menu/UIMenuSweep: the window opens on the star stones.</summary>
 	public virtual void MenuOpen()
 	{
-		DynamicObject open = new DynamicObject();
-		Reflect.setField(open, "Own", this);
-		Reflect.setField(open, "WinId", HxWinIds.WIN_Sweep);
-		HxCreate.Create(open, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Sweep);
 	}
 
 	public virtual void UICreated(object mark)
@@ -67,7 +55,7 @@ public class HxSweep : haxe.lang.HxObject
 		Und3WindowId.SetId(Und3WindowId.Get_WIN_id(), HxSweep.MENU_ID);
 		this.tab = "StoneStars";
 		this.opening = true;
-		HxSweep.send(HxMessageCode.SWEEP_LIST, "{}");
+		HxMessageManager.send(HxMessageCode.SWEEP_LIST, "{}");
 	}
 
 	/// <summary>
@@ -206,7 +194,7 @@ public class HxSweep : haxe.lang.HxObject
 		{
 			if (things == "Sure")
 			{
-				HxSweep.send(HxMessageCode.SWEEP_COOL, "{}");
+				HxMessageManager.send(HxMessageCode.SWEEP_COOL, "{}");
 			}
 			else
 			{
@@ -219,7 +207,7 @@ public class HxSweep : haxe.lang.HxObject
 		if (System.Array.IndexOf(Tabs, things) >= 0)
 		{
 			this.tab = things;
-			HxSweep.send(HxMessageCode.SWEEP_LIST, "{}");
+			HxMessageManager.send(HxMessageCode.SWEEP_LIST, "{}");
 			return;
 		}
 
@@ -227,7 +215,7 @@ public class HxSweep : haxe.lang.HxObject
 		{
 			case "Sweep":
 			case "SweepTen":
-				HxSweep.send(HxMessageCode.SWEEP, "{\"stageId\":\"" + Runtime.toString(Reflect.field(param, "node")) + "\",\"difficulty\":\"" + Std.@string(Reflect.field(param, "difficulty")) + "\",\"times\":" + ( things == "Sweep" ? 1 : 10 ) + "}");
+				HxMessageManager.send(HxMessageCode.SWEEP, "{\"stageId\":\"" + Runtime.toString(Reflect.field(param, "node")) + "\",\"difficulty\":\"" + Std.@string(Reflect.field(param, "difficulty")) + "\",\"times\":" + ( things == "Sweep" ? 1 : 10 ) + "}");
 				break;
 			case "SweepCool":
 				HxSweep.output("HxSweepInfo", "SystemTipInit", (int) System.Math.Ceiling(Runtime.toDouble(Reflect.field(this.list, "coolTime")) / 60000));

@@ -25,9 +25,7 @@ public class HxTaskList : haxe.lang.HxObject
 	/// </summary>
 	public virtual void init()
 	{
-		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.TASK_LIST;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.post(HxMessageCode.TASK_LIST, null);
 	}
 
 	public virtual void DtaskList(object v)

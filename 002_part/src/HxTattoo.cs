@@ -111,19 +111,19 @@ public class HxTattoo : haxe.lang.HxObject
 	/// <summary>Opens the wheel window; the window's UICreated gets its id back.</summary>
 	public virtual void MenuOpen()
 	{
-		HxCreate.Create(obj("Own", this, "Param", HxWinIds.WIN_TattooTurntable, "WinId", HxWinIds.WIN_TattooTurntable), default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_TattooTurntable, HxWinIds.WIN_TattooTurntable);
 	}
 
 	/// <summary>Opens the bag; from 14 (the wheel) its closing goes back to the wheel.</summary>
 	public virtual void BagOpen(object from)
 	{
 		this.bagFrom = from;
-		HxCreate.Create(obj("Own", this, "Param", HxWinIds.WIN_TattooBag, "WinId", HxWinIds.WIN_TattooBag), default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_TattooBag, HxWinIds.WIN_TattooBag);
 	}
 
 	public virtual void ShopOpen()
 	{
-		HxCreate.Create(obj("Own", this, "Param", HxWinIds.WIN_TattooShop, "WinId", HxWinIds.WIN_TattooShop), default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_TattooShop, HxWinIds.WIN_TattooShop);
 	}
 
 	public virtual void UICreated(object mark)
@@ -147,7 +147,7 @@ public class HxTattoo : haxe.lang.HxObject
 			this.bagOut("HxTattooFrameShowClose", "Show", this.bagFrom);
 			this.bagOut("HxTattooFrameAccept", "SelectInit", HxPeopleProperty.getHerosSample(new Null<int>(1, true), Hx_Hero_HeroManager.instance().getLineUpHerosAll(), null));
 		}
-		HxGem.send(HxMessageCode.TATTOO_INIT, "{}");
+		HxMessageManager.send(HxMessageCode.TATTOO_INIT, "{}");
 	}
 
 	public virtual void DruneInit(object v)
@@ -277,7 +277,7 @@ public class HxTattoo : haxe.lang.HxObject
 		}
 		else if (Runtime.eq(from, "UITattooShopInfo") && Runtime.eq(things, "Sure"))
 		{
-			HxGem.send(HxMessageCode.TATTOO_BUY, "{\"id\":\"" + Std.@string(Reflect.field(param, "Shop_ID")) + "\",\"num\":" + num(param, "Shop_NUM") + ",\"tag\":\"" + this.tag + "\"}");
+			HxMessageManager.send(HxMessageCode.TATTOO_BUY, "{\"id\":\"" + Std.@string(Reflect.field(param, "Shop_ID")) + "\",\"num\":" + num(param, "Shop_NUM") + ",\"tag\":\"" + this.tag + "\"}");
 		}
 		else
 		{
@@ -474,7 +474,7 @@ public class HxTattoo : haxe.lang.HxObject
 		object r = this.bag.__get(index);
 		if (r != null)
 		{
-			HxGem.send(HxMessageCode.TATTOO_WEAR, "{\"rune\":" + num(r, "id") + ",\"hero\":\"" + this.hero().id + "\"}");
+			HxMessageManager.send(HxMessageCode.TATTOO_WEAR, "{\"rune\":" + num(r, "id") + ",\"hero\":\"" + this.hero().id + "\"}");
 		}
 	}
 
@@ -483,7 +483,7 @@ public class HxTattoo : haxe.lang.HxObject
 		object r = this.worn(slot);
 		if (r != null)
 		{
-			HxGem.send(HxMessageCode.TATTOO_TAKEOFF, "{\"rune\":" + num(r, "id") + "}");
+			HxMessageManager.send(HxMessageCode.TATTOO_TAKEOFF, "{\"rune\":" + num(r, "id") + "}");
 		}
 	}
 
@@ -526,7 +526,7 @@ public class HxTattoo : haxe.lang.HxObject
 			object r = this.worn(num(param, "Index"));
 			if (r != null)
 			{
-				HxGem.send(HxMessageCode.TATTOO_UPGRADE, "{\"rune\":" + num(r, "id") + "}");
+				HxMessageManager.send(HxMessageCode.TATTOO_UPGRADE, "{\"rune\":" + num(r, "id") + "}");
 			}
 		}
 		else if (Runtime.eq(from, "UIUpgrade") && Runtime.eq(things, "Hide"))
@@ -566,7 +566,7 @@ public class HxTattoo : haxe.lang.HxObject
 			{
 				ids += (i > 0 ? "," : "") + num(this.picks[i], "id");
 			}
-			HxGem.send(HxMessageCode.TATTOO_CONVERT, "{\"runes\":[" + ids + "]}");
+			HxMessageManager.send(HxMessageCode.TATTOO_CONVERT, "{\"runes\":[" + ids + "]}");
 		}
 		else if (Runtime.eq(from, "UITattooActivate") && Runtime.eq(things, "Hide"))
 		{
@@ -683,11 +683,11 @@ public class HxTattoo : haxe.lang.HxObject
 			}
 			else if (Runtime.eq(things, "TurnTattoo"))
 			{
-				HxGem.send(HxMessageCode.TATTOO_TURN, "{\"times\":" + Runtime.toInt(param) + "}");
+				HxMessageManager.send(HxMessageCode.TATTOO_TURN, "{\"times\":" + Runtime.toInt(param) + "}");
 			}
 			else if (Runtime.eq(things, "LeftBtn") || Runtime.eq(things, "RightBtn"))
 			{
-				HxGem.send(HxMessageCode.TATTOO_INIT, "{\"wheel\":" + (num(this.state, "wheel") + (Runtime.eq(things, "LeftBtn") ? -1 : 1)) + "}");
+				HxMessageManager.send(HxMessageCode.TATTOO_INIT, "{\"wheel\":" + (num(this.state, "wheel") + (Runtime.eq(things, "LeftBtn") ? -1 : 1)) + "}");
 			}
 			else if (Runtime.eq(things, "TattooClick"))
 			{

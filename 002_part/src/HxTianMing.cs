@@ -41,7 +41,7 @@ public class HxTianMing : haxe.lang.HxObject
 	public virtual void UICreated(object mark)
 	{
 		this.showing = true;
-		HxGem.send(HxMessageCode.DESTINY_INIT, "{}");
+		HxMessageManager.send(HxMessageCode.DESTINY_INIT, "{}");
 	}
 
 	/// <summary>The first reply shows the window; an upgrade's its new state.</summary>
@@ -78,14 +78,11 @@ public class HxTianMing : haxe.lang.HxObject
 				HxMessageManager.Notice("Lv." + HxGem.DESTINY_LEVEL, default(string));
 				return;
 			}
-			DynamicObject win = new DynamicObject();
-			Reflect.setField(win, "Own", this);
-			Reflect.setField(win, "WinId", HxWinIds.WIN_TianMing);
-			HxCreate.Create(win, default(Null<bool>));
+			HxCreate.open(this, HxWinIds.WIN_TianMing);
 		}
 		else if (Runtime.eq(things, "Upgrade"))
 		{
-			HxGem.send(HxMessageCode.DESTINY_UPGRADE, "{\"num\":" + Runtime.toInt(Reflect.field(Reflect.field(v, "EventParam"), "num")) + "}");
+			HxMessageManager.send(HxMessageCode.DESTINY_UPGRADE, "{\"num\":" + Runtime.toInt(Reflect.field(Reflect.field(v, "EventParam"), "num")) + "}");
 		}
 		else if (Runtime.eq(things, "Hide"))
 		{

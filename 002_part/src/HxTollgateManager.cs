@@ -41,9 +41,7 @@ public class HxTollgateManager : haxe.lang.HxObject
 	/// </summary>
 	public virtual void init()
 	{
-		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.TOLLGATE_INFO;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.post(HxMessageCode.TOLLGATE_INFO, null);
 	}
 
 	/// <summary>

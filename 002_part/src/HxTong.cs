@@ -49,15 +49,6 @@ public class HxTong : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "TongPanel", things, param));
 	}
 
-	void send(string code, DynamicObject data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data == null ? null : haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	static DynamicObject obj(params object[] pairs)
 	{
 		DynamicObject o = new DynamicObject();
@@ -73,13 +64,13 @@ public class HxTong : haxe.lang.HxObject
 		this.open = false;
 		this.shown = null;
 		this.chapter = 0;
-		HxCreate.Create(obj("Own", this, "WinId", HxWinIds.WIN_Tong), default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Tong);
 	}
 
 	public virtual void UICreated(object mark)
 	{
 		this.open = true;
-		this.send(HxMessageCode.GUILD_INFO, null);
+		HxMessageManager.send(HxMessageCode.GUILD_INFO, null);
 	}
 
 	/// <summary>
@@ -120,7 +111,7 @@ public class HxTong : haxe.lang.HxObject
 				this.shown = "List";
 				this.startPage = 1;
 				HxMain.root.event_out(HxMain.evt("HxJoinGuildScene", "Gang", "Show", null));
-				this.send(HxMessageCode.GUILD_LIST, null);
+				HxMessageManager.send(HxMessageCode.GUILD_LIST, null);
 			}
 			return;
 		}
@@ -437,7 +428,7 @@ public class HxTong : haxe.lang.HxObject
 					HxMessageManager.Notice("请输入联盟名称", default(string));
 					return;
 				}
-				this.send(HxMessageCode.GUILD_CREATE, obj("name", name, "type", Runtime.toInt(Reflect.field(param, "Operate"))));
+				HxMessageManager.send(HxMessageCode.GUILD_CREATE, obj("name", name, "type", Runtime.toInt(Reflect.field(param, "Operate"))));
 				break;
 			case "UIGangAskIn/ChangePage":
 				this.startPage = System.Math.Max(1, Runtime.toInt(param));
@@ -445,7 +436,7 @@ public class HxTong : haxe.lang.HxObject
 				break;
 			case "UIGangAskIn/Apply":
 				this.applied = Runtime.toInt(Reflect.field(param, "GangId"));
-				this.send(HxMessageCode.GUILD_APPLY, obj("id", this.applied, "operate", Runtime.toInt(Reflect.field(param, "Operate"))));
+				HxMessageManager.send(HxMessageCode.GUILD_APPLY, obj("id", this.applied, "operate", Runtime.toInt(Reflect.field(param, "Operate"))));
 				break;
 			case "UITongInfo/Show":
 				this.output("HxTongInfo", "Show", null);
@@ -459,25 +450,25 @@ public class HxTong : haxe.lang.HxObject
 				}
 				break;
 			case "UITongInfo/GetSalary":
-				this.send(HxMessageCode.GUILD_SALARY, null);
+				HxMessageManager.send(HxMessageCode.GUILD_SALARY, null);
 				break;
 			case "UITongInfo/EditNotice":
-				this.send(HxMessageCode.GUILD_NOTICE, obj("notice", Std.@string(Reflect.field(param, "Notice"))));
+				HxMessageManager.send(HxMessageCode.GUILD_NOTICE, obj("notice", Std.@string(Reflect.field(param, "Notice"))));
 				break;
 			case "UITongInfo/TongInviteNotice":
-				this.send(HxMessageCode.GUILD_RECRUIT, null);
+				HxMessageManager.send(HxMessageCode.GUILD_RECRUIT, null);
 				break;
 			case "UITongInfo/KickOut":
-				this.send(HxMessageCode.GUILD_KICK, obj("playerId", Runtime.toInt(param)));
+				HxMessageManager.send(HxMessageCode.GUILD_KICK, obj("playerId", Runtime.toInt(param)));
 				break;
 			case "UITongInfo/LeaderGiven":
-				this.send(HxMessageCode.GUILD_LEADER, obj("playerId", Runtime.toInt(param)));
+				HxMessageManager.send(HxMessageCode.GUILD_LEADER, obj("playerId", Runtime.toInt(param)));
 				break;
 			case "UITongInfo/LeaveTong":
-				this.send(HxMessageCode.GUILD_LEAVE, null);
+				HxMessageManager.send(HxMessageCode.GUILD_LEAVE, null);
 				break;
 			case "UITongInfo/TongDelete":
-				this.send(HxMessageCode.GUILD_DISMISS, null);
+				HxMessageManager.send(HxMessageCode.GUILD_DISMISS, null);
 				break;
 			case "UIWuhon/Show":
 				this.showSoul();
@@ -489,7 +480,7 @@ public class HxTong : haxe.lang.HxObject
 					"TimesLeft", "今日剩余次数:" + Std.@string(((global::Array)Reflect.field(Reflect.field(this.info, "self"), "soulLeft"))[way]), "GetInfo", "获得" + SoulGain[way] + "点武魂"));
 				break;
 			case "UIWuhon/WuhonStrengthen":
-				this.send(HxMessageCode.GUILD_SOUL, obj("type", Runtime.toInt(param)));
+				HxMessageManager.send(HxMessageCode.GUILD_SOUL, obj("type", Runtime.toInt(param)));
 				break;
 			case "UIWuhon/BallInfo":
 				int ball = Runtime.toInt(param), level = ballLevel(this.soul(), ball);
@@ -509,7 +500,7 @@ public class HxTong : haxe.lang.HxObject
 				this.showWeiming();
 				break;
 			case "UIWeiMing/Activation":
-				this.send(HxMessageCode.GUILD_FLAG, obj("gateId", Std.@string(param)));
+				HxMessageManager.send(HxMessageCode.GUILD_FLAG, obj("gateId", Std.@string(param)));
 				break;
 			case "UIWeiMing/CheckGateInfo":
 				this.output("HxWeiMing", "CheckGateInfo", this.gateInfo(Std.@string(param)));
@@ -519,7 +510,7 @@ public class HxTong : haxe.lang.HxObject
 				this.output("HxDoJo", "Show", null);
 				break;
 			case "UIDoJo/EnemyQualitySelect":
-				this.send(HxMessageCode.DOJO_SELECT, obj("quality", Runtime.toInt(Reflect.field(param, "EnemyQuality"))));
+				HxMessageManager.send(HxMessageCode.DOJO_SELECT, obj("quality", Runtime.toInt(Reflect.field(param, "EnemyQuality"))));
 				break;
 			case "UIDoJo/EnemyLvUpNotice":
 				this.output("HxDoJo", "EnemyLvUpNotice", obj("Content", "是否花费10钻石提升敌人品质?"));
@@ -528,18 +519,18 @@ public class HxTong : haxe.lang.HxObject
 				this.output("HxDoJo", "FamousGeneralNotice", obj("Content", "是否花费20钻石请名将助阵?"));
 				break;
 			case "UIDoJo/FamousGeneral":
-				this.send(HxMessageCode.DOJO_GENERAL, null);
+				HxMessageManager.send(HxMessageCode.DOJO_GENERAL, null);
 				break;
 			case "UIDoJo/EnemyLvUp":
-				this.send(HxMessageCode.DOJO_RAISE, obj("type", Std.@string(Reflect.field(param, "Type"))));
+				HxMessageManager.send(HxMessageCode.DOJO_RAISE, obj("type", Std.@string(Reflect.field(param, "Type"))));
 				break;
 			case "UIDoJo/StartChallenge":
-				this.send(HxMessageCode.DOJO_CHALLENGE, null);
+				HxMessageManager.send(HxMessageCode.DOJO_CHALLENGE, null);
 				break;
 			case "UIDoJo/Help":
 			case "UIDoJo/RequireHelp":
 			case "UIDoJo/RefuseHelp":
-				this.send(things == "Help" ? HxMessageCode.DOJO_HELP : things == "RequireHelp" ? HxMessageCode.DOJO_ASK : HxMessageCode.DOJO_REFUSE,
+				HxMessageManager.send(things == "Help" ? HxMessageCode.DOJO_HELP : things == "RequireHelp" ? HxMessageCode.DOJO_ASK : HxMessageCode.DOJO_REFUSE,
 					obj("memberId", Runtime.toInt(Reflect.field(param, "MemberId"))));
 				break;
 			case "UIDynamic/Show":
@@ -547,7 +538,7 @@ public class HxTong : haxe.lang.HxObject
 				this.output("HxDynamic", "Show", null);
 				break;
 			case "UIDynamic/Answer":
-				this.send(HxMessageCode.GUILD_ANSWER, obj("playerId", Runtime.toInt(Reflect.field(param, "playerId")), "join", Runtime.toInt(Reflect.field(param, "join"))));
+				HxMessageManager.send(HxMessageCode.GUILD_ANSWER, obj("playerId", Runtime.toInt(Reflect.field(param, "playerId")), "join", Runtime.toInt(Reflect.field(param, "join"))));
 				break;
 			default:
 				HxMessageManager.print("HxTong: nothing takes " + from + "/" + things);

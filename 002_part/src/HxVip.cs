@@ -41,10 +41,7 @@ public class HxVip : haxe.lang.HxObject
 	public virtual void MenuOpen()
 	{
 		HxGiftCommon.instance().page(3);
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.VIP_INFO;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.send(HxMessageCode.VIP_INFO, null);
 	}
 
 	/// <summary>{vip, paid, next}.</summary>
@@ -63,10 +60,7 @@ public class HxVip : haxe.lang.HxObject
 			return;
 		}
 		this.isOpen = true;
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_Vip);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Vip);
 	}
 
 	public virtual void UICreated(object mark)

@@ -84,7 +84,6 @@ public class HxWinIds : haxe.lang.HxObject
 	public const int WIN_SettingPage = 280;
 	public const int WIN_Ranking = 281;
 	public const int WIN_MainBoat = 282;
-	/// <summary>The chapter's clearing rewards; the new-feature pop.</summary>
+	/// <summary>The chapter's clearing rewards.</summary>
 	public const int WIN_GameLevelsReward = 300;
-	public const int WIN_NewSystem = 301;
 }

@@ -56,15 +56,6 @@ public class HxWing : haxe.lang.HxObject
 		HxMain.root.event_out_asyn(HxMain.evt(from, "Sobriquet", things, param));
 	}
 
-	void send(string code, string data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	/// <summary>A reply's content, or null (its message tipped) when it failed.</summary>
 	static object content(object v)
 	{
@@ -117,10 +108,10 @@ public class HxWing : haxe.lang.HxObject
 			this.open = true;
 			this.pass = this.accept = null;
 			this.useGold = false;
-			HxCreate.Create(obj("WinId", HxWinIds.WIN_Wing), default(Null<bool>));
+			HxCreate.open(null, HxWinIds.WIN_Wing);
 			this.output("HxWingShowClose", "Show", null);
 		}
-		this.send(HxMessageCode.WING_LIST, "{}");
+		HxMessageManager.send(HxMessageCode.WING_LIST, "{}");
 	}
 
 	/// <summary>The wings: the worn one goes on the role, the list and the experience are shown.</summary>
@@ -200,7 +191,7 @@ public class HxWing : haxe.lang.HxObject
 		}
 		else if (from == "UIUpgrade" && things == "Upgrade")
 		{
-			this.send(HxMessageCode.WING_UPGRADE, "{\"id\":\"" + Std.@string(Reflect.field(param, "Id")) + "\",\"exp\":" + Runtime.toInt(Reflect.field(param, "Exp")) + "}");
+			HxMessageManager.send(HxMessageCode.WING_UPGRADE, "{\"id\":\"" + Std.@string(Reflect.field(param, "Id")) + "\",\"exp\":" + Runtime.toInt(Reflect.field(param, "Exp")) + "}");
 		}
 		else if (from == "UIInherit" && things == "ClickName")
 		{
@@ -231,7 +222,7 @@ public class HxWing : haxe.lang.HxObject
 		}
 		else if (from == "UIInherit" && things == "ComfirmInherit")
 		{
-			this.send(HxMessageCode.WING_INHERIT, "{\"pass\":\"" + this.pass + "\",\"accept\":\"" + this.accept + "\",\"useGold\":" + (this.useGold ? "true" : "false") + "}");
+			HxMessageManager.send(HxMessageCode.WING_INHERIT, "{\"pass\":\"" + this.pass + "\",\"accept\":\"" + this.accept + "\",\"useGold\":" + (this.useGold ? "true" : "false") + "}");
 		}
 	}
 

@@ -28,9 +28,7 @@ public class Hx_Hero_HeroManager : haxe.lang.HxObject
 	/// </summary>
 	public virtual void init()
 	{
-		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.HERO_LIST;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.post(HxMessageCode.HERO_LIST, null);
 	}
 
 	/// <summary>

@@ -465,7 +465,7 @@ namespace GameServer
 		// ---- the arena ----
 
 		/// <summary>3017_050 the arena -> arena (the role takes the last rank on its first visit); 3017_051 {playerId} challenges a role of the
-		/// list -> arena + {won, rank} (-1 not on the list, -2 cooling down): the two line-ups fight it out (Duel), a win over a better rank swaps the two, both
+		/// list -> arena + {won, rank, battle (the fight's report)} (-1 not on the list, -2 cooling down): the two line-ups fight it out (Duel), a win over a better rank swaps the two, both
 		/// get a report, and the challenger cools down ArenaCool (its "Duel" timer); 3017_052 takes the day's reward of its rank (-5 taken).
 		/// arena = {rank, best, coolUntil, copper (the reward left today), geste, opponents:[{id, name, level, camp, rank, power, copper, model,
 		/// guild}] (five ranks above the role to two below), reports:[{time, text, id}] (newest first), purse}.</summary>
@@ -487,9 +487,9 @@ namespace GameServer
 				if (role.arenaCoolUntil > NowMs())
 					return Fail(-2, "挑战冷却中");
 				role.arenaCoolUntil = role.timers["Duel"] = NowMs() + ArenaCool;
-				JsonObject battle = Duel(role, other), theirs = (JsonObject)battle.DeepClone();
+				JsonObject battle = Duel(role, other), defended = (JsonObject)battle.DeepClone();
 				bool won = (bool)battle["win"];
-				theirs["win"] = !won;
+				defended["win"] = !won;
 				int mine = ranks.IndexOf(role), theirs = ranks.IndexOf(other);
 				if (won && theirs < mine)
 				{
@@ -499,9 +499,10 @@ namespace GameServer
 				role.arenaBest = Math.Min(role.arenaBest, ranks.IndexOf(role) + 1);
 				long now = NowMs();
 				role.arenaReports.Insert(0, new ArenaReport { time = now, id = now + "_" + role.user_id, text = "你挑战了" + other.nickname + (won ? ",胜利" : ",失败") + ",排名" + (ranks.IndexOf(role) + 1), battle = battle });
-				other.arenaReports.Insert(0, new ArenaReport { time = now, id = now + "_" + role.user_id, text = role.nickname + "挑战了你" + (won ? ",你失败了" : ",你胜利了") + ",排名" + (ranks.IndexOf(other) + 1), battle = theirs });
+				other.arenaReports.Insert(0, new ArenaReport { time = now, id = now + "_" + role.user_id, text = role.nickname + "挑战了你" + (won ? ",你失败了" : ",你胜利了") + ",排名" + (ranks.IndexOf(other) + 1), battle = defended });
 				JsonObject reply = Ok(Arena(role));
 				reply["content"]["won"] = won;
+				reply["content"]["battle"] = battle.DeepClone();
 				return reply;
 			});
 			GameCodes[ArenaReceiveCode] = (area, data) => WithRole(area, data, role =>
@@ -621,7 +622,7 @@ namespace GameServer
 		/// <summary>The cross-server war among the eight strongest roles the server keeps (all areas): quarter-finals (race "A-08-04", fights
 		/// 1-4, fought when the war is drawn), semi-finals ("A-04-02", 5-6) and the final ("A-02-01", 7), each fought by PlayCrossRound
 		/// (the war's clock). A fight is three bouts, each the fight of the two line-ups (Duel). Codes (CrossServerWar_Data): 2091_001 -> {userinfo:[{uid,
-		/// nickname, gender, soul}], timer:[3 times]}; 2091_002 {id} -> {racedetail:{race, chiptype1, chiptype2}, fightdetail:{id, attacker,
+		/// nickname, gender, soul}], timer:[3 times]}; 2091_002 {id} (a fight, or one of its bouts) -> {racedetail:{race, chiptype1, chiptype2}, fightdetail:{id, attacker,
 		/// defender, fightdata:{ids, winners} (absent until fought)}, guessdetail (the role's bet or null)} (-1 no such fight yet);
 		/// 2091_003 {id, race, winner, chips 1|2} bets chiptype copper on a fight not yet fought (-1 fought or not drawn, -2 bet already,
 		/// -3 short of copper); 2091_004 -> {guessinfo:[bet]}; 2091_005 {id} takes a decided bet's return (twice the stake when right, half
@@ -662,7 +663,8 @@ namespace GameServer
 			});
 			GameCodes["2091_002"] = (area, data) => WithRole(area, data, role =>
 			{
-				CrossFight f = CrossFights.FirstOrDefault(x => x.id.ToString() == Text(data, "id"));
+				int id;
+				CrossFight f = int.TryParse(Text(data, "id"), out id) ? CrossFights.FirstOrDefault(x => x.id == (id < 10 ? id : id / 10)) : null;
 				if (f == null)
 					return Fail(-1, "比赛尚未开始");
 				CrossBet bet = Bets(role).FirstOrDefault(b => b.fight == f);
