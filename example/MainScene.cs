@@ -15,7 +15,7 @@ public static partial class Scenes
 		Add("CoreMain", null, "CoreMain", "DataOut", "Main_Php_Link", "Main_Event_Out_Router", "Main_Window_Manager", "Main_Scence_On_Init_Msg_Come", "Left_Info_Box");
 		Add("Game", null, "Game_Accept");
 		// The scene's own menu buttons (Menu_Menu_Frame_SH) for the windows the running menu has no button for.
-		foreach (string window in new[] { "GameLevelsReward" })
+		foreach (string window in new[] { "GameLevelsReward", "SelectWarCamp" })
 		{
 			GameObject button = Add(window + "_Btn", null, "BoxCollider", "Menu_Menu_Frame_SH");
 			button.layer = 8;

@@ -46,7 +46,7 @@ public class GatherTests : GameTest
 		Click(cards[1].Viewer.HashMap["Btn"].GameObj);
 		Play("click GatherHero_Buy_Button", "wait 0.3");
 		Assert.Contains("Navigator", Text("V_GatherInfoExplain(Clone)/Info/Name"));
-		Assert.Contains("200", ((ColorTextMain)GameObject.Find("Page/ColorFont").GetComponent("ColorTextMain")).Text);
+		Assert.Contains("200", Colour("Page/ColorFont"));
 		Play("click GatherBuyHero_Button_Confirm", "wait 0.3");
 		Assert.Contains("声望不足", Tip());
 		Assert.DoesNotContain(role.heroes, h => h.sampleId == "hero:102");
@@ -213,16 +213,13 @@ public class GatherTests : GameTest
 		Assert.Equal(3, ClickLayer.NowClickLayer);
 	}
 
-	static void Post(string node, string from, string thing) => NotificationCenter.DefaultCenter().PostNotification(null, "main_on_event", HxMain.evt(from, node, thing, null));
-
 	[Fact]
 	public void ThePointHeroStageDrawsFiveHeroesAndPaysTheirHand()
 	{
 		Role role = EnterMainScene();
 		Play("click Game_New_Close", "wait 0.1");
-		// The event hub's point-hero tab opens it.
-		Post("Menu", "UIPointHero", "Show");
-		Play("wait 0.3");
+		// The activity hub's point-hero tab opens it.
+		Play("click UIActivityCommon", "wait 0.5", "click Activity_Tab_PointHero", "wait 0.3");
 		Assert.Equal("<color=#00c8ff>Scattered crew</color>", Text("RewardOne/name"));
 		Assert.Contains("3", Text("CheckHero_righ_button_text_value"));
 		Play("click CheckHero_right_Certain_PointHero_red", "wait 0.3");
@@ -247,8 +244,7 @@ public class GatherTests : GameTest
 		Play("click CommonTip_cannel_btn", "wait 0.1");
 		Assert.Equal(1, ClickLayer.NowClickLayer);
 		Assert.Null(GameObject.Find("V_CheckHero(Clone)/Introduce"));
-		Post("PointHero", "UIPointHero", "Hide");
-		Play("wait 0.2");
+		Play("click Activity_Close", "wait 0.2");
 		Assert.Null(GameObject.Find("V_CheckHero(Clone)"));
 	}
 

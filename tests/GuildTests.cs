@@ -291,9 +291,8 @@ public class GuildTests : GameTest
 		Role bob = Other(role, "Bob");
 		bob.level = 10;
 		bob.camp = 2;
-		// What the menu frame's camp button posts.
-		NotificationCenter.DefaultCenter().PostNotification(null, "main_on_event", HxMain.evt("UISelectWarCamp", "Menu", "Show", null));
-		Play("wait 0.5", "click SelectWarCamp_Button_Random", "wait 1");
+		// The main scene's camp button (Menu_Menu_Frame_SH).
+		Play("click SelectWarCamp_Btn", "wait 0.5", "click SelectWarCamp_Button_Random", "wait 1");
 		Assert.Equal((1, 120), (role.camp, role.gold));
 		Assert.Contains("您加入了海军", Tip());
 		Assert.Null(Live("V_SelectWarCamp(Clone)"));

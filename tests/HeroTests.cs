@@ -153,11 +153,10 @@ public class HeroTests : GameTest
 	[Fact]
 	public void TheMagicStrengthTakesTheChosenStones()
 	{
-		Role role = EnterMainScene();
+		Role role = MainMenu();
 		role.bag["it:monengshi"] = 7;
-		// The soul screen's magic-strength button (M_DanSoul) posts this.
-		NotificationCenter.DefaultCenter().PostNotification(null, "main_on_event", HxMain.evt("UIMenuLoyalty", "Menu", "Show", null));
-		Play("wait 0.3");
+		// From the hero screen's magic souls, their strengthen button.
+		Play("click UIMenuPeopleProperty", "wait 0.3", "click Moli", "wait 0.3", "click DsStrengthBtn", "wait 0.5");
 		Assert.Equal(("0/50", "7"), (Text("moliProgressNum"), Text("maxMnNum")));
 
 		// Six stones, 10 each: level 1 (50) with 10 toward the next 100.

@@ -75,7 +75,7 @@ public class MailChatTests : GameTest
 		Play("click Chat_InputText", "type hello", "click Chat_Send", "wait 0.3");
 		Assert.Equal("hello", Program.Server.Chat.Last(l => l.from == role).content);
 		Assert.Equal(2, Host.Objects.Count(o => o.name == "Chat_Item_Left(Clone)" && o.activeInHierarchy));
-		Assert.Equal(role.nickname + ": hello", ((ColorTextMain)GameObject.Find("ChatText").GetComponent("ColorTextMain")).Text);
+		Assert.Equal(role.nickname + ": hello", Colour("ChatText"));
 
 		// The speaker's menu: add him as a friend.
 		Click(Host.Objects.First(o => o.name == "Chat_Item_Left(Clone)" && o.transform.Find("Chat_Name").GetComponent<TextMesh>().text == "Bob").transform.Find("Chat_Head").gameObject);

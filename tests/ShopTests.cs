@@ -9,24 +9,7 @@ using Xunit;
 /// <summary>The shops: the gift frame and its pages (market, toy, recharge, VIP), and the other reward screens.</summary>
 public class ShopTests : GameTest
 {
-	/// <summary>The main scene, its new-feature panel closed.</summary>
-	static Role MainMenu()
-	{
-		Role role = EnterMainScene();
-		Play("click Game_New_Close", "wait 0.1");
-		return role;
-	}
-
 	static GameObject[] Active(string name) => Host.Objects.Where(o => o.name == name && o.activeInHierarchy).ToArray();
-
-	static void Click(GameObject button)
-	{
-		Host.Press(button);
-		Host.Frame();
-		Host.Release();
-		Host.Frame();
-		Host.Run(0.2f);
-	}
 
 	[Fact]
 	public void TheMarketSellsItsGoodsByTypeAndNumber()
@@ -192,7 +175,7 @@ public class ShopTests : GameTest
 		Click(Active("GroupBuyItem_Button_Buy")[0]);
 		Assert.Contains("购 买", Text("GroupBuyItem_Text_BuyTf"));
 		Click(Active("GroupBuyItem_Button_Buy")[0]);
-		Assert.Contains("60钻石", ((ColorTextMain)GameObject.Find("GroupBuyHero_Content").GetComponent("ColorTextMain")).Text);
+		Assert.Contains("60钻石", Colour("GroupBuyHero_Content"));
 		int gold = role.gold;
 		Play("click GroupBuyHero_Button_Confirm", "wait 0.3");
 		Assert.Equal(gold - 60, role.gold);
@@ -258,9 +241,8 @@ public class ShopTests : GameTest
 		Assert.Equal("免费次数：0", Text("VipTable_Free"));
 		Assert.Equal(new Vector3(0, 0, 8), GameObject.Find("VipTable_Vip").transform.localPosition);
 		Assert.Equal(2, ClickLayer.NowClickLayer);
-		HxMain.root.event_in(HxMain.evt("UIVipTable", "VipTable", "Hide", null));
 		// VIP 1 (100 diamonds paid): one turn today; it lands on the server's reward, which the role gets.
-		Play("wait 0.1", "click ChargeButton", "wait 0.3", "click Recharge_10", "wait 0.5");
+		Play("click VipTable_VipClose", "wait 0.1", "click ChargeButton", "wait 0.3", "click Recharge_10", "wait 0.5");
 		Assert.True(Program.Server.MarkPaid(role.orders.Keys.Single()));
 		Play("click Gift_Close", "wait 0.1");
 		Click(wheel);
@@ -271,7 +253,7 @@ public class ShopTests : GameTest
 		Play("wait 3");
 		Assert.Equal("免费次数：0", Text("VipTable_Free"));
 		Assert.True(role.copper > copper || role.bag.Values.Sum() > items || role.gold > gold);
-		Assert.Contains(role.nickname, ((ColorTextMain)GameObject.Find("VipTable_LogText").GetComponent("ColorTextMain")).Text);
+		Assert.Contains(role.nickname, Colour("VipTable_LogText"));
 		Play("click VipTable_Turn", "wait 0.3");
 		Assert.Contains("没有活动", Tip());
 		Play("click VipTable_Close", "wait 0.1");

@@ -172,20 +172,17 @@ public class WorldMapTests : GameTest
 	[Fact]
 	public void TheIdleBottleFillsOverTimeAndIsPouredIntoTheRole()
 	{
-		Role role = EnterMainScene();
-		Play("click Game_New_Close", "wait 0.1");
-		// Two hours away at level 1: 15 a minute.
+		// Two hours away at level 25 (it opens the idle button on the boat page): 135 a minute.
+		Role role = MainMenu(25);
 		role.idleStart = Server.NowMs() - 2 * 3600000;
-		// The boat page's idle button (Game_menu_HangUp) asks for the window so.
-		NotificationCenter.DefaultCenter().PostNotification(null, "main_on_event", HxMain.evt("UIMenuHangUp", "Menu", "Show", null));
-		Play("wait 0.5");
-		Assert.Equal(("1800 / 7200", "15经验/分钟"), (Plain(Text("ProgressText")), Plain(Text("NotesText"))));
+		Play("click BackBoatBtn", "wait 0.3", "click Game_menu_HangUp", "wait 0.5");
+		Assert.Equal(("16200 / 64800", "135经验/分钟"), (Plain(Text("ProgressText")), Plain(Text("NotesText"))));
 		Assert.NotNull(GameObject.Find("RoleContainer/Role_" + role.sex + "(Clone)"));
 
-		// Poured: 1800 experience takes the role from level 1 (100 x level each) to 6 with 300 over; the bottle starts again.
+		// Poured: 16200 experience takes the role from level 25 (100 x level each) to 30 with 2700 over; the bottle starts again.
 		Play("click HangUp_GetExp_Btn", "wait 0.3");
-		Assert.Equal((6, 300), (role.level, role.exp));
-		Assert.Equal((6, "0 / 19200"), (HxRoleUser.instance().getLevel(), Plain(Text("ProgressText"))));
+		Assert.Equal((30, 2700), (role.level, role.exp));
+		Assert.Equal((30, "0 / 76800"), (HxRoleUser.instance().getLevel(), Plain(Text("ProgressText"))));
 		Play("click HangUp_GetExp_Btn", "wait 0.3");
 		Assert.Contains("没有可领取的经验", Tip());
 
@@ -195,7 +192,7 @@ public class WorldMapTests : GameTest
 		Assert.Equal(2, ClickLayer.NowClickLayer);
 		Play("click SureBtn", "wait 0.4");
 		Assert.Equal((gold - 10, 1), (role.gold, role.idleSpeed));
-		Assert.Equal("80经验/分钟", Plain(Text("NotesText")));
+		Assert.Equal("320经验/分钟", Plain(Text("NotesText")));
 		Play("click HangUP_Hide", "wait 0.5");
 		Assert.Null(GameObject.Find("V_HangUp(Clone)"));
 		Assert.Equal(0, ClickLayer.NowClickLayer);

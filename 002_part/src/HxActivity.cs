@@ -80,20 +80,9 @@ public class HxActivity : haxe.lang.HxObject
 		HxActivityCommon.instance().closed(1);
 	}
 
-	object take(object v)
-	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
-		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
-			return null;
-		}
-		return Reflect.field(v, "content");
-	}
-
 	public virtual void Dlist(object v)
 	{
-		object content = this.take(v);
+		object content = HxMessageManager.content(v);
 		if (content != null)
 		{
 			this.show(Reflect.field(content, "activities"));
@@ -132,7 +121,7 @@ public class HxActivity : haxe.lang.HxObject
 
 	public virtual void Djoin(object v)
 	{
-		object content = this.take(v);
+		object content = HxMessageManager.content(v);
 		if (content == null)
 		{
 			return;

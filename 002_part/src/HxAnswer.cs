@@ -37,39 +37,27 @@ public class HxAnswer : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "Answer", things, param));
 	}
 
-	void send(string code, DynamicObject data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data == null ? null : haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	public virtual void MenuOpen()
 	{
 		if (this.open)
 		{
 			return;
 		}
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_Answer);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Answer);
 	}
 
 	public virtual void UICreated(object mark)
 	{
 		this.open = true;
 		this.output("HxAnswerShowClose", "Show", null);
-		this.send(HxMessageCode.QUIZ, null);
+		HxMessageManager.send(HxMessageCode.QUIZ, null);
 	}
 
 	void answer(int id)
 	{
 		DynamicObject data = new DynamicObject();
 		Reflect.setField(data, "answer", id);
-		this.send(HxMessageCode.QUIZ_ANSWER, data);
+		HxMessageManager.send(HxMessageCode.QUIZ_ANSWER, data);
 	}
 
 	public virtual void event_in(object v)
@@ -126,10 +114,8 @@ public class HxAnswer : haxe.lang.HxObject
 
 	object take(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			this.hide();
 			return null;
 		}

@@ -99,18 +99,6 @@ public class HxBagFrame : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "Bag", things, param));
 	}
 
-	/// <summary>A reply's content, or null (its message tipped) when it failed.</summary>
-	public static object content(object v)
-	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
-		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
-			return null;
-		}
-		return Reflect.field(v, "content");
-	}
-
 	// ---- static data ----
 
 	/// <summary>A row of the equip table.</summary>
@@ -265,7 +253,7 @@ public class HxBagFrame : haxe.lang.HxObject
 
 	public virtual void Dbag(object v)
 	{
-		object c = content(v);
+		object c = HxMessageManager.content(v);
 		if (c == null)
 		{
 			return;

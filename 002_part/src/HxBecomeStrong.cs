@@ -46,10 +46,7 @@ public class HxBecomeStrong : haxe.lang.HxObject
 
 	public virtual void MenuOpen()
 	{
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_BecomeStrong);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_BecomeStrong);
 	}
 
 	public virtual void UICreated(object mark)

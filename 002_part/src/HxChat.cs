@@ -52,18 +52,6 @@ public class HxChat : haxe.lang.HxObject
 		return o;
 	}
 
-	/// <summary>The reply's content, or null (with the server's tip) when it failed.</summary>
-	static object content(object v)
-	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
-		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
-			return null;
-		}
-		return Reflect.field(v, "content");
-	}
-
 	public virtual void UICreated(object mark)
 	{
 		this.output("Show", null);
@@ -89,7 +77,7 @@ public class HxChat : haxe.lang.HxObject
 	/// <summary>{lines:[{index, channel, name, sex, vip, self, content}]} of the channel on show.</summary>
 	public virtual void Dlines(object v)
 	{
-		object c = content(v);
+		object c = HxMessageManager.content(v);
 		if (c == null)
 		{
 			return;
@@ -140,7 +128,7 @@ public class HxChat : haxe.lang.HxObject
 	/// <summary>The role to talk to in private exists: the private channel with him.</summary>
 	public virtual void Drole(object v)
 	{
-		object c = content(v);
+		object c = HxMessageManager.content(v);
 		if (c != null)
 		{
 			this.receiver = Std.@string(Reflect.field(c, "nickname"));
@@ -167,7 +155,7 @@ public class HxChat : haxe.lang.HxObject
 
 	void friends(object v, bool show, string tip)
 	{
-		object c = content(v);
+		object c = HxMessageManager.content(v);
 		if (c == null)
 		{
 			return;

@@ -60,7 +60,7 @@ public class HxCheckEquip : haxe.lang.HxObject
 
 	public virtual void Dcheck(object v)
 	{
-		object c = HxBagFrame.content(v);
+		object c = HxMessageManager.content(v);
 		if (c == null)
 		{
 			return;

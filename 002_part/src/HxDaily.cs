@@ -200,10 +200,8 @@ public class HxDaily : haxe.lang.HxObject
 
 	object take(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			return null;
 		}
 		object content = Reflect.field(v, "content");

@@ -102,10 +102,8 @@ public class HxGem : haxe.lang.HxObject
 	/// <summary>A reply's content (its purse taken), or null (its message tipped) when it failed; for the rune, destiny and soul modules too.</summary>
 	public static object content(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			return null;
 		}
 		object c = Reflect.field(v, "content");

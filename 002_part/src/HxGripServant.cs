@@ -39,15 +39,6 @@ public class HxGripServant : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "GripServant", things, param));
 	}
 
-	void send(string code, DynamicObject data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data == null ? null : haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	public virtual void event_in(object v)
 	{
 		string things = Std.@string(Reflect.field(v, "EventThingsName"));
@@ -55,21 +46,21 @@ public class HxGripServant : haxe.lang.HxObject
 		DynamicObject data = new DynamicObject();
 		if (things == "Init")
 		{
-			this.send(HxMessageCode.GRIP_INFO, null);
+			HxMessageManager.send(HxMessageCode.GRIP_INFO, null);
 		}
 		else if (things == "ServantList" || things == "HelpList" || things == "SaveList")
 		{
 			this.cage = things == "ServantList" ? p : this.cage;
 			this.listType = things;
 			Reflect.setField(data, "type", things);
-			this.send(HxMessageCode.GRIP_LIST, data);
+			HxMessageManager.send(HxMessageCode.GRIP_LIST, data);
 		}
 		else
 		{
 			Reflect.setField(data, "action", things);
 			Reflect.setField(data, "playerId", p);
 			Reflect.setField(data, "cage", things == "lockedCage" ? p : this.cage);
-			this.send(HxMessageCode.GRIP_ACTION, data);
+			HxMessageManager.send(HxMessageCode.GRIP_ACTION, data);
 			if (things == "Dekaron" || things == "Help" || things == "Save")
 			{
 				this.output("HxBlackShopSlaversListHide", "Hide", null);
@@ -80,13 +71,11 @@ public class HxGripServant : haxe.lang.HxObject
 	/// <summary>{code, content: grip}: the page and its log.</summary>
 	public virtual void Dgrip(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			if (Runtime.eq(Reflect.field(v, "code"), -3))
 			{
-				this.send(HxMessageCode.GRIP_INFO, null);
+				HxMessageManager.send(HxMessageCode.GRIP_INFO, null);
 			}
 			return;
 		}
@@ -129,10 +118,8 @@ public class HxGripServant : haxe.lang.HxObject
 	/// <summary>{code, content:{list}}: the list the page opens.</summary>
 	public virtual void Dlist(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			return;
 		}
 		global::Array<object> list = new global::Array<object>();

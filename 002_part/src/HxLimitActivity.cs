@@ -58,10 +58,7 @@ public class HxLimitActivity : haxe.lang.HxObject
 			return;
 		}
 		HxActivityCommon.instance().page(4);
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_LimitActivity);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_LimitActivity);
 	}
 
 	public virtual void UICreated(object mark)
@@ -145,10 +142,8 @@ public class HxLimitActivity : haxe.lang.HxObject
 
 	object take(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			return null;
 		}
 		object content = Reflect.field(v, "content");

@@ -50,31 +50,20 @@ public class HxMaze : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt(from, "Maze", things, param));
 	}
 
-	void send(string code)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	public virtual void MenuOpen()
 	{
 		if (this.open)
 		{
 			return;
 		}
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_Maze);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Maze);
 	}
 
 	public virtual void UICreated(object mark)
 	{
 		this.open = true;
 		this.output("HxMazeShowClose", "Show", null);
-		this.send(HxMessageCode.MAZE);
+		HxMessageManager.send(HxMessageCode.MAZE, null);
 	}
 
 	/// <summary>Paying gold: too little is the tip, else the server is asked.</summary>
@@ -85,7 +74,7 @@ public class HxMaze : haxe.lang.HxObject
 			HxMessageManager.Notice("钻石不足", default(string));
 			return;
 		}
-		this.send(code);
+		HxMessageManager.send(code, null);
 	}
 
 	public virtual void event_in(object v)
@@ -109,7 +98,7 @@ public class HxMaze : haxe.lang.HxObject
 			}
 			else
 			{
-				this.send(HxMessageCode.MAZE_MOVE);
+				HxMessageManager.send(HxMessageCode.MAZE_MOVE, null);
 			}
 		}
 		else if (things == "clearCD")
@@ -122,7 +111,7 @@ public class HxMaze : haxe.lang.HxObject
 		}
 		else if (things == "GetReward")
 		{
-			this.send(HxMessageCode.MAZE_REWARD);
+			HxMessageManager.send(HxMessageCode.MAZE_REWARD, null);
 		}
 		else if (things == "TipsHide")
 		{
@@ -139,10 +128,8 @@ public class HxMaze : haxe.lang.HxObject
 	/// <summary>A reply: the maze's state on show, what it gave told, the tip on show closed.</summary>
 	public virtual void Dmaze(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			return;
 		}
 		this.info = Reflect.field(v, "content");

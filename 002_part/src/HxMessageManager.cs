@@ -55,6 +55,28 @@ public class HxMessageManager : haxe.lang.HxObject
 	}
 
 	/// <summary>
+	/// A reply arrived: releases the Common loading lock; false, with the server's tip, when it failed.
+	/// </summary>
+	public static bool ok(object v)
+	{
+		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
+			return false;
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// A reply's content (ok), or null when it failed.
+	/// </summary>
+	public static object content(object v)
+	{
+		return HxMessageManager.ok(v) ? Reflect.field(v, "content") : null;
+	}
+
+	/// <summary>
 	/// The floating tip, in the tip markup (the same event the screens post by hand).
 	/// </summary>
 	public static void Notice(string text, string unused)

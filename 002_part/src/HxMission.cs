@@ -119,10 +119,7 @@ public class HxMission : haxe.lang.HxObject
 		}
 		HxRoleUser.instance().refreshPurse(Reflect.field(content, "purse"));
 		HxMessageManager.Notice("任务完成", default(string));
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_TaskRewardEffect);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_TaskRewardEffect);
 	}
 
 	public virtual void UICreated(object mark)

@@ -122,10 +122,8 @@ public class HxMoneyTree : haxe.lang.HxObject
 
 	object take(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			return null;
 		}
 		this.info = Reflect.field(v, "content");

@@ -1,7 +1,7 @@
 using haxe.lang;
 
 /// <summary>
-/// The point-hero stage (node "PointHero", window V_CheckHero): five heroes drawn, some drawn again
+/// The point-hero stage (node "PointHero", window V_CheckHero, the activity hub's tab 7): five heroes drawn, some drawn again
 /// for gold, the reward of the hand they make (the pointhero table's seven tiers), as the server
 /// keeps them.
 /// </summary>
@@ -30,6 +30,7 @@ public class HxPointHero : haxe.lang.HxObject
 	public virtual void MenuOpen()
 	{
 		this.opening = true;
+		HxActivityCommon.instance().page(7);
 		HxMessageManager.post(HxMessageCode.POINT_INFO, null);
 	}
 
@@ -76,6 +77,7 @@ public class HxPointHero : haxe.lang.HxObject
 		this.output("HxCheckHero_RewardInit", "RewardInit", tiers);
 		this.output("HxCheckHero_Init", "Init", this.init());
 		this.output("HxCheckHeroShowCloseWin", "Show", null);
+		HxActivityCommon.instance().select();
 	}
 
 	static DynamicObject reward(object row)
@@ -123,6 +125,7 @@ public class HxPointHero : haxe.lang.HxObject
 				break;
 			case "Hide":
 				this.output("HxCheckHeroShowCloseWin", "Hide", null);
+				HxActivityCommon.instance().closed(7);
 				break;
 		}
 	}

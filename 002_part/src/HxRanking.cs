@@ -58,10 +58,7 @@ public class HxRanking : haxe.lang.HxObject
 			return;
 		}
 		this.open = true;
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_Ranking);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Ranking);
 	}
 
 	/// <summary>It opens on the level ranking.</summary>

@@ -59,10 +59,7 @@ public class HxServicePacks : haxe.lang.HxObject
 		HxActivityCommon.instance().page(0);
 		this.isOpen = true;
 		this.tab = "CelebrateOpen";
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_ServicePacks);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_ServicePacks);
 	}
 
 	public virtual void UICreated(object mark)

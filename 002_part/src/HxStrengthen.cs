@@ -102,7 +102,7 @@ public class HxStrengthen : haxe.lang.HxObject
 
 	public virtual void Dstrengthen(object v)
 	{
-		object c = HxBagFrame.content(v);
+		object c = HxMessageManager.content(v);
 		if (c == null)
 		{
 			return;

@@ -167,10 +167,8 @@ public class HxSweep : haxe.lang.HxObject
 
 	public virtual void DsweepCool(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			HxSweep.output("HxSystemTipShow", "Hide", null);
 			return;
 		}

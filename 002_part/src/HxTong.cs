@@ -73,24 +73,10 @@ public class HxTong : haxe.lang.HxObject
 		HxMessageManager.send(HxMessageCode.GUILD_INFO, null);
 	}
 
-	/// <summary>
-	/// Takes a reply's content; null (with the server's tip) when it failed.
-	/// </summary>
-	object take(object v)
-	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
-		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
-			return null;
-		}
-		return Reflect.field(v, "content");
-	}
-
 	/// <summary>The guild: its pages when the role has one, else the list.</summary>
 	public virtual void Dinfo(object v)
 	{
-		object content = this.take(v);
+		object content = HxMessageManager.content(v);
 		if (content == null || !this.open)
 		{
 			return;
@@ -348,7 +334,7 @@ public class HxTong : haxe.lang.HxObject
 	/// <summary>The guild list: the block of five pages from startPage.</summary>
 	public virtual void Dlist(object v)
 	{
-		object content = this.take(v);
+		object content = HxMessageManager.content(v);
 		if (content == null || !this.open)
 		{
 			return;
@@ -360,7 +346,7 @@ public class HxTong : haxe.lang.HxObject
 	/// <summary>An application made or withdrawn: the list's button of that guild.</summary>
 	public virtual void Dapply(object v)
 	{
-		object content = this.take(v);
+		object content = HxMessageManager.content(v);
 		if (content == null || !this.open)
 		{
 			return;

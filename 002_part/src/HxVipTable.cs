@@ -59,25 +59,17 @@ public class HxVipTable : haxe.lang.HxObject
 		HxMain.root.event_out(HxMain.evt("HxVipTable_init", "VipTable", things, param));
 	}
 
-	static void send(string code)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	public virtual void MenuOpen()
 	{
 		this.diamonds = false;
-		send(HxMessageCode.WHEEL_INFO);
+		HxMessageManager.send(HxMessageCode.WHEEL_INFO, null);
 	}
 
 	/// <summary>Menu/UIDiamondsTable.</summary>
 	public virtual void diamondsOpen()
 	{
 		this.diamonds = true;
-		send(HxMessageCode.DIAMOND_INFO);
+		HxMessageManager.send(HxMessageCode.DIAMOND_INFO, null);
 	}
 
 	/// <summary>The wheel {count, vip, items, logs}; after a turn also {index, rewardsResult}.</summary>
@@ -108,9 +100,7 @@ public class HxVipTable : haxe.lang.HxObject
 			return;
 		}
 		this.isOpen = true;
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "WinId", this.diamonds ? HxWinIds.WIN_DiamondsTable : HxWinIds.WIN_VipTable);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(null, this.diamonds ? HxWinIds.WIN_DiamondsTable : HxWinIds.WIN_VipTable);
 		// The wheel is a scene view: built at once, observing from its Awake.
 		this.init();
 		this.output("Show", null);
@@ -159,7 +149,7 @@ public class HxVipTable : haxe.lang.HxObject
 		object things = Reflect.field(v, "EventThingsName");
 		if (Runtime.eq(things, "Turn") && this.diamonds)
 		{
-			send(HxMessageCode.DIAMOND_TURN);
+			HxMessageManager.send(HxMessageCode.DIAMOND_TURN, null);
 		}
 		else if (Runtime.eq(things, "Turn"))
 		{
@@ -169,7 +159,7 @@ public class HxVipTable : haxe.lang.HxObject
 			}
 			else
 			{
-				send(HxMessageCode.WHEEL_TURN);
+				HxMessageManager.send(HxMessageCode.WHEEL_TURN, null);
 			}
 		}
 		else if (Runtime.eq(things, "End"))

@@ -56,18 +56,6 @@ public class HxWing : haxe.lang.HxObject
 		HxMain.root.event_out_asyn(HxMain.evt(from, "Sobriquet", things, param));
 	}
 
-	/// <summary>A reply's content, or null (its message tipped) when it failed.</summary>
-	static object content(object v)
-	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
-		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
-			return null;
-		}
-		return Reflect.field(v, "content");
-	}
-
 	/// <summary>Experience a wing needs to pass its level (as the server counts it).</summary>
 	static int nextExp(int level)
 	{
@@ -117,7 +105,7 @@ public class HxWing : haxe.lang.HxObject
 	/// <summary>The wings: the worn one goes on the role, the list and the experience are shown.</summary>
 	public virtual void DwingList(object v)
 	{
-		object c = content(v);
+		object c = HxMessageManager.content(v);
 		if (c != null)
 		{
 			this.show(c);
@@ -229,7 +217,7 @@ public class HxWing : haxe.lang.HxObject
 	/// <summary>A wing fed or passed on: the wings again, and the purse the gold came from.</summary>
 	public virtual void DwingChange(object v)
 	{
-		object c = content(v);
+		object c = HxMessageManager.content(v);
 		if (c != null)
 		{
 			HxRoleUser.instance().sendCodeRefreshPurse();

@@ -37,10 +37,7 @@ public class HxZodiac : haxe.lang.HxObject
 		{
 			return;
 		}
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_Zodiac);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Zodiac);
 	}
 
 	public virtual void UICreated(object mark)
