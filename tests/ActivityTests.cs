@@ -7,22 +7,6 @@ using Xunit;
 /// <summary>The activity hub and its pages: everyday activities, daily tasks, limited activities; missions, becoming stronger, quiz, maze, zodiac.</summary>
 public class ActivityTests : GameTest
 {
-	static Role MainMenu()
-	{
-		Role role = EnterMainScene();
-		Play("click Game_New_Close", "wait 0.1");
-		return role;
-	}
-
-	static void Click(GameObject button)
-	{
-		Host.Press(button);
-		Host.Frame();
-		Host.Release();
-		Host.Frame();
-		Host.Run(0.3f);
-	}
-
 	/// <summary>The activity row of that id.</summary>
 	static V_Activity_Item Row(string id) => Host.Objects.Select(o => o.GetComponent<V_Activity_Item>()).Single(v => v != null && v.gameObject.activeInHierarchy && Reflect.field(v.ActivityInfo, "Id") as string == id);
 
@@ -132,7 +116,7 @@ public class ActivityTests : GameTest
 		HxMission.instance().init();
 		Play("wait 0.2", "click MissionBtn", "wait 0.1");
 		Assert.Null(GameObject.Find("MissionBtn"));
-		Assert.Contains("初出茅庐", ((ColorTextMain)GameObject.Find("MissionContent").GetComponent("ColorTextMain")).Text);
+		Assert.Contains("初出茅庐", Colour("MissionContent"));
 
 		// The quest's step is done: its reward, the effect, and the next step.
 		(int gold, int copper) = (role.gold, role.copper);
@@ -140,7 +124,7 @@ public class ActivityTests : GameTest
 		Assert.Equal((gold + 10, copper + 1000), (role.gold, role.copper));
 		Assert.Equal("IN_PROGRESS", role.tasks["tasktrunk:602"]);
 		Assert.NotNull(GameObject.Find("TaskRewardEffect(Clone)"));
-		Assert.Contains("扬帆起航", ((ColorTextMain)GameObject.Find("MissionContent").GetComponent("ColorTextMain")).Text);
+		Assert.Contains("扬帆起航", Colour("MissionContent"));
 		Play("wait 4");
 		Assert.Null(GameObject.Find("TaskRewardEffect(Clone)"));
 
@@ -168,7 +152,7 @@ public class ActivityTests : GameTest
 		V_LimitActivityRewardItem[] rewards = Shown<V_LimitActivityRewardItem>();
 		Assert.Equal(2, rewards.Length);
 		Click(rewards[1].BmpBtn.gameObject);
-		Assert.Contains("钻石x50", ((ColorTextMain)GameObject.Find("Limit_RewardInfo_Text").GetComponent("ColorTextMain")).Text);
+		Assert.Contains("钻石x50", Colour("Limit_RewardInfo_Text"));
 		Play("click Limit_RewardInfo_Close", "wait 0.1");
 
 		// Receiving the one reached gives it and leaves the other; the one not reached asks nothing.
@@ -187,8 +171,6 @@ public class ActivityTests : GameTest
 		Assert.Null(GameObject.Find("V_ActivityCommon(Clone)"));
 	}
 
-	static string Colored(string name) => ((ColorTextMain)GameObject.Find(name).GetComponent("ColorTextMain")).Text;
-
 	[Fact]
 	public void BecomeStrongLeadsToEachWayAndTellsTheComingFeatures()
 	{
@@ -202,10 +184,10 @@ public class ActivityTests : GameTest
 
 		// The coming features, by the level each opens at, against the role's level.
 		Play("click UIBecomeStrong", "wait 0.3", "click BecomeStrong_Pages_2_Bg", "wait 0.7");
-		Assert.Contains("开放等级:1级<n><c:00ff00>已开启", Colored("Gongneng_Yugao_Intro_text"));
+		Assert.Contains("开放等级:1级<n><c:00ff00>已开启", Colour("Gongneng_Yugao_Intro_text"));
 		GameObject tattoo = Host.Objects.Single(o => o.activeInHierarchy && o.name == "Gongneng_Yugao_btn_text1" && o.GetComponent<TextMesh>().text == "Tattoo");
 		Click(tattoo.transform.parent.gameObject);
-		Assert.Contains("Tattoo<n>开放等级:10级<n><c:ff0000>未开启", Colored("Gongneng_Yugao_Intro_text"));
+		Assert.Contains("Tattoo<n>开放等级:10级<n><c:ff0000>未开启", Colour("Gongneng_Yugao_Intro_text"));
 		Play("click Hide_Btn", "wait 0.2");
 		Assert.Null(GameObject.Find("V_BecomeStrong(Clone)"));
 		Assert.Equal(0, ClickLayer.NowClickLayer);
@@ -265,7 +247,7 @@ public class ActivityTests : GameTest
 		Assert.Equal(("1/4", "2", copper + 200), (Text("Maze_Step"), Text("Maze_Actions"), role.copper));
 		Assert.StartsWith("00:01:00", Text("Maze_Cool"));
 		Play("click Maze_Move", "wait 0.2");
-		Assert.Equal((3, "<s:0.042><c:ffffff>是否花费5钻石清除冷却?"), (ClickLayer.NowClickLayer, Colored("Maze_Tip_Text")));
+		Assert.Equal((3, "<s:0.042><c:ffffff>是否花费5钻石清除冷却?"), (ClickLayer.NowClickLayer, Colour("Maze_Tip_Text")));
 		Play("click Maze_Tip_Sure", "wait 0.3");
 		Assert.Equal((1, gold - 5, "00:00:00"), (ClickLayer.NowClickLayer, role.gold, Text("Maze_Cool")));
 
@@ -273,7 +255,7 @@ public class ActivityTests : GameTest
 		Play("click Maze_Move", "wait 0.3", "click Maze_Move", "wait 0.2", "click Maze_Tip_Sure", "wait 0.3", "click Maze_Move", "wait 0.3");
 		Play("click Maze_Move", "wait 0.2", "click Maze_Tip_Sure", "wait 0.3", "click Maze_Move", "wait 0.2");
 		Assert.Equal(("3/4", "0"), (Text("Maze_Step"), Text("Maze_Actions")));
-		Assert.Contains("是否花费10钻石购买1次行动?", Colored("Maze_Tip_Text"));
+		Assert.Contains("是否花费10钻石购买1次行动?", Colour("Maze_Tip_Text"));
 		Play("click Maze_Tip_Sure", "wait 0.3", "click Maze_Move", "wait 0.3");
 		Assert.Equal(("4/4", "0", gold - 25), (Text("Maze_Step"), Text("Maze_Actions"), role.gold));
 

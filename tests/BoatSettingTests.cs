@@ -6,40 +6,12 @@ using Xunit;
 /// <summary>The settings, the rankings and the black-market boat.</summary>
 public class BoatSettingTests : GameTest
 {
-	/// <summary>The main scene of a role at the level given (as the server keeps it), its new-feature panel closed.</summary>
-	static Role MainMenu(int level = 1)
-	{
-		Role role = EnterMainScene();
-		role.level = level;
-		Play("click Game_New_Close", "wait 0.1");
-		HxRoleUser.instance().sendCodeUserInfo();
-		Play("wait 0.3", "click Game_New_Close", "wait 0.1");
-		return role;
-	}
-
-	static Role Other(Role like, string name, int level)
-	{
-		Role other = new Role { id = like.id + 100 + Program.Server.Roles.Count, user_id = like.user_id + 100 + Program.Server.Roles.Count, area = like.area, openid = "other", nickname = name, level = level };
-		Program.Server.Roles.Add(other);
-		return other;
-	}
-
-	static void Click(GameObject button)
-	{
-		Host.Press(button);
-		Host.Frame();
-		Host.Release();
-		Play("wait 0.3");
-	}
-
-	static void Menu(int id) => Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).First(b => b != null && b.Win_id == id).Viewer.gameObject);
-
 	static GameObject Row(int n) => GameObject.Find("Ranking_message" + n);
 
 	[Fact]
 	public void SettingsShowThePlayerTakeFeedbackAndManageTheAccount()
 	{
-		Role role = MainMenu();
+		Role role = MainMenu(1);
 		role.exp = 40;
 		Play("click HeroInfo", "wait 0.3");
 		Assert.Equal((role.nickname, role.hp + "/" + role.MaxHp, "40/100"), (Text("Name"), Text("HpValue"), Text("ExpValue")));
@@ -88,7 +60,7 @@ public class BoatSettingTests : GameTest
 	[Fact]
 	public void AnotherAreaFromTheSettingsGoesBackThroughRoleCreation()
 	{
-		MainMenu();
+		MainMenu(1);
 		Play("click HeroInfo", "wait 0.3", "click Bg2", "wait 0.3");
 		Click(Host.Objects.Where(o => o.name == "SettingInfoBtn(Clone)").Last().transform.FindChild("ServerBtn").gameObject);
 		Assert.Equal(Game_Scence_Info.CreateRoleOpenScenceNum, Application.loadedLevel);
@@ -130,7 +102,7 @@ public class BoatSettingTests : GameTest
 	[Fact]
 	public void TheBoatsIndustriesAreBoughtRunAndHarvested()
 	{
-		Role role = MainMenu();
+		Role role = MainMenu(1);
 		Play("click BackBoatBtn", "wait 0.3");
 		Assert.NotNull(GameObject.Find("V_MainBoat(Clone)"));
 		Play("click BlackShop_industry_star_stone_clickopen_btn", "wait 0.1");
@@ -168,7 +140,7 @@ public class BoatSettingTests : GameTest
 	[Fact]
 	public void PlunderRobsAnotherBoatAndLogsIt()
 	{
-		Role role = MainMenu();
+		Role role = MainMenu(1);
 		Role bob = Other(role, "Bob", 1);
 		IndustryRecord copper = bob.industries[1];
 		(copper.open, copper.producing, copper.offer, copper.end) = (true, true, 4, Server.NowMs() + 3600000);
@@ -194,7 +166,7 @@ public class BoatSettingTests : GameTest
 	[Fact]
 	public void SlavesAreGrippedIntoACageGiveGesteAndGoFree()
 	{
-		Role role = MainMenu();
+		Role role = MainMenu(1);
 		Role bob = Other(role, "Bob", 1);
 		Play("click BackBoatBtn", "wait 0.3", "click MainBoatPage_Boat_Gang_Lao3", "wait 0.3");
 		Assert.Contains("自由", Text("SlaverStatus_Value"));

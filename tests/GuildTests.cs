@@ -6,38 +6,6 @@ using Xunit;
 /// <summary>The guild jobs: the guild list and founding one, the guild's pages and the leader's actions.</summary>
 public class GuildTests : GameTest
 {
-	/// <summary>The main scene of a role at the level given (as the server keeps it), its new-feature panel closed.</summary>
-	static Role MainMenu(int level)
-	{
-		Role role = EnterMainScene();
-		role.level = level;
-		Play("click Game_New_Close", "wait 0.1");
-		HxRoleUser.instance().sendCodeUserInfo();
-		Play("wait 0.3", "click Game_New_Close", "wait 0.1");
-		return role;
-	}
-
-	/// <summary>Another role of the same area, as another account that played would have left it.</summary>
-	static Role Other(Role like, string name)
-	{
-		Role other = new Role { id = like.id + 100 + Program.Server.Roles.Count, user_id = like.user_id + 100 + Program.Server.Roles.Count, area = like.area, openid = "other", nickname = name, level = 20 };
-		Program.Server.Roles.Add(other);
-		return other;
-	}
-
-	static void Click(GameObject button)
-	{
-		Host.Press(button);
-		Host.Frame();
-		Host.Release();
-		Host.Frame();
-		Host.Run(0.3f);
-	}
-
-	static void Menu(int id) => Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).First(b => b != null && b.Win_id == id).Viewer.gameObject);
-
-	static GameObject Live(string name) => Host.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
-
 	[Fact]
 	public void TheGuildListAppliesAndFoundsAGuildThatPaysItsSalary()
 	{
@@ -184,7 +152,7 @@ public class GuildTests : GameTest
 		Click(Gate("Stage 1").Viewer.HashMap["flag"].GameObj);
 		Assert.Equal((role.nickname, 50), (wave.flags["guanqia:1"], wave.exp));
 		Click(Gate("Stage 1").Viewer.HashMap["building"].GameObj);
-		Assert.Contains("已激活", ((ColorTextMain)GameObject.Find("InfoText").GetComponent("ColorTextMain")).Text);
+		Assert.Contains("已激活", Colour("InfoText"));
 	}
 
 	[Fact]
@@ -238,7 +206,7 @@ public class GuildTests : GameTest
 
 		// A paid shake is asked about first.
 		Play("click find_1time", "wait 0.3");
-		Assert.Contains("5钻石", ((ColorTextMain)GameObject.Find("SystemTipsText").GetComponent("ColorTextMain")).Text);
+		Assert.Contains("5钻石", Colour("SystemTipsText"));
 		Play("click MoneyTree_System_Tip_sure", "wait 0.3");
 		Assert.Equal((95, 14000), (role.gold, role.copper));
 		role.gold = 0;
@@ -279,7 +247,7 @@ public class GuildTests : GameTest
 		Play("click BellyRewardBtn", "wait 0.3");
 		Assert.Contains("今天的奖励已经领取过了", Tip());
 		Play("click FightInfoBtn", "wait 0.3");
-		Assert.Contains("你挑战了Bob", ((ColorTextMain)GameObject.Find("DesText").GetComponent("ColorTextMain")).Text);
+		Assert.Contains("你挑战了Bob", Colour("DesText"));
 		Play("click ReportClose", "wait 0.3", "click CloseBtn", "wait 0.3");
 		Assert.Null(Live("V_FireFighting(Clone)"));
 	}
@@ -300,7 +268,7 @@ public class GuildTests : GameTest
 		// The war's round: the role beats Bob, a goal for the navy.
 		Assert.Equal(("1", "0", "1"), (Text("HeroicGoals"), Text("JusticeGoals"), Text("WarCamp_Text_CurWin_Value")));
 		Play("click WarCamp_Button_All", "wait 0.3");
-		Assert.Contains(role.nickname + "击败了Bob", ((ColorTextMain)GameObject.Find("FightInfoText").GetComponent("ColorTextMain")).Text);
+		Assert.Contains(role.nickname + "击败了Bob", Colour("FightInfoText"));
 		Play("click WarCamp_Close", "wait 0.3");
 		Assert.Null(Live("V_WarCamp(Clone)"));
 	}

@@ -6,34 +6,6 @@ using Xunit;
 /// <summary>Fights between roles played back: an arena challenge and its report, a cross-server war bout; the war's status window closing.</summary>
 public class SiegeTests : GameTest
 {
-	static Role MainMenu(int level)
-	{
-		Role role = EnterMainScene();
-		role.level = level;
-		Play("click Game_New_Close", "wait 0.1");
-		HxRoleUser.instance().sendCodeUserInfo();
-		Play("wait 0.3", "click Game_New_Close", "wait 0.1");
-		return role;
-	}
-
-	static Role Other(Role like, string name, int level)
-	{
-		Role other = new Role { id = like.id + 100 + Program.Server.Roles.Count, user_id = like.user_id + 100 + Program.Server.Roles.Count, area = like.area, openid = "other", nickname = name, level = level };
-		Program.Server.Roles.Add(other);
-		return other;
-	}
-
-	static void Click(GameObject button)
-	{
-		Host.Press(button);
-		Host.Frame();
-		Host.Release();
-		Host.Frame();
-		Host.Run(0.3f);
-	}
-
-	static void Menu(int id) => Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).First(b => b != null && b.Win_id == id).Viewer.gameObject);
-
 	static int Fighters() => Host.Objects.Count(o => o.activeInHierarchy && o.GetComponent<V_PeopleDoll>() != null && o.transform.parent.name == "ModleAll");
 
 	[Fact]

@@ -12,14 +12,6 @@ public class WorldMapTests : GameTest
 {
 	static GameObject Dot(string gate) => Host.Objects.Single(o => o.activeInHierarchy && o.GetComponent<DotClick>() is DotClick d && d.PointType == gate);
 
-	static void Click(GameObject go)
-	{
-		Host.Press(go);
-		Host.Frame();
-		Host.Release();
-		Host.Frame();
-	}
-
 	static string Text(GameObject go) => go.GetComponent<TextMesh>().text;
 
 	static string Plain(string markup) => System.Text.RegularExpressions.Regex.Replace(markup, "<[^>]*>", "");
@@ -67,7 +59,7 @@ public class WorldMapTests : GameTest
 		Play("click ChapterReward_Close", "wait 0.1");
 
 		// A stage: the ship sails there and its window opens, with what it drops and its difficulties.
-		Click(Dot("guanqia:2"));
+		Click(Dot("guanqia:2"), 0);
 		Host.Run(2);
 		Assert.Equal("Stage 2", Text("GameLevelsSelectItem_Title_name"));
 		Play("click SeamapGameLevels_Close", "wait 0.2");
@@ -77,14 +69,14 @@ public class WorldMapTests : GameTest
 	/// <summary>The stage's window, its first difficulty: the stage's scene with its monsters.</summary>
 	static void EnterStage(string gate)
 	{
-		Click(Dot(gate));
+		Click(Dot(gate), 0);
 		Host.Run(2);
 		if (gate == "guanqia:1")
 			Assert.Equal("guide:2", GuideText());
 		Play("click GameLevelsSelectItem_work_btn", "wait 0.5");
 	}
 
-	static string GuideText() => Plain(((ColorTextMain)GameObject.Find("V_NewTeach(Clone)/MainBg/TipsText").GetComponent("ColorTextMain")).Text);
+	static string GuideText() => Plain(Colour("V_NewTeach(Clone)/MainBg/TipsText"));
 
 	static string[] Fighters() => Host.Objects.Where(o => o.activeInHierarchy && o.GetComponent<V_PeopleDoll>() != null && o.transform.parent.name == "ModleAll").Select(o => o.name.Replace("(Clone)", "")).ToArray();
 
@@ -141,7 +133,7 @@ public class WorldMapTests : GameTest
 		HxRoleUser.instance().sendCodeUserInfo();
 		// The role's new level opens the sweep: a new-feature panel follows the first one.
 		Play("wait 0.3", "click Game_New_Close", "wait 0.1", "click Game_New_Close", "wait 0.1");
-		Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Last(b => b != null && b.Win_id == 10 && b.Viewer.GameMenuBtn.gameObject.activeInHierarchy).Viewer.GameMenuBtn.gameObject);
+		Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Last(b => b != null && b.Win_id == 10 && b.Viewer.GameMenuBtn.gameObject.activeInHierarchy).Viewer.GameMenuBtn.gameObject, 0);
 		Play("wait 0.3");
 		// The stages passed that drop star stones, on the highest difficulty passed.
 		Assert.Equal(new[] { "Stage 1", "Stage 2" }, Host.Objects.Where(o => o.activeInHierarchy && o.name == "Address").Select(o => Plain(Text(o))));
@@ -151,7 +143,7 @@ public class WorldMapTests : GameTest
 		Play("click SweepBtn", "wait 0.3");
 		Assert.Equal((stamina - HxSweep.STAMINA, copper + 200, stones + 2), (role.stamina, role.copper, role.bag["it:huobansp01"]));
 		Assert.Equal(stones + 2, HxBagControl.instance().getAmount("it:huobansp01"));
-		Assert.Contains("Star stone 1 x2", ((ColorTextMain)GameObject.Find("ResultColorFont").GetComponent("ColorTextMain")).Text);
+		Assert.Contains("Star stone 1 x2", Colour("ResultColorFont"));
 		Play("click ResultSure", "wait 0.1", "click SweepBtn", "wait 0.3");
 		Assert.Contains("扫荡冷却中", Tip());
 		Assert.Equal(stamina - HxSweep.STAMINA, role.stamina);

@@ -192,10 +192,7 @@ public class CrossServerWar_Data : MonoBehaviour
 	private void send(string _code, DynamicObject _data)
 	{
 		showHideLoading("Show");
-		HxMessage msg = new HxMessage();
-		msg.code = _code;
-		msg.serverData = _data == null ? null : haxe.Json.stringify(_data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.post(_code, _data);
 	}
 
 	public virtual void main_php_in(Notification e)

@@ -31,10 +31,7 @@ public class Twelve_Animals_Php : UnityEngine.MonoBehaviour
 		DynamicObject data = new DynamicObject();
 		Reflect.setField(data, "num", _num);
 		Reflect.setField(data, "gold", _gold);
-		HxMessage msg = new HxMessage();
-		msg.code = ZODIAC_DRAW;
-		msg.serverData = haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.post(ZODIAC_DRAW, data);
 	}
 
 	public virtual void main_php_in(Notification e)

@@ -34,7 +34,7 @@ public class HxActivity : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "Activity", things, param));
+		HxMain.output(from, "Activity", things, param);
 	}
 
 	public virtual void MenuOpen()

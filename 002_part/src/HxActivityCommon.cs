@@ -68,7 +68,7 @@ public class HxActivityCommon : haxe.lang.HxObject
 	/// <summary>The page on show is built: the hub marks its tab.</summary>
 	public virtual void select()
 	{
-		HxMain.root.event_out(HxMain.evt("HxActivityCommon", "ActivityCommon", "Select", this.current));
+		HxMain.output("HxActivityCommon", "ActivityCommon", "Select", this.current);
 	}
 
 	/// <summary>A page hid: when it was the one on show, the hub closed with it.</summary>

@@ -34,7 +34,7 @@ public class HxAnswer : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "Answer", things, param));
+		HxMain.output(from, "Answer", things, param);
 	}
 
 	public virtual void MenuOpen()

@@ -61,16 +61,6 @@ public class HxBagFrame : haxe.lang.HxObject
 		return HxBagFrame.m_instance;
 	}
 
-	public static DynamicObject obj(params object[] pairs)
-	{
-		DynamicObject o = new DynamicObject();
-		for (int i = 0; i < pairs.Length; i += 2)
-		{
-			Reflect.setField(o, (string)pairs[i], pairs[i + 1]);
-		}
-		return o;
-	}
-
 	public static int num(object o, string key)
 	{
 		return Runtime.toInt(Reflect.field(o, key) ?? 0);
@@ -96,7 +86,7 @@ public class HxBagFrame : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "Bag", things, param));
+		HxMain.output(from, "Bag", things, param);
 	}
 
 	// ---- static data ----
@@ -222,12 +212,12 @@ public class HxBagFrame : haxe.lang.HxObject
 	static object point(object row)
 	{
 		object p = parsed(row, "goodPoint");
-		return obj("X", num(p, "X"), "Y", num(p, "Y"));
+		return HxMain.obj("X", num(p, "X"), "Y", num(p, "Y"));
 	}
 
 	static object emptyUV()
 	{
-		return obj("X", 0, "Y", 0);
+		return HxMain.obj("X", 0, "Y", 0);
 	}
 
 	// ---- the window ----
@@ -246,7 +236,7 @@ public class HxBagFrame : haxe.lang.HxObject
 		this.marked = new global::Array<object>();
 		global::Array menus = HxDataManager.instance().getMenuConfig();
 		int tattooLevel = num(menus.__get(HxArraySort.GetArrayIndex(menus, "Tattoo", "name")), "level");
-		HxMain.root.event_out(HxMain.evt("HxBagFrameShowClose", "Bag", "Show", obj("TattooState", HxRoleUser.instance().getLevel() >= tattooLevel)));
+		HxMain.output("HxBagFrameShowClose", "Bag", "Show", HxMain.obj("TattooState", HxRoleUser.instance().getLevel() >= tattooLevel));
 		HxMessageManager.send(HxMessageCode.BAG_INFO, null);
 		this.showHero();
 	}
@@ -260,7 +250,7 @@ public class HxBagFrame : haxe.lang.HxObject
 		}
 		if (this.closing != null)
 		{
-			HxMain.root.event_out(HxMain.evt(this.closing, "Bag", "Hide", null));
+			HxMain.output(this.closing, "Bag", "Hide", null);
 			this.closing = null;
 		}
 		this.take(c);
@@ -277,7 +267,7 @@ public class HxBagFrame : haxe.lang.HxObject
 			object row = this.equipRow(str(e, "id"));
 			if (Reflect.field(e, "hero") == null && (this.head == "All" || this.head == str(row, "part")))
 			{
-				this.goods.push(obj("Kind", "Equip", "Id", str(e, "uid"), "Row", row, "Record", e));
+				this.goods.push(HxMain.obj("Kind", "Equip", "Id", str(e, "uid"), "Row", row, "Record", e));
 			}
 		}
 		global::Array stacks = HxBagControl.instance().getGoodsList();
@@ -287,7 +277,7 @@ public class HxBagFrame : haxe.lang.HxObject
 			string type = Reflect.field(g.proto, "use") != null ? "Consume" : "Materia";
 			if (this.head == "All" || this.head == type)
 			{
-				this.goods.push(obj("Kind", "Tool", "Id", g.protoId, "Row", g.proto, "Good", g));
+				this.goods.push(HxMain.obj("Kind", "Tool", "Id", g.protoId, "Row", g.proto, "Good", g));
 			}
 		}
 	}
@@ -296,19 +286,19 @@ public class HxBagFrame : haxe.lang.HxObject
 	public virtual void refresh()
 	{
 		this.collect();
-		HxMain.root.event_out(HxMain.evt("HxBagFrameAccept", "Bag", "Status", obj("BagContainer", this.goods.length + "/" + Cells)));
+		HxMain.output("HxBagFrameAccept", "Bag", "Status", HxMain.obj("BagContainer", this.goods.length + "/" + Cells));
 		global::Array<object> list = new global::Array<object>();
 		for (int i = 0; i < this.goods.length; i++)
 		{
 			object g = this.goods.__get(i);
 			object e = Reflect.field(g, "Record");
 			DynamicObject property = e != null
-				? obj("Combine", this.canReel(e) ? 1 : 0, "EquipLevel", num(e, "level"), "IsDeify", num(e, "deify") > 0)
-				: obj("Combine", Reflect.field(Reflect.field(g, "Row"), "combine") != null && HxBagControl.instance().getAmount(str(g, "Id")) >= num(Reflect.field(g, "Row"), "combineNum") ? 1 : 0);
-			list.push(obj("HeadPoint", point(Reflect.field(g, "Row")), "Num", e != null ? 0 : ((Hx_Goods_Goods)Reflect.field(g, "Good")).getAmount(), "Property", property,
-				"Identity", obj("Id", str(g, "Id"), "Index", i), "SellStatus", HxArraySort.GetArrayIndex(this.marked, str(g, "Id"), null) >= 0));
+				? HxMain.obj("Combine", this.canReel(e) ? 1 : 0, "EquipLevel", num(e, "level"), "IsDeify", num(e, "deify") > 0)
+				: HxMain.obj("Combine", Reflect.field(Reflect.field(g, "Row"), "combine") != null && HxBagControl.instance().getAmount(str(g, "Id")) >= num(Reflect.field(g, "Row"), "combineNum") ? 1 : 0);
+			list.push(HxMain.obj("HeadPoint", point(Reflect.field(g, "Row")), "Num", e != null ? 0 : ((Hx_Goods_Goods)Reflect.field(g, "Good")).getAmount(), "Property", property,
+				"Identity", HxMain.obj("Id", str(g, "Id"), "Index", i), "SellStatus", HxArraySort.GetArrayIndex(this.marked, str(g, "Id"), null) >= 0));
 		}
-		HxMain.root.event_out(HxMain.evt("HxBagFrameAccept", "Bag", "GoodsInit", obj("Goods", list, "EmptyUV", emptyUV(), "Head", this.head, "Sell", this.selling)));
+		HxMain.output("HxBagFrameAccept", "Bag", "GoodsInit", HxMain.obj("Goods", list, "EmptyUV", emptyUV(), "Head", this.head, "Sell", this.selling));
 		this.showEquip();
 	}
 
@@ -321,11 +311,11 @@ public class HxBagFrame : haxe.lang.HxObject
 		{
 			Hx_Hero_Hero h = (Hx_Hero_Hero)heroes.__get(i);
 			object head = h == null ? emptyUV() : h.hmodel.getPoint(default(Null<bool>));
-			info.push(obj("IsUnlock", h != null, "IsBlank", false, "HeadMapX", num(head, "X"), "HeadMapY", num(head, "Y")));
+			info.push(HxMain.obj("IsUnlock", h != null, "IsBlank", false, "HeadMapX", num(head, "X"), "HeadMapY", num(head, "Y")));
 		}
 		Hx_Hero_Hero hero = this.selectedHero();
-		HxMain.root.event_out(HxMain.evt("HxBagFrameAccept", "Bag", "SelectInit", obj("SelectedIndex", this.hero, "Info", info, "ShowHero", hero != null,
-			"ModeName", hero == null ? null : hero.hmodel.getModel(), "ShowWing", false, "WingId", 0)));
+		HxMain.output("HxBagFrameAccept", "Bag", "SelectInit", HxMain.obj("SelectedIndex", this.hero, "Info", info, "ShowHero", hero != null,
+			"ModeName", hero == null ? null : hero.hmodel.getModel(), "ShowWing", false, "WingId", 0));
 	}
 
 	void showEquip()
@@ -339,13 +329,13 @@ public class HxBagFrame : haxe.lang.HxObject
 		global::Array<object> list = new global::Array<object>();
 		foreach (object e in slots)
 		{
-			list.push(e == null ? obj("HeadPoint", null, "Id", "") : obj("HeadPoint", point(this.equipRow(str(e, "id"))), "Combine", this.canReel(e) ? 1 : 0,
+			list.push(e == null ? HxMain.obj("HeadPoint", null, "Id", "") : HxMain.obj("HeadPoint", point(this.equipRow(str(e, "id"))), "Combine", this.canReel(e) ? 1 : 0,
 				"Level", num(e, "level"), "IsDeify", num(e, "deify") > 0, "Id", str(e, "uid")));
 		}
 		object a = this.attributes(hero.hmodel, slots);
-		HxMain.root.event_out(HxMain.evt("HxBagFrameAccept", "Bag", "EquipInit", obj("Equip", list, "EmptyUV", emptyUV(),
+		HxMain.output("HxBagFrameAccept", "Bag", "EquipInit", HxMain.obj("Equip", list, "EmptyUV", emptyUV(),
 			"Color", HxConstant.getEColorbyIndex(hero.getQuality()), "Name", hero.hmodel.getName(), "Speed", num(a, "Speed"), "Attack", num(a, "Attack"),
-			"Crit", num(a, "Crit"), "Health", num(a, "Hp"), "Miss", num(a, "Miss"), "Armor", num(a, "Armor"), "Ignore", num(a, "Ignore"), "Accuracy", num(a, "Accuracy"))));
+			"Crit", num(a, "Crit"), "Health", num(a, "Hp"), "Miss", num(a, "Miss"), "Armor", num(a, "Armor"), "Ignore", num(a, "Ignore"), "Accuracy", num(a, "Accuracy")));
 	}
 
 	/// <summary>The tip of a good on the pages (side "Right") or of a worn piece (side "Left").</summary>
@@ -356,27 +346,27 @@ public class HxBagFrame : haxe.lang.HxObject
 		if (e != null)
 		{
 			object row = this.equipRow(str(e, "id"));
-			param = obj("Type", "Equip", "Combine", str(row, "reelTo") != "", "Use", false, "Wear", side == "Right", "UnWear", side == "Left",
-				"Tips", obj("Desc", "<s:0.042><c:ffffff>" + partName(row) + "  Lv." + num(row, "level") + "<n>" + this.property(e) + "<n>" + str(row, "desc"),
+			param = HxMain.obj("Type", "Equip", "Combine", str(row, "reelTo") != "", "Use", false, "Wear", side == "Right", "UnWear", side == "Left",
+				"Tips", HxMain.obj("Desc", "<s:0.042><c:ffffff>" + partName(row) + "  Lv." + num(row, "level") + "<n>" + this.property(e) + "<n>" + str(row, "desc"),
 					"Quality", HxConstant.getEColorbyIndex(num(row, "quality")), "Name", str(row, "name") + " +" + num(e, "level"), "SellPrice", num(row, "sellPrice") + num(e, "spent")));
 		}
 		else
 		{
 			Hx_Goods_Goods g = HxBagControl.instance().getGoodByProtoId(id);
-			param = obj("Type", "Tool", "Combine", Reflect.field(g.proto, "combine") != null, "Use", Reflect.field(g.proto, "use") != null, "Wear", false, "UnWear", false,
-				"Tips", obj("Desc", "<s:0.042><c:ffffff>" + g.getDes() + "<n>" + g.getDes_from_where(), "Quality", HxConstant.getEColorbyIndex(g.getQuality()),
+			param = HxMain.obj("Type", "Tool", "Combine", Reflect.field(g.proto, "combine") != null, "Use", Reflect.field(g.proto, "use") != null, "Wear", false, "UnWear", false,
+				"Tips", HxMain.obj("Desc", "<s:0.042><c:ffffff>" + g.getDes() + "<n>" + g.getDes_from_where(), "Quality", HxConstant.getEColorbyIndex(g.getQuality()),
 					"Name", g.getName(), "SellPrice", g.getSellPrice()));
 		}
 		Reflect.setField(param, "Side", side);
-		Reflect.setField(param, "Identity", obj("Id", id, "Index", index));
-		HxMain.root.event_out(HxMain.evt("HxDesInstructAccept", "DesInstruct", "Operate", param));
+		Reflect.setField(param, "Identity", HxMain.obj("Id", id, "Index", index));
+		HxMain.output("HxDesInstructAccept", "DesInstruct", "Operate", param);
 	}
 
 	/// <summary>The pop-up to use an item or to combine it ("Use" or "Prop").</summary>
 	void pop(string type, string id, int index)
 	{
 		Hx_Goods_Goods g = HxBagControl.instance().getGoodByProtoId(id);
-		DynamicObject param = obj("Type", type, "Index", index, "ItemId", obj("Id", id), "ItemName", g.getName(), "ItemColor", HxConstant.getEColorbyIndex(g.getQuality()),
+		DynamicObject param = HxMain.obj("Type", type, "Index", index, "ItemId", HxMain.obj("Id", id), "ItemName", g.getName(), "ItemColor", HxConstant.getEColorbyIndex(g.getQuality()),
 			"OwnNums", g.getAmount(), "Point", point(g.proto), "ItemUserInfor", g.getDes(), "Sp", false);
 		if (type == "Prop")
 		{
@@ -388,8 +378,8 @@ public class HxBagFrame : haxe.lang.HxObject
 			Reflect.setField(param, "ItemNameNumsAfter", g.getAmount() / need);
 			Reflect.setField(param, "PointAfter", point(to.proto));
 		}
-		HxMain.root.event_out(HxMain.evt("HxBagPopFrameShowClose", "Bag", "Show", null));
-		HxMain.root.event_out(HxMain.evt("HxBagPopFrameContentInit", "Bag", "ContentInit", param));
+		HxMain.output("HxBagPopFrameShowClose", "Bag", "Show", null);
+		HxMain.output("HxBagPopFrameContentInit", "Bag", "ContentInit", param);
 	}
 
 	/// <summary>The reel of an equipment: its goods (held/needed), the piece, what it becomes, and the gold that keeps its level.</summary>
@@ -408,15 +398,15 @@ public class HxBagFrame : haxe.lang.HxObject
 		for (int i = 0; i < 3; i++)
 		{
 			object n = need.__get(i);
-			condition.push(n == null ? obj("Map", emptyUV(), "Amount", 0, "Index", -1, "NeedNum", 0)
-				: obj("Map", point(HxBagControl.instance().getGoodByProtoId(str(n, "id")).proto), "Amount", HxBagControl.instance().getAmount(str(n, "id")), "Index", i, "NeedNum", num(n, "num")));
+			condition.push(n == null ? HxMain.obj("Map", emptyUV(), "Amount", 0, "Index", -1, "NeedNum", 0)
+				: HxMain.obj("Map", point(HxBagControl.instance().getGoodByProtoId(str(n, "id")).proto), "Amount", HxBagControl.instance().getAmount(str(n, "id")), "Index", i, "NeedNum", num(n, "num")));
 		}
 		global::Array<object> pieces = new global::Array<object>();
-		pieces.push(obj("Map", point(row), "Amount", 1, "Index", 0, "Level", num(e, "level")));
-		pieces.push(obj("Map", point(this.equipRow(str(row, "reelTo"))), "Amount", 1, "Index", 1, "Level", num(e, "level")));
-		pieces.push(obj("Map", emptyUV(), "Amount", 0, "Index", -1));
-		HxMain.root.event_out(HxMain.evt("HxBagReelAccept", "BagReel", "Init", obj("GoldNum", num(row, "reelGold"), "Condition", condition, "Reel", pieces)));
-		HxMain.root.event_out(HxMain.evt("HxBagReelAccept", "BagReel", "Show", null));
+		pieces.push(HxMain.obj("Map", point(row), "Amount", 1, "Index", 0, "Level", num(e, "level")));
+		pieces.push(HxMain.obj("Map", point(this.equipRow(str(row, "reelTo"))), "Amount", 1, "Index", 1, "Level", num(e, "level")));
+		pieces.push(HxMain.obj("Map", emptyUV(), "Amount", 0, "Index", -1));
+		HxMain.output("HxBagReelAccept", "BagReel", "Init", HxMain.obj("GoldNum", num(row, "reelGold"), "Condition", condition, "Reel", pieces));
+		HxMain.output("HxBagReelAccept", "BagReel", "Show", null);
 	}
 
 	/// <summary>The tip of a reel slot: the piece (0), what it becomes (1), or a good it needs (3 to 5 as 0 to 2).</summary>
@@ -432,7 +422,7 @@ public class HxBagFrame : haxe.lang.HxObject
 		Hx_Hero_Hero hero = this.selectedHero();
 		if (this.equip(uid) != null && Reflect.field(this.equip(uid), "hero") == null && hero != null)
 		{
-			HxMessageManager.send(HxMessageCode.EQUIP_WEAR, obj("uid", uid, "heroId", hero.id));
+			HxMessageManager.send(HxMessageCode.EQUIP_WEAR, HxMain.obj("uid", uid, "heroId", hero.id));
 		}
 	}
 
@@ -440,7 +430,7 @@ public class HxBagFrame : haxe.lang.HxObject
 	{
 		if (this.equip(uid) != null)
 		{
-			HxMessageManager.send(HxMessageCode.EQUIP_UNWEAR, obj("uid", uid));
+			HxMessageManager.send(HxMessageCode.EQUIP_UNWEAR, HxMain.obj("uid", uid));
 		}
 	}
 
@@ -458,15 +448,15 @@ public class HxBagFrame : haxe.lang.HxObject
 			}
 			else
 			{
-				items.push(obj("id", id, "num", HxBagControl.instance().getAmount(id)));
+				items.push(HxMain.obj("id", id, "num", HxBagControl.instance().getAmount(id)));
 			}
 		}
 		this.selling = false;
 		this.marked = new global::Array<object>();
-		HxMain.root.event_out(HxMain.evt("HxSell", "Bag", "Hide", null));
+		HxMain.output("HxSell", "Bag", "Hide", null);
 		if (items.length + uids.length > 0)
 		{
-			HxMessageManager.send(HxMessageCode.BAG_SELL, obj("items", items, "uids", uids));
+			HxMessageManager.send(HxMessageCode.BAG_SELL, HxMain.obj("items", items, "uids", uids));
 		}
 	}
 
@@ -487,7 +477,7 @@ public class HxBagFrame : haxe.lang.HxObject
 			rest.push(id);
 		}
 		this.marked = rest;
-		HxMain.root.event_out(HxMain.evt("HxSell", "Bag", "Select", obj("Index", num(p, "Index"), "SellStatus", at < 0, "SellNum", this.marked.length)));
+		HxMain.output("HxSell", "Bag", "Select", HxMain.obj("Index", num(p, "Index"), "SellStatus", at < 0, "SellNum", this.marked.length));
 	}
 
 	public virtual void event_in(object v)
@@ -505,12 +495,12 @@ public class HxBagFrame : haxe.lang.HxObject
 		{
 			case "UIBagFrameHide/Hide":
 				this.open = false;
-				HxMain.root.event_out(HxMain.evt("HxBagFrameShowClose", "Bag", "Hide", null));
+				HxMain.output("HxBagFrameShowClose", "Bag", "Hide", null);
 				break;
 			case "UIBagTattoo/Center_Click":
 				// The rune bag takes the bag's place.
 				this.open = false;
-				HxMain.root.event_out(HxMain.evt("HxBagFrameShowClose", "Bag", "Hide", null));
+				HxMain.output("HxBagFrameShowClose", "Bag", "Hide", null);
 				HxTattoo.instance().BagOpen(p);
 				break;
 			case "Sell/Sell_Click":
@@ -518,7 +508,7 @@ public class HxBagFrame : haxe.lang.HxObject
 				{
 					this.selling = true;
 					this.marked = new global::Array<object>();
-					HxMain.root.event_out(HxMain.evt("HxSell", "Bag", "Show", null));
+					HxMain.output("HxSell", "Bag", "Show", null);
 				}
 				else
 				{
@@ -566,21 +556,21 @@ public class HxBagFrame : haxe.lang.HxObject
 				break;
 			case "UIUse/Use":
 				this.closing = "HxBagPopFrameShowClose";
-				HxMessageManager.send(HxMessageCode.BAG_USE, obj("id", str(p, "Id"), "num", num(p, "Nums")));
+				HxMessageManager.send(HxMessageCode.BAG_USE, HxMain.obj("id", str(p, "Id"), "num", num(p, "Nums")));
 				break;
 			case "UIBagCombine/Combine":
 				this.closing = "HxBagPopFrameShowClose";
-				HxMessageManager.send(HxMessageCode.BAG_COMBINE, obj("id", str(p, "ItemId"), "num", num(p, "Nums")));
+				HxMessageManager.send(HxMessageCode.BAG_COMBINE, HxMain.obj("id", str(p, "ItemId"), "num", num(p, "Nums")));
 				break;
 			case "UIBagpopPropCombineShowHide/Hide":
-				HxMain.root.event_out(HxMain.evt("HxBagPopFrameShowClose", "Bag", "Hide", null));
+				HxMain.output("HxBagPopFrameShowClose", "Bag", "Hide", null);
 				break;
 			case "UIBag_Reel/Hide":
-				HxMain.root.event_out(HxMain.evt("HxBagReelAccept", "BagReel", "Hide", null));
+				HxMain.output("HxBagReelAccept", "BagReel", "Hide", null);
 				break;
 			case "UIBag_Reel/Combine":
 				this.closing = "HxBagReelAccept";
-				HxMessageManager.send(HxMessageCode.EQUIP_REEL, obj("uid", this.reelUid, "gold", HxBagFrame.truthy(p)));
+				HxMessageManager.send(HxMessageCode.EQUIP_REEL, HxMain.obj("uid", this.reelUid, "gold", HxBagFrame.truthy(p)));
 				break;
 			case "UIBag_Reel/Watch":
 				this.reelTip(Runtime.toInt(p), false);

@@ -30,7 +30,7 @@ public class HxBattleArray : haxe.lang.HxObject
 	/// </summary>
 	static void output(string thing, object param)
 	{
-		HxMain.root.event_out(HxMain.evt("HxBattleArray", "Battle_Array", thing, param));
+		HxMain.output("HxBattleArray", "Battle_Array", thing, param);
 	}
 
 	/// <summary>

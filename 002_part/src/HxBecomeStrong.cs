@@ -41,7 +41,7 @@ public class HxBecomeStrong : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "BecomeStrong", things, param));
+		HxMain.output(from, "BecomeStrong", things, param);
 	}
 
 	public virtual void MenuOpen()

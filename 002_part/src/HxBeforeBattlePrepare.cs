@@ -34,7 +34,7 @@ public class HxBeforeBattlePrepare : haxe.lang.HxObject
 	/// </summary>
 	static void output(string thing, object param)
 	{
-		HxMain.root.event_out(HxMain.evt("HxBeforeBattlePrepare", "Battle_Array_Before_Battle_Prepare", thing, param));
+		HxMain.output("HxBeforeBattlePrepare", "Battle_Array_Before_Battle_Prepare", thing, param);
 	}
 
 	/// <summary>

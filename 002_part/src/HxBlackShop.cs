@@ -47,31 +47,7 @@ public class HxBlackShop : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "BlackShop", things, param));
-	}
-
-	void send(string code, int location, string key, object value)
-	{
-		this.send(code, location, key, value, null, null);
-	}
-
-	void send(string code, int location, string key, object value, string key2, object value2)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		DynamicObject data = new DynamicObject();
-		Reflect.setField(data, "location", location);
-		if (key != null)
-		{
-			Reflect.setField(data, key, value);
-		}
-		if (key2 != null)
-		{
-			Reflect.setField(data, key2, value2);
-		}
-		msg.serverData = haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMain.output(from, "BlackShop", things, param);
 	}
 
 	/// <summary>The menu's boat button opens the boat, and closes it when it is open.</summary>
@@ -84,16 +60,13 @@ public class HxBlackShop : haxe.lang.HxObject
 			return;
 		}
 		this.open = true;
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_MainBoat);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_MainBoat);
 	}
 
 	public virtual void UICreated(object mark)
 	{
 		this.output("HxBlackShopShowClose", "Show", null);
-		this.send(HxMessageCode.BOAT_INFO, 1, null, null);
+		HxMessageManager.send(HxMessageCode.BOAT_INFO, HxMain.obj("location", 1));
 	}
 
 	public virtual void event_in(object v)
@@ -107,7 +80,7 @@ public class HxBlackShop : haxe.lang.HxObject
 		}
 		else if (from == "UIIndustry" && things == "SureBuy")
 		{
-			this.send(HxMessageCode.BOAT_OPEN, this.location, null, null);
+			HxMessageManager.send(HxMessageCode.BOAT_OPEN, HxMain.obj("location", this.location));
 		}
 		else if (from == "UIIndustry")
 		{
@@ -117,7 +90,7 @@ public class HxBlackShop : haxe.lang.HxObject
 		{
 			if (this.refreshHook)
 			{
-				this.send(HxMessageCode.BOAT_REFRESH, this.location, null, null);
+				HxMessageManager.send(HxMessageCode.BOAT_REFRESH, HxMain.obj("location", this.location));
 			}
 			else
 			{
@@ -144,11 +117,11 @@ public class HxBlackShop : haxe.lang.HxObject
 		else if (from == "UIBlackShopTip" && things == "GoldRefresh")
 		{
 			this.refreshHook = Runtime.eq(p, true);
-			this.send(HxMessageCode.BOAT_REFRESH, this.location, null, null);
+			HxMessageManager.send(HxMessageCode.BOAT_REFRESH, HxMain.obj("location", this.location));
 		}
 		else if (from == "UIBlackShopTip" && things == "UpSpeed")
 		{
-			this.send(HxMessageCode.BOAT_SPEED, this.location, null, null);
+			HxMessageManager.send(HxMessageCode.BOAT_SPEED, HxMain.obj("location", this.location));
 		}
 		else if (from == "UIGoldSales" && things == "SureManage" && this.choice != null)
 		{
@@ -158,19 +131,19 @@ public class HxBlackShop : haxe.lang.HxObject
 		else if (from == "UIBlackShopPlunder" && (things == "Show" || things == "Refresh"))
 		{
 			this.refreshing = things == "Refresh";
-			this.send(this.refreshing ? HxMessageCode.SEA_REFRESH : HxMessageCode.SEA_INFO, 0, null, null);
+			HxMessageManager.send(this.refreshing ? HxMessageCode.SEA_REFRESH : HxMessageCode.SEA_INFO, HxMain.obj("location", 0));
 		}
 		else if (from == "UIBlackShopPlunder" && things == "PlunderOther")
 		{
 			this.robbing = Runtime.toInt(Reflect.field(p, "num"));
-			this.send(HxMessageCode.PLUNDER, 0, "indId", Runtime.toInt(Reflect.field(p, "indId")), "num", this.robbing);
+			HxMessageManager.send(HxMessageCode.PLUNDER, HxMain.obj("location", 0, "indId", Runtime.toInt(Reflect.field(p, "indId")), "num", this.robbing));
 		}
 	}
 
 	void choose()
 	{
 		this.location = Runtime.toInt(Reflect.field(this.choice, "location"));
-		this.send(HxMessageCode.BOAT_CHOOSE, this.location, "index", Runtime.toInt(Reflect.field(this.choice, "locInd")));
+		HxMessageManager.send(HxMessageCode.BOAT_CHOOSE, HxMain.obj("location", this.location, "index", Runtime.toInt(Reflect.field(this.choice, "locInd"))));
 		this.choice = null;
 	}
 
@@ -191,7 +164,7 @@ public class HxBlackShop : haxe.lang.HxObject
 		}
 		else if (things == "ManageShow")
 		{
-			this.send(HxMessageCode.BOAT_OFFERS, this.location, null, null);
+			HxMessageManager.send(HxMessageCode.BOAT_OFFERS, HxMain.obj("location", this.location));
 		}
 		else if (things == "UpSpeed")
 		{
@@ -200,7 +173,7 @@ public class HxBlackShop : haxe.lang.HxObject
 		}
 		else if (things == "Gain")
 		{
-			this.send(HxMessageCode.BOAT_GAIN, this.location, null, null);
+			HxMessageManager.send(HxMessageCode.BOAT_GAIN, HxMain.obj("location", this.location));
 		}
 	}
 
@@ -229,10 +202,8 @@ public class HxBlackShop : haxe.lang.HxObject
 	/// <summary>A boat reply: the purse, the boat kept; the content, or null after the server's notice.</summary>
 	object take(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			return null;
 		}
 		object content = Reflect.field(v, "content");
@@ -366,6 +337,6 @@ public class HxBlackShop : haxe.lang.HxObject
 		Reflect.setField(p, "robCount", Runtime.toInt(Reflect.field(content, "robCount")));
 		this.output("HxBlackShopPlunder", "PlunderOther", p);
 		HxMessageManager.Notice(won ? "抢夺成功" : "对方实力太强,抢夺失败", default(string));
-		this.send(HxMessageCode.BOAT_LOG, 0, null, null);
+		HxMessageManager.send(HxMessageCode.BOAT_LOG, HxMain.obj("location", 0));
 	}
 }

@@ -42,14 +42,7 @@ public class HxChat : haxe.lang.HxObject
 	/// <summary>Seen by the chat page (through the top bar) as chat_page_on_message_come.</summary>
 	void output(string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt("HxChatPage", "Chat_Page", things, param));
-	}
-
-	static DynamicObject obj(string key, object value)
-	{
-		DynamicObject o = new DynamicObject();
-		Reflect.setField(o, key, value);
-		return o;
+		HxMain.output("HxChatPage", "Chat_Page", things, param);
 	}
 
 	public virtual void UICreated(object mark)
@@ -65,13 +58,13 @@ public class HxChat : haxe.lang.HxObject
 		if (c == 5)
 		{
 			this.lines = new global::Array<object>();
-			DynamicObject none = obj("Channel", 5);
+			DynamicObject none = HxMain.obj("Channel", 5);
 			Reflect.setField(none, "Content", this.lines);
 			this.output("Get_Chat_Content", none);
 			HxMessageManager.send(HxMessageCode.FRIEND_LIST, null);
 			return;
 		}
-		HxMessageManager.send(HxMessageCode.CHAT_LIST, obj("channel", c));
+		HxMessageManager.send(HxMessageCode.CHAT_LIST, HxMain.obj("channel", c));
 	}
 
 	/// <summary>{lines:[{index, channel, name, sex, vip, self, content}]} of the channel on show.</summary>
@@ -88,7 +81,7 @@ public class HxChat : haxe.lang.HxObject
 		{
 			object line = got[i];
 			object head = haxe.Json.parse(Std.@string(Reflect.field(HxDataManager.instance().read("hero", "id", new global::Array<object>(new object[] { "hero:role" + Std.@string(Reflect.field(line, "sex")) })).__get(0), "headPoint")));
-			DynamicObject one = obj("Channel", Runtime.toInt(Reflect.field(line, "channel")));
+			DynamicObject one = HxMain.obj("Channel", Runtime.toInt(Reflect.field(line, "channel")));
 			Reflect.setField(one, "Name", Std.@string(Reflect.field(line, "name")));
 			Reflect.setField(one, "Vip", Runtime.toInt(Reflect.field(line, "vip")));
 			Reflect.setField(one, "IsSelf", Runtime.eq(Reflect.field(line, "self"), true));
@@ -98,11 +91,11 @@ public class HxChat : haxe.lang.HxObject
 			Reflect.setField(one, "Index", i);
 			this.lines.push(one);
 		}
-		DynamicObject param = obj("Channel", this.channel);
+		DynamicObject param = HxMain.obj("Channel", this.channel);
 		Reflect.setField(param, "Content", this.lines);
 		if (this.channel == 4)
 		{
-			DynamicObject info = obj("Receiver", this.receiver);
+			DynamicObject info = HxMain.obj("Receiver", this.receiver);
 			Reflect.setField(info, "PrivateChatType", this.receiver == "" ? "Open" : "");
 			Reflect.setField(info, "WindowId", WIN_ID.WIN_ID_CHAT);
 			Reflect.setField(param, "PrivateInfo", info);
@@ -119,7 +112,7 @@ public class HxChat : haxe.lang.HxObject
 		if (got != null && got.length > 0)
 		{
 			object last = got[got.length - 1];
-			DynamicObject words = obj("Content", Std.@string(Reflect.field(last, "name")) + ": " + Std.@string(Reflect.field(last, "content")));
+			DynamicObject words = HxMain.obj("Content", Std.@string(Reflect.field(last, "name")) + ": " + Std.@string(Reflect.field(last, "content")));
 			Reflect.setField(words, "Prior", false);
 			this.output("Refresh_Single_Chat_Words", words);
 		}
@@ -132,7 +125,7 @@ public class HxChat : haxe.lang.HxObject
 		if (c != null)
 		{
 			this.receiver = Std.@string(Reflect.field(c, "nickname"));
-			this.output("Get_Private_Chat_Player", obj("Name", this.receiver));
+			this.output("Get_Private_Chat_Player", HxMain.obj("Name", this.receiver));
 			this.list(4);
 		}
 	}
@@ -164,16 +157,16 @@ public class HxChat : haxe.lang.HxObject
 		{
 			HxMessageManager.Notice(tip, default(string));
 		}
-		HxMain.root.event_out(HxMain.evt("HxFriendList_Init", "Friend_Page", "Init", c));
+		HxMain.output("HxFriendList_Init", "Friend_Page", "Init", c);
 		if (show)
 		{
-			HxMain.root.event_out(HxMain.evt("HxFriendList_Init", "Friend_Page", "Show", null));
+			HxMain.output("HxFriendList_Init", "Friend_Page", "Show", null);
 		}
 	}
 
 	void talkTo(string name)
 	{
-		HxMessageManager.send(HxMessageCode.CHAT_ROLE, obj("name", name));
+		HxMessageManager.send(HxMessageCode.CHAT_ROLE, HxMain.obj("name", name));
 	}
 
 	void addFriend(string name)
@@ -183,7 +176,7 @@ public class HxChat : haxe.lang.HxObject
 			HxMessageManager.Notice("请输入好友名字", default(string));
 			return;
 		}
-		HxMessageManager.send(HxMessageCode.FRIEND_ADD, obj("name", name));
+		HxMessageManager.send(HxMessageCode.FRIEND_ADD, HxMain.obj("name", name));
 	}
 
 	/// <summary>
@@ -204,11 +197,11 @@ public class HxChat : haxe.lang.HxObject
 			}
 			else if (things == "Delete")
 			{
-				HxMessageManager.send(HxMessageCode.FRIEND_DELETE, obj("playerId", Runtime.toInt(Reflect.field(param, "DelPlayerId"))));
+				HxMessageManager.send(HxMessageCode.FRIEND_DELETE, HxMain.obj("playerId", Runtime.toInt(Reflect.field(param, "DelPlayerId"))));
 			}
 			else if (things == "Hide")
 			{
-				HxMain.root.event_out(HxMain.evt("HxFriendList_Init", "Friend_Page", "Hide", null));
+				HxMain.output("HxFriendList_Init", "Friend_Page", "Hide", null);
 			}
 			return;
 		}
@@ -226,7 +219,7 @@ public class HxChat : haxe.lang.HxObject
 				this.list(Runtime.toInt(param));
 				break;
 			case "Send_Chat_Content":
-				DynamicObject line = obj("channel", this.channel);
+				DynamicObject line = HxMain.obj("channel", this.channel);
 				Reflect.setField(line, "content", Std.@string(param));
 				Reflect.setField(line, "receiver", this.receiver);
 				HxMessageManager.send(HxMessageCode.CHAT_SEND, line);
@@ -240,7 +233,7 @@ public class HxChat : haxe.lang.HxObject
 				switch (Runtime.toInt(Reflect.field(param, "Event_Type")))
 				{
 					case 1:
-						DynamicObject who = obj("WindId", Reflect.field(param, "WindowId"));
+						DynamicObject who = HxMain.obj("WindId", Reflect.field(param, "WindowId"));
 						Reflect.setField(who, "Name", name);
 						HxMain.root.event_in(HxMain.evt("UIGameContainer", "GameContainer", "ViewEquip", who));
 						break;

@@ -55,7 +55,7 @@ public class HxCheckEquip : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "CheckEquip", things, param));
+		HxMain.output(from, "CheckEquip", things, param);
 	}
 
 	public virtual void Dcheck(object v)
@@ -102,8 +102,8 @@ public class HxCheckEquip : haxe.lang.HxObject
 		for (int i = 0; i < 5; i++)
 		{
 			object r = heroes.__get(i);
-			object head = r == null ? HxBagFrame.obj("X", 0, "Y", 0) : this.head(r);
-			info.push(HxBagFrame.obj("IsUnlock", r != null, "IsBlank", false, "HeadMapX", HxBagFrame.num(head, "X"), "HeadMapY", HxBagFrame.num(head, "Y")));
+			object head = r == null ? HxMain.obj("X", 0, "Y", 0) : this.head(r);
+			info.push(HxMain.obj("IsUnlock", r != null, "IsBlank", false, "HeadMapX", HxBagFrame.num(head, "X"), "HeadMapY", HxBagFrame.num(head, "Y")));
 			if (r != null)
 			{
 				power += HxBagFrame.num(bag.attributes(this.model(r), bag.worn((global::Array)Reflect.field(r, "equips"), Std.@string(Reflect.field(r, "id")))), "FightPower");
@@ -115,11 +115,11 @@ public class HxCheckEquip : haxe.lang.HxObject
 			return;
 		}
 		OtherHero m = this.model(record);
-		this.output("HxCheckEquipAceept", "SelectInit", HxBagFrame.obj("SelectedIndex", this.hero, "Info", info, "ShowHero", true, "ModeName", m.getModel(), "ShowWing", false, "WingId", 0));
+		this.output("HxCheckEquipAceept", "SelectInit", HxMain.obj("SelectedIndex", this.hero, "Info", info, "ShowHero", true, "ModeName", m.getModel(), "ShowWing", false, "WingId", 0));
 		object[] slots = bag.worn((global::Array)Reflect.field(record, "equips"), Std.@string(Reflect.field(record, "id")));
 		object a = bag.attributes(m, slots);
 		int quality = m.isRole() ? HxConstant.getQualityByGrowth((int)m.getGrowth()) : m.getQuality();
-		this.output("HxCheckEquipAceept", "PropertyInit", HxBagFrame.obj("Star", m.getStar(), "HeroTitleList", new global::Array<object>(), "GemBuffLevel", "0", "GemBuffTip", "",
+		this.output("HxCheckEquipAceept", "PropertyInit", HxMain.obj("Star", m.getStar(), "HeroTitleList", new global::Array<object>(), "GemBuffLevel", "0", "GemBuffTip", "",
 			"Quality", HxConstant.getEColorbyIndex(quality), "NickName", m.isRole() ? Reflect.field(this.other, "nickname") : m.getName(), "Color", HxConstant.getEColorbyIndex(quality),
 			"Level", m.getLevel(), "Career", Std.@string(m.getCareer()), "MultiLength", MultiLength, "HealthMulti", HxBagFrame.num(a, "HealthMulti"),
 			"AttackMulti", HxBagFrame.num(a, "AttackMulti"), "ArmorMulti", HxBagFrame.num(a, "ArmorMulti"), "SpeedMulti", HxBagFrame.num(a, "SpeedMulti"),
@@ -129,7 +129,7 @@ public class HxCheckEquip : haxe.lang.HxObject
 		for (int i = 0; i < slots.Length; i++)
 		{
 			object e = slots[i];
-			equip.push(e == null ? HxBagFrame.obj("Id", null) : HxBagFrame.obj("Id", Reflect.field(e, "uid"), "Combine", 0, "Level", HxBagFrame.num(e, "level"),
+			equip.push(e == null ? HxMain.obj("Id", null) : HxMain.obj("Id", Reflect.field(e, "uid"), "Combine", 0, "Level", HxBagFrame.num(e, "level"),
 				"HeadPoint", HxBagFrame.parsed(bag.equipRow(Std.@string(Reflect.field(e, "id"))), "goodPoint"), "Index", i));
 		}
 		global::Array runes = (Reflect.field(record, "runes") as global::Array) ?? new global::Array<object>();
@@ -138,12 +138,12 @@ public class HxCheckEquip : haxe.lang.HxObject
 		{
 			object r = runes.__get(HxArraySort.GetArrayIndex(runes, i, "slot"));
 			object row = r == null ? null : HxTattoo.instance().rune(Reflect.field(r, "sampleId"));
-			tatoo.push(r == null ? HxBagFrame.obj("SampleId", null) : HxBagFrame.obj("SampleId", Reflect.field(r, "sampleId"), "Level", HxBagFrame.num(r, "level"),
-				"Map", HxBagFrame.obj("X", HxBagFrame.num(row, "x"), "Y", HxBagFrame.num(row, "y")), "Index", i));
+			tatoo.push(r == null ? HxMain.obj("SampleId", null) : HxMain.obj("SampleId", Reflect.field(r, "sampleId"), "Level", HxBagFrame.num(r, "level"),
+				"Map", HxMain.obj("X", HxBagFrame.num(row, "x"), "Y", HxBagFrame.num(row, "y")), "Index", i));
 		}
-		DynamicObject empty = HxBagFrame.obj("X", 0, "Y", 0);
-		this.output("HxCheckEquipAceept", "TexEquipInit", HxBagFrame.obj("Equips", HxBagFrame.obj("equip", equip, "EmptyUV", empty), "Tatoos", HxBagFrame.obj("tatoo", tatoo, "EmptyUV", empty)));
-		this.output("HxCheckEquipAceept", "GatherInit", HxBagFrame.obj("Gather", new global::Array<object>(), "FightPower", power, "WindowId", HxBagFrame.obj("WindId", this.winId)));
+		DynamicObject empty = HxMain.obj("X", 0, "Y", 0);
+		this.output("HxCheckEquipAceept", "TexEquipInit", HxMain.obj("Equips", HxMain.obj("equip", equip, "EmptyUV", empty), "Tatoos", HxMain.obj("tatoo", tatoo, "EmptyUV", empty)));
+		this.output("HxCheckEquipAceept", "GatherInit", HxMain.obj("Gather", new global::Array<object>(), "FightPower", power, "WindowId", HxMain.obj("WindId", this.winId)));
 	}
 
 	object head(object record)
@@ -178,7 +178,7 @@ public class HxCheckEquip : haxe.lang.HxObject
 		if (things == "ViewEquip")
 		{
 			this.winId = HxBagFrame.num(p, "WindId");
-			HxMessageManager.send(HxMessageCode.CHECK_EQUIP, HxBagFrame.obj("name", Reflect.field(p, "Name")));
+			HxMessageManager.send(HxMessageCode.CHECK_EQUIP, HxMain.obj("name", Reflect.field(p, "Name")));
 		}
 		else if (from == "UICheckEquipPeople" && things == "Hide")
 		{

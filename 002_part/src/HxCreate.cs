@@ -21,7 +21,7 @@ public class HxCreate : haxe.lang.HxObject
 	public static void Create(object param, Null<bool> unused)
 	{
 		HxCreate.pending.push(param);
-		HxMain.root.event_out(HxMain.evt("HxCreate", "Create", "Create", Runtime.toInt(Reflect.field(param, "WinId"))));
+		HxMain.output("HxCreate", "Create", "Create", Runtime.toInt(Reflect.field(param, "WinId")));
 	}
 
 	/// <summary>

@@ -31,10 +31,7 @@ public class HxCrossWar : haxe.lang.HxObject
 
 	public virtual void MenuOpen()
 	{
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_CrossWar);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_CrossWar);
 	}
 
 	public virtual void UICreated(object mark)
@@ -58,15 +55,11 @@ public class HxCrossWar : haxe.lang.HxObject
 		{
 			ClickLayer.NowClickLayer = 0;
 			// The window is a view without a control: the window manager closes it by name.
-			HxMain.root.event_out(HxMain.evt("HxCrossWarClose", "CrossWar", "Hide", "CrossServerWar"));
+			HxMain.output("HxCrossWarClose", "CrossWar", "Hide", "CrossServerWar");
 		}
 		else if (things == "Replay")
 		{
-			HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-			HxMessage msg = new HxMessage();
-			msg.code = HxMessageCode.CROSS_REPLAY;
-			msg.serverData = "{\"id\":" + Runtime.toInt(Reflect.field(v, "EventParam")) + "}";
-			HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+			HxMessageManager.send(HxMessageCode.CROSS_REPLAY, "{\"id\":" + Runtime.toInt(Reflect.field(v, "EventParam")) + "}");
 		}
 		else
 		{

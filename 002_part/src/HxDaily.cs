@@ -36,21 +36,7 @@ public class HxDaily : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "Daily", things, param));
-	}
-
-	void send(string code, string id)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		if (id != null)
-		{
-			DynamicObject data = new DynamicObject();
-			Reflect.setField(data, "id", id);
-			msg.serverData = haxe.Json.stringify(data);
-		}
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMain.output(from, "Daily", things, param);
 	}
 
 	public virtual void MenuOpen()
@@ -68,7 +54,7 @@ public class HxDaily : haxe.lang.HxObject
 		this.open = true;
 		this.output("HxDailyShowHide", "Show", null);
 		HxActivityCommon.instance().select();
-		this.send(HxMessageCode.DAILY_LIST, null);
+		HxMessageManager.send(HxMessageCode.DAILY_LIST, null);
 	}
 
 	/// <summary>The task of that id, or null.</summary>
@@ -105,7 +91,7 @@ public class HxDaily : haxe.lang.HxObject
 				HxMessageManager.Notice("任务未完成", default(string));
 				return;
 			}
-			this.send(HxMessageCode.DAILY_REWARD, Std.@string(Reflect.field(param, "DailyId")));
+			HxMessageManager.send(HxMessageCode.DAILY_REWARD, HxMain.obj("id", Std.@string(Reflect.field(param, "DailyId"))));
 		}
 		else if (things == "QuickCompleteTips" && this.task(Reflect.field(param, "id")) != null)
 		{
@@ -123,7 +109,7 @@ public class HxDaily : haxe.lang.HxObject
 				HxMessageManager.Notice("钻石不足", default(string));
 				return;
 			}
-			this.send(HxMessageCode.DAILY_QUICK, Std.@string(Reflect.field(param, "DailyId")));
+			HxMessageManager.send(HxMessageCode.DAILY_QUICK, HxMain.obj("id", Std.@string(Reflect.field(param, "DailyId"))));
 		}
 		else if (things == "Hide")
 		{

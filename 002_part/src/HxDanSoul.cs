@@ -40,7 +40,7 @@ public class HxDanSoul : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "DanSoul", things, param));
+		HxMain.output(from, "DanSoul", things, param);
 	}
 
 	public virtual void MenuOpen()

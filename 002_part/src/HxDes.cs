@@ -27,6 +27,6 @@ public class HxDes : haxe.lang.HxObject
 		Reflect.setField(param, "Type", "Tool");
 		Reflect.setField(param, "Side", side ?? "Left");
 		Reflect.setField(param, "Tips", tips);
-		HxMain.root.event_out(HxMain.evt("HxDesInstructAccept", "DesInstruct", "Operate", param));
+		HxMain.output("HxDesInstructAccept", "DesInstruct", "Operate", param);
 	}
 }

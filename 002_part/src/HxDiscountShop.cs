@@ -37,31 +37,20 @@ public class HxDiscountShop : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "DiscountShop", things, param));
-	}
-
-	static void send(string code, string data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMain.output(from, "DiscountShop", things, param);
 	}
 
 	public virtual void MenuOpen()
 	{
 		HxActivityCommon.instance().page(5);
-		send(HxMessageCode.DISCOUNT_LIST, null);
+		HxMessageManager.send(HxMessageCode.DISCOUNT_LIST, null);
 	}
 
 	/// <summary>{goods}: the window opens with them, or the open one shows them.</summary>
 	public virtual void DdiscountList(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v, true))
 		{
-			HxToy.instance().errorCodeHandle(Runtime.toInt(Reflect.field(v, "code")));
 			return;
 		}
 		this.goods = (global::Array)Reflect.field(Reflect.field(v, "content"), "goods");
@@ -130,7 +119,7 @@ public class HxDiscountShop : haxe.lang.HxObject
 		}
 		else if (Runtime.eq(things, "buy"))
 		{
-			send(HxMessageCode.DISCOUNT_BUY, "{\"id\":" + haxe.Json.stringify(this.selected) + ",\"num\":" + Runtime.toInt(param) + "}");
+			HxMessageManager.send(HxMessageCode.DISCOUNT_BUY, "{\"id\":" + haxe.Json.stringify(this.selected) + ",\"num\":" + Runtime.toInt(param) + "}");
 		}
 		else if (Runtime.eq(things, "Hide") || Runtime.eq(things, "hide"))
 		{

@@ -40,7 +40,7 @@ public class HxDuplicate : haxe.lang.HxObject
 
 	void output(string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt("HxDuplicate", "MainTaskScence", things, param));
+		HxMain.output("HxDuplicate", "MainTaskScence", things, param);
 	}
 
 	/// <summary>
@@ -65,10 +65,7 @@ public class HxDuplicate : haxe.lang.HxObject
 	/// </summary>
 	public virtual void CreatMainScene(Null<int> mark)
 	{
-		DynamicObject open = new DynamicObject();
-		Reflect.setField(open, "Own", this);
-		Reflect.setField(open, "WinId", HxWinIds.WIN_MainTask);
-		HxCreate.Create(open, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_MainTask);
 	}
 
 	public virtual void UICreated(object mark)
@@ -87,7 +84,7 @@ public class HxDuplicate : haxe.lang.HxObject
 		string things = Runtime.toString(Reflect.field(v, "EventThingsName"));
 		if (Runtime.eq(Reflect.field(v, "EventNode"), "FailurePage"))
 		{
-			HxMain.root.event_out(HxMain.evt("HxFailurePageHide", "FailurePage", "Hide", null));
+			HxMain.output("HxFailurePageHide", "FailurePage", "Hide", null);
 			this.output("Hide", null);
 			HxMain.root.event_in(HxMain.evt(things, "Menu", "Show", null));
 			return;
@@ -115,7 +112,7 @@ public class HxDuplicate : haxe.lang.HxObject
 				}
 				else
 				{
-					HxMain.root.event_out(HxMain.evt("HxFailurePageShow", "FailurePage", "Show", null));
+					HxMain.output("HxFailurePageShow", "FailurePage", "Show", null);
 				}
 				break;
 		}
@@ -159,11 +156,7 @@ public class HxDuplicate : haxe.lang.HxObject
 	/// </summary>
 	public virtual void firstPass(object param)
 	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.TOLLGATE_PASS;
-		msg.serverData = "{\"stageId\":\"" + Runtime.toString(Reflect.field(param, "point")) + "\",\"difficulty\":\"" + Runtime.toString(Reflect.field(param, "difficulty")) + "\"}";
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.send(HxMessageCode.TOLLGATE_PASS, "{\"stageId\":\"" + Runtime.toString(Reflect.field(param, "point")) + "\",\"difficulty\":\"" + Runtime.toString(Reflect.field(param, "difficulty")) + "\"}");
 	}
 
 	/// <summary>

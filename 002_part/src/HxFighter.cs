@@ -49,7 +49,7 @@ public class HxFighter : haxe.lang.HxObject
 
 	static void output(string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt("HxFighter", "Fighter", things, param));
+		HxMain.output("HxFighter", "Fighter", things, param);
 	}
 
 	/// <summary>
@@ -83,11 +83,7 @@ public class HxFighter : haxe.lang.HxObject
 	public virtual void fight(string stageId, string difficulty)
 	{
 		HxStoryManager.fightType = 1;
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.BATTLE;
-		msg.serverData = "{\"stageId\":\"" + stageId + "\",\"difficulty\":\"" + difficulty + "\"}";
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.send(HxMessageCode.BATTLE, "{\"stageId\":\"" + stageId + "\",\"difficulty\":\"" + difficulty + "\"}");
 	}
 
 	/// <summary>
@@ -96,10 +92,8 @@ public class HxFighter : haxe.lang.HxObject
 	/// </summary>
 	public virtual void Dfight(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			return;
 		}
 
@@ -111,10 +105,7 @@ public class HxFighter : haxe.lang.HxObject
 			return;
 		}
 
-		DynamicObject open = new DynamicObject();
-		Reflect.setField(open, "Own", this);
-		Reflect.setField(open, "WinId", HxWinIds.WIN_Fighter);
-		HxCreate.Create(open, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_Fighter);
 	}
 
 	/// <summary>

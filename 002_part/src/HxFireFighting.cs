@@ -36,32 +36,13 @@ public class HxFireFighting : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "FireFighting", things, param));
-	}
-
-	void send(string code, DynamicObject data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data == null ? null : haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
-	static DynamicObject obj(params object[] pairs)
-	{
-		DynamicObject o = new DynamicObject();
-		for (int i = 0; i < pairs.Length; i += 2)
-		{
-			Reflect.setField(o, (string)pairs[i], pairs[i + 1]);
-		}
-		return o;
+		HxMain.output(from, "FireFighting", things, param);
 	}
 
 	public virtual void MenuOpen()
 	{
 		this.open = false;
-		HxCreate.Create(obj("Own", this, "WinId", HxWinIds.WIN_FireFight), default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_FireFight);
 	}
 
 	public virtual void UICreated(object mark)
@@ -69,7 +50,7 @@ public class HxFireFighting : haxe.lang.HxObject
 		this.open = true;
 		HxTimer.Register(this);
 		this.output("HxFireFightingShowClose", "Show", null);
-		this.send(HxMessageCode.ARENA_INFO, null);
+		HxMessageManager.send(HxMessageCode.ARENA_INFO, null);
 	}
 
 	public virtual void event_in(object v)
@@ -79,20 +60,20 @@ public class HxFireFighting : haxe.lang.HxObject
 		switch (things)
 		{
 			case "Fight":
-				this.send(HxMessageCode.ARENA_INFO, null);
+				HxMessageManager.send(HxMessageCode.ARENA_INFO, null);
 				break;
 			case "FightReport":
 				this.reports = true;
-				this.send(HxMessageCode.ARENA_INFO, null);
+				HxMessageManager.send(HxMessageCode.ARENA_INFO, null);
 				break;
 			case "Receive":
-				this.send(HxMessageCode.ARENA_RECEIVE, null);
+				HxMessageManager.send(HxMessageCode.ARENA_RECEIVE, null);
 				break;
 			case "Dekaron":
-				this.send(HxMessageCode.ARENA_FIGHT, obj("playerId", Std.@string(param)));
+				HxMessageManager.send(HxMessageCode.ARENA_FIGHT, HxMain.obj("playerId", Std.@string(param)));
 				break;
 			case "View":
-				this.send(HxMessageCode.ARENA_REPLAY, obj("id", Std.@string(param)));
+				HxMessageManager.send(HxMessageCode.ARENA_REPLAY, HxMain.obj("id", Std.@string(param)));
 				break;
 			case "Hide":
 				this.open = false;
@@ -122,10 +103,8 @@ public class HxFireFighting : haxe.lang.HxObject
 
 	public virtual void Dinfo(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			return;
 		}
 		this.info = Reflect.field(v, "content");
@@ -135,7 +114,7 @@ public class HxFireFighting : haxe.lang.HxObject
 			return;
 		}
 		string me = HxRoleUser.getUserId();
-		this.output("PlayerInit_info", "Init", obj("Model", "Role_" + HxRoleUser.instance().getsex(), "FightForce", Std.@string(HxRoleUser.instance().getSumFightPower(default(Null<bool>))),
+		this.output("PlayerInit_info", "Init", HxMain.obj("Model", "Role_" + HxRoleUser.instance().getsex(), "FightForce", Std.@string(HxRoleUser.instance().getSumFightPower(default(Null<bool>))),
 			"CoolingTime", this.cooling(), "CurrentRank", Std.@string(Reflect.field(this.info, "rank")),
 			"HighestRank", Std.@string(Reflect.field(this.info, "best")), "GesteTimes", Std.@string(Reflect.field(this.info, "geste")),
 			"Copper", Std.@string(Reflect.field(this.info, "copper")), "FightNameVo", new global::Array<object>(), "Wing", null));
@@ -145,7 +124,7 @@ public class HxFireFighting : haxe.lang.HxObject
 		{
 			object o = opponents[i];
 			bool self = Std.@string(Reflect.field(o, "id")) == me;
-			list.push(obj("PlayerId", Std.@string(Reflect.field(o, "id")), "Map", obj("X", 0, "Y", 0), "Level", Runtime.toInt(Reflect.field(o, "level")),
+			list.push(HxMain.obj("PlayerId", Std.@string(Reflect.field(o, "id")), "Map", HxMain.obj("X", 0, "Y", 0), "Level", Runtime.toInt(Reflect.field(o, "level")),
 				"Camp", Runtime.toInt(Reflect.field(o, "camp")), "Rank", Std.@string(Reflect.field(o, "rank")), "FightForce", Runtime.toInt(Reflect.field(o, "power")),
 				"Copper", Runtime.toInt(Reflect.field(o, "copper")), "Model", Std.@string(Reflect.field(o, "model")), "Gang", Std.@string(Reflect.field(o, "name")),
 				"ShowColor", self ? "Yellow" : Runtime.toInt(Reflect.field(o, "power")) > HxRoleUser.instance().getSumFightPower(default(Null<bool>)) ? "Red" : "White",
@@ -160,7 +139,7 @@ public class HxFireFighting : haxe.lang.HxObject
 			global::Array<object> rows = new global::Array<object>();
 			for (int i = 0; i < all.length; i++)
 			{
-				rows.push(obj("Time", Runtime.toDouble(Reflect.field(all[i], "time")), "Report", Std.@string(Reflect.field(all[i], "text")), "Url", Std.@string(Reflect.field(all[i], "id"))));
+				rows.push(HxMain.obj("Time", Runtime.toDouble(Reflect.field(all[i], "time")), "Report", Std.@string(Reflect.field(all[i], "text")), "Url", Std.@string(Reflect.field(all[i], "id"))));
 			}
 			this.output("ReportInit_info", "Init", rows);
 		}
@@ -180,7 +159,7 @@ public class HxFireFighting : haxe.lang.HxObject
 		{
 			object content = Reflect.field(v, "content");
 			HxMessageManager.Notice(Runtime.eq(Reflect.field(content, "won"), true) ? "挑战胜利,当前排名" + Std.@string(Reflect.field(content, "rank")) : "挑战失败", default(string));
-			HxFighter.instance().replay(obj("code", 0, "content", Reflect.field(content, "battle")), 1);
+			HxFighter.instance().replay(HxMain.obj("code", 0, "content", Reflect.field(content, "battle")), 1);
 		}
 	}
 }

@@ -28,29 +28,17 @@ public class HxGameLevelsReward : haxe.lang.HxObject
 
 	static void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "GameLevels", things, param));
-	}
-
-	static void send(string code, string data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data;
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMain.output(from, "GameLevels", things, param);
 	}
 
 	public virtual void MenuOpen()
 	{
-		DynamicObject open = new DynamicObject();
-		Reflect.setField(open, "Own", this);
-		Reflect.setField(open, "WinId", HxWinIds.WIN_GameLevelsReward);
-		HxCreate.Create(open, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_GameLevelsReward);
 	}
 
 	public virtual void UICreated(object mark)
 	{
-		HxGameLevelsReward.send(HxMessageCode.LEVELS_REWARD_INFO, "{}");
+		HxMessageManager.send(HxMessageCode.LEVELS_REWARD_INFO, "{}");
 	}
 
 	static object point(object row, string key)
@@ -118,13 +106,11 @@ public class HxGameLevelsReward : haxe.lang.HxObject
 	/// </summary>
 	public virtual void Dtake(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		object content = Reflect.field(v, "content");
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(content, "php_msg")), default(string));
 			return;
 		}
+		object content = Reflect.field(v, "content");
 
 		HxRewardsResult result = new HxRewardsResult();
 		result.setRewards(Reflect.field(content, "rewardsResult"));
@@ -153,7 +139,7 @@ public class HxGameLevelsReward : haxe.lang.HxObject
 		switch (things)
 		{
 			case "Receive":
-				HxGameLevelsReward.send(HxMessageCode.LEVELS_REWARD_TAKE, "{\"chapter\":\"" + Std.@string(Reflect.field(this.list, "chapter")) + "\",\"difficulty\":" + ( index + 1 ) + "}");
+				HxMessageManager.send(HxMessageCode.LEVELS_REWARD_TAKE, "{\"chapter\":\"" + Std.@string(Reflect.field(this.list, "chapter")) + "\",\"difficulty\":" + ( index + 1 ) + "}");
 				break;
 			case "Equip":
 				if (Reflect.field(row, "EquipId") != null)

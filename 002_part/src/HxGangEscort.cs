@@ -39,17 +39,7 @@ public class HxGangEscort : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "GangEscort", things, param));
-	}
-
-	static DynamicObject obj(params object[] pairs)
-	{
-		DynamicObject o = new DynamicObject();
-		for (int i = 0; i < pairs.Length; i += 2)
-		{
-			Reflect.setField(o, (string)pairs[i], pairs[i + 1]);
-		}
-		return o;
+		HxMain.output(from, "GangEscort", things, param);
 	}
 
 	static string clock(double ms)
@@ -90,12 +80,12 @@ public class HxGangEscort : haxe.lang.HxObject
 				HxMessageManager.send(HxMessageCode.ESCORT_CLEAR, null);
 				break;
 			case "Fight":
-				HxMessageManager.send(HxMessageCode.ESCORT_FIGHT, obj("playerId", Runtime.toInt(param)));
+				HxMessageManager.send(HxMessageCode.ESCORT_FIGHT, HxMain.obj("playerId", Runtime.toInt(param)));
 				break;
 			case "Hide":
 				this.open = false;
 				HxTimer.Release(this);
-				HxMain.root.event_out(HxMain.evt("HxGangEscortShowHide", "GangEscort", "Hide", null));
+				HxMain.output("HxGangEscortShowHide", "GangEscort", "Hide", null);
 				break;
 			default:
 				HxMessageManager.print("HxGangEscort: nothing takes " + things);
@@ -124,7 +114,7 @@ public class HxGangEscort : haxe.lang.HxObject
 		}
 		object e = this.escort();
 		// A boat not yet out today shows as the navy's, for the first guild to join to take it.
-		this.output("HxGangEscort", "EscortInit", obj("State", "null", "escortName", e == null ? "海军货船" : Std.@string(Reflect.field(e, "owner")),
+		this.output("HxGangEscort", "EscortInit", HxMain.obj("State", "null", "escortName", e == null ? "海军货船" : Std.@string(Reflect.field(e, "owner")),
 			"masterName", e == null ? "无" : Std.@string(Reflect.field(e, "master")), "strength", e == null ? 0 : Runtime.toInt(Reflect.field(e, "strength")),
 			"carType", e == null ? 1 : Runtime.toInt(Reflect.field(e, "carType")), "curLasting", e == null ? 1000 : Runtime.toInt(Reflect.field(e, "lasting")),
 			"escortStatue", e == null ? "" : Std.@string(Reflect.field(e, "log"))));
@@ -159,7 +149,7 @@ public class HxGangEscort : haxe.lang.HxObject
 	{
 		this.open = true;
 		HxTimer.Register(this);
-		HxMain.root.event_out(HxMain.evt("HxGangEscortShowHide", "GangEscort", "Show", null));
+		HxMain.output("HxGangEscortShowHide", "GangEscort", "Show", null);
 		this.showBoat();
 	}
 
@@ -186,7 +176,7 @@ public class HxGangEscort : haxe.lang.HxObject
 		{
 			return;
 		}
-		this.init("Init", obj("escortStatue", Std.@string(Reflect.field(e, "log")), "identify", Runtime.toInt(Reflect.field(e, "side")) == 1 ? 1 : 0,
+		this.init("Init", HxMain.obj("escortStatue", Std.@string(Reflect.field(e, "log")), "identify", Runtime.toInt(Reflect.field(e, "side")) == 1 ? 1 : 0,
 			"repPoint", Runtime.toInt(Reflect.field(e, "rep")), "dumPoint", Runtime.toInt(Reflect.field(e, "dum")), "oneCost", Runtime.toInt(Reflect.field(e, "oneCost")),
 			"escortName", Std.@string(Reflect.field(e, "owner")), "curLasting", Runtime.toDouble(Reflect.field(e, "lasting")), "totalLasting", Runtime.toDouble(Reflect.field(e, "total"))));
 		this.showList();

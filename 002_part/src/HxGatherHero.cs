@@ -40,7 +40,7 @@ public class HxGatherHero : haxe.lang.HxObject
 		}
 
 		string from = ( m == 2 || m == 3 ) ? "HxGatherHeroShowClose" : "GatherHero_info";
-		HxMain.root.event_out(HxMain.evt(from, "GatherHero", Marks[m], param));
+		HxMain.output(from, "GatherHero", Marks[m], param);
 	}
 
 	/// <summary>
@@ -131,7 +131,7 @@ public class HxGatherHero : haxe.lang.HxObject
 		}
 		if (Runtime.eq(param, "Succeed"))
 		{
-			HxMain.root.event_out(HxMain.evt("GatherSuccess_Init", "GatherHero", "StrengthInit", this.strengthResult));
+			HxMain.output("GatherSuccess_Init", "GatherHero", "StrengthInit", this.strengthResult);
 			return;
 		}
 		this.selected = null;
@@ -192,10 +192,10 @@ public class HxGatherHero : haxe.lang.HxObject
 				HxMessageManager.post(HxMessageCode.BUY_HERO, "{\"sampleId\":\"" + Std.@string(Reflect.field(param, "SampleId")) + "\"}");
 				break;
 			case "UISkillDes/Show":
-				HxMain.root.event_out(HxMain.evt("HxSkillExplain_Init", "GatherHero", "Init", this.Control.getSkillExplain()));
+				HxMain.output("HxSkillExplain_Init", "GatherHero", "Init", this.Control.getSkillExplain());
 				break;
 			case "UIGatherSuccess/Hide":
-				HxMain.root.event_out(HxMain.evt("ShowCloseBuyWindow", "GatherHero", "Hide", null));
+				HxMain.output("ShowCloseBuyWindow", "GatherHero", "Hide", null);
 				break;
 			default:
 				HxMessageManager.print("HxGatherHero: no case for " + from + "/" + thing);
@@ -215,8 +215,8 @@ public class HxGatherHero : haxe.lang.HxObject
 		Reflect.setField(o, "NickName", Reflect.field(proto, "name"));
 		Reflect.setField(o, "OwnGeste", HxRoleUser.instance().getGeste());
 		Reflect.setField(o, "HeadMap", Reflect.field(this.Control.getHeroProtoAttr(proto), "HeadPoint"));
-		HxMain.root.event_out(HxMain.evt("BuyWindow_Init", "GatherHero", "Init", o));
-		HxMain.root.event_out(HxMain.evt("ShowCloseBuyWindow", "GatherHero", "Show", null));
+		HxMain.output("BuyWindow_Init", "GatherHero", "Init", o);
+		HxMain.output("ShowCloseBuyWindow", "GatherHero", "Show", null);
 	}
 
 	/// <summary>
@@ -232,7 +232,7 @@ public class HxGatherHero : haxe.lang.HxObject
 		object content = Reflect.field(v, "content");
 		Hx_Hero_Hero hero = Hx_Hero_HeroManager.instance().creatHero(Reflect.field(content, "hero"));
 		HxRoleUser.instance().refreshPurse(Reflect.field(content, "purse"));
-		HxMain.root.event_out(HxMain.evt("ShowCloseBuyWindow", "GatherHero", "Hide", null));
+		HxMain.output("ShowCloseBuyWindow", "GatherHero", "Hide", null);
 		this.GatherHeroOut(new Null<int>(4, true), this.Control.getHeroAttr(hero));
 		this.refresh();
 	}
@@ -256,7 +256,7 @@ public class HxGatherHero : haxe.lang.HxObject
 
 	void arrayOut(string thing, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(this.arrayFrom, "GatherHero", thing, param));
+		HxMain.output(this.arrayFrom, "GatherHero", thing, param);
 	}
 
 	/// <summary>

@@ -53,16 +53,6 @@ public class HxGem : haxe.lang.HxObject
 		return HxGem.m_instance;
 	}
 
-	static DynamicObject obj(params object[] pairs)
-	{
-		DynamicObject o = new DynamicObject();
-		for (int i = 0; i < pairs.Length; i += 2)
-		{
-			Reflect.setField(o, (string)pairs[i], pairs[i + 1]);
-		}
-		return o;
-	}
-
 	static int num(object o, string key)
 	{
 		return Runtime.toInt(Reflect.field(o, key));
@@ -96,7 +86,7 @@ public class HxGem : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "GemPanel", things, param));
+		HxMain.output(from, "GemPanel", things, param);
 	}
 
 	/// <summary>A reply's content (its purse taken), or null (its message tipped) when it failed; for the rune, destiny and soul modules too.</summary>
@@ -178,7 +168,7 @@ public class HxGem : haxe.lang.HxObject
 
 	void washOut(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "GemSuccinct", things, param));
+		HxMain.output(from, "GemSuccinct", things, param);
 	}
 
 	/// <summary>The talismans, the rolls (after a refining, shown turning), the gems and the one chosen.</summary>
@@ -188,7 +178,7 @@ public class HxGem : haxe.lang.HxObject
 		global::Array<object> fus = new global::Array<object>();
 		for (int i = 0; i < 5; i++)
 		{
-			fus.push(obj("Map", obj("X", 64 * i, "Y", 960), "Amount", Runtime.toInt(talismans.__get(i))));
+			fus.push(HxMain.obj("Map", HxMain.obj("X", 64 * i, "Y", 960), "Amount", Runtime.toInt(talismans.__get(i))));
 		}
 		global::Array<object> rolls = new global::Array<object>();
 		for (int i = 0; i < 6; i++)
@@ -197,18 +187,18 @@ public class HxGem : haxe.lang.HxObject
 		}
 		object chosen = this.gem(this.washGem);
 		object row = chosen == null ? null : this.gemRow(Reflect.field(chosen, "sampleId"));
-		this.washOut("HxGemWashInit", "ValueInit", obj("Fu", fus, "Gold", row == null ? 0 : 10 * num(row, "level"), "Animation", animation, "SelectFuIndex", this.fu, "Values", rolls));
+		this.washOut("HxGemWashInit", "ValueInit", HxMain.obj("Fu", fus, "Gold", row == null ? 0 : 10 * num(row, "level"), "Animation", animation, "SelectFuIndex", this.fu, "Values", rolls));
 		global::Array<object> gems = new global::Array<object>();
 		global::Array all = this.gems();
 		for (int i = 0; i < all.length; i++)
 		{
 			gems.push(this.gemOut(all.__get(i)));
 		}
-		this.washOut("HxGemWashInit", "PackInit", obj("Gems", gems, "EmptyUV", obj("X", 490, "Y", 772)));
+		this.washOut("HxGemWashInit", "PackInit", HxMain.obj("Gems", gems, "EmptyUV", HxMain.obj("X", 490, "Y", 772)));
 		if (chosen != null)
 		{
 			DynamicObject g = this.gemOut(chosen);
-			this.washOut("HxGemWashInit", "SelectGem", obj("Map", Reflect.field(g, "HeadPoint"), "Index", this.washGem, "IsPerfect", Reflect.field(g, "IsPerfect"), "Level", num(row, "level"),
+			this.washOut("HxGemWashInit", "SelectGem", HxMain.obj("Map", Reflect.field(g, "HeadPoint"), "Index", this.washGem, "IsPerfect", Reflect.field(g, "IsPerfect"), "Level", num(row, "level"),
 				"ValueMap", Std.@string(Reflect.field(row, "prop")), "Scope", num(row, "value") / 2 + "-" + 2 * num(row, "value"), "Name", Std.@string(Reflect.field(row, "name")),
 				"Value", num(chosen, "value"), "Copper", 1000 * num(row, "level")));
 		}
@@ -318,14 +308,14 @@ public class HxGem : haxe.lang.HxObject
 
 	object point(object row)
 	{
-		return obj("X", num(row, "x"), "Y", num(row, "y"));
+		return HxMain.obj("X", num(row, "x"), "Y", num(row, "y"));
 	}
 
 	/// <summary>A gem as the panel shows it: picture, property text, level, perfect (refined to its top).</summary>
 	DynamicObject gemOut(object g)
 	{
 		object row = this.gemRow(Reflect.field(g, "sampleId"));
-		return obj("Index", num(g, "id"), "HeadPoint", this.point(row), "Property", Std.@string(Reflect.field(row, "prop")) + "+" + num(g, "value") * (100 + HxTianMing.GEM_BONUS * num(this.state, "destiny")) / 100,
+		return HxMain.obj("Index", num(g, "id"), "HeadPoint", this.point(row), "Property", Std.@string(Reflect.field(row, "prop")) + "+" + num(g, "value") * (100 + HxTianMing.GEM_BONUS * num(this.state, "destiny")) / 100,
 			"IsPerfect", num(g, "value") >= 2 * num(row, "value"), "Level", num(row, "level"));
 	}
 
@@ -337,17 +327,17 @@ public class HxGem : haxe.lang.HxObject
 		for (int i = 0; i < 5; i++)
 		{
 			Hx_Hero_Hero h = (Hx_Hero_Hero)heroes.__get(i);
-			info.push(obj("Name", h == null ? "" : h.hmodel.isRole() ? HxRoleUser.getNickName() : h.hmodel.getName()));
-			points.push(h == null ? obj("X", 1945, "Y", 1945) : h.hmodel.getPoint(default(Null<bool>)));
+			info.push(HxMain.obj("Name", h == null ? "" : h.hmodel.isRole() ? HxRoleUser.getNickName() : h.hmodel.getName()));
+			points.push(h == null ? HxMain.obj("X", 1945, "Y", 1945) : h.hmodel.getPoint(default(Null<bool>)));
 		}
-		this.output("HxGemInlaid", "Hero", obj("Info", info, "ImagePoint", points, "SelectedIndex", this.heroIndex, "DestinyOpen", num(this.state, "level") >= HxGem.DESTINY_LEVEL));
+		this.output("HxGemInlaid", "Hero", HxMain.obj("Info", info, "ImagePoint", points, "SelectedIndex", this.heroIndex, "DestinyOpen", num(this.state, "level") >= HxGem.DESTINY_LEVEL));
 		global::Array<object> equips = this.equips();
 		global::Array<object> shown = new global::Array<object>();
 		for (int i = 0; i < equips.length && i < 6; i++)
 		{
-			shown.push(obj("Level", num(equips[i], "level"), "Index", i, "HeadPoint", this.equipPoint(Reflect.field(equips[i], "id"))));
+			shown.push(HxMain.obj("Level", num(equips[i], "level"), "Index", i, "HeadPoint", this.equipPoint(Reflect.field(equips[i], "id"))));
 		}
-		this.output("HxGemInlaid", "Equip", obj("Equip", shown));
+		this.output("HxGemInlaid", "Equip", HxMain.obj("Equip", shown));
 		object piece = equips[this.equipIndex];
 		global::Array<object> inlaid = new global::Array<object>();
 		global::Array<object> bag = new global::Array<object>();
@@ -367,8 +357,8 @@ public class HxGem : haxe.lang.HxObject
 				inlaid.push(one);
 			}
 		}
-		this.output("HxGemInlaid", "GemEquip", obj("Gems", inlaid));
-		this.output("HxGemInlaid", "GemPack", obj("Gems", bag, "CurPage", 1, "EmptyUV", obj("X", 490, "Y", 772), "Capacity", num(this.state, "capacity")));
+		this.output("HxGemInlaid", "GemEquip", HxMain.obj("Gems", inlaid));
+		this.output("HxGemInlaid", "GemPack", HxMain.obj("Gems", bag, "CurPage", 1, "EmptyUV", HxMain.obj("X", 490, "Y", 772), "Capacity", num(this.state, "capacity")));
 	}
 
 	static int find(global::Array a, object x)
@@ -402,7 +392,7 @@ public class HxGem : haxe.lang.HxObject
 				rest.push(id);
 			}
 			this.marks = rest;
-			this.output("HxGemSell", "SellSelect", obj("Index", id, "Selected", at < 0));
+			this.output("HxGemSell", "SellSelect", HxMain.obj("Index", id, "Selected", at < 0));
 			return;
 		}
 		object piece = this.equips()[this.equipIndex];

@@ -71,7 +71,7 @@ public class HxGiftCommon : haxe.lang.HxObject
 			HxMain.root.event_in(HxMain.evt(old[1], old[0], "Hide", null));
 		}
 		this.current = mark;
-		HxMain.root.event_out(HxMain.evt("HxGiftCommon", "GiftCommon", "Select", mark));
+		HxMain.output("HxGiftCommon", "GiftCommon", "Select", mark);
 	}
 
 	/// <summary>A page hid: when it was the one on show, the frame closed with it.</summary>

@@ -36,7 +36,7 @@ public class HxGripServant : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "GripServant", things, param));
+		HxMain.output(from, "GripServant", things, param);
 	}
 
 	public virtual void event_in(object v)

@@ -38,22 +38,13 @@ public class HxGroupBuy : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "GroupBuy", things, param));
-	}
-
-	static void send(string code, string id)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = id == null ? null : "{\"id\":" + haxe.Json.stringify(id) + "}";
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMain.output(from, "GroupBuy", things, param);
 	}
 
 	public virtual void MenuOpen()
 	{
 		HxActivityCommon.instance().page(6);
-		send(HxMessageCode.GROUPBUY_INFO, null);
+		HxMessageManager.send(HxMessageCode.GROUPBUY_INFO, null);
 	}
 
 	/// <summary>
@@ -61,10 +52,8 @@ public class HxGroupBuy : haxe.lang.HxObject
 	/// </summary>
 	public virtual void DgroupBuy(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v, true))
 		{
-			HxToy.instance().errorCodeHandle(Runtime.toInt(Reflect.field(v, "code")));
 			return;
 		}
 		this.info = Reflect.field(v, "content");
@@ -160,12 +149,12 @@ public class HxGroupBuy : haxe.lang.HxObject
 		object param = Reflect.field(v, "EventParam");
 		if (Runtime.eq(things, "Receive"))
 		{
-			send(HxMessageCode.GROUPBUY_RECEIVE, null);
+			HxMessageManager.send(HxMessageCode.GROUPBUY_RECEIVE, null);
 		}
 		else if (Runtime.eq(things, "Active") || Runtime.eq(things, "Buy"))
 		{
 			this.curPage = System.Math.Max(1, Runtime.toInt(Reflect.field(param, "CurPage")));
-			send(Runtime.eq(things, "Buy") ? HxMessageCode.GROUPBUY_BUY : HxMessageCode.GROUPBUY_ACTIVE, Std.@string(Reflect.field(param, "SampleId")));
+			HxMessageManager.send(Runtime.eq(things, "Buy") ? HxMessageCode.GROUPBUY_BUY : HxMessageCode.GROUPBUY_ACTIVE, HxMain.obj("id", Std.@string(Reflect.field(param, "SampleId"))));
 		}
 		else if (Runtime.eq(things, "Hide"))
 		{

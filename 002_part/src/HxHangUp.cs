@@ -29,7 +29,7 @@ public class HxHangUp : haxe.lang.HxObject
 
 	static void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "HangUp", things, param));
+		HxMain.output(from, "HangUp", things, param);
 	}
 
 	/// <summary>Menu/UIMenuHangUp.</summary>
@@ -67,10 +67,8 @@ public class HxHangUp : haxe.lang.HxObject
 	/// </summary>
 	bool take(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			return false;
 		}
 

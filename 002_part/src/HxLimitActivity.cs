@@ -34,21 +34,7 @@ public class HxLimitActivity : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "LimitActivity", things, param));
-	}
-
-	void send(string code, string id)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		if (id != null)
-		{
-			DynamicObject data = new DynamicObject();
-			Reflect.setField(data, "id", id);
-			msg.serverData = haxe.Json.stringify(data);
-		}
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMain.output(from, "LimitActivity", things, param);
 	}
 
 	public virtual void MenuOpen()
@@ -66,7 +52,7 @@ public class HxLimitActivity : haxe.lang.HxObject
 		this.open = true;
 		this.output("HxLimitActivityShowHide", "show", null);
 		HxActivityCommon.instance().select();
-		this.send(HxMessageCode.LIMIT_LIST, null);
+		HxMessageManager.send(HxMessageCode.LIMIT_LIST, null);
 	}
 
 	public virtual void event_in(object v)
@@ -74,7 +60,7 @@ public class HxLimitActivity : haxe.lang.HxObject
 		string things = Std.@string(Reflect.field(v, "EventThingsName"));
 		if (things == "Receive")
 		{
-			this.send(HxMessageCode.LIMIT_RECEIVE, Std.@string(Reflect.field(v, "EventParam")));
+			HxMessageManager.send(HxMessageCode.LIMIT_RECEIVE, HxMain.obj("id", Std.@string(Reflect.field(v, "EventParam"))));
 		}
 		else if (things == "Hide" || things == "hide")
 		{

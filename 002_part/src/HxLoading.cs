@@ -56,6 +56,6 @@ public class HxLoading : haxe.lang.HxObject
 		DynamicObject param = new DynamicObject();
 		Reflect.setField(param, "State", state);
 		Reflect.setField(param, "Screen", screen);
-		HxMain.root.event_out(HxMain.evt("HxLoading", "Loding_Send", state, param));
+		HxMain.output("HxLoading", "Loding_Send", state, param);
 	}
 }

@@ -31,7 +31,7 @@ public class HxLoyalty : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "Loyalty", things, param));
+		HxMain.output(from, "Loyalty", things, param);
 	}
 
 	public virtual void MenuOpen()
@@ -48,13 +48,11 @@ public class HxLoyalty : haxe.lang.HxObject
 	/// <summary>The magic strength {level, exp, next, stones}, as the window shows it.</summary>
 	public virtual void Dmagic(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		object c = Reflect.field(v, "content");
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(c, "php_msg")), default(string));
 			return;
 		}
+		object c = Reflect.field(v, "content");
 		int level = Runtime.toInt(Reflect.field(c, "level"));
 		int stones = Runtime.toInt(Reflect.field(c, "stones"));
 		HxBagControl.instance().getGoodByProtoId("it:monengshi").amount = stones;

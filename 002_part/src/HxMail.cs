@@ -50,14 +50,7 @@ public class HxMail : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "Mail", things, param));
-	}
-
-	static DynamicObject obj(string key, object value)
-	{
-		DynamicObject o = new DynamicObject();
-		Reflect.setField(o, key, value);
-		return o;
+		HxMain.output(from, "Mail", things, param);
 	}
 
 	/// <summary>
@@ -140,8 +133,8 @@ public class HxMail : haxe.lang.HxObject
 				this.shown.push(HxMail.letter(this.mails[i]));
 			}
 		}
-		this.output("HxMailAccept", "Init", obj("Mails", this.shown));
-		this.output("HxMailAccept", "Select", obj("SelectNum", 0));
+		this.output("HxMailAccept", "Init", HxMain.obj("Mails", this.shown));
+		this.output("HxMailAccept", "Select", HxMain.obj("SelectNum", 0));
 		this.output("HxMailAccept", "Show", null);
 	}
 
@@ -160,10 +153,8 @@ public class HxMail : haxe.lang.HxObject
 	/// </summary>
 	bool take(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			return false;
 		}
 		object list = Reflect.field(Reflect.field(v, "content"), "mails");
@@ -173,7 +164,7 @@ public class HxMail : haxe.lang.HxObject
 			DynamicObject flash = new DynamicObject();
 			Reflect.setField(flash, "WinId", HxMail.FLASH_MAIL);
 			Reflect.setField(flash, "Flash", this.unread() > 0);
-			HxMain.root.event_out(HxMain.evt("HxGameMenuFlash", "GameMenu", "Flash", flash));
+			HxMain.output("HxGameMenuFlash", "GameMenu", "Flash", flash);
 		}
 		return true;
 	}
@@ -224,7 +215,7 @@ public class HxMail : haxe.lang.HxObject
 
 	void delete(global::Array<object> ids)
 	{
-		HxMessageManager.send(HxMessageCode.MAIL_DELETE, obj("ids", ids));
+		HxMessageManager.send(HxMessageCode.MAIL_DELETE, HxMain.obj("ids", ids));
 	}
 
 	object mailOf(object id)
@@ -264,7 +255,7 @@ public class HxMail : haxe.lang.HxObject
 				{
 					this.selected.Add(id);
 				}
-				this.output("HxMailAccept", "Select", obj("SelectNum", this.selected.Count));
+				this.output("HxMailAccept", "Select", HxMain.obj("SelectNum", this.selected.Count));
 				break;
 			case "UIMailAceept/SelectAll":
 			case "UIMailAceept/CancelSelect":
@@ -273,7 +264,7 @@ public class HxMail : haxe.lang.HxObject
 				{
 					this.selected.Add(Runtime.toInt(Reflect.field(this.shown[i], "Id")));
 				}
-				this.output("HxMailAccept", "Select", obj("SelectNum", this.selected.Count));
+				this.output("HxMailAccept", "Select", HxMain.obj("SelectNum", this.selected.Count));
 				break;
 			case "UIMailAceept/DeleteSelect":
 				if (this.selected.Count == 0)
@@ -293,7 +284,7 @@ public class HxMail : haxe.lang.HxObject
 				if (mail != null && !Runtime.eq(Reflect.field(mail, "Read"), true))
 				{
 					Reflect.setField(mail, "Read", true);
-					HxMessageManager.send(HxMessageCode.MAIL_READ, obj("id", Runtime.toInt(param)));
+					HxMessageManager.send(HxMessageCode.MAIL_READ, HxMain.obj("id", Runtime.toInt(param)));
 				}
 				break;
 			case "UIMailAceept/WriteMail":
@@ -304,7 +295,7 @@ public class HxMail : haxe.lang.HxObject
 				this.output("HxMailAccept", "Hide", null);
 				break;
 			case "UIMailGet/Get":
-				HxMessageManager.send(HxMessageCode.MAIL_TAKE, obj("id", Runtime.toInt(param)));
+				HxMessageManager.send(HxMessageCode.MAIL_TAKE, HxMain.obj("id", Runtime.toInt(param)));
 				break;
 			case "UIMailGet/Delete":
 				this.delete(new global::Array<object>(new object[] { Runtime.toInt(param) }));
@@ -331,7 +322,7 @@ public class HxMail : haxe.lang.HxObject
 				}
 				else
 				{
-					DynamicObject data = obj("receiver", recipient);
+					DynamicObject data = HxMain.obj("receiver", recipient);
 					Reflect.setField(data, "theme", Std.@string(Reflect.field(param, "Theme") ?? ""));
 					Reflect.setField(data, "content", contain);
 					HxMessageManager.send(HxMessageCode.MAIL_WRITE, data);

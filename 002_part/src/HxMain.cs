@@ -245,6 +245,27 @@ public class HxMain : haxe.lang.HxObject
 	}
 
 	/// <summary>
+	/// A module's answer to the screens: the event evt(from, node, thingsName, param) through event_out.
+	/// </summary>
+	public static void output(string from, string node, string thingsName, object param)
+	{
+		HxMain.root.event_out(HxMain.evt(from, node, thingsName, param));
+	}
+
+	/// <summary>
+	/// An object of the name, value pairs given.
+	/// </summary>
+	public static DynamicObject obj(params object[] pairs)
+	{
+		DynamicObject o = new DynamicObject();
+		for (int i = 0; i < pairs.Length; i += 2)
+		{
+			Reflect.setField(o, (string)pairs[i], pairs[i + 1]);
+		}
+		return o;
+	}
+
+	/// <summary>
 	/// {account, userId, showWing}; runs before init, so it only keeps them.
 	/// </summary>
 	public virtual void Login_in(DynamicObject v)

@@ -43,13 +43,6 @@ public class HxMainMenu : haxe.lang.HxObject
 		return HxMainMenu.m_instance;
 	}
 
-	static DynamicObject win(int id)
-	{
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "WinId", id);
-		return param;
-	}
-
 	public virtual void init()
 	{
 		HxMainMenu.heroOpen = false;
@@ -57,14 +50,14 @@ public class HxMainMenu : haxe.lang.HxObject
 		this.shownLevel = 0;
 		this.previewOpen = false;
 		this.previewDue = false;
-		HxCreate.Create(win(HxWinIds.WIN_GameMenu), default(Null<bool>));
-		HxCreate.Create(win(HxWinIds.WIN_MainSceneTopInfo), default(Null<bool>));
-		HxCreate.Create(win(HxWinIds.WIN_Mission), default(Null<bool>));
+		HxCreate.open(null, HxWinIds.WIN_GameMenu);
+		HxCreate.open(null, HxWinIds.WIN_MainSceneTopInfo);
+		HxCreate.open(null, HxWinIds.WIN_Mission);
 	}
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "GameMenu", things, param));
+		HxMain.output(from, "GameMenu", things, param);
 	}
 
 	/// <summary>
@@ -115,7 +108,7 @@ public class HxMainMenu : haxe.lang.HxObject
 		{
 			this.previewOpen = true;
 			this.previewDue = false;
-			HxCreate.Create(win(HxWinIds.WIN_NewMenu), default(Null<bool>));
+			HxCreate.open(null, HxWinIds.WIN_NewMenu);
 			this.output("HxGameNewMenuAccept", "Init", this.next);
 			this.output("HxGameNewMenuAccept", "Show", null);
 		}
@@ -140,7 +133,7 @@ public class HxMainMenu : haxe.lang.HxObject
 			Reflect.setField(one, "Time", left(timers, key));
 			Reflect.setField(box, key, one);
 		}
-		HxMain.root.event_out(HxMain.evt("HxMainScenceInit", "Main_Scence_Init", "Left_Info_Box_Init", box));
+		HxMain.output("HxMainScenceInit", "Main_Scence_Init", "Left_Info_Box_Init", box);
 		global::Array<object> icons = new global::Array<object>();
 		foreach (object[] pair in new object[][] { new object[] { HxWinIds.WIN_FireFight, "Duel" }, new object[] { HxWinIds.WIN_HangUp, "Experience" }, new object[] { HxWinIds.WIN_OnlineReward, "Online" } })
 		{
@@ -176,7 +169,7 @@ public class HxMainMenu : haxe.lang.HxObject
 			Reflect.setField(mission, "Content", Reflect.field(row, "content"));
 			missions.push(mission);
 		}
-		HxMain.root.event_out(HxMain.evt("HxMainScenceInit", "Main_Scence_Init", "Mission_List_Init", missions));
+		HxMain.output("HxMainScenceInit", "Main_Scence_Init", "Mission_List_Init", missions);
 	}
 
 	/// <summary>
@@ -233,7 +226,7 @@ public class HxMainMenu : haxe.lang.HxObject
 	/// </summary>
 	public virtual void cameraCloseOrOpen(string name)
 	{
-		HxMain.root.event_out(HxMain.evt("HxMainSenceCamera", "MainSenceCamera", "on_switch_cam", name));
+		HxMain.output("HxMainSenceCamera", "MainSenceCamera", "on_switch_cam", name);
 	}
 
 	/// <summary>

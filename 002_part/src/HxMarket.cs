@@ -35,7 +35,7 @@ public class HxMarket : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "Market", things, param));
+		HxMain.output(from, "Market", things, param);
 	}
 
 	public virtual void MenuOpen()
@@ -137,10 +137,8 @@ public class HxMarket : haxe.lang.HxObject
 	/// </summary>
 	public virtual void Dbuy(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v, true))
 		{
-			HxToy.instance().errorCodeHandle(Runtime.toInt(Reflect.field(v, "code")));
 			return;
 		}
 		object content = Reflect.field(v, "content");

@@ -47,7 +47,7 @@ public class HxMaze : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "Maze", things, param));
+		HxMain.output(from, "Maze", things, param);
 	}
 
 	public virtual void MenuOpen()

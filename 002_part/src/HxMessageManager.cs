@@ -55,14 +55,22 @@ public class HxMessageManager : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// A reply arrived: releases the Common loading lock; false, with the server's tip, when it failed.
+	/// A reply arrived: releases the Common loading lock; false, with the server's tip (byCode: the
+	/// shops' tip for its code), when it failed.
 	/// </summary>
-	public static bool ok(object v)
+	public static bool ok(object v, bool byCode = false)
 	{
 		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
 		if (!Runtime.eq(Reflect.field(v, "code"), 0))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
+			if (byCode)
+			{
+				HxToy.instance().errorCodeHandle(Runtime.toInt(Reflect.field(v, "code")));
+			}
+			else
+			{
+				HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
+			}
 			return false;
 		}
 		return true;
@@ -81,7 +89,7 @@ public class HxMessageManager : haxe.lang.HxObject
 	/// </summary>
 	public static void Notice(string text, string unused)
 	{
-		HxMain.root.event_out(HxMain.evt("HxNoticeCommon", "Notice_Send", "Msg", "<s:0.048><c:ffff00>" + text));
+		HxMain.output("HxNoticeCommon", "Notice_Send", "Msg", "<s:0.048><c:ffff00>" + text);
 	}
 
 	public static void print(object v)

@@ -33,23 +33,10 @@ public class HxMission : haxe.lang.HxObject
 		return HxMission.m_instance;
 	}
 
-	void send(string code, string id)
-	{
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		if (id != null)
-		{
-			DynamicObject data = new DynamicObject();
-			Reflect.setField(data, "id", id);
-			msg.serverData = haxe.Json.stringify(data);
-		}
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
-	}
-
 	/// <summary>Asks for the tasks with their states (Dlist).</summary>
 	public virtual void init()
 	{
-		this.send(HxMessageCode.MISSION_LIST, null);
+		HxMessageManager.post(HxMessageCode.MISSION_LIST, null);
 	}
 
 	public virtual void event_in(object v)
@@ -67,7 +54,7 @@ public class HxMission : haxe.lang.HxObject
 		}
 		else if (things == "Mission_Get_Praise")
 		{
-			this.send(HxMessageCode.MISSION_REWARD, Std.@string(Reflect.field(row, "Id")));
+			HxMessageManager.post(HxMessageCode.MISSION_REWARD, HxMain.obj("id", Std.@string(Reflect.field(row, "Id"))));
 		}
 	}
 
@@ -100,7 +87,7 @@ public class HxMission : haxe.lang.HxObject
 			Reflect.setField(row, "Link", Std.@string(Reflect.field(t, "link")));
 			this.rows.push(row);
 		}
-		HxMain.root.event_out(HxMain.evt("HxMission", "Mission", "Init", this.rows));
+		HxMain.output("HxMission", "Mission", "Init", this.rows);
 		return content;
 	}
 
@@ -124,6 +111,6 @@ public class HxMission : haxe.lang.HxObject
 
 	public virtual void UICreated(object mark)
 	{
-		HxMain.root.event_out(HxMain.evt("HxTaskRewardEffect", "Mission", "Play", null));
+		HxMain.output("HxTaskRewardEffect", "Mission", "Play", null);
 	}
 }

@@ -38,7 +38,7 @@ public class HxMoneyTree : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "MoneyTree", things, param));
+		HxMain.output(from, "MoneyTree", things, param);
 	}
 
 	/// <summary>The tree is tab 3 of the activity hub, which opens with it.</summary>

@@ -35,7 +35,7 @@ public class HxOnlineReward : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "OnlineReward", things, param));
+		HxMain.output(from, "OnlineReward", things, param);
 	}
 
 	public virtual void MenuOpen()
@@ -46,10 +46,8 @@ public class HxOnlineReward : haxe.lang.HxObject
 	/// <summary>{days, online, gifts} (and, after a take, rewardsResult).</summary>
 	public virtual void Donline(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v, true))
 		{
-			HxToy.instance().errorCodeHandle(Runtime.toInt(Reflect.field(v, "code")));
 			return;
 		}
 		this.info = Reflect.field(v, "content");

@@ -36,7 +36,7 @@ public class HxPointGift : haxe.lang.HxObject
 
 	void output(string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt("HxPointGift", "GameMenu", things, param));
+		HxMain.output("HxPointGift", "GameMenu", things, param);
 	}
 
 	/// <summary>The role arrived (or changed): is a gift due?</summary>
@@ -51,10 +51,8 @@ public class HxPointGift : haxe.lang.HxObject
 	/// <summary>{gift} (and, after a take, rewardsResult).</summary>
 	public virtual void Dgift(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v, true))
 		{
-			HxToy.instance().errorCodeHandle(Runtime.toInt(Reflect.field(v, "code")));
 			return;
 		}
 		HxRewardsResult result = new HxRewardsResult();

@@ -61,7 +61,7 @@ public class HxPointHero : haxe.lang.HxObject
 
 	void output(string from, string thing, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "PointHero", thing, param));
+		HxMain.output(from, "PointHero", thing, param);
 	}
 
 	/// <summary>

@@ -37,18 +37,7 @@ public class HxRanking : haxe.lang.HxObject
 
 	void output(string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt("HxRankingAccept", "Ranking", things, param));
-	}
-
-	void request(string type)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = HxMessageCode.RANKING_LIST;
-		DynamicObject data = new DynamicObject();
-		Reflect.setField(data, "type", type);
-		msg.serverData = haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMain.output("HxRankingAccept", "Ranking", things, param);
 	}
 
 	public virtual void MenuOpen()
@@ -65,7 +54,7 @@ public class HxRanking : haxe.lang.HxObject
 	public virtual void UICreated(object mark)
 	{
 		this.output("Show", null);
-		this.request("Level");
+		HxMessageManager.send(HxMessageCode.RANKING_LIST, HxMain.obj("type", "Level"));
 	}
 
 	public virtual void event_in(object v)
@@ -73,7 +62,7 @@ public class HxRanking : haxe.lang.HxObject
 		string from = Std.@string(Reflect.field(v, "EventFrom")), things = Std.@string(Reflect.field(v, "EventThingsName"));
 		if (from == "UIRankingAceept")
 		{
-			this.request(things);
+			HxMessageManager.send(HxMessageCode.RANKING_LIST, HxMain.obj("type", things));
 		}
 		else if (from == "UIRankingHide")
 		{

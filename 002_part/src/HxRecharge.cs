@@ -31,7 +31,7 @@ public class HxRecharge : haxe.lang.HxObject
 
 	void output(string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt("HxRecharge_Accept", "Recharge", things, param));
+		HxMain.output("HxRecharge_Accept", "Recharge", things, param);
 	}
 
 	public virtual void MenuOpen()

@@ -35,7 +35,7 @@ public class HxRechargePackage : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "RechargePackage", things, param));
+		HxMain.output(from, "RechargePackage", things, param);
 	}
 
 	public virtual void MenuOpen()
@@ -47,10 +47,8 @@ public class HxRechargePackage : haxe.lang.HxObject
 	/// <summary>{packs} (and, after a take, rewardsResult).</summary>
 	public virtual void Dpacks(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v, true))
 		{
-			HxToy.instance().errorCodeHandle(Runtime.toInt(Reflect.field(v, "code")));
 			return;
 		}
 		object content = Reflect.field(v, "content");

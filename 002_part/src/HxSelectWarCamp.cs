@@ -41,17 +41,7 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "SelectWarCamp", things, param));
-	}
-
-	static DynamicObject obj(params object[] pairs)
-	{
-		DynamicObject o = new DynamicObject();
-		for (int i = 0; i < pairs.Length; i += 2)
-		{
-			Reflect.setField(o, (string)pairs[i], pairs[i + 1]);
-		}
-		return o;
+		HxMain.output(from, "SelectWarCamp", things, param);
 	}
 
 	/// <summary>The choice of camp, or the war for a role in one.</summary>
@@ -79,7 +69,7 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		string from = Std.@string(Reflect.field(v, "EventFrom")), things = Std.@string(Reflect.field(v, "EventThingsName"));
 		if (from == "UISelectWarCamp" && things == "Choose")
 		{
-			HxMessageManager.send(HxMessageCode.CAMP_CHOOSE, obj("camp", Runtime.toInt(Reflect.field(v, "EventParam"))));
+			HxMessageManager.send(HxMessageCode.CAMP_CHOOSE, HxMain.obj("camp", Runtime.toInt(Reflect.field(v, "EventParam"))));
 		}
 		else if (from == "UISelectWarCamp" && things == "Hide")
 		{
@@ -88,7 +78,7 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		else if (from == "UIWarCamp" && things == "Hide")
 		{
 			// The panel is a view without a control: the window manager closes it by name.
-			HxMain.root.event_out(HxMain.evt("HxWarCampClose", "SelectWarCamp", "Hide", "V_WarCamp"));
+			HxMain.output("HxWarCampClose", "SelectWarCamp", "Hide", "V_WarCamp");
 		}
 		else if (from == "UIWarCamp")
 		{
@@ -97,21 +87,10 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		}
 	}
 
-	bool take(object v)
-	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
-		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
-			return false;
-		}
-		return true;
-	}
-
 	/// <summary>Chosen: the role's camp, the choice closes and the war opens.</summary>
 	public virtual void Dchoose(object v)
 	{
-		if (!this.take(v))
+		if (!HxMessageManager.ok(v))
 		{
 			return;
 		}
@@ -161,23 +140,23 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		global::Array<object> rows = new global::Array<object>();
 		for (int i = 0; i < list.length && i < 5; i++)
 		{
-			rows.push(obj("Name", Std.@string(Reflect.field(list[i], "name")), "ContinuWin", Runtime.toInt(Reflect.field(list[i], "win"))));
+			rows.push(HxMain.obj("Name", Std.@string(Reflect.field(list[i], "name")), "ContinuWin", Runtime.toInt(Reflect.field(list[i], "win"))));
 		}
 		return rows;
 	}
 
 	public virtual void Dwar(object v)
 	{
-		if (!this.take(v))
+		if (!HxMessageManager.ok(v))
 		{
 			return;
 		}
 		object war = this.info = Reflect.field(v, "content");
 		object me = Reflect.field(war, "me");
-		DynamicObject state = obj("Time", Std.@string(Reflect.field(war, "time")), "HeroicGoals", Runtime.toDouble(Reflect.field(side(war, 1), "goals")),
+		DynamicObject state = HxMain.obj("Time", Std.@string(Reflect.field(war, "time")), "HeroicGoals", Runtime.toDouble(Reflect.field(side(war, 1), "goals")),
 			"JusticeGoals", Runtime.toDouble(Reflect.field(side(war, 2), "goals")), "HeroicPower", Reflect.field(side(war, 1), "power"), "JusticePower", Reflect.field(side(war, 2), "power"),
 			"AttAdd", "0%", "Gold", 0, "HightVictory", Reflect.field(me, "best"), "Exp", 0, "CurrentVictory", Reflect.field(me, "win"), "Geste", Reflect.field(me, "geste"));
-		DynamicObject ranks = obj("HeroicRank", rank(war, 1), "JusticeRank", rank(war, 2), "PlayFight", true);
+		DynamicObject ranks = HxMain.obj("HeroicRank", rank(war, 1), "JusticeRank", rank(war, 2), "PlayFight", true);
 		switch (this.tab)
 		{
 			case "All":
@@ -188,7 +167,7 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 			case "HeroicHigh":
 			case "JusticeLow":
 			case "JusticeHigh":
-				this.output("HxWarCampInfo", this.tab, obj("Players", players(war, this.tab.StartsWith("Heroic") ? 1 : 2, this.tab.EndsWith("High"))));
+				this.output("HxWarCampInfo", this.tab, HxMain.obj("Players", players(war, this.tab.StartsWith("Heroic") ? 1 : 2, this.tab.EndsWith("High"))));
 				break;
 			case "Rank":
 				this.output("HxWarCampInfo", "Rank", ranks);

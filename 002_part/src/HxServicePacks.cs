@@ -38,16 +38,7 @@ public class HxServicePacks : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "ServicePacks", things, param));
-	}
-
-	static void send(string code, string key, string value)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = "{\"" + key + "\":" + haxe.Json.stringify(value) + "}";
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMain.output(from, "ServicePacks", things, param);
 	}
 
 	public virtual void MenuOpen()
@@ -66,16 +57,14 @@ public class HxServicePacks : haxe.lang.HxObject
 	{
 		this.output("HxServicePacksShowClose", "Show", null);
 		HxActivityCommon.instance().select();
-		send(HxMessageCode.SERVICEPACK_TAB, "tab", this.tab);
+		HxMessageManager.send(HxMessageCode.SERVICEPACK_TAB, HxMain.obj("tab", this.tab));
 	}
 
 	/// <summary>{tab, entries} (and, after a take, rewardsResult).</summary>
 	public virtual void Dpacks(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v, true))
 		{
-			HxToy.instance().errorCodeHandle(Runtime.toInt(Reflect.field(v, "code")));
 			return;
 		}
 		object content = Reflect.field(v, "content");
@@ -162,10 +151,10 @@ public class HxServicePacks : haxe.lang.HxObject
 			case "RegisteSeven":
 			case "RegisteTwentyFirst":
 			case "RegisteTwentyEighth":
-				send(HxMessageCode.SERVICEPACK_TAB, "tab", things);
+				HxMessageManager.send(HxMessageCode.SERVICEPACK_TAB, HxMain.obj("tab", things));
 				break;
 			case "GainReward":
-				send(HxMessageCode.SERVICEPACK_TAKE, "id", Std.@string(param));
+				HxMessageManager.send(HxMessageCode.SERVICEPACK_TAKE, HxMain.obj("id", Std.@string(param)));
 				break;
 			case "GainCardReward":
 				HxToy.instance().errorCodeHandle(-8);

@@ -36,7 +36,7 @@ public class HxSettingPage : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "SettingPage", things, param));
+		HxMain.output(from, "SettingPage", things, param);
 	}
 
 	public virtual void MenuOpen()
@@ -46,10 +46,7 @@ public class HxSettingPage : haxe.lang.HxObject
 			return;
 		}
 		this.open = true;
-		DynamicObject param = new DynamicObject();
-		Reflect.setField(param, "Own", this);
-		Reflect.setField(param, "WinId", HxWinIds.WIN_SettingPage);
-		HxCreate.Create(param, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_SettingPage);
 	}
 
 	/// <summary>The page opens on the player's details.</summary>
@@ -61,16 +58,7 @@ public class HxSettingPage : haxe.lang.HxObject
 
 	void personInfo()
 	{
-		this.send(HxMessageCode.PERSON_INFO, null);
-	}
-
-	void send(string code, DynamicObject data)
-	{
-		HxLoading.Register(HxLoading.Common, new Null<bool>(false, true));
-		HxMessage msg = new HxMessage();
-		msg.code = code;
-		msg.serverData = data == null ? null : haxe.Json.stringify(data);
-		HxMessageManager.instance().sendMessage(msg.gcontent(), default(Null<bool>));
+		HxMessageManager.send(HxMessageCode.PERSON_INFO, null);
 	}
 
 	void buy(string kind, object p)
@@ -79,7 +67,7 @@ public class HxSettingPage : haxe.lang.HxObject
 		Reflect.setField(data, "kind", kind);
 		Reflect.setField(data, "type", Runtime.toInt(Reflect.field(p, "PackageType")));
 		Reflect.setField(data, "num", Runtime.toInt(Reflect.field(p, "PackageNum")));
-		this.send(HxMessageCode.PERSON_BUY, data);
+		HxMessageManager.send(HxMessageCode.PERSON_BUY, data);
 	}
 
 	/// <summary>The health or stamina dialog: the price and the buys left today (none left: the notice instead).</summary>
@@ -196,10 +184,8 @@ public class HxSettingPage : haxe.lang.HxObject
 	/// <summary>{code, content:{profile, purse, exp, maxExp, healthLeft, staminaLeft}}, for the details and after a purchase.</summary>
 	public virtual void DpersonInfo(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(Reflect.field(v, "content"), "php_msg")), default(string));
 			return;
 		}
 		if (!this.open)

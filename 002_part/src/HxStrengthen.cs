@@ -40,7 +40,7 @@ public class HxStrengthen : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "Strengthen", things, param));
+		HxMain.output(from, "Strengthen", things, param);
 	}
 
 	/// <summary>The panel (built by the bag) shows the piece.</summary>
@@ -64,8 +64,8 @@ public class HxStrengthen : haxe.lang.HxObject
 		object row = bag.equipRow(Std.@string(Reflect.field(e, "id")));
 		int level = HxBagFrame.num(e, "level"), max = HxBagFrame.num(bag.state, "maxLevel"), deify = HxBagFrame.num(e, "deify"), quality = HxBagFrame.num(row, "quality");
 		bool top = level >= max;
-		DynamicObject next = HxBagFrame.obj("id", Reflect.field(e, "id"), "level", top ? level : level + 1, "deify", top ? deify + 1 : deify);
-		this.output("HxStrengthenAccept", things, HxBagFrame.obj("Fight", bag.bonus(e), "Goldselect", this.goldSelect, "HeadPoint", HxBagFrame.parsed(row, "goodPoint"),
+		DynamicObject next = HxMain.obj("id", Reflect.field(e, "id"), "level", top ? level : level + 1, "deify", top ? deify + 1 : deify);
+		this.output("HxStrengthenAccept", things, HxMain.obj("Fight", bag.bonus(e), "Goldselect", this.goldSelect, "HeadPoint", HxBagFrame.parsed(row, "goodPoint"),
 			"StrengthenLevel", level, "MaxLevel", max, "EType", HxBagFrame.partName(row), "EquipLevel", HxBagFrame.num(row, "level"),
 			"Color", HxConstant.getEColorbyIndex(quality), "Name", Reflect.field(row, "name"), "Quality", QualityNames[System.Math.Max(0, System.Math.Min(6, quality))],
 			"maxflag", top, "deifyLevel", deify, "maxmyth", deify >= 5, "Property", bag.property(e), "StrengthenProperty", bag.property(next),
@@ -96,7 +96,7 @@ public class HxStrengthen : haxe.lang.HxObject
 
 	void strengthen(object p, bool deify)
 	{
-		HxMessageManager.send(HxMessageCode.EQUIP_STRENGTHEN, HxBagFrame.obj("uid", this.uid, "gold", HxBagFrame.truthy(Reflect.field(p, "Gold")),
+		HxMessageManager.send(HxMessageCode.EQUIP_STRENGTHEN, HxMain.obj("uid", this.uid, "gold", HxBagFrame.truthy(Reflect.field(p, "Gold")),
 			"num", HxBagFrame.num(p, "Num"), "deify", deify));
 	}
 
@@ -123,7 +123,7 @@ public class HxStrengthen : haxe.lang.HxObject
 				won += HxBagFrame.truthy(results.__get(i)) ? 1 : 0;
 			}
 			bool deify = this.lastDeify;
-			this.output("HxStrengthenAccept", "RefineResult", HxBagFrame.obj("ResultStr", (deify ? "魔化成功 +" : "强化成功 +") + won, "IsDeify", deify, "IsSuccess", won > 0));
+			this.output("HxStrengthenAccept", "RefineResult", HxMain.obj("ResultStr", (deify ? "魔化成功 +" : "强化成功 +") + won, "IsDeify", deify, "IsSuccess", won > 0));
 		}
 	}
 
@@ -153,7 +153,7 @@ public class HxStrengthen : haxe.lang.HxObject
 				}
 				else
 				{
-					this.output("HxStrengthenInstructShowClose", "Show", HxBagFrame.obj("Type", "Deify"));
+					this.output("HxStrengthenInstructShowClose", "Show", HxMain.obj("Type", "Deify"));
 				}
 				break;
 			case "UIDeifyTip/Sure":
@@ -164,7 +164,7 @@ public class HxStrengthen : haxe.lang.HxObject
 			case "UIStrengthenFrameRight/Instruct":
 				string type = Std.@string(p);
 				string des = type == "Coolingshow" ? "<s:0.048><c:ffffff>花费<c:ffff00>" + (this.cooling + 599) / 600 + "<c:ffffff>钻石清除强化冷却时间？" : null;
-				this.output("HxStrengthenInstructShowClose", "Show", HxBagFrame.obj("Type", type, "Des", des));
+				this.output("HxStrengthenInstructShowClose", "Show", HxMain.obj("Type", type, "Des", des));
 				break;
 			case "UIStrengthenFrameRight/Coolingtime":
 				HxMessageManager.send(HxMessageCode.STRENGTHEN_CLEAR_COOLING, null);

@@ -41,7 +41,7 @@ public class HxSweep : haxe.lang.HxObject
 
 	static void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "Sweep", things, param));
+		HxMain.output(from, "Sweep", things, param);
 	}
 
 	/// <summary>Menu/UIMenuSweep: the window opens on the star stones.</summary>
@@ -138,13 +138,11 @@ public class HxSweep : haxe.lang.HxObject
 	/// </summary>
 	public virtual void Dsweep(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		object content = Reflect.field(v, "content");
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v))
 		{
-			HxMessageManager.Notice(Std.@string(Reflect.field(content, "php_msg")), default(string));
 			return;
 		}
+		object content = Reflect.field(v, "content");
 
 		HxRewardsResult result = new HxRewardsResult();
 		result.setRewards(Reflect.field(content, "rewardsResult"));

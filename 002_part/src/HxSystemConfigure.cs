@@ -62,7 +62,7 @@ public class HxSystemConfigure : haxe.lang.HxObject
 		Reflect.setField(info, "HeroSex", user.getsex());
 		Reflect.setField(info, "Type", user.camp);
 		Reflect.setField(info, "VIP_Level", user.vip);
-		HxMain.root.event_out(HxMain.evt("HxPlayer_Info", "Main_Scence_Init", "Init", info));
-		HxMain.root.event_out(HxMain.evt("HxMainScenceInit", "Main_Scence_Init", "Player_Info_Init", info));
+		HxMain.output("HxPlayer_Info", "Main_Scence_Init", "Init", info);
+		HxMain.output("HxMainScenceInit", "Main_Scence_Init", "Player_Info_Init", info);
 	}
 }

@@ -42,7 +42,7 @@ public class HxTattoo : haxe.lang.HxObject
 	global::Array<object> sale = new global::Array<object>();
 
 	/// <summary>The picture of an empty slot.</summary>
-	static readonly object EmptyUV = obj("X", 490f, "Y", 772f);
+	static readonly object EmptyUV = HxMain.obj("X", 490f, "Y", 772f);
 
 	public HxTattoo(haxe.lang.EmptyObject empty)
 	{
@@ -71,16 +71,6 @@ public class HxTattoo : haxe.lang.HxObject
 		return this.rows.__get(HxArraySort.GetArrayIndex(this.rows, sampleId, "id"));
 	}
 
-	static DynamicObject obj(params object[] pairs)
-	{
-		DynamicObject o = new DynamicObject();
-		for (int i = 0; i < pairs.Length; i += 2)
-		{
-			Reflect.setField(o, (string)pairs[i], pairs[i + 1]);
-		}
-		return o;
-	}
-
 	static int find(global::Array a, object x)
 	{
 		for (int i = 0; i < a.length; i++)
@@ -100,7 +90,7 @@ public class HxTattoo : haxe.lang.HxObject
 
 	void output(string from, string things, object param, string node = "Tattoo")
 	{
-		HxMain.root.event_out(HxMain.evt(from, node, things, param));
+		HxMain.output(from, node, things, param);
 	}
 
 	void bagOut(string from, string things, object param)
@@ -236,11 +226,11 @@ public class HxTattoo : haxe.lang.HxObject
 			object row = this.rows.__get(i);
 			if (this.gold() ? num(row, "quality") >= 2 : num(row, "quality") == 1)
 			{
-				list.push(obj("Index", this.sale.length, "Level", "Lv.1", "Map", map(row), "Name", Std.@string(Reflect.field(row, "name")), "Points", Std.@string(this.price(row)), "Quality", quality(row)));
+				list.push(HxMain.obj("Index", this.sale.length, "Level", "Lv.1", "Map", map(row), "Name", Std.@string(Reflect.field(row, "name")), "Points", Std.@string(this.price(row)), "Quality", quality(row)));
 				this.sale.push(row);
 			}
 		}
-		this.output("HxTattooShop", "Init", obj("CurTag", this.tag, "List", list, "Length", 12, "Points", this.gold() ? HxRoleUser.instance().getgold() : num(this.state, "points")), "TattooShop");
+		this.output("HxTattooShop", "Init", HxMain.obj("CurTag", this.tag, "List", list, "Length", 12, "Points", this.gold() ? HxRoleUser.instance().getgold() : num(this.state, "points")), "TattooShop");
 	}
 
 	void shopEvent(object from, object things, object param)
@@ -267,7 +257,7 @@ public class HxTattoo : haxe.lang.HxObject
 				HxMessageManager.Notice(Std.@string(Reflect.field(row, "name")) + " " + Std.@string(Reflect.field(row, "prop")) + "+" + num(row, "value"), default(string));
 				return;
 			}
-			this.output("HxTattooShopInfo", "Init", obj("Max", 10, "Index", Runtime.toInt(param), "Id", Reflect.field(row, "id"), "Map", map(row), "Quality", quality(row), "Name", Std.@string(Reflect.field(row, "name")),
+			this.output("HxTattooShopInfo", "Init", HxMain.obj("Max", 10, "Index", Runtime.toInt(param), "Id", Reflect.field(row, "id"), "Map", map(row), "Quality", quality(row), "Name", Std.@string(Reflect.field(row, "name")),
 				"NeedActivate", false, "Point", this.price(row), "Type", this.gold() ? "日耀积分" : "月耀积分"), "TattooShop");
 			this.output("HxTattooShopInfo", "Show", null, "TattooShop");
 		}
@@ -315,7 +305,7 @@ public class HxTattoo : haxe.lang.HxObject
 
 	static object map(object row)
 	{
-		return obj("X", (float)num(row, "x"), "Y", (float)num(row, "y"));
+		return HxMain.obj("X", (float)num(row, "x"), "Y", (float)num(row, "y"));
 	}
 
 	static string quality(object row)
@@ -337,7 +327,7 @@ public class HxTattoo : haxe.lang.HxObject
 	object tips(object rune)
 	{
 		object row = this.rune(Reflect.field(rune, "sampleId"));
-		return obj("Desc", "Lv." + num(rune, "level") + " " + Std.@string(Reflect.field(row, "prop")) + "+" + this.bonus(rune), "Color", quality(row), "name", Std.@string(Reflect.field(row, "name")));
+		return HxMain.obj("Desc", "Lv." + num(rune, "level") + " " + Std.@string(Reflect.field(row, "prop")) + "+" + this.bonus(rune), "Color", quality(row), "name", Std.@string(Reflect.field(row, "name")));
 	}
 
 	/// <summary>The hero's properties with its runes, its eight slots, the rune power and the bag.</summary>
@@ -349,7 +339,7 @@ public class HxTattoo : haxe.lang.HxObject
 		}
 		Hx_Hero_Hero h = this.hero();
 		object attrs = h.hmodel.getAttributes(default(Null<bool>));
-		DynamicObject p = obj("NickName", h.hmodel.isRole() ? HxRoleUser.getNickName() : h.hmodel.getName(), "Level", h.hmodel.getLevel(), "Color", HxConstant.getEColorbyIndex(h.hmodel.getQuality()), "EmptyUV", EmptyUV);
+		DynamicObject p = HxMain.obj("NickName", h.hmodel.isRole() ? HxRoleUser.getNickName() : h.hmodel.getName(), "Level", h.hmodel.getLevel(), "Color", HxConstant.getEColorbyIndex(h.hmodel.getQuality()), "EmptyUV", EmptyUV);
 		foreach (string key in new string[] { "Health", "Attack", "Armor", "Speed", "Accuracy", "Miss", "Crit", "Ignore" })
 		{
 			Reflect.setField(p, key, num(attrs, key == "Health" ? "Hp" : key));
@@ -360,13 +350,13 @@ public class HxTattoo : haxe.lang.HxObject
 			object r = this.worn(i);
 			if (r == null)
 			{
-				slots.push(obj("SampleId", null, "Lock", i >= num(this.state, "heroSlots")));
+				slots.push(HxMain.obj("SampleId", null, "Lock", i >= num(this.state, "heroSlots")));
 				continue;
 			}
 			object row = this.rune(Reflect.field(r, "sampleId"));
 			string prop = Std.@string(Reflect.field(row, "prop"));
 			Reflect.setField(p, prop, num(p, prop) + this.bonus(r));
-			slots.push(obj("Id", Std.@string(Reflect.field(r, "id")), "SampleId", Reflect.field(r, "sampleId"), "Map", map(row), "Level", Std.@string(num(r, "level")), "Lock", false, "Arrow", this.upgradable(r)));
+			slots.push(HxMain.obj("Id", Std.@string(Reflect.field(r, "id")), "SampleId", Reflect.field(r, "sampleId"), "Map", map(row), "Level", Std.@string(num(r, "level")), "Lock", false, "Arrow", this.upgradable(r)));
 		}
 		Reflect.setField(p, "Tattoos", slots);
 		this.bagOut("HxTattooFrameAccept", "TattooInit", p);
@@ -385,10 +375,10 @@ public class HxTattoo : haxe.lang.HxObject
 		{
 			object r = this.bag[i];
 			object row = this.rune(Reflect.field(r, "sampleId"));
-			items.push(obj("Id", Std.@string(Reflect.field(r, "id")), "Index", i, "SampleId", Reflect.field(r, "sampleId"), "Level", Std.@string(num(r, "level")), "Map", map(row),
+			items.push(HxMain.obj("Id", Std.@string(Reflect.field(r, "id")), "Index", i, "SampleId", Reflect.field(r, "sampleId"), "Level", Std.@string(num(r, "level")), "Map", map(row),
 				"Name", Std.@string(Reflect.field(row, "name")), "Num", 1, "Quality", quality(row), "Activate", false, "TurnStatus", find(this.picks, r) >= 0, "WearAble", true));
 		}
-		this.bagOut("HxTattooFrameAccept", "TattooAllInit", obj("Tattoos", items, "EmptyUV", EmptyUV));
+		this.bagOut("HxTattooFrameAccept", "TattooAllInit", HxMain.obj("Tattoos", items, "EmptyUV", EmptyUV));
 	}
 
 	/// <summary>Turning mode on (the bag's runes are marked as they are picked) or off.</summary>
@@ -419,7 +409,7 @@ public class HxTattoo : haxe.lang.HxObject
 				object r = this.picks[i];
 				object row = this.rune(Reflect.field(r, "sampleId"));
 				power += num(row, "exp") * num(r, "level");
-				data.push(obj("Map", map(row), "Quality", quality(row), "Level", num(r, "level"), "Name", Std.@string(Reflect.field(row, "name")), "Index", find(this.bag, r)));
+				data.push(HxMain.obj("Map", map(row), "Quality", quality(row), "Level", num(r, "level"), "Name", Std.@string(Reflect.field(row, "name")), "Index", find(this.bag, r)));
 			}
 			for (int i = 0; i < data.length; i++)
 			{
@@ -427,7 +417,7 @@ public class HxTattoo : haxe.lang.HxObject
 			}
 			this.output("HxTattooCombinePop", "Create", null, "TattooPack");
 			// The pop is built on the first request and observes from its Start: its data comes a frame later.
-			HxMain.root.event_out_asyn(HxMain.evt("HxTattooActivate", "TattooPack", "Init", obj("Data", data)));
+			HxMain.root.event_out_asyn(HxMain.evt("HxTattooActivate", "TattooPack", "Init", HxMain.obj("Data", data)));
 			HxMain.root.event_out_asyn(HxMain.evt("HxTattooActivate", "TattooPack", "Show", null));
 		}
 	}
@@ -442,7 +432,7 @@ public class HxTattoo : haxe.lang.HxObject
 		}
 		if (!this.turning)
 		{
-			this.output("HxDesInstructAccept", "Operate", obj("Identity", obj("Id", Reflect.field(r, "sampleId"), "Index", index), "Wear", true, "UnWear", false, "Tips", this.tips(r)), "TattooPack");
+			this.output("HxDesInstructAccept", "Operate", HxMain.obj("Identity", HxMain.obj("Id", Reflect.field(r, "sampleId"), "Index", index), "Wear", true, "UnWear", false, "Tips", this.tips(r)), "TattooPack");
 			return;
 		}
 		if (find(this.picks, r) >= 0)
@@ -466,7 +456,7 @@ public class HxTattoo : haxe.lang.HxObject
 			HxMessageManager.Notice("最多选择3个符文", default(string));
 			return;
 		}
-		this.output("HxChange", "Select", obj("Index", index, "TurnStatus", find(this.picks, r) >= 0, "ChangeNum", this.picks.length), "TattooPack");
+		this.output("HxChange", "Select", HxMain.obj("Index", index, "TurnStatus", find(this.picks, r) >= 0, "ChangeNum", this.picks.length), "TattooPack");
 	}
 
 	void wear(int index)
@@ -517,7 +507,7 @@ public class HxTattoo : haxe.lang.HxObject
 			object row = r == null ? null : this.rune(Reflect.field(r, "sampleId"));
 			if (row != null)
 			{
-				this.bagOut("HxTattooFrameAccept", "UpgradeInit", obj("Desc", Std.@string(Reflect.field(this.tips(r), "Desc")) + " -> Lv." + (num(r, "level") + 1) + " (" + 20 * num(r, "level") + "符力)",
+				this.bagOut("HxTattooFrameAccept", "UpgradeInit", HxMain.obj("Desc", Std.@string(Reflect.field(this.tips(r), "Desc")) + " -> Lv." + (num(r, "level") + 1) + " (" + 20 * num(r, "level") + "符力)",
 					"Map", map(row), "Name", Std.@string(Reflect.field(row, "name")), "LV", "Lv." + num(r, "level"), "SampleId", Reflect.field(r, "sampleId"), "Index", num(param, "Index")));
 			}
 		}
@@ -552,7 +542,7 @@ public class HxTattoo : haxe.lang.HxObject
 			object r = this.worn(num(param, "Index"));
 			if (r != null)
 			{
-				this.output("HxDesInstructAccept", "Operate", obj("Identity", obj("Id", Reflect.field(r, "sampleId"), "Index", num(param, "Index")), "Wear", false, "UnWear", true, "Tips", this.tips(r)), "TattooPack");
+				this.output("HxDesInstructAccept", "Operate", HxMain.obj("Identity", HxMain.obj("Id", Reflect.field(r, "sampleId"), "Index", num(param, "Index")), "Wear", false, "UnWear", true, "Tips", this.tips(r)), "TattooPack");
 			}
 		}
 		else if ((Runtime.eq(from, "UITattooFrameCenter") && Runtime.eq(things, "Center_Drag")) || (Runtime.eq(from, "UIDesInstruct") && Runtime.eq(things, "UnWear")))
@@ -590,7 +580,7 @@ public class HxTattoo : haxe.lang.HxObject
 	object owns()
 	{
 		HxRoleUser user = HxRoleUser.instance();
-		return obj("Gold", user.getgold(), "Copper", user.getcopper(), "Points", Std.@string(num(this.state, "points")));
+		return HxMain.obj("Gold", user.getgold(), "Copper", user.getcopper(), "Points", Std.@string(num(this.state, "points")));
 	}
 
 	/// <summary>The wheel turned now: its slots, its cost, the wheels beside it that are open.</summary>
@@ -602,9 +592,9 @@ public class HxTattoo : haxe.lang.HxObject
 		for (int i = 0; i < slots.length; i++)
 		{
 			object row = this.rune(slots.__get(i));
-			tattoos.push(obj("Map", obj("X", num(row, "x"), "Y", num(row, "y")), "SampleId", slots.__get(i), "Index", i));
+			tattoos.push(HxMain.obj("Map", HxMain.obj("X", num(row, "x"), "Y", num(row, "y")), "SampleId", slots.__get(i), "Index", i));
 		}
-		this.output("HxTattooTurnAccept", "TattooInit", obj("Type", Wheels[wheel], "RouletteTips", "每次转动获得" + (wheel + 1) + "积分", "Own", this.owns(),
+		this.output("HxTattooTurnAccept", "TattooInit", HxMain.obj("Type", Wheels[wheel], "RouletteTips", "每次转动获得" + (wheel + 1) + "积分", "Own", this.owns(),
 			"Take", num(this.state, "cost") + "贝里", "LeftBtn", wheel > 0, "RightBtn", wheel < num(this.state, "open"), "Tattoo", tattoos));
 	}
 
@@ -621,7 +611,7 @@ public class HxTattoo : haxe.lang.HxObject
 		this.pending = (global::Array)Reflect.field(c, "gained");
 		global::Array slots = (global::Array)Reflect.field(c, "slots");
 		this.output("HxTattooTurnAccept", "RefreshOwns", this.owns());
-		this.output("HxTattooTurnAccept", "TattooStart", obj("Index", slots.__get(slots.length - 1), "Type", slots.length == 1 ? "One" : "Many"));
+		this.output("HxTattooTurnAccept", "TattooStart", HxMain.obj("Index", slots.__get(slots.length - 1), "Type", slots.length == 1 ? "One" : "Many"));
 		if (num(this.state, "vip") < 1)
 		{
 			this.output("HxTattooTurnAccept", "IsVIP", null);
@@ -642,7 +632,7 @@ public class HxTattoo : haxe.lang.HxObject
 			{
 				desc += (i > 0 ? "," : "") + Std.@string(Reflect.field(this.rune(Reflect.field(this.pending.__get(i), "sampleId")), "name"));
 			}
-			this.output("HxTattooTurnAccept", "TattooGet", obj("Type", "Many", "Desc", desc));
+			this.output("HxTattooTurnAccept", "TattooGet", HxMain.obj("Type", "Many", "Desc", desc));
 			this.output("HxTattooGetShowClose", "Show", null);
 		}
 		this.pending = null;

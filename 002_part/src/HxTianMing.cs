@@ -35,7 +35,7 @@ public class HxTianMing : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "TianMing", things, param));
+		HxMain.output(from, "TianMing", things, param);
 	}
 
 	public virtual void UICreated(object mark)

@@ -46,17 +46,7 @@ public class HxTong : haxe.lang.HxObject
 
 	void output(string from, string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt(from, "TongPanel", things, param));
-	}
-
-	static DynamicObject obj(params object[] pairs)
-	{
-		DynamicObject o = new DynamicObject();
-		for (int i = 0; i < pairs.Length; i += 2)
-		{
-			Reflect.setField(o, (string)pairs[i], pairs[i + 1]);
-		}
-		return o;
+		HxMain.output(from, "TongPanel", things, param);
 	}
 
 	public virtual void MenuOpen()
@@ -96,7 +86,7 @@ public class HxTong : haxe.lang.HxObject
 			{
 				this.shown = "List";
 				this.startPage = 1;
-				HxMain.root.event_out(HxMain.evt("HxJoinGuildScene", "Gang", "Show", null));
+				HxMain.output("HxJoinGuildScene", "Gang", "Show", null);
 				HxMessageManager.send(HxMessageCode.GUILD_LIST, null);
 			}
 			return;
@@ -104,8 +94,8 @@ public class HxTong : haxe.lang.HxObject
 		if (this.shown == "List")
 		{
 			// Founded or let in: the list gives way to the guild's pages, the window stays.
-			HxMain.root.event_out(HxMain.evt("HxAcceptCreateGuild", "Gang", "Hide", null));
-			HxMain.root.event_out(HxMain.evt("HxJoinGuildScene", "Gang", "Hide", 1));
+			HxMain.output("HxAcceptCreateGuild", "Gang", "Hide", null);
+			HxMain.output("HxJoinGuildScene", "Gang", "Hide", 1);
 		}
 		if (this.shown != "Tong")
 		{
@@ -149,13 +139,13 @@ public class HxTong : haxe.lang.HxObject
 			object row = rows[i];
 			string id = Std.@string(Reflect.field(row, "id"));
 			bool done = HxTong.has(passed, id);
-			DynamicObject gate = obj("Name", Std.@string(Reflect.field(row, "name")), "IsComplete", done, "PosX", (float)Runtime.toDouble(Reflect.field(row, "posX")),
+			DynamicObject gate = HxMain.obj("Name", Std.@string(Reflect.field(row, "name")), "IsComplete", done, "PosX", (float)Runtime.toDouble(Reflect.field(row, "posX")),
 				"PosY", (float)Runtime.toDouble(Reflect.field(row, "posY")), "GateId", id, "Activation", Reflect.field(Reflect.field(g, "flags"), id) != null ? 1 : 0,
 				"X", (float)Runtime.toDouble(Reflect.field(row, "x")), "Y", (float)Runtime.toDouble(Reflect.field(row, "y")));
 			(done || next ? open : locked).push(gate);
 			next = next && done;
 		}
-		this.output("HxWeiMing", "Init", obj("CurrentChapter", this.chapter, "LockGate", locked, "TotalGate", open));
+		this.output("HxWeiMing", "Init", HxMain.obj("CurrentChapter", this.chapter, "LockGate", locked, "TotalGate", open));
 	}
 
 	static bool has(global::Array list, string id)
@@ -206,7 +196,7 @@ public class HxTong : haxe.lang.HxObject
 
 	static DynamicObject head()
 	{
-		return obj("X", 0, "Y", 0);
+		return HxMain.obj("X", 0, "Y", 0);
 	}
 
 	/// <summary>The dojo page: the enemy of the role's stage, the members to cheer on or ask, the role's helpers.</summary>
@@ -215,7 +205,7 @@ public class HxTong : haxe.lang.HxObject
 		object dojo = Reflect.field(Reflect.field(this.info, "guild"), "dojo");
 		int progress = Runtime.toInt(Reflect.field(dojo, "progress")), power = System.Math.Max(1, HxRoleUser.instance().getSumFightPower(default(Null<bool>)));
 		string rest = HxDate.time_to_string_format(86400000 - HxDate.timestamp_utc % 86400000, "HH:mm:ss");
-		this.output("HxDoJo", "EnemyVo", obj("Progress", progress, "Name", "第" + progress + "关守将", "Difficulty", Runtime.toInt(Reflect.field(dojo, "enemyPower")) * 100 / power,
+		this.output("HxDoJo", "EnemyVo", HxMain.obj("Progress", progress, "Name", "第" + progress + "关守将", "Difficulty", Runtime.toInt(Reflect.field(dojo, "enemyPower")) * 100 / power,
 			"Reward", Std.@string(Reflect.field(dojo, "reward")) + "贝里", "Quality", Runtime.toInt(Reflect.field(dojo, "quality")), "Map", head(), "RefreshTime", rest,
 			"RefreshBtnStatus", Runtime.eq(Reflect.field(dojo, "free"), true), "SelectedQuality", Runtime.toInt(Reflect.field(dojo, "selected"))));
 		global::Array members = (global::Array)Reflect.field(dojo, "members");
@@ -223,18 +213,18 @@ public class HxTong : haxe.lang.HxObject
 		for (int i = 0; i < members.length; i++)
 		{
 			object m = members[i];
-			list.push(obj("Id", Runtime.toInt(Reflect.field(m, "id")), "Name", Std.@string(Reflect.field(m, "name")), "Progress", Runtime.toInt(Reflect.field(m, "progress")),
+			list.push(HxMain.obj("Id", Runtime.toInt(Reflect.field(m, "id")), "Name", Std.@string(Reflect.field(m, "name")), "Progress", Runtime.toInt(Reflect.field(m, "progress")),
 				"IsOnline", Runtime.eq(Reflect.field(m, "online"), true), "Status", Runtime.toInt(Reflect.field(m, "status"))));
 		}
-		this.output("HxDoJo", "MemberList", obj("Progress", progress, "MemberInfo", list));
+		this.output("HxDoJo", "MemberList", HxMain.obj("Progress", progress, "MemberInfo", list));
 		global::Array helpers = (global::Array)Reflect.field(dojo, "helpers");
 		global::Array<object> helps = new global::Array<object>();
 		for (int i = 0; i < helpers.length; i++)
 		{
-			helps.push(obj("Id", Runtime.toInt(Reflect.field(helpers[i], "id")), "Name", Std.@string(Reflect.field(helpers[i], "name")),
+			helps.push(HxMain.obj("Id", Runtime.toInt(Reflect.field(helpers[i], "id")), "Name", Std.@string(Reflect.field(helpers[i], "name")),
 				"FightPower", Runtime.toInt(Reflect.field(helpers[i], "power")), "Map", head()));
 		}
-		this.output("HxDoJo", "HelpList", obj("PlayerVO", obj("Name", HxRoleUser.getNickName(), "FightPower", power, "Map", head(), "AddParam", 10 * helpers.length), "List", helps));
+		this.output("HxDoJo", "HelpList", HxMain.obj("PlayerVO", HxMain.obj("Name", HxRoleUser.getNickName(), "FightPower", power, "Map", head(), "AddParam", 10 * helpers.length), "List", helps));
 		this.output("HxDoJo", "RefreshTime", rest);
 	}
 
@@ -262,15 +252,15 @@ public class HxTong : haxe.lang.HxObject
 		global::Array<object> bonus = new global::Array<object>();
 		for (int i = 0; i < BALLS && ballLevel(soul, i) > 0; i++)
 		{
-			balls.push(obj("Shinning", 1, "Level", ballLevel(soul, i)));
+			balls.push(HxMain.obj("Shinning", 1, "Level", ballLevel(soul, i)));
 			bonus.push(BallNames[i] + ballLevel(soul, i) + "%");
 		}
-		this.output("HxWuhon", "SoulInfo", obj("BallInfo", balls, "TongSoulNum", Std.@string(soul), "TongAddtion", bonus));
+		this.output("HxWuhon", "SoulInfo", HxMain.obj("BallInfo", balls, "TongSoulNum", Std.@string(soul), "TongAddtion", bonus));
 		global::Array members = (global::Array)Reflect.field(Reflect.field(this.info, "guild"), "members");
 		global::Array<object> list = new global::Array<object>();
 		for (int i = 0; i < members.length; i++)
 		{
-			list.push(obj("Duty", HxTong.duty(Reflect.field(members[i], "duty")), "Name", Std.@string(Reflect.field(members[i], "name")),
+			list.push(HxMain.obj("Duty", HxTong.duty(Reflect.field(members[i], "duty")), "Name", Std.@string(Reflect.field(members[i], "name")),
 				"SoulExploit", Std.@string(Reflect.field(members[i], "soulExploit"))));
 		}
 		this.output("HxWuhon", "MemberInfo", list);
@@ -282,7 +272,7 @@ public class HxTong : haxe.lang.HxObject
 	void showInfo()
 	{
 		object g = Reflect.field(this.info, "guild"), self = Reflect.field(this.info, "self");
-		this.output("HxTongInfo", "TongInfo", obj("Id", Runtime.toInt(Reflect.field(g, "id")), "Name", Std.@string(Reflect.field(g, "name")),
+		this.output("HxTongInfo", "TongInfo", HxMain.obj("Id", Runtime.toInt(Reflect.field(g, "id")), "Name", Std.@string(Reflect.field(g, "name")),
 			"Owner", Std.@string(Reflect.field(g, "owner")), "Nums", Std.@string(Reflect.field(g, "size")) + "/20",
 			"Exp", Std.@string(Reflect.field(g, "exp")) + "/" + Std.@string(Reflect.field(g, "maxExp")), "Level", Runtime.toInt(Reflect.field(g, "level")),
 			"Camp", Runtime.toInt(Reflect.field(g, "camp"))));
@@ -292,13 +282,13 @@ public class HxTong : haxe.lang.HxObject
 		for (int i = 0; i < members.length; i++)
 		{
 			object m = members[i];
-			vos.push(obj("Name", Std.@string(Reflect.field(m, "name")), "Ocupation", HxTong.duty(Reflect.field(m, "duty")), "Level", Runtime.toInt(Reflect.field(m, "level")),
+			vos.push(HxMain.obj("Name", Std.@string(Reflect.field(m, "name")), "Ocupation", HxTong.duty(Reflect.field(m, "duty")), "Level", Runtime.toInt(Reflect.field(m, "level")),
 				"AllDevote", Runtime.toInt(Reflect.field(m, "allDevote")), "TodayDevote", Runtime.toInt(Reflect.field(m, "todayDevote")),
 				"LoginTime", HxDate.time_to_string_e8(Runtime.toDouble(Reflect.field(m, "loginTime"))), "PlayerId", Runtime.toInt(Reflect.field(m, "playerId"))));
 		}
-		this.output("HxTongInfo", "MemberInfo", obj("Vos", vos, "Size", members.length));
+		this.output("HxTongInfo", "MemberInfo", HxMain.obj("Vos", vos, "Size", members.length));
 		bool leader = Runtime.toInt(Reflect.field(self, "duty")) == 1;
-		this.output("HxTongInfo", "PersonalInfo", obj("Name", HxRoleUser.getNickName(), "Ocupation", HxTong.duty(Reflect.field(self, "duty")),
+		this.output("HxTongInfo", "PersonalInfo", HxMain.obj("Name", HxRoleUser.getNickName(), "Ocupation", HxTong.duty(Reflect.field(self, "duty")),
 			"OcupationInt", Runtime.toInt(Reflect.field(self, "duty")), "Level", HxRoleUser.instance().getLevel(), "AllDevote", Runtime.toInt(Reflect.field(self, "devote")),
 			"TodayDevote", Runtime.toInt(Reflect.field(self, "todayDevote")), "Salary", Std.@string(Reflect.field(self, "salary")) + "贝里",
 			"SalaryStatus", !Runtime.eq(Reflect.field(self, "salaryTaken"), true), "NoticeBtnStatus", leader));
@@ -318,7 +308,7 @@ public class HxTong : haxe.lang.HxObject
 		bool leader = Runtime.toInt(Reflect.field(Reflect.field(this.info, "self"), "duty")) == 1;
 		for (int i = 0; leader && i < applies.length; i++)
 		{
-			list.push(obj("Id", Runtime.toInt(Reflect.field(applies[i], "id")), "Name", Std.@string(Reflect.field(applies[i], "name")),
+			list.push(HxMain.obj("Id", Runtime.toInt(Reflect.field(applies[i], "id")), "Name", Std.@string(Reflect.field(applies[i], "name")),
 				"Level", Runtime.toInt(Reflect.field(applies[i], "level"))));
 		}
 		this.output("HxDynamic", "MemberInfo", list);
@@ -357,7 +347,7 @@ public class HxTong : haxe.lang.HxObject
 			object g = this.guilds[i];
 			if (Runtime.toInt(Reflect.field(g, "id")) == this.applied)
 			{
-				HxMain.root.event_out(HxMain.evt("HxJoinGuildScene", "Gang", "ChangeBtn", obj("Rank", Runtime.toInt(Reflect.field(g, "rank")), "Status", !Runtime.eq(Reflect.field(g, "applied"), true))));
+				HxMain.output("HxJoinGuildScene", "Gang", "ChangeBtn", HxMain.obj("Rank", Runtime.toInt(Reflect.field(g, "rank")), "Status", !Runtime.eq(Reflect.field(g, "applied"), true)));
 			}
 		}
 	}
@@ -369,13 +359,13 @@ public class HxTong : haxe.lang.HxObject
 		for (int i = first; i < this.guilds.length && i < first + PAGE_ROWS * BLOCK_PAGES; i++)
 		{
 			object g = this.guilds[i];
-			items.push(obj("GangId", Runtime.toInt(Reflect.field(g, "id")), "GangName", Std.@string(Reflect.field(g, "name")), "Level", Runtime.toInt(Reflect.field(g, "level")),
+			items.push(HxMain.obj("GangId", Runtime.toInt(Reflect.field(g, "id")), "GangName", Std.@string(Reflect.field(g, "name")), "Level", Runtime.toInt(Reflect.field(g, "level")),
 				"MasterName", Std.@string(Reflect.field(g, "master")), "MemberSize", Std.@string(Reflect.field(g, "size")) + "/20", "Rank", Runtime.toInt(Reflect.field(g, "rank")),
 				"CampId", Runtime.toInt(Reflect.field(g, "camp")), "Status", !Runtime.eq(Reflect.field(g, "applied"), true),
 				"BtnStatus", !Runtime.eq(Reflect.field(g, "applied"), true)));
 		}
 		int maxPage = System.Math.Max(1, (this.guilds.length + PAGE_ROWS - 1) / PAGE_ROWS);
-		HxMain.root.event_out(HxMain.evt("HxJoinGuildScene", "Gang", "Init", obj("Items", items, "ItemsLength", items.length, "MaxPage", maxPage, "StartPage", this.startPage)));
+		HxMain.output("HxJoinGuildScene", "Gang", "Init", HxMain.obj("Items", items, "ItemsLength", items.length, "MaxPage", maxPage, "StartPage", this.startPage));
 	}
 
 	public virtual void event_in(object v)
@@ -394,7 +384,7 @@ public class HxTong : haxe.lang.HxObject
 				this.open = false;
 				if (this.shown == "List")
 				{
-					HxMain.root.event_out(HxMain.evt("HxJoinGuildScene", "Gang", "Hide", 0));
+					HxMain.output("HxJoinGuildScene", "Gang", "Hide", 0);
 				}
 				else
 				{
@@ -402,10 +392,10 @@ public class HxTong : haxe.lang.HxObject
 				}
 				break;
 			case "UICreateGang/Create":
-				HxMain.root.event_out(HxMain.evt("HxAcceptCreateGuild", "Gang", "Show", null));
+				HxMain.output("HxAcceptCreateGuild", "Gang", "Show", null);
 				break;
 			case "UITips/Hide":
-				HxMain.root.event_out(HxMain.evt("HxAcceptCreateGuild", "Gang", "Hide", null));
+				HxMain.output("HxAcceptCreateGuild", "Gang", "Hide", null);
 				break;
 			case "UITips/Create":
 				string name = Std.@string(Reflect.field(param, "GangName")).Trim();
@@ -414,7 +404,7 @@ public class HxTong : haxe.lang.HxObject
 					HxMessageManager.Notice("请输入联盟名称", default(string));
 					return;
 				}
-				HxMessageManager.send(HxMessageCode.GUILD_CREATE, obj("name", name, "type", Runtime.toInt(Reflect.field(param, "Operate"))));
+				HxMessageManager.send(HxMessageCode.GUILD_CREATE, HxMain.obj("name", name, "type", Runtime.toInt(Reflect.field(param, "Operate"))));
 				break;
 			case "UIGangAskIn/ChangePage":
 				this.startPage = System.Math.Max(1, Runtime.toInt(param));
@@ -422,7 +412,7 @@ public class HxTong : haxe.lang.HxObject
 				break;
 			case "UIGangAskIn/Apply":
 				this.applied = Runtime.toInt(Reflect.field(param, "GangId"));
-				HxMessageManager.send(HxMessageCode.GUILD_APPLY, obj("id", this.applied, "operate", Runtime.toInt(Reflect.field(param, "Operate"))));
+				HxMessageManager.send(HxMessageCode.GUILD_APPLY, HxMain.obj("id", this.applied, "operate", Runtime.toInt(Reflect.field(param, "Operate"))));
 				break;
 			case "UITongInfo/Show":
 				this.output("HxTongInfo", "Show", null);
@@ -439,16 +429,16 @@ public class HxTong : haxe.lang.HxObject
 				HxMessageManager.send(HxMessageCode.GUILD_SALARY, null);
 				break;
 			case "UITongInfo/EditNotice":
-				HxMessageManager.send(HxMessageCode.GUILD_NOTICE, obj("notice", Std.@string(Reflect.field(param, "Notice"))));
+				HxMessageManager.send(HxMessageCode.GUILD_NOTICE, HxMain.obj("notice", Std.@string(Reflect.field(param, "Notice"))));
 				break;
 			case "UITongInfo/TongInviteNotice":
 				HxMessageManager.send(HxMessageCode.GUILD_RECRUIT, null);
 				break;
 			case "UITongInfo/KickOut":
-				HxMessageManager.send(HxMessageCode.GUILD_KICK, obj("playerId", Runtime.toInt(param)));
+				HxMessageManager.send(HxMessageCode.GUILD_KICK, HxMain.obj("playerId", Runtime.toInt(param)));
 				break;
 			case "UITongInfo/LeaderGiven":
-				HxMessageManager.send(HxMessageCode.GUILD_LEADER, obj("playerId", Runtime.toInt(param)));
+				HxMessageManager.send(HxMessageCode.GUILD_LEADER, HxMain.obj("playerId", Runtime.toInt(param)));
 				break;
 			case "UITongInfo/LeaveTong":
 				HxMessageManager.send(HxMessageCode.GUILD_LEAVE, null);
@@ -462,15 +452,15 @@ public class HxTong : haxe.lang.HxObject
 				break;
 			case "UIWuhon/StrengthenWindowInfo":
 				int way = Runtime.toInt(param);
-				this.output("HxWuhon", "StrengthenWindowInfo", obj("Title", SoulWays[way], "CostInfo", way == 0 ? "" : "花费" + SoulPrice[way] + (way == 1 ? "贝里" : "钻石"),
+				this.output("HxWuhon", "StrengthenWindowInfo", HxMain.obj("Title", SoulWays[way], "CostInfo", way == 0 ? "" : "花费" + SoulPrice[way] + (way == 1 ? "贝里" : "钻石"),
 					"TimesLeft", "今日剩余次数:" + Std.@string(((global::Array)Reflect.field(Reflect.field(this.info, "self"), "soulLeft"))[way]), "GetInfo", "获得" + SoulGain[way] + "点武魂"));
 				break;
 			case "UIWuhon/WuhonStrengthen":
-				HxMessageManager.send(HxMessageCode.GUILD_SOUL, obj("type", Runtime.toInt(param)));
+				HxMessageManager.send(HxMessageCode.GUILD_SOUL, HxMain.obj("type", Runtime.toInt(param)));
 				break;
 			case "UIWuhon/BallInfo":
 				int ball = Runtime.toInt(param), level = ballLevel(this.soul(), ball);
-				this.output("HxWuhon", "BallInfo", obj("Title", BallNames[ball] + "之魂 LV." + level, "Text", BallNames[ball] + "+" + level + "%",
+				this.output("HxWuhon", "BallInfo", HxMain.obj("Title", BallNames[ball] + "之魂 LV." + level, "Text", BallNames[ball] + "+" + level + "%",
 					"NextLvNeed", "升级还需" + (BALL_SOUL - (this.soul() - BALL_SOUL * ball) % BALL_SOUL) + "武魂"));
 				break;
 			case "UIWeiMing/Show":
@@ -486,7 +476,7 @@ public class HxTong : haxe.lang.HxObject
 				this.showWeiming();
 				break;
 			case "UIWeiMing/Activation":
-				HxMessageManager.send(HxMessageCode.GUILD_FLAG, obj("gateId", Std.@string(param)));
+				HxMessageManager.send(HxMessageCode.GUILD_FLAG, HxMain.obj("gateId", Std.@string(param)));
 				break;
 			case "UIWeiMing/CheckGateInfo":
 				this.output("HxWeiMing", "CheckGateInfo", this.gateInfo(Std.@string(param)));
@@ -496,19 +486,19 @@ public class HxTong : haxe.lang.HxObject
 				this.output("HxDoJo", "Show", null);
 				break;
 			case "UIDoJo/EnemyQualitySelect":
-				HxMessageManager.send(HxMessageCode.DOJO_SELECT, obj("quality", Runtime.toInt(Reflect.field(param, "EnemyQuality"))));
+				HxMessageManager.send(HxMessageCode.DOJO_SELECT, HxMain.obj("quality", Runtime.toInt(Reflect.field(param, "EnemyQuality"))));
 				break;
 			case "UIDoJo/EnemyLvUpNotice":
-				this.output("HxDoJo", "EnemyLvUpNotice", obj("Content", "是否花费10钻石提升敌人品质?"));
+				this.output("HxDoJo", "EnemyLvUpNotice", HxMain.obj("Content", "是否花费10钻石提升敌人品质?"));
 				break;
 			case "UIDoJo/FamousGeneralNotice":
-				this.output("HxDoJo", "FamousGeneralNotice", obj("Content", "是否花费20钻石请名将助阵?"));
+				this.output("HxDoJo", "FamousGeneralNotice", HxMain.obj("Content", "是否花费20钻石请名将助阵?"));
 				break;
 			case "UIDoJo/FamousGeneral":
 				HxMessageManager.send(HxMessageCode.DOJO_GENERAL, null);
 				break;
 			case "UIDoJo/EnemyLvUp":
-				HxMessageManager.send(HxMessageCode.DOJO_RAISE, obj("type", Std.@string(Reflect.field(param, "Type"))));
+				HxMessageManager.send(HxMessageCode.DOJO_RAISE, HxMain.obj("type", Std.@string(Reflect.field(param, "Type"))));
 				break;
 			case "UIDoJo/StartChallenge":
 				HxMessageManager.send(HxMessageCode.DOJO_CHALLENGE, null);
@@ -517,14 +507,14 @@ public class HxTong : haxe.lang.HxObject
 			case "UIDoJo/RequireHelp":
 			case "UIDoJo/RefuseHelp":
 				HxMessageManager.send(things == "Help" ? HxMessageCode.DOJO_HELP : things == "RequireHelp" ? HxMessageCode.DOJO_ASK : HxMessageCode.DOJO_REFUSE,
-					obj("memberId", Runtime.toInt(Reflect.field(param, "MemberId"))));
+					HxMain.obj("memberId", Runtime.toInt(Reflect.field(param, "MemberId"))));
 				break;
 			case "UIDynamic/Show":
 				this.showDynamic();
 				this.output("HxDynamic", "Show", null);
 				break;
 			case "UIDynamic/Answer":
-				HxMessageManager.send(HxMessageCode.GUILD_ANSWER, obj("playerId", Runtime.toInt(Reflect.field(param, "playerId")), "join", Runtime.toInt(Reflect.field(param, "join"))));
+				HxMessageManager.send(HxMessageCode.GUILD_ANSWER, HxMain.obj("playerId", Runtime.toInt(Reflect.field(param, "playerId")), "join", Runtime.toInt(Reflect.field(param, "join"))));
 				break;
 			default:
 				HxMessageManager.print("HxTong: nothing takes " + from + "/" + things);

@@ -35,7 +35,7 @@ public class HxVip : haxe.lang.HxObject
 
 	void output(string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt("HxVip", "Vip", things, param));
+		HxMain.output("HxVip", "Vip", things, param);
 	}
 
 	public virtual void MenuOpen()

@@ -56,7 +56,7 @@ public class HxVipTable : haxe.lang.HxObject
 
 	void output(string things, object param)
 	{
-		HxMain.root.event_out(HxMain.evt("HxVipTable_init", "VipTable", things, param));
+		HxMain.output("HxVipTable_init", "VipTable", things, param);
 	}
 
 	public virtual void MenuOpen()
@@ -75,10 +75,8 @@ public class HxVipTable : haxe.lang.HxObject
 	/// <summary>The wheel {count, vip, items, logs}; after a turn also {index, rewardsResult}.</summary>
 	public virtual void Dwheel(object v)
 	{
-		HxLoading.Release(HxLoading.Common, new Null<bool>(false, true));
-		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		if (!HxMessageManager.ok(v, true))
 		{
-			HxToy.instance().errorCodeHandle(Runtime.toInt(Reflect.field(v, "code")));
 			return;
 		}
 		this.info = Reflect.field(v, "content");

@@ -36,16 +36,6 @@ public class HxWing : haxe.lang.HxObject
 		return HxWing.m_instance;
 	}
 
-	static DynamicObject obj(params object[] pairs)
-	{
-		DynamicObject o = new DynamicObject();
-		for (int i = 0; i < pairs.Length; i += 2)
-		{
-			Reflect.setField(o, (string)pairs[i], pairs[i + 1]);
-		}
-		return o;
-	}
-
 	static int num(object o, string key)
 	{
 		return Runtime.toInt(Reflect.field(o, key));
@@ -81,7 +71,7 @@ public class HxWing : haxe.lang.HxObject
 			object w = this.mine(id);
 			int level = w == null ? 1 : num(w, "level");
 			int attack = num(row, "attack");
-			list.push(obj("Id", id, "Name", Reflect.field(row, "name"), "Point", haxe.Json.parse(Std.@string(Reflect.field(row, "point"))), "Level", level,
+			list.push(HxMain.obj("Id", id, "Name", Reflect.field(row, "name"), "Point", haxe.Json.parse(Std.@string(Reflect.field(row, "point"))), "Level", level,
 				"Conditions", "Lv." + num(row, "level") + " 开启", "State", w == null ? 0 : Runtime.eq(Reflect.field(this.state, "worn"), id) ? 2 : 1, "module", num(row, "module"),
 				"CurrentAttr", "攻击+" + attack * level, "NextAttr", "攻击+" + attack * (level + 1), "Exp", w == null ? 0 : num(w, "exp"), "NextExp", nextExp(level)));
 		}
@@ -122,7 +112,7 @@ public class HxWing : haxe.lang.HxObject
 			return;
 		}
 		object sob = HxSobriquet.instance().getCurrentSob(HxSobriquet.instance().currentKnightId);
-		this.output("HxWing_wing_disp", "Init", obj("Wings", this.wings(), "zhujueType", Hx_Hero_HeroManager.instance().getRoleHero().hmodel.getModel(), "module", sob == null ? 0 : num(sob, "module")));
+		this.output("HxWing_wing_disp", "Init", HxMain.obj("Wings", this.wings(), "zhujueType", Hx_Hero_HeroManager.instance().getRoleHero().hmodel.getModel(), "module", sob == null ? 0 : num(sob, "module")));
 		this.output("HxWingUpgrade_Init", "Init", num(c, "exp"));
 		this.refreshInherit();
 	}
@@ -136,13 +126,13 @@ public class HxWing : haxe.lang.HxObject
 		{
 			if (num(all[i], "State") > 0)
 			{
-				items.push(obj("Id", Reflect.field(all[i], "Id"), "Name", Reflect.field(all[i], "Name"), "Point", Reflect.field(all[i], "Point")));
+				items.push(HxMain.obj("Id", Reflect.field(all[i], "Id"), "Name", Reflect.field(all[i], "Name"), "Point", Reflect.field(all[i], "Point")));
 			}
 		}
 		this.output("HxWing_itemList_init", "Init", items);
 		object from = this.pass == null ? null : all[HxArraySort.GetArrayIndex(all, this.pass, "Id")];
 		object to = this.accept == null ? null : all[HxArraySort.GetArrayIndex(all, this.accept, "Id")];
-		this.output("HxInherit_RefreshInfo", "ShowChange", obj("passLev", from == null ? "" : Std.@string(Reflect.field(from, "Level")), "passDes", from == null ? "" : Std.@string(Reflect.field(from, "CurrentAttr")),
+		this.output("HxInherit_RefreshInfo", "ShowChange", HxMain.obj("passLev", from == null ? "" : Std.@string(Reflect.field(from, "Level")), "passDes", from == null ? "" : Std.@string(Reflect.field(from, "CurrentAttr")),
 			"passName", from == null ? "" : Std.@string(Reflect.field(from, "Name")), "acceptLev", to == null ? "" : Std.@string(Reflect.field(to, "Level")),
 			"acceptDes", to == null ? "" : Std.@string(Reflect.field(to, "CurrentAttr")), "acceptName", to == null ? "" : Std.@string(Reflect.field(to, "Name")), "gold", this.useGold ? "50" : "0"));
 	}

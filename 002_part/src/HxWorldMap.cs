@@ -59,10 +59,7 @@ public class HxWorldMap : haxe.lang.HxObject
 	public virtual void MenuOpen()
 	{
 		HxWorldMapControl.instance().DataReadyCheck();
-		DynamicObject open = new DynamicObject();
-		Reflect.setField(open, "Own", this);
-		Reflect.setField(open, "WinId", HxWinIds.WIN_GameLevels);
-		HxCreate.Create(open, default(Null<bool>));
+		HxCreate.open(this, HxWinIds.WIN_GameLevels);
 	}
 
 	/// <summary>
@@ -82,7 +79,7 @@ public class HxWorldMap : haxe.lang.HxObject
 	{
 		if (mode != null)
 		{
-			HxMain.root.event_out(HxMain.evt(mode[0], "GameLevels", mode[1], param));
+			HxMain.output(mode[0], "GameLevels", mode[1], param);
 		}
 	}
 

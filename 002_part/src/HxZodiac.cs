@@ -43,7 +43,7 @@ public class HxZodiac : haxe.lang.HxObject
 	public virtual void UICreated(object mark)
 	{
 		this.open = true;
-		HxMain.root.event_out(HxMain.evt("HxZodiacShowClose", "ManageUI", "Show", null));
+		HxMain.output("HxZodiacShowClose", "ManageUI", "Show", null);
 	}
 
 	public virtual void event_in(object v)
@@ -60,7 +60,7 @@ public class HxZodiac : haxe.lang.HxObject
 		else if (things == "Hide" && this.open)
 		{
 			this.open = false;
-			HxMain.root.event_out(HxMain.evt("HxZodiacShowClose", "ManageUI", "Hide", null));
+			HxMain.output("HxZodiacShowClose", "ManageUI", "Hide", null);
 		}
 	}
 }
