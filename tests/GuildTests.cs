@@ -179,7 +179,11 @@ public class GuildTests : GameTest
 		M_ChargeDartList line = Host.Objects.Select(o => o.GetComponent<M_ChargeDartList>()).Single(m => m != null && m.Viewer.ChargeDart_Page_Name.or_text == "Bob");
 		Click(line.Viewer.ChargeDart_Page_Attack_Btn.gameObject);
 		Assert.Contains("战斗胜利", Tip());
-		Assert.Equal(60, boat.men[role].rep);
+		// The fight plays in the battle view, the boats off the screen; they are back when it closes.
+		Transform boats = Host.Objects.Select(o => o.GetComponent<M_ChargeDart>()).First(m => m != null).Viewer.boats_T;
+		Assert.Equal(-10000f, boats.localPosition.x);
+		Play("wait 40", "click WinPanel(Clone)/CloseBtn", "wait 1");
+		Assert.Equal((2, 60, 0f), (ClickLayer.NowClickLayer, boat.men[role].rep, boats.localPosition.x));
 		Click(line.Viewer.ChargeDart_Page_Attack_Btn.gameObject);
 		Assert.Contains("攻击冷却中", Tip());
 		Play("click CleanBtn", "wait 0.3");

@@ -135,13 +135,15 @@ public class HxGangEscort : haxe.lang.HxObject
 		}
 	}
 
-	/// <summary>An attack: its outcome, then the boat.</summary>
+	/// <summary>An attack: its outcome, the boat, and the fight played in the battle view (the boats leave the screen, on_Fight_page; the boat's window, click layer 2, is back when it closes).</summary>
 	public virtual void Dfight(object v)
 	{
 		this.Dinfo(v);
 		if (Runtime.eq(Reflect.field(v, "code"), 0))
 		{
 			HxMessageManager.Notice(Runtime.eq(Reflect.field(Reflect.field(v, "content"), "won"), true) ? "战斗胜利,获得点数" : "战斗失败", default(string));
+			HxMain.output("Fight_page", "GangEscort", "Show", null);
+			HxFighter.instance().replay(HxMain.obj("code", 0, "content", Reflect.field(Reflect.field(v, "content"), "battle")), 2);
 		}
 	}
 

@@ -770,8 +770,8 @@ namespace GameServer
 
 		// 3017_030 the boat -> boat; 3017_031 joins the day's boat (the first role's guild takes it out and escorts it) -> boat;
 		// 3017_032 repairs it (its guild) or damages it (robbers) for oneCost points (-1 short of points; at nought the robbing guild
-		// with most damage takes it over at half its lasting); 3017_033 {playerId} attacks a role of the other side -> boat + {won}
-		// (-2 cooling down EscortCool): the higher power wins points; 3017_034 clears the cooldown for EscortClearGold gold.
+		// with most damage takes it over at half its lasting); 3017_033 {playerId} attacks a role of the other side -> boat + {won, battle (the fight's report)}
+		// (-2 cooling down EscortCool): their line-ups fight it out (Duel), a win earns points; 3017_034 clears the cooldown for EscortClearGold gold.
 		// Not on the boat: -4. boat = {escort: null | {owner, master, carType, lasting, total, strength, endTime, log, side 1 escorting | 0 robbing
 		// | -1 not on it, rep, dum, oneCost, coolUntil, players:[{id, name, level, power, side, guild}], ranking:[{name, held (ms), score}]}, purse}.
 
@@ -825,7 +825,8 @@ namespace GameServer
 				if (man.coolUntil > NowMs())
 					return Fail(-2, "攻击冷却中");
 				man.coolUntil = NowMs() + EscortCool;
-				bool won = role.Power >= other.Power;
+				JsonObject battle = Duel(role, other);
+				bool won = (bool)battle["win"];
 				if (won)
 				{
 					int gain = other.level + 5 >= role.level ? role.level : 30;
@@ -834,6 +835,7 @@ namespace GameServer
 				}
 				JsonObject reply = Ok(EscortOf(role));
 				reply["content"]["won"] = won;
+				reply["content"]["battle"] = battle;
 				return reply;
 			});
 			GameCodes[EscortClearCode] = (area, data) => Escorting(area, data, (role, e, man) =>
