@@ -63,6 +63,7 @@ public class Main_Window_Manager : MonoBehaviour
 		{ HxWinIds.WIN_Wing, "C_Wing" }, { HxWinIds.WIN_Loyalty, "C_Loyalty" },
 		{ HxWinIds.WIN_SettingPage, "C_SettingPage" }, { HxWinIds.WIN_Ranking, "C_Ranking" }, { HxWinIds.WIN_MainBoat, "C_MainBoat" },
 		{ HxWinIds.WIN_GameLevelsReward, "C_GameLevelsReward" },
+		{ HxWinIds.WIN_GameDes, "C_GameDesContainer" },
 	};
 
 	/// <summary>
@@ -74,6 +75,11 @@ public class Main_Window_Manager : MonoBehaviour
 	/// The main scene's own windows: a null name never closes them.
 	/// </summary>
 	public static readonly HashSet<int> Resident = new HashSet<int> { HxWinIds.WIN_GameMenu, HxWinIds.WIN_MainSceneTopInfo, HxWinIds.WIN_Mission, HxWinIds.WIN_Fighter };
+
+	/// <summary>
+	/// Windows whose model posts no CreatePerfabDone: ready once built.
+	/// </summary>
+	public static readonly HashSet<int> Ready = new HashSet<int> { HxWinIds.WIN_GameDes };
 
 	private class Window
 	{
@@ -95,6 +101,28 @@ public class Main_Window_Manager : MonoBehaviour
 		NotificationCenter.DefaultCenter().AddObserver(this, "CreatePerfabDone");
 		NotificationCenter.DefaultCenter().AddObserver(this, "On_Destory_Control");
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGuide");
+		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGameDes");
+		NotificationCenter.DefaultCenter().AddObserver(this, "M_GameDesContainer_Colse");
+	}
+
+	/// <summary>
+	/// The description pop-up's data (HxDes: {Type, Tips}), into the one opened last.
+	/// </summary>
+	public virtual void on_HxGameDes(Notification e)
+	{
+		Window window = find("C_GameDesContainer", w => true);
+		if (window != null)
+		{
+			window.control.modeler.GetComponent<M_GameDesContainer>().SetDesData((DynamicObject)Reflect.field(e.data, "EventParam"));
+		}
+	}
+
+	/// <summary>
+	/// The description pop-up's background closes it; its Destroy gives the click layer back.
+	/// </summary>
+	public virtual void M_GameDesContainer_Colse(Notification e)
+	{
+		NotificationCenter.DefaultCenter().PostNotification(this, "On_Destory_Control", "C_GameDesContainer");
 	}
 
 	/// <summary>
@@ -155,6 +183,11 @@ public class Main_Window_Manager : MonoBehaviour
 		}
 		window.control = (ControlBase)Activator.CreateInstance(type);
 		window.control.Build((NotificationCenter)null);
+		if (Ready.Contains(id))
+		{
+			window.answered = true;
+			StartCoroutine(NotificationCenter.DefaultCenter().AsynPostNotification(this, "main_on_event", HxMain.evt("UICreate", "Create", "Done", id)));
+		}
 	}
 
 	/// <summary>

@@ -1,10 +1,21 @@
 using haxe.lang;
 
 /// <summary>
-/// The description tip of a goods stack (node "DesInstruct", on_HxDesInstructAccept "Operate").
+/// The description pop-up of a goods stack (window WIN_GameDes, then on_HxGameDes "SetDesData").
 /// </summary>
 public class HxDes : haxe.lang.HxObject
 {
+	public static HxDes m_instance;
+
+	public static HxDes instance()
+	{
+		if (HxDes.m_instance == null)
+		{
+			HxDes.m_instance = new HxDes();
+		}
+		return HxDes.m_instance;
+	}
+
 	/// <summary>
 	/// {Type "Tool", Side, Tips: {Name, Quality (colour name), Desc, Map, Amount, SellPrice}}.
 	/// </summary>
@@ -27,6 +38,14 @@ public class HxDes : haxe.lang.HxObject
 		Reflect.setField(param, "Type", "Tool");
 		Reflect.setField(param, "Side", side ?? "Left");
 		Reflect.setField(param, "Tips", tips);
-		HxMain.output("HxDesInstructAccept", "DesInstruct", "Operate", param);
+		HxCreate.open(HxDes.instance(), HxWinIds.WIN_GameDes, param);
+	}
+
+	/// <summary>
+	/// The pop-up is up: it shows the tips it was opened with.
+	/// </summary>
+	public virtual void UICreated(object mark)
+	{
+		HxMain.output("HxGameDes", "DesInstruct", "SetDesData", Reflect.field(mark, "Param"));
 	}
 }

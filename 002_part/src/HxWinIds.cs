@@ -86,4 +86,6 @@ public class HxWinIds : haxe.lang.HxObject
 	public const int WIN_MainBoat = 282;
 	/// <summary>The chapter's clearing rewards.</summary>
 	public const int WIN_GameLevelsReward = 300;
+	/// <summary>The description pop-up of a thing asked about (HxDes).</summary>
+	public const int WIN_GameDes = 320;
 }

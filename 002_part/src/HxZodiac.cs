@@ -3,7 +3,7 @@ using haxe.lang;
 
 /// <summary>
 /// The zodiac (node ManageUI): its window of the twelve animals, whose draw the window asks the
-/// server itself (Twelve_Animals_Php); an animal's prop tells what it is, and the window closes.
+/// server itself (Twelve_Animals_Php); an animal's prop shows its description, and the window closes.
 /// </summary>
 public class HxZodiac : haxe.lang.HxObject
 {
@@ -51,11 +51,7 @@ public class HxZodiac : haxe.lang.HxObject
 		string things = Std.@string(Reflect.field(v, "EventThingsName"));
 		if (things == "Des")
 		{
-			Hx_Goods_Goods prop = Hx_Goods_GoodsParser.GetGoods(Std.@string(Reflect.field(v, "EventParam")));
-			if (prop != null)
-			{
-				HxMessageManager.Notice(prop.getName() + ":" + prop.getDes(), default(string));
-			}
+			HxDes.CreateTips(Hx_Goods_GoodsParser.GetGoods(Std.@string(Reflect.field(v, "EventParam"))), default(Null<int>), default(string));
 		}
 		else if (things == "Hide" && this.open)
 		{
