@@ -283,9 +283,10 @@ public class ActivityTests : GameTest
 		Assert.NotNull(GameObject.Find("Twelve_Animals(Clone)"));
 		Assert.Equal(1, ClickLayer.NowClickLayer);
 
-		// A prop tells what it is; a draw turns the wheel, then tells the animal and gives its prop.
+		// A prop shows its description, till its background closes it; a draw turns the wheel, then tells the animal and gives its prop.
 		Play("click Twelve_Animals_Prop1", "wait 0.1");
-		Assert.Contains("Star stone 1:", Tip());
+		Assert.StartsWith("item:it:huobansp01", Colour("V_GameDesContainer(Clone)/LongTips/LongText"));
+		Play("click BgClick", "wait 0.2");
 		int items = role.bag.Values.Sum();
 		Play("click Twelve_Animals_Draw", "wait 2.5");
 		Assert.Contains("恭喜你获得", Tip());

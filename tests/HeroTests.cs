@@ -63,15 +63,8 @@ public class HeroTests : GameTest
 		Assert.Equal((3, 68), (hero.star, role.gold));
 	}
 
-	/// <summary>Catches the item tips the logic opens.</summary>
-	class TipSpy
-	{
-		public object Item;
-		public void on_HxDesInstructAccept(Notification e) => Item = Reflect.field(Reflect.field(Reflect.field(e.data, "EventParam"), "Tips"), "Name");
-	}
-
 	[Fact]
-	public void AnAptitudeUpgradeTakesAPillOrGoldAndTheExplainOpensTheItemTip()
+	public void AnAptitudeUpgradeTakesAPillOrGold()
 	{
 		Role role = EnterMainScene();
 		HeroRecord hero = role.heroes.First(h => h.role);
@@ -87,11 +80,22 @@ public class HeroTests : GameTest
 		Assert.Equal(21, hero.qualityLevel);
 		Play("click DrugBtn", "click UpgradeBtn", "wait 0.5");
 		Assert.Equal(90, role.gold);
+	}
 
-		TipSpy spy = new TipSpy();
-		NotificationCenter.DefaultCenter().AddObserver(spy, "on_HxDesInstructAccept");
-		Play("click ProtectPicObj", "wait 0.1");
-		Assert.Equal("Growth guard charm", spy.Item);
+	[Fact]
+	public void TheAptitudeExplainShowsTheCharmsDescriptionUntilItsBackgroundClosesIt()
+	{
+		Role role = EnterMainScene();
+		HeroRecord hero = role.heroes.First(h => h.role);
+		Play("click UIMenuPeopleProperty", "wait 0.3", "click ImproveProperty", "wait 0.3", "click ProtectPicObj", "wait 0.1");
+		Assert.Equal("item:it:zizhibaohufu\nfrom:shop", Colour("V_GameDesContainer(Clone)/LongTips/LongText"));
+
+		// The window under it answers only once the pop-up is closed.
+		Play("click UpgradeBtn", "wait 0.5");
+		Assert.Equal(20, hero.qualityLevel);
+		Play("click BgClick", "wait 0.2", "click UpgradeBtn", "wait 0.5");
+		Assert.Null(GameObject.Find("V_GameDesContainer(Clone)"));
+		Assert.Equal(21, hero.qualityLevel);
 	}
 
 	[Fact]
