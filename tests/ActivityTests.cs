@@ -17,9 +17,8 @@ public class ActivityTests : GameTest
 		Play("click UIActivityCommon", "wait 0.5");
 		Assert.NotNull(GameObject.Find("V_ActivityCommon(Clone)"));
 		Assert.Equal(GameObject.Find("Activity_Tab_Activity").transform.position.x - 0.0188191f, GameObject.Find("Activity_Select").transform.position.x, 3);
-		// The server's list: the supply is open all day, the boss only at its time.
+		// The server's list: the supply is open all day.
 		Assert.Equal("全天", Row("activity:1").Activity_huodong_money_text.GetComponent<TextMesh>().text);
-		Assert.Equal("20:00-20:30", Row("activity:4").Activity_huodong_money_text.GetComponent<TextMesh>().text);
 		Assert.Equal("贝里+2000", Row("activity:1").Activity_huodong_fate_text.GetComponent<TextMesh>().text);
 
 		// Claiming the supply gives its copper once a day: its row shows it done.

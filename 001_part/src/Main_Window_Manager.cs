@@ -63,6 +63,7 @@ public class Main_Window_Manager : MonoBehaviour
 		{ HxWinIds.WIN_Wing, "C_Wing" }, { HxWinIds.WIN_Loyalty, "C_Loyalty" },
 		{ HxWinIds.WIN_SettingPage, "C_SettingPage" }, { HxWinIds.WIN_Ranking, "C_Ranking" }, { HxWinIds.WIN_MainBoat, "C_MainBoat" },
 		{ HxWinIds.WIN_GameLevelsReward, "C_GameLevelsReward" },
+		{ HxWinIds.WIN_BossBattle, "BossBattle" },
 	};
 
 	/// <summary>
@@ -134,7 +135,7 @@ public class Main_Window_Manager : MonoBehaviour
 		int id = Runtime.toInt(Reflect.field(e.data, "EventParam"));
 		string name;
 		Type type = Windows.TryGetValue(id, out name) ? Type.GetType(name) : null;
-		UnityEngine.Object view = name == null || type != null ? null : Resources.Load(name);
+		UnityEngine.Object view = name == null || typeof(ControlBase).IsAssignableFrom(type ?? typeof(object)) ? null : Resources.Load(name);
 		if ((type == null || !typeof(ControlBase).IsAssignableFrom(type)) && view == null)
 		{
 			Debug.Log("Main_Window_Manager: no window " + id);

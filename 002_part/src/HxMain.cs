@@ -40,6 +40,7 @@ public class HxMain : haxe.lang.HxObject
 		{ "Activity", "HxActivity" }, { "Daily", "HxDaily" }, { "Mission", "HxMission" }, { "LimitActivity", "HxLimitActivity" }, { "BecomeStrong", "HxBecomeStrong" }, { "Answer", "HxAnswer" }, { "Maze", "HxMaze" }, { "ManageUI", "HxZodiac" },
 		{ "SettingPage", "HxSettingPage" }, { "Ranking", "HxRanking" }, { "BlackShop", "HxBlackShop" }, { "GripServant", "HxGripServant" },
 		{ "UIFighter", "HxFighter" }, { "FailurePage", "HxDuplicate" }, { "Sweep", "HxSweep" }, { "HangUp", "HxHangUp" },
+		{ "BossBattle", "HxBossBattle" },
 	};
 
 	/// <summary>
@@ -204,6 +205,7 @@ public class HxMain : haxe.lang.HxObject
 		{ HxMessageCode.BOAT_REFRESH, new string[] { "HxBlackShop", "Doffers" } }, { HxMessageCode.BOAT_CHOOSE, new string[] { "HxBlackShop", "Dchoose" } }, { HxMessageCode.BOAT_SPEED, new string[] { "HxBlackShop", "Dspeed" } }, { HxMessageCode.BOAT_GAIN, new string[] { "HxBlackShop", "Dgain" } },
 		{ HxMessageCode.SEA_INFO, new string[] { "HxBlackShop", "Dsea" } }, { HxMessageCode.SEA_REFRESH, new string[] { "HxBlackShop", "Dsea" } }, { HxMessageCode.PLUNDER, new string[] { "HxBlackShop", "Dplunder" } }, { HxMessageCode.BOAT_LOG, new string[] { "HxBlackShop", "Dlog" } },
 		{ HxMessageCode.GRIP_INFO, new string[] { "HxGripServant", "Dgrip" } }, { HxMessageCode.GRIP_LIST, new string[] { "HxGripServant", "Dlist" } }, { HxMessageCode.GRIP_ACTION, new string[] { "HxGripServant", "Dgrip" } },
+		{ HxMessageCode.WORLD_BOSS, new string[] { "HxBossBattle", "Dinfo" } }, { HxMessageCode.WORLD_BOSS_FIGHT, new string[] { "HxBossBattle", "Dfight" } }, { HxMessageCode.WORLD_BOSS_CLEAR, new string[] { "HxBossBattle", "Dinfo" } },
 	};
 
 	public HxMain(haxe.lang.EmptyObject empty)

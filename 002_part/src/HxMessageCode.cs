@@ -222,4 +222,8 @@ public class HxMessageCode : haxe.lang.HxObject
 	public const string GRIP_ACTION = "3019_032";
 	public const string LEVELS_REWARD_INFO = "3025_001";
 	public const string LEVELS_REWARD_TAKE = "3025_002";
+	/// <summary>The world boss: its state, a challenge, clearing the cooling.</summary>
+	public const string WORLD_BOSS = "3031_001";
+	public const string WORLD_BOSS_FIGHT = "3031_002";
+	public const string WORLD_BOSS_CLEAR = "3031_003";
 }

@@ -86,4 +86,6 @@ public class HxWinIds : haxe.lang.HxObject
 	public const int WIN_MainBoat = 282;
 	/// <summary>The chapter's clearing rewards.</summary>
 	public const int WIN_GameLevelsReward = 300;
+	/// <summary>The world boss (a view alone; its number is the scene scripts' own, BossBattle's and the equipment view's).</summary>
+	public const int WIN_BossBattle = 33;
 }

@@ -75,6 +75,7 @@ namespace GameServer
 			AddBoat();
 			AddBoss();
 			AddReplays();
+			AddWorldBoss();
 		}
 
 		public static long NowMs()
