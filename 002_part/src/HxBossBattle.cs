@@ -24,6 +24,9 @@ public class HxBossBattle : haxe.lang.HxObject
 	/// <summary>When the cooling and the boss's day end (ms); the health last shown (-1: none yet).</summary>
 	double coolEnd, endTime, shownHealth = -1;
 
+	/// <summary>The window id before this one (Und3WindowId), given back on closing.</summary>
+	int backId;
+
 	public HxBossBattle(haxe.lang.EmptyObject empty)
 	{
 	}
@@ -60,7 +63,8 @@ public class HxBossBattle : haxe.lang.HxObject
 	{
 		this.open = true;
 		this.shownHealth = -1;
-		Und3WindowId.SetId(Und3WindowId.Get_WIN_id(), HxWinIds.WIN_BossBattle);
+		this.backId = Und3WindowId.Get_WIN_id();
+		Und3WindowId.SetId(this.backId, HxWinIds.WIN_BossBattle);
 		this.output("HxBossBattleShowClose", "Show", null);
 		HxMessageManager.send(HxMessageCode.WORLD_BOSS, null);
 		HxTimer.Register(this);
@@ -87,7 +91,7 @@ public class HxBossBattle : haxe.lang.HxObject
 			this.open = false;
 			HxTimer.Release(this);
 			this.output("HxBossBattleShowClose", "Hide", null);
-			Und3WindowId.SetId(Und3WindowId.Get_WIN_id(), Und3WindowId.Get_WIN_old_id());
+			Und3WindowId.SetId(HxWinIds.WIN_BossBattle, this.backId);
 		}
 	}
 
