@@ -88,4 +88,6 @@ public class HxWinIds : haxe.lang.HxObject
 	public const int WIN_GameLevelsReward = 300;
 	/// <summary>The description pop-up of a thing asked about (HxDes).</summary>
 	public const int WIN_GameDes = 320;
+	/// <summary>The world boss (a view alone; its number is the scene scripts' own, BossBattle's and the equipment view's).</summary>
+	public const int WIN_BossBattle = 33;
 }
