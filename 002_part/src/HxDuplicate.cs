@@ -2,7 +2,8 @@ using haxe.lang;
 
 /// <summary>
 /// A stage being played (node "MainTaskScence"): its scene with its monsters, its fight
-/// (HxFighter), and its clearing, which the server records (TOLLGATE_PASS) and rewards; or, lost,
+/// (HxFighter), and its clearing, which the server records (TOLLGATE_PASS) and rewards, each after
+/// the stage's story dialogue when there is one (HxStoryManager.checkStory 6, then 3); or, lost,
 /// the failure page (node "FailurePage").
 /// </summary>
 public class HxDuplicate : haxe.lang.HxObject
@@ -44,20 +45,13 @@ public class HxDuplicate : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// Takes the stage and difficulty chosen, and loads the stage's story for HxStoryManager.
+	/// Takes the stage and difficulty chosen (the story is the one the progress gave HxStoryManager).
 	/// </summary>
 	public virtual void setSceneInfo()
 	{
 		this.stageId = HxTollgateManager.instance().getCurrentTollgate();
 		this.difficulty = HxTollgateManager.instance().getCurrentDiff();
 		this.stage = HxDataManager.instance().getStageSO(this.stageId);
-		object storyId = Reflect.field(this.stage, "storyId");
-		if (storyId != null)
-		{
-			DynamicObject req = new DynamicObject();
-			Reflect.setField(req, "Mark", "init");
-			HxDataManager.instance().loadStoryConfigById(req, Runtime.toString(storyId));
-		}
 	}
 
 	/// <summary>
@@ -108,7 +102,10 @@ public class HxDuplicate : haxe.lang.HxObject
 					DynamicObject pass = new DynamicObject();
 					Reflect.setField(pass, "point", this.stageId);
 					Reflect.setField(pass, "difficulty", this.difficulty);
-					this.firstPass(pass);
+					if (!HxStoryManager.instance().checkStory(HxStoryManager.CONDITION_OPEN_FIGHT_COMPENT))
+					{
+						this.firstPass(pass);
+					}
 				}
 				else
 				{
@@ -186,8 +183,11 @@ public class HxDuplicate : haxe.lang.HxObject
 			}
 		}
 
-		this.checkTollgateReward(default(Null<int>));
-		this.checkUnlockHero();
+		if (!HxStoryManager.instance().checkStory(HxStoryManager.CONDITION_KILL_MONSTER))
+		{
+			this.checkTollgateReward(default(Null<int>));
+			this.checkUnlockHero();
+		}
 		this.output("Hide", null);
 		HxWorldMap.instance().MenuOpen();
 	}
