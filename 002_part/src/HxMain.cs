@@ -170,6 +170,7 @@ public class HxMain : haxe.lang.HxObject
 		{ HxMessageCode.GET_STAR_REWARD, new string[] { "HxWorldMapControl", "DgetStarReward" } },
 		{ HxMessageCode.USER_TOLLGATE_DATA, new string[] { "HxWorldMapControl", "DgetMapUserData" } },
 		{ HxMessageCode.TOLLGATE_INFO, new string[] { "HxTollgateManager", "DtollgateInfo" } },
+		{ HxMessageCode.U_SAVE_STORY_NODE, new string[] { "HxTollgateManager", "DsaveStory" } },
 		{ HxMessageCode.TOLLGATE_PASS, new string[] { "HxDuplicate", "DfirstPass" } },
 		{ HxMessageCode.HERO_LIST, new string[] { "Hx_Hero_HeroManager", "DheroList" } },
 		{ HxMessageCode.BAG_LIST, new string[] { "HxBagControl", "DbagList" } },

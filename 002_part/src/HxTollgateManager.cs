@@ -70,6 +70,17 @@ public class HxTollgateManager : haxe.lang.HxObject
 	}
 
 	/// <summary>
+	/// The story and guide step saved (U_SAVE_STORY_NODE, sent by HxStoryManager); a failure is logged.
+	/// </summary>
+	public virtual void DsaveStory(object v)
+	{
+		if (!Runtime.eq(Reflect.field(v, "code"), 0))
+		{
+			HxMessageManager.print("HxTollgateManager: story step not saved, code " + Std.@string(Reflect.field(v, "code")));
+		}
+	}
+
+	/// <summary>
 	/// N of "guanqia:N" (or "chapter:N"); 0 for anything else.
 	/// </summary>
 	public static int indexOf(string id)

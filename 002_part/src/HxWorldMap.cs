@@ -101,7 +101,7 @@ public class HxWorldMap : haxe.lang.HxObject
 
 	/// <summary>
 	/// UIGameLevels: ShowSelectWin (gate id), BeforePages/NextPages (the chapter shown), Stars (a
-	/// tier), ReceiveReward (a tier), Hide; UIGameLevelsSelect: EnterScene (difficulty), Hide;
+	/// tier), ReceiveReward (a tier), Hide (the guide's finger goes with the map); UIGameLevelsSelect: EnterScene (difficulty), Hide;
 	/// UIGameLevelsReward goes to HxGameLevelsReward.
 	/// </summary>
 	public virtual void event_in(object v)
@@ -136,6 +136,7 @@ public class HxWorldMap : haxe.lang.HxObject
 				case "Hide":
 					control.releaseTimer();
 					this.initMap(3, null);
+					HxNewGuide.instance().listenerGuide(HxGuideCondition.PARAMS_CLOSE_PANEL, HxGuideCondition.PARAMS_BACK);
 					break;
 			}
 		}
