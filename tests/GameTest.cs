@@ -51,14 +51,15 @@ public abstract class GameTest : IDisposable
 		return role;
 	}
 
-	/// <summary>The main scene of a role at the level given (as the server keeps it), its new-feature panel closed.</summary>
+	/// <summary>The main scene of a role at the level given (as the server keeps it, its level gifts taken), its new-feature panel and pop closed.</summary>
 	protected static Role MainMenu(int level)
 	{
 		Role role = EnterMainScene();
 		role.level = level;
+		role.pointGifts.UnionWith(Enumerable.Range(1, level));
 		Play("click Game_New_Close", "wait 0.1");
 		HxRoleUser.instance().sendCodeUserInfo();
-		Play("wait 0.3", "click Game_New_Close", "wait 0.1");
+		Play("wait 0.3", "click NewSystem_Close", "wait 0.1");
 		return role;
 	}
 

@@ -64,6 +64,7 @@ public class Main_Window_Manager : MonoBehaviour
 		{ HxWinIds.WIN_SettingPage, "C_SettingPage" }, { HxWinIds.WIN_Ranking, "C_Ranking" }, { HxWinIds.WIN_MainBoat, "C_MainBoat" },
 		{ HxWinIds.WIN_GameLevelsReward, "C_GameLevelsReward" },
 		{ HxWinIds.WIN_SenceDialogue, "V_SenceDialogue" },
+		{ HxWinIds.WIN_NewSystem, "C_NewSystem" },
 	};
 
 	/// <summary>

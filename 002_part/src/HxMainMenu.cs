@@ -4,8 +4,9 @@ using haxe.lang;
 /// <summary>
 /// The main scene: opens its menu and top bar, and once the role has arrived sends the menu (the
 /// windows open at the role's level), the new-feature panel (up to three that open next; opened at
-/// the start and when a new level opens a feature, one at a time, and filled at once, before its
-/// first frame takes the input layer), the left box's
+/// the start, and filled at once, before its first frame takes the input layer), the new-feature pop
+/// when a new level opens a feature (C_NewSystem, filled once it is built; its close opens the
+/// feature; one panel at a time), the left box's
 /// timers, the missions and the buff icons. Takes the main scene's own clicks (node "GameMenu").
 /// </summary>
 public class HxMainMenu : haxe.lang.HxObject
@@ -21,9 +22,9 @@ public class HxMainMenu : haxe.lang.HxObject
 	/// <summary>The role's active buffs: the buff table's rows with their endTime.</summary>
 	public global::Array<object> buffs = new global::Array<object>();
 
-	/// <summary>The level the menu was sent for last (0 before the first); the features that open next; the new-feature panel is up, is due.</summary>
+	/// <summary>The level the menu was sent for last (0 before the first); the features that open next, that a new level opened; the new-feature panel is up, is due.</summary>
 	int shownLevel;
-	global::Array<object> next = new global::Array<object>();
+	global::Array<object> next = new global::Array<object>(), reached = new global::Array<object>();
 	bool previewOpen, previewDue;
 
 	public HxMainMenu(haxe.lang.EmptyObject empty)
@@ -50,6 +51,7 @@ public class HxMainMenu : haxe.lang.HxObject
 		this.shownLevel = 0;
 		this.previewOpen = false;
 		this.previewDue = false;
+		this.reached = new global::Array<object>();
 		HxCreate.open(null, HxWinIds.WIN_GameMenu);
 		HxCreate.open(null, HxWinIds.WIN_MainSceneTopInfo);
 		HxCreate.open(null, HxWinIds.WIN_Mission);
@@ -79,7 +81,12 @@ public class HxMainMenu : haxe.lang.HxObject
 			if (Runtime.toInt(Reflect.field(row, "level")) <= level)
 			{
 				open.push(item);
-				this.previewDue = this.previewDue || Runtime.toInt(Reflect.field(row, "level")) > this.shownLevel;
+				this.previewDue = this.previewDue || this.shownLevel == 0;
+				if (this.shownLevel > 0 && Runtime.toInt(Reflect.field(row, "level")) > this.shownLevel)
+				{
+					Reflect.setField(item, "des", Std.@string(Reflect.field(row, "name")));
+					this.reached.push(item);
+				}
 			}
 			else if (next.length < 3)
 			{
@@ -112,6 +119,20 @@ public class HxMainMenu : haxe.lang.HxObject
 			this.output("HxGameNewMenuAccept", "Init", this.next);
 			this.output("HxGameNewMenuAccept", "Show", null);
 		}
+		else if (this.reached.length > 0 && !this.previewOpen)
+		{
+			HxCreate.open(this, HxWinIds.WIN_NewSystem, this.reached);
+			this.reached = new global::Array<object>();
+		}
+	}
+
+	/// <summary>
+	/// The new-feature pop is built: the features the new level opened (it shows the first).
+	/// </summary>
+	public virtual void UICreated(object mark)
+	{
+		this.output("HxGameNewMenuAccept", "Init", Reflect.field(mark, "Param"));
+		this.output("HxGameNewMenuAccept", "Show", null);
 	}
 
 	static string left(object timers, string key)

@@ -28,6 +28,8 @@ public class HxWinIds : haxe.lang.HxObject
 	public const int WIN_MainSceneTopInfo = 92;
 	/// <summary>The main scene's new-feature panel.</summary>
 	public const int WIN_NewMenu = 93;
+	/// <summary>The new-feature pop of a new level.</summary>
+	public const int WIN_NewSystem = 94;
 	public const int WIN_GameLevels = 95;
 	public const int WIN_MainTask = 96;
 	public const int WIN_GatherHero = 180;
