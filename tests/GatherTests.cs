@@ -169,6 +169,7 @@ public class GatherTests : GameTest
 		Play("click BeforeBattle_Fight", "wait 0.3");
 		Assert.Null(GameObject.Find(view));
 		Play("wait 30", "click WinPanel(Clone)/CloseBtn", "wait 1");
+		WorldMapTests.SkipStory();
 		Assert.Equal(2, role.stages["guanqia:1"]);
 		PreBattle();
 		Assert.Equal(role.nickname, Text(view + "/FirstPassPlayerText"));

@@ -80,6 +80,36 @@ public class WorldMapTests : GameTest
 
 	static string[] Fighters() => Host.Objects.Where(o => o.activeInHierarchy && o.GetComponent<V_PeopleDoll>() != null && o.transform.parent.name == "ModleAll").Select(o => o.name.Replace("(Clone)", "")).ToArray();
 
+	/// <summary>Stage 1's story on its first pass, line by line: two before the clearing, two after.</summary>
+	internal static void SkipStory() => Play("click DialogueSkip", "wait 0.3", "click DialogueSkip", "wait 1", "click DialogueSkip", "wait 0.3", "click DialogueSkip", "wait 0.3");
+
+	static string Line() => Text("V_SenceDialogue(Clone)/Box/Name") + "|" + Text("V_SenceDialogue(Clone)/Box/Des");
+
+	[Fact]
+	public void AStagesFirstPassHasItsStoryBeforeTheClearingAndAfterIt()
+	{
+		Role role = OpenMap();
+		int copper = role.copper;
+		EnterStage("guanqia:1");
+		// The fight skipped: its result at once.
+		Play("click Content3D/Hero_103(Clone)/VB", "wait 0.3", "click BeforeBattle_Fight", "wait 3", "click SkipViewBattleBt(Clone)", "wait 0.5");
+		Assert.Equal("胜利", Text("WinPanel(Clone)/Result"));
+		Play("click WinPanel(Clone)/CloseBtn", "wait 1");
+
+		// The story before the clearing: the player, then the navigator; the stage is cleared when it ends.
+		Assert.Equal(role.nickname + "|【" + role.nickname + "】: story:1", Line());
+		Play("click DialogueSkip", "wait 0.3");
+		Assert.Equal(("Navigator|story:2", 1), (Line(), role.stages["guanqia:1"]));
+		Play("click DialogueSkip", "wait 1");
+		Assert.Equal(2, role.stages["guanqia:1"]);
+
+		// The story after it, then the rewards; the step reached is saved.
+		Assert.Equal(("Navigator|story:3", copper), (Line(), HxRoleUser.instance().getcopper()));
+		Play("click DialogueSkip", "wait 0.3", "click DialogueSkip", "wait 0.3");
+		Assert.Null(GameObject.Find("V_SenceDialogue(Clone)"));
+		Assert.Equal((copper + 200, "story:5", 0), (HxRoleUser.instance().getcopper(), role.storyId, ClickLayer.NowClickLayer));
+	}
+
 	[Fact]
 	public void AStageIsFoughtPlayedBackAndItsClearingSaved()
 	{
@@ -99,6 +129,7 @@ public class WorldMapTests : GameTest
 		Play("click WinPanel(Clone)/ReplayBtn", "wait 1");
 		Assert.Equal(new[] { "Role_1", "Hero_101", "Hero_103" }, Fighters());
 		Play("wait 30", "click WinPanel(Clone)/CloseBtn", "wait 1");
+		SkipStory();
 
 		// Cleared: the progress and the rewards are the server's, the map opens again with the next stage.
 		Assert.Equal((2, 1), (role.stages["guanqia:1"], role.stages["guanqia:2"]));
@@ -131,8 +162,8 @@ public class WorldMapTests : GameTest
 		role.stages["guanqia:1"] = 4;
 		role.stages["guanqia:2"] = 2;
 		HxRoleUser.instance().sendCodeUserInfo();
-		// The role's new level opens the sweep: a new-feature panel follows the first one.
-		Play("wait 0.3", "click Game_New_Close", "wait 0.1", "click Game_New_Close", "wait 0.1");
+		// The role's new level opens the sweep: its new-feature pop follows the panel.
+		Play("wait 0.3", "click Game_New_Close", "wait 0.1", "click NewSystem_Close", "wait 0.1");
 		Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Last(b => b != null && b.Win_id == 10 && b.Viewer.GameMenuBtn.gameObject.activeInHierarchy).Viewer.GameMenuBtn.gameObject, 0);
 		Play("wait 0.3");
 		// The stages passed that drop star stones, on the highest difficulty passed.
