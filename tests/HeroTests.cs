@@ -117,8 +117,9 @@ public class HeroTests : GameTest
 	static void OpenFromMenuAtLevel(Role role, int level, int winId)
 	{
 		role.level = level;
+		role.pointGifts.UnionWith(Enumerable.Range(1, level));
 		HxRoleUser.instance().sendCodeUserInfo();
-		Play("wait 0.3", "click Game_New_Close", "wait 0.2");
+		Play("wait 0.3", "click Game_New_Close", "wait 0.2", "click NewSystem_Close", "wait 0.1");
 		Host.Press(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Last(b => b != null && b.Win_id == winId && b.Viewer.GameMenuBtn.gameObject.activeInHierarchy).Viewer.GameMenuBtn.gameObject);
 		Play("release", "wait 0.3");
 	}

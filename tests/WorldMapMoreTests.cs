@@ -42,10 +42,10 @@ public class WorldMapMoreTests : GameTest
 	}
 
 	[Fact]
-	public void ANewLevelThatOpensAFeatureShowsTheNewFeaturesOnceTheFirstPanelIsClosed()
+	public void ANewLevelThatOpensAFeaturePopsItOnceTheFirstPanelIsClosed()
 	{
 		Role role = EnterMainScene();
-		int panels() => Host.Objects.Count(o => o.name == "Game_New_Function(Clone)");
+		int panels() => Host.Objects.Count(o => o.name == "Game_New_Function(Clone)" || o.name == "V_NewSystem(Clone)");
 		// Level 8 opens the sweep and the arena while the first panel is up (the level gifts on the way are taken).
 		role.level = 8;
 		role.pointGifts.UnionWith(new[] { 2, 5 });
@@ -53,9 +53,9 @@ public class WorldMapMoreTests : GameTest
 		Play("wait 0.3");
 		Assert.Equal(1, panels());
 		Play("click Game_New_Close", "wait 0.3");
-		Assert.Equal((1, 5), (panels(), ClickLayer.NowClickLayer));
-		Assert.Contains("Lv.10 Tattoo", Text("Game_New_Text0").Replace("\n", ""));
-		Play("click Game_New_Close", "wait 0.1");
+		Assert.Equal((1, 1), (panels(), ClickLayer.NowClickLayer));
+		Assert.Contains("Sweep", Colour("V_NewSystem(Clone)/Tips"));
+		Play("click NewSystem_Close", "wait 0.1");
 		Assert.Equal((0, 0), (panels(), ClickLayer.NowClickLayer));
 		// The same level again opens none.
 		HxRoleUser.instance().sendCodeUserInfo();
