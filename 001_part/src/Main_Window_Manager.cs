@@ -65,6 +65,8 @@ public class Main_Window_Manager : MonoBehaviour
 		{ HxWinIds.WIN_GameLevelsReward, "C_GameLevelsReward" },
 		{ HxWinIds.WIN_GameDes, "C_GameDesContainer" },
 		{ HxWinIds.WIN_BossBattle, "BossBattle" },
+		{ HxWinIds.WIN_SenceDialogue, "V_SenceDialogue" },
+		{ HxWinIds.WIN_NewSystem, "C_NewSystem" },
 	};
 
 	/// <summary>
