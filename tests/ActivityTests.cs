@@ -274,11 +274,7 @@ public class ActivityTests : GameTest
 	[Fact]
 	public void TheZodiacDrawsAnAnimalAndGivesItsProp()
 	{
-		Role role = EnterMainScene();
-		role.level = 30;
-		Play("click Game_New_Close", "wait 0.1");
-		HxRoleUser.instance().sendCodeUserInfo();
-		Play("wait 0.3", "click Game_New_Close", "wait 0.1");
+		Role role = MainMenu(30);
 		Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).First(b => b != null && b.Win_id == 34).Viewer.gameObject);
 		Assert.NotNull(GameObject.Find("Twelve_Animals(Clone)"));
 		Assert.Equal(1, ClickLayer.NowClickLayer);

@@ -51,14 +51,14 @@ public abstract class GameTest : IDisposable
 		return role;
 	}
 
-	/// <summary>The main scene of a role at the level given (as the server keeps it), its new-feature panel closed.</summary>
+	/// <summary>The main scene of a role created at the level given (GAME_ROLE_LEVEL), its new-feature panel closed.</summary>
 	protected static Role MainMenu(int level)
 	{
-		Role role = EnterMainScene();
-		role.level = level;
-		Play("click Game_New_Close", "wait 0.1");
-		HxRoleUser.instance().sendCodeUserInfo();
-		Play("wait 0.3", "click Game_New_Close", "wait 0.1");
+		Environment.SetEnvironmentVariable("GAME_ROLE_LEVEL", level.ToString());
+		Role role;
+		try { role = EnterMainScene(); }
+		finally { Environment.SetEnvironmentVariable("GAME_ROLE_LEVEL", null); }
+		Play("click Game_New_Close", "wait 0.4");
 		return role;
 	}
 

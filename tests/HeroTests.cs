@@ -113,21 +113,12 @@ public class HeroTests : GameTest
 		Assert.NotNull(GameObject.Find("V_PeopleProperty(Clone)"));
 	}
 
-	/// <summary>The role grows to the level that opens a menu button, and the player presses that button.</summary>
-	static void OpenFromMenuAtLevel(Role role, int level, int winId)
-	{
-		role.level = level;
-		HxRoleUser.instance().sendCodeUserInfo();
-		Play("wait 0.3", "click Game_New_Close", "wait 0.2");
-		Host.Press(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Last(b => b != null && b.Win_id == winId && b.Viewer.GameMenuBtn.gameObject.activeInHierarchy).Viewer.GameMenuBtn.gameObject);
-		Play("release", "wait 0.3");
-	}
-
 	[Fact]
 	public void TheWingsListFeedShowAndPassOnTheirExperience()
 	{
-		Role role = EnterMainScene();
-		OpenFromMenuAtLevel(role, 22, 56);
+		Role role = MainMenu(22);
+		Play("wait 0.5");
+		Menu(56);
 		Assert.Equal(("<color=#754201>Feather wings</color>", "<color=#bea679>1000</color>"), (Text("WingItem0/WingName"), Text("currentExperiences")));
 		Assert.Equal("Lv.40 开启", ((ColorTextMain)Commands.Find("WingItem2/WingCondition", TextWriter.Null).GetComponent("ColorTextMain")).Text);
 

@@ -108,15 +108,28 @@ public class WorldMapTests : GameTest
 	}
 
 	[Fact]
+	public void StageWinsGiveTheirExperienceAndTheLevelTheTableSetsShowsInTheTopBar()
+	{
+		Role role = OpenMap();
+		// Stage 1's first difficulty, then its second (the window offers one a drop): 80 experience each, 100 takes level 1 to 2.
+		EnterStage("guanqia:1");
+		Play("click Content3D/Hero_103(Clone)/VB", "wait 0.3", "click BeforeBattle_Fight", "wait 30", "click WinPanel(Clone)/CloseBtn", "wait 1");
+		Assert.Equal((1, 80, "1"), (role.level, role.exp, Text("Level")));
+		Click(Dot("guanqia:1"), 0);
+		Play("wait 2", "click GameLevelsSelectItem_1/GameLevelsSelectItem_work_btn", "wait 0.5", "click Content3D/Hero_103(Clone)/VB", "wait 0.3", "click BeforeBattle_Fight", "wait 30", "click WinPanel(Clone)/CloseBtn", "wait 1");
+		Assert.Equal((2, 60, "2", 3), (role.level, role.exp, Text("Level"), role.stages["guanqia:1"]));
+	}
+
+	[Fact]
 	public void ALostFightShowsTheFailurePageAndSavesNothing()
 	{
-		Role role = OpenMap(r => { r.stages["guanqia:1"] = 4; r.stages["guanqia:2"] = 4; r.stages["guanqia:3"] = 1; });
-		EnterStage("guanqia:3");
-		Play("click Content3D/Hero_101(Clone)/VB", "wait 0.3", "click BeforeBattle_Fight", "wait 40");
+		Role role = OpenMap(r => { r.stages["guanqia:1"] = 4; r.stages["guanqia:2"] = 4; r.stages["guanqia:3"] = 4; r.stages["guanqia:4"] = 1; });
+		EnterStage("guanqia:4");
+		Play("click Content3D/Hero_101(Clone)/VB", "wait 0.3", "click BeforeBattle_Fight", "wait 60");
 		Assert.Equal("失败", Text("FailPanel(Clone)/Result"));
 		Play("click FailPanel(Clone)/CloseBtn", "wait 1");
 		Assert.Equal(-32f, GameObject.Find("V_Fight(Clone)/FailurePage").transform.localPosition.z);
-		Assert.Equal(1, role.stages["guanqia:3"]);
+		Assert.Equal(1, role.stages["guanqia:4"]);
 		// Its way to a stronger line-up leaves the stage.
 		Play("click FailurePage/UIMenuPeopleProperty", "wait 0.5");
 		Assert.Equal(10000f, GameObject.Find("V_Fight(Clone)/FailurePage").transform.localPosition.z);
@@ -126,13 +139,9 @@ public class WorldMapTests : GameTest
 	[Fact]
 	public void APassedStageIsSweptForStaminaAndCools()
 	{
-		Role role = EnterMainScene();
-		role.level = 5;
+		Role role = MainMenu(5);
 		role.stages["guanqia:1"] = 4;
 		role.stages["guanqia:2"] = 2;
-		HxRoleUser.instance().sendCodeUserInfo();
-		// The role's new level opens the sweep: a new-feature panel follows the first one.
-		Play("wait 0.3", "click Game_New_Close", "wait 0.1", "click Game_New_Close", "wait 0.1");
 		Click(Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Last(b => b != null && b.Win_id == 10 && b.Viewer.GameMenuBtn.gameObject.activeInHierarchy).Viewer.GameMenuBtn.gameObject, 0);
 		Play("wait 0.3");
 		// The stages passed that drop star stones, on the highest difficulty passed.

@@ -30,12 +30,14 @@ public class HxRewardsResult : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// Applies the rewards; mark 2 (a hero call, shown by its own effect) gives no tip.
+	/// Applies the rewards; mark 2 (a hero call, shown by its own effect) gives no tip. Experience
+	/// is the server's to count: the role is read again, for its level and what that level opens.
 	/// </summary>
 	public virtual void Deal(Null<int> mark)
 	{
 		HxRoleUser user = HxRoleUser.instance();
 		string tip = "";
+		bool grown = false;
 		foreach (object e in this.rewards)
 		{
 			object type = Reflect.field(e, "type");
@@ -64,6 +66,10 @@ public class HxRewardsResult : haxe.lang.HxObject
 					user.gold += amount;
 					name = HxTEXT.OneString(45);
 				}
+				else if (code == "exp")
+				{
+					grown = true;
+				}
 			}
 			else if (Runtime.eq(type, HxRewardType.TYPE_HERO))
 			{
@@ -87,5 +93,9 @@ public class HxRewardsResult : haxe.lang.HxObject
 		}
 
 		HxSystemConfigure.instance().refreshUserInfo(default(Null<int>));
+		if (grown)
+		{
+			user.sendCodeUserInfo();
+		}
 	}
 }

@@ -72,6 +72,12 @@ public class HxSweep : haxe.lang.HxObject
 			HxTollgate gate = new HxTollgate(stageId, HxDataManager.instance().getStageSO(stageId), 0);
 			foreach (object reward in HxDataManager.instance().read("reward", "id", gate.getRewardArr()))
 			{
+				int exp = 0;
+				foreach (object drop in (global::Array) global::haxe.Json.parse(Runtime.toString(Reflect.field(reward, "fixed"))))
+				{
+					exp += Runtime.toString(Reflect.field(drop, "code")) == "exp" ? Runtime.toInt(Reflect.field(drop, "amount")) : 0;
+				}
+
 				foreach (object drop in (global::Array) global::haxe.Json.parse(Runtime.toString(Reflect.field(reward, "fixed"))))
 				{
 					string code = Runtime.toString(Reflect.field(drop, "code"));
@@ -96,7 +102,7 @@ public class HxSweep : haxe.lang.HxObject
 					Reflect.setField(row, "sp", false);
 					Reflect.setField(row, "address", gate.getName());
 					Reflect.setField(row, "addressColor", "Green");
-					Reflect.setField(row, "exp", Std.@string(Reflect.field(drop, "amount")));
+					Reflect.setField(row, "exp", Std.@string(exp));
 					Reflect.setField(row, "level", Std.@string(gate.index()));
 					result.push(row);
 				}

@@ -16,12 +16,12 @@ namespace GameServer
 	/// <summary>
 	/// Codes: 3015_001 {stageId, difficulty} fights an open stage (-1 locked, -2 difficulty not open) -> {win, fighters:[{Location, Name, AniName,
 	/// Hp, HeadPoint}], actions:[{round, from, to, damage, fromHp, toHp}]}. The role's line-up stands at 0-8, the stage's monsters (its
-	/// "monsters" column) at 9-17. A fighter's attribute is proto x multi / 100 x (10 + level) / 10, level being the role's, or the stage's
-	/// number x the difficulty for monsters. Each round every living fighter acts, by speed (ties: the role's side, then the lower
+	/// "monsters" column) at 9-17. A fighter's attribute is proto x multi / 100 x (10 + level) / 10, level being the role's, or for monsters the
+	/// stage's "levels" column at the difficulty. Each round every living fighter acts, by speed (ties: the role's side, then the lower
 	/// place), on the living enemy of the lowest place, for max(1, 2 x attack - armor); ten rounds at most; won when no monster stands.
 	/// 3015_002 the sweeps -> {stages:[{stageId, difficulty}] (the stages passed, each on the highest difficulty passed), stamina, maxStamina,
 	/// coolTime (ms left)}; 3015_003 {stageId, difficulty, times} sweeps a passed stage (-1 not passed on that difficulty, -2 too little
-	/// stamina, -3 still cooling): each time costs SweepStamina and gives the stage's rewards, and the sweep cools a minute a time ->
+	/// stamina, -3 still cooling): each time costs SweepStamina and gives the stage's rewards (its experience too), and the sweep cools a minute a time ->
 	/// {rewardsResult, stamina, coolTime}; 3015_004 ends the cooling for a gold a minute left (-1 not enough gold) -> {purse}.
 	/// Idle: the bottle fills with (10 + 5 x level) x (1 + speed-ups) experience a minute, up to eight hours' worth.
 	/// 3015_005 -> idle; 3015_006 pours the bottle into the role's experience (levels passed on the way; -1 it is empty) -> idle;
@@ -59,8 +59,7 @@ namespace GameServer
 				if (exp <= 0)
 					return Fail(-1, "没有可领取的经验");
 				role.idleStart = NowMs();
-				for (role.exp += exp; role.exp >= role.MaxExp; role.level++)
-					role.exp -= role.MaxExp;
+				GainExp(role, exp);
 				return Ok(Idle(role));
 			});
 			GameCodes[IdleSpeedCode] = (area, data) => WithModel(area, data, role =>
@@ -147,7 +146,7 @@ namespace GameServer
 			List<Fighter> all = role.heroes.Where(h => h.lineupPos >= 0 && h.lineupPos < EnemyBase).Select(h => MakeFighter(Row("hero", h.sampleId), h.lineupPos, role.level)).ToList();
 			JsonArray monsters = Parsed(stage, "monsters") as JsonArray ?? new JsonArray();
 			for (int i = 0; i < monsters.Count && i < EnemyBase; i++)
-				all.Add(MakeFighter(Row("hero", (string)monsters[i]), EnemyBase + i, IndexOf(stageId) * d));
+				all.Add(MakeFighter(Row("hero", (string)monsters[i]), EnemyBase + i, (int)Parsed(stage, "levels")[d - 1]));
 			return Ok(Fight(all));
 		}
 

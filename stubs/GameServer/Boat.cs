@@ -25,7 +25,6 @@ namespace GameServer
 		/// <summary>The feedback the role sent, oldest first: (type 1-4, the text, the answer or "").</summary>
 		public List<(int type, string question, string answer)> feedback = new List<(int, string, string)>();
 
-		public int MaxExp { get { return 100 * level; } }
 		/// <summary>The health and stamina bought on day buyDay.</summary>
 		public int healthBuys, staminaBuys, buyDay = -1;
 
@@ -423,8 +422,7 @@ namespace GameServer
 			else if (reward == "copper")
 				role.copper += amount;
 			else if (reward == "exp")
-				for (role.exp += amount; role.exp >= role.MaxExp; role.level++)
-					role.exp -= role.MaxExp;
+				GainExp(role, amount);
 			else
 				role.bag[reward] = role.bag.GetValueOrDefault(reward) + amount;
 		}
@@ -466,7 +464,7 @@ namespace GameServer
 			int day = (int)(NowMs() / 86400000);
 			if (role.buyDay != day)
 				(role.buyDay, role.healthBuys, role.staminaBuys) = (day, 0, 0);
-			return Ok(new JsonObject { ["profile"] = role.Profile(), ["purse"] = role.Purse(), ["exp"] = role.exp, ["maxExp"] = role.MaxExp,
+			return Ok(new JsonObject { ["profile"] = role.Profile(), ["purse"] = role.Purse(), ["exp"] = role.exp, ["maxExp"] = MaxExp(role),
 				["healthLeft"] = DayBuys - role.healthBuys, ["staminaLeft"] = DayBuys - role.staminaBuys });
 		}
 

@@ -44,7 +44,7 @@ namespace GameServer
 	/// 2003_001 {useGuard, useGold} a growth upgrade of the role's hero -> {useDan, update, qualityLevel, useGuard, purse};
 	/// 2003_003 the titles -> {userInfo:[{id, isactivated}], allInfo:[{id, state, conditionsVo}]}; 2003_004 {ids} wears titles -> [{id, point}].
 	/// tollgate = {current, stages:[{id, pass}], chapters:[{id, stars, rewards}], guide, story}. A reward entry is {type ITEM|CURRENCY|HERO, code,
-	/// amount} (a hero's also carries its record as content).
+	/// amount} (a hero's also carries its record as content; the currency exp is the role's experience).
 	/// </summary>
 	public partial class Server
 	{
@@ -191,6 +191,8 @@ namespace GameServer
 					role.geste += amount;
 				else if (type == "CURRENCY" && code == "gold")
 					role.gold += amount;
+				else if (type == "CURRENCY" && code == "exp")
+					GainExp(role, amount);
 				else if (type == "HERO" && Row("hero", code) != null && !role.heroes.Any(h => h.sampleId == code))
 				{
 					HeroRecord hero = new HeroRecord { id = role.user_id + code, sampleId = code };
@@ -202,6 +204,19 @@ namespace GameServer
 				given.Add(entry);
 			}
 			return given;
+		}
+
+		/// <summary>The experience the role's level needs for the next, from the level table (level.json: {id level, exp}); 0 at its top.</summary>
+		public int MaxExp(Role role)
+		{
+			return Num(Row("level", role.level.ToString()), "exp");
+		}
+
+		/// <summary>Experience gained: the role rises a level each time it has what its level needs.</summary>
+		void GainExp(Role role, int amount)
+		{
+			for (role.exp += amount; MaxExp(role) > 0 && role.exp >= MaxExp(role); role.level++)
+				role.exp -= MaxExp(role);
 		}
 
 		/// <summary>The entries of the reward rows named.</summary>

@@ -47,6 +47,7 @@ namespace GameServer
 	/// URLs (BaseUrl = "http://127.0.0.1:port/"): POST BaseUrl+"user/login/", "user/modify/", "user/binding/" (form fields);
 	/// GET BaseUrl+"main?m="+escaped {"ServerData":{...},"Code":"..."} answered by MainCodes[Code] as {"ServerData":{code,content}};
 	/// GET BaseUrl+"game/N?v="+escaped message (or POST it as the body) answered by GameCodes[Code] as {"Code":...,"ServerData":...}.
+	/// GET BaseUrl+"res/"+name, the resource link: a scene picture the stage table names is art the project does not have, so it comes blank (an empty body).
 	/// Errors are {code:-4 | -9999, content:{php_msg}}. Signatures are not checked. Requests are handled one at a time.
 	/// </summary>
 	public partial class Server
@@ -140,6 +141,8 @@ namespace GameServer
 					Func<JsonObject, JsonNode> handler;
 					return Json(new JsonObject { ["ServerData"] = code != null && MainCodes.TryGetValue(code, out handler) ? handler(data) : Fail(-4, "unknown code " + code) });
 			}
+			if (path.StartsWith("/res/"))
+				return Table("stage").OfType<JsonObject>().Any(s => path == "/res/" + Text(s, "scenePicture") + "/") ? "" : null;
 			Area area = path.StartsWith("/game/") ? Areas.FirstOrDefault(a => path == "/game/" + a.No + "/") : null;
 			if (area == null)
 				return null;
@@ -229,7 +232,7 @@ namespace GameServer
 			return Ok(new JsonObject { ["lastlogin"] = lastlogin, ["areas"] = areas });
 		}
 
-		/// <summary>{openid, pf, sessionid, areaId, nickname, sex} -> the new role, as the server list shows it.</summary>
+		/// <summary>{openid, pf, sessionid, areaId, nickname, sex} -> the new role, as the server list shows it; it starts at the level GAME_ROLE_LEVEL names (1 by default).</summary>
 		JsonNode CreateRole(JsonObject data)
 		{
 			Account account = Session(data);
@@ -246,7 +249,9 @@ namespace GameServer
 				return Fail(-9999, "该角色名已被使用");
 			long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 			int userId = nextUserId++;
-			Role role = new Role { id = userId, user_id = userId, area = area.Id, openid = account.OpenId, pf = Text(data, "pf"), nickname = nickname, sex = sex, jointime = now, logintime = now };
+			int level;
+			Role role = new Role { id = userId, user_id = userId, area = area.Id, openid = account.OpenId, pf = Text(data, "pf"), nickname = nickname, sex = sex, jointime = now, logintime = now,
+				level = int.TryParse(Environment.GetEnvironmentVariable("GAME_ROLE_LEVEL"), out level) && level > 0 ? level : 1 };
 			Roles.Add(role);
 			account.LastAreaId = area.Id;
 			return Ok(role.ToJson());
