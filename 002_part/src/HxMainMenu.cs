@@ -21,8 +21,8 @@ public class HxMainMenu : haxe.lang.HxObject
 	/// <summary>The role's active buffs: the buff table's rows with their endTime.</summary>
 	public global::Array<object> buffs = new global::Array<object>();
 
-	/// <summary>The level the menu was sent for last (0 before the first); the features that open next; the new-feature panel is up, is due.</summary>
-	int shownLevel;
+	/// <summary>The level the menu was sent for last (0 before the first), and its buttons; the features that open next; the new-feature panel is up, is due.</summary>
+	int shownLevel, shownButtons;
 	global::Array<object> next = new global::Array<object>();
 	bool previewOpen, previewDue;
 
@@ -48,6 +48,7 @@ public class HxMainMenu : haxe.lang.HxObject
 		HxMainMenu.heroOpen = false;
 		this.buffs = new global::Array<object>();
 		this.shownLevel = 0;
+		this.shownButtons = 0;
 		this.previewOpen = false;
 		this.previewDue = false;
 		HxCreate.open(null, HxWinIds.WIN_GameMenu);
@@ -90,8 +91,16 @@ public class HxMainMenu : haxe.lang.HxObject
 				next.push(item);
 			}
 		}
-		this.output("HxGameMenuAccept", "Init", open);
-		this.output("HxGameMenuAccept", "VipTable", HxVipTable.turntables());
+		// The menu builds its buttons on each Init and each VipTable: sent again only when a new level opens a button.
+		if (open.length != this.shownButtons)
+		{
+			this.output("HxGameMenuAccept", "Init", open);
+		}
+		if (this.shownLevel == 0)
+		{
+			this.output("HxGameMenuAccept", "VipTable", HxVipTable.turntables());
+		}
+		this.shownButtons = open.length;
 		HxPointGift.instance().check();
 		this.sendTimers(Reflect.field(content, "timers"));
 		this.sendMissions((global::Array)Reflect.field(content, "tasks"));

@@ -31,7 +31,8 @@ public class HxRewardsResult : haxe.lang.HxObject
 
 	/// <summary>
 	/// Applies the rewards; mark 2 (a hero call, shown by its own effect) gives no tip. Experience
-	/// is the server's to count: the role is read again, for its level and what that level opens.
+	/// is the server's to count: when it leaves the role at a new level ({level} of its entry), the
+	/// role is read again, for its level and what that level opens.
 	/// </summary>
 	public virtual void Deal(Null<int> mark)
 	{
@@ -68,7 +69,7 @@ public class HxRewardsResult : haxe.lang.HxObject
 				}
 				else if (code == "exp")
 				{
-					grown = true;
+					grown = grown || Runtime.toInt(Reflect.field(e, "level")) > user.level;
 				}
 			}
 			else if (Runtime.eq(type, HxRewardType.TYPE_HERO))

@@ -44,7 +44,7 @@ namespace GameServer
 	/// 2003_001 {useGuard, useGold} a growth upgrade of the role's hero -> {useDan, update, qualityLevel, useGuard, purse};
 	/// 2003_003 the titles -> {userInfo:[{id, isactivated}], allInfo:[{id, state, conditionsVo}]}; 2003_004 {ids} wears titles -> [{id, point}].
 	/// tollgate = {current, stages:[{id, pass}], chapters:[{id, stars, rewards}], guide, story}. A reward entry is {type ITEM|CURRENCY|HERO, code,
-	/// amount} (a hero's also carries its record as content; the currency exp is the role's experience).
+	/// amount} (a hero's also carries its record as content; the currency exp, the role's experience, the level it leaves the role at).
 	/// </summary>
 	public partial class Server
 	{
@@ -192,7 +192,10 @@ namespace GameServer
 				else if (type == "CURRENCY" && code == "gold")
 					role.gold += amount;
 				else if (type == "CURRENCY" && code == "exp")
+				{
 					GainExp(role, amount);
+					entry["level"] = role.level;
+				}
 				else if (type == "HERO" && Row("hero", code) != null && !role.heroes.Any(h => h.sampleId == code))
 				{
 					HeroRecord hero = new HeroRecord { id = role.user_id + code, sampleId = code };
