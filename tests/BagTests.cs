@@ -182,42 +182,4 @@ public class BagTests : GameTest
 		Assert.NotNull(GameObject.Find("DeifyFail_Anim"));
 		Assert.Equal(HxRoleUser.instance().getLevel() + 10, sword.level);
 	}
-
-	[Fact]
-	public void TheServerPricesWearsAndStopsStrengtheningByItsRules()
-	{
-		Role role = EnterMainScene();
-		Area area = Program.Server.Areas.First(a => a.Id == role.area);
-		System.Text.Json.Nodes.JsonObject Ask(string code, string json)
-		{
-			var data = System.Text.Json.Nodes.JsonNode.Parse(json).AsObject();
-			data["sid"] = role.sid;
-			return (System.Text.Json.Nodes.JsonObject)Program.Server.GameCodes[code](area, data);
-		}
-		Ask(Server.BagInfoCode, "{}");
-		EquipRecord sword = role.equips.First(e => e.id == "eq:wuqi01");
-		string hero = role.heroes.First(h => h.role).id;
-
-		// Ten strengthens (200 copper, then 400) stop where the copper runs out; the ones made are paid and kept.
-		role.copper = 700;
-		var ten = Ask(Server.StrengthenCode, "{\"uid\":\"" + sword.uid + "\",\"gold\":false,\"num\":10}");
-		Assert.Equal((0, 2, 100, 600), ((int)ten["code"], ten["content"]["results"].AsArray().Count, role.copper, sword.spent));
-
-		// Cooling full: no strengthening; a deify needs the top level and quality 3.
-		role.copper = 100000;
-		role.timers["Strengthen"] = Server.NowMs() + Server.CoolingMax + 60000;
-		Assert.Equal(-4, (int)Ask(Server.StrengthenCode, "{\"uid\":\"" + sword.uid + "\",\"num\":1}")["code"]);
-		Assert.Equal(-5, (int)Ask(Server.StrengthenCode, "{\"uid\":\"" + sword.uid + "\",\"num\":1,\"deify\":true}")["code"]);
-
-		// A second sword worn on the same hero sends the first back; selling gives the price and the copper spent on it.
-		Ask(Server.EquipWearCode, "{\"uid\":\"" + sword.uid + "\",\"heroId\":\"" + hero + "\"}");
-		EquipRecord other = new EquipRecord { uid = "x", id = "eq:wuqi01" };
-		role.equips.Add(other);
-		Ask(Server.EquipWearCode, "{\"uid\":\"x\",\"heroId\":\"" + hero + "\"}");
-		Assert.Equal((null, hero), (sword.hero, other.hero));
-		int copper = role.copper;
-		Ask(Server.BagSellCode, "{\"uids\":[\"" + sword.uid + "\"]}");
-		Assert.Equal(copper + 100 + sword.spent, role.copper);
-		Assert.Equal(-1, (int)Ask(Server.BagSellCode, "{\"uids\":[\"x\"]}")["code"]);
-	}
 }

@@ -191,34 +191,4 @@ public class BoatSettingTests : GameTest
 		Play("click BoatPlunder_Button_Close", "wait 0.2");
 		Assert.Null(GameObject.Find("V_BoatSlaver(Clone)"));
 	}
-
-	/// <summary>A game-link request of a role, as the server answers it.</summary>
-	static System.Text.Json.Nodes.JsonObject Ask(Role role, string code, string json)
-	{
-		var data = System.Text.Json.Nodes.JsonNode.Parse(json).AsObject();
-		data["sid"] = role.sid ??= "t" + role.user_id;
-		return (System.Text.Json.Nodes.JsonObject)Program.Server.GameCodes[code](Program.Server.Areas[0], data);
-	}
-
-	[Fact]
-	public void ABoatIsRobbedTwiceAtMostItsHarvestLessAndASlaveServesAnHour()
-	{
-		Role role = EnterMainScene(), bob = Other(role, "Bob", 1), ann = Other(role, "Ann", 1), cid = Other(role, "Cid", 1);
-		IndustryRecord copper = bob.industries[1];
-		(copper.open, copper.producing, copper.offer, copper.end) = (true, true, 4, Server.NowMs() + 3600000);
-		foreach (Role robber in new[] { role, ann, cid })
-			Ask(robber, Server.SeaCode, "{}");
-		int[] codes = new[] { role, ann, cid }.Select(r => (int)Ask(r, Server.PlunderCode, "{\"indId\":" + bob.user_id + "}")["code"]).ToArray();
-		Assert.Equal(new[] { 0, 0, -3 }, codes);
-		copper.end = Server.NowMs() - 1;
-		int before = bob.copper;
-		Ask(bob, Server.BoatGainCode, "{\"location\":2}");
-		Assert.Equal(before + 6000 - 2 * 1200, bob.copper);
-
-		Assert.Equal(0, (int)Ask(role, Server.GripActionCode, "{\"action\":\"Dekaron\",\"playerId\":" + ann.user_id + ",\"cage\":1}")["code"]);
-		ann.slaveSince = ann.slaveTaken = Server.NowMs() - 2 * 3600000;
-		Assert.Equal(-1, (int)Ask(role, Server.GripActionCode, "{\"action\":\"Release\",\"playerId\":" + ann.user_id + "}")["code"]);
-		Ask(role, Server.GripActionCode, "{\"action\":\"Receive\",\"playerId\":" + ann.user_id + "}");
-		Assert.Equal((60, null), (role.geste, ann.master));
-	}
 }

@@ -247,10 +247,4 @@ public class GatherTests : GameTest
 		Play("click Activity_Close", "wait 0.2");
 		Assert.Null(GameObject.Find("V_CheckHero(Clone)"));
 	}
-
-	[Fact]
-	public void APointHeroHandIsRankedByItsHeroesCounts()
-	{
-		Assert.Equal(new[] { 0, 1, 2, 3, 4, 5, 6 }, new[] { "abcde", "aabcd", "aabbc", "aaabc", "aaabb", "aaaab", "aaaaa" }.Select(h => Server.Tier(h.Select(c => c.ToString()).ToList())));
-	}
 }

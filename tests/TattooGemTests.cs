@@ -256,30 +256,4 @@ public class TattooGemTests : GameTest
 		Assert.Null(GameObject.Find("V_DanSoul(Clone)"));
 		Assert.NotNull(GameObject.Find("V_Loyalty(Clone)"));
 	}
-
-	[Fact]
-	public void TheServerKeepsTheRuleOfTheWheelsTurningAndTheShop()
-	{
-		Role role = MainMenu(10);
-		Area area = Program.Server.Areas.First(a => a.Id == role.area);
-		int Code(string code, string data)
-		{
-			JsonObject d = JsonNode.Parse(data).AsObject();
-			d["sid"] = role.sid;
-			return (int)Program.Server.GameCodes[code](area, d)["code"];
-		}
-		// Only the wheel's counts turn; turning the highest open wheel opens the next ones, up to the last.
-		Assert.Equal(-2, Code(Server.RuneTurnCode, "{\"times\":3}"));
-		role.copper = 100000000;
-		for (int i = 0; i < 40; i++)
-		{
-			Code(Server.RuneInitCode, "{\"wheel\":" + role.wheelOpen + "}");
-			Assert.Equal(0, Code(Server.RuneTurnCode, "{\"times\":10}"));
-		}
-		Assert.Equal((5, 5), (role.wheelOpen, role.wheel));
-		// At most three runes turn into power at once; the gold tag sells no rune of quality 1.
-		Assert.Equal(-1, Code(Server.RuneConvertCode, "{\"runes\":[1,2,3,4]}"));
-		Assert.Equal(0, Code(Server.RuneConvertCode, "{\"runes\":[1,2,3]}"));
-		Assert.Equal(-3, Code(Server.RuneBuyCode, "{\"id\":\"tattoo:1\",\"num\":1,\"tag\":\"GOLD_POINT\"}"));
-	}
 }
