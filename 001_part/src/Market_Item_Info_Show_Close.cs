@@ -5,7 +5,7 @@ using Boo.Lang.Runtime;
 /// <summary>
 /// The market's item details panel (scene version). It holds the quantity being bought (1 to 99,
 /// kept by the plus and minus buttons) and the unit price; it slides in when the logic sends an
-/// item's details (HxMarketInit MarketInfo) and out on on_HxMarketInfoShow Hide.
+/// item's details (HxMarketInit MarketInfo).
 /// </summary>
 [Serializable]
 public class Market_Item_Info_Show_Close : MonoBehaviour
@@ -17,7 +17,6 @@ public class Market_Item_Info_Show_Close : MonoBehaviour
 	public virtual void Awake()
 	{
 		NotificationCenter.DefaultCenter().AddObserver(this, "HxMarketInit");
-		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxMarketInfoShow");
 	}
 
 	public virtual void HxMarketInit(Notification e)
@@ -26,15 +25,6 @@ public class Market_Item_Info_Show_Close : MonoBehaviour
 		{
 			ClickLayer.NowClickLayer = 2;
 			set_x(0f);
-		}
-	}
-
-	public virtual void on_HxMarketInfoShow(Notification e)
-	{
-		if (RuntimeServices.EqualityOperator(Reflect.field(e.data, "EventThingsName"), "Hide"))
-		{
-			set_x(-20f);
-			ClickLayer.NowClickLayer = 1;
 		}
 	}
 

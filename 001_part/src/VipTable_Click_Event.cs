@@ -49,9 +49,4 @@ public class VipTable_Click_Event : UnityEngine.MonoBehaviour
 	{
 		this.index = _index;
 	}
-
-	public virtual int get_Index()
-	{
-		return this.index;
-	}
 }

@@ -14,10 +14,6 @@ public class HxActivity : haxe.lang.HxObject
 
 	bool open;
 
-	public HxActivity(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxActivity()
 	{
 	}

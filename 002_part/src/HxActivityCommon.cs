@@ -22,10 +22,6 @@ public class HxActivityCommon : haxe.lang.HxObject
 	/// <summary>The tab on show, -1 while the hub is closed.</summary>
 	public int current = -1;
 
-	public HxActivityCommon(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxActivityCommon()
 	{
 	}

@@ -14,10 +14,6 @@ public class HxAnswer : haxe.lang.HxObject
 
 	bool open;
 
-	public HxAnswer(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxAnswer()
 	{
 	}

@@ -44,10 +44,6 @@ public class HxBagFrame : haxe.lang.HxObject
 
 	global::Array equipRows;
 
-	public HxBagFrame(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxBagFrame()
 	{
 	}

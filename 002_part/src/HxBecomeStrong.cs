@@ -21,10 +21,6 @@ public class HxBecomeStrong : haxe.lang.HxObject
 	/// <summary>The menu's functions, by the level they open at.</summary>
 	global::Array functions;
 
-	public HxBecomeStrong(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxBecomeStrong()
 	{
 	}

@@ -27,10 +27,6 @@ public class HxBlackShop : haxe.lang.HxObject
 	bool refreshing;
 	int robbing;
 
-	public HxBlackShop(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxBlackShop()
 	{
 	}

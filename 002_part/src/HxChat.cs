@@ -21,10 +21,6 @@ public class HxChat : haxe.lang.HxObject
 	/// <summary>The lines on show, by their Index: the speakers' names.</summary>
 	global::Array<object> lines = new global::Array<object>();
 
-	public HxChat(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxChat()
 	{
 	}

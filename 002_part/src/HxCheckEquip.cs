@@ -36,10 +36,6 @@ public class HxCheckEquip : haxe.lang.HxObject
 		}
 	}
 
-	public HxCheckEquip(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxCheckEquip()
 	{
 	}

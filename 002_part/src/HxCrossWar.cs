@@ -11,10 +11,6 @@ public class HxCrossWar : haxe.lang.HxObject
 
 	public HxMain root;
 
-	public HxCrossWar(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxCrossWar()
 	{
 	}

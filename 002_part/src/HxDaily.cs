@@ -16,10 +16,6 @@ public class HxDaily : haxe.lang.HxObject
 
 	bool open;
 
-	public HxDaily(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxDaily()
 	{
 	}

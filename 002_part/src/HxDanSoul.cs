@@ -21,10 +21,6 @@ public class HxDanSoul : haxe.lang.HxObject
 
 	bool showing;
 
-	public HxDanSoul(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxDanSoul()
 	{
 	}

@@ -24,10 +24,6 @@ public class HxDataManager : haxe.lang.HxObject
 	/// </summary>
 	public global::Array rows;
 
-	public HxDataManager(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxDataManager()
 	{
 	}

@@ -17,10 +17,6 @@ public class HxDiscountShop : haxe.lang.HxObject
 	public global::Array goods = new global::Array<object>();
 	public string selected;
 
-	public HxDiscountShop(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxDiscountShop()
 	{
 	}

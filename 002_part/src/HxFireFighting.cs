@@ -16,10 +16,6 @@ public class HxFireFighting : haxe.lang.HxObject
 
 	bool open, reports;
 
-	public HxFireFighting(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxFireFighting()
 	{
 	}

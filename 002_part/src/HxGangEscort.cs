@@ -19,10 +19,6 @@ public class HxGangEscort : haxe.lang.HxObject
 	bool open;
 	int list = 1;
 
-	public HxGangEscort(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxGangEscort()
 	{
 	}

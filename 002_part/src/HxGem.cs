@@ -36,10 +36,6 @@ public class HxGem : haxe.lang.HxObject
 	int washGem = -1;
 	int fu = 1;
 
-	public HxGem(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxGem()
 	{
 	}

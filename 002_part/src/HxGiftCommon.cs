@@ -22,10 +22,6 @@ public class HxGiftCommon : haxe.lang.HxObject
 	/// <summary>The tab on show, -1 while the frame is closed.</summary>
 	public int current = -1;
 
-	public HxGiftCommon(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxGiftCommon()
 	{
 	}

@@ -16,10 +16,6 @@ public class HxGripServant : haxe.lang.HxObject
 	int cage = 1;
 	string listType = "ServantList";
 
-	public HxGripServant(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxGripServant()
 	{
 	}

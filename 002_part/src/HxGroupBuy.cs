@@ -18,10 +18,6 @@ public class HxGroupBuy : haxe.lang.HxObject
 	public object info;
 	public int curPage = 1;
 
-	public HxGroupBuy(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxGroupBuy()
 	{
 	}

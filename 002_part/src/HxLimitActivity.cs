@@ -14,10 +14,6 @@ public class HxLimitActivity : haxe.lang.HxObject
 
 	bool open;
 
-	public HxLimitActivity(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxLimitActivity()
 	{
 	}

@@ -12,10 +12,6 @@ public class HxLoyalty : haxe.lang.HxObject
 	/// <summary>Percent of magic effect a level adds.</summary>
 	public const int EffectPerLevel = 2;
 
-	public HxLoyalty(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxLoyalty()
 	{
 	}

@@ -30,10 +30,6 @@ public class HxMail : haxe.lang.HxObject
 
 	bool open;
 
-	public HxMail(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxMail()
 	{
 	}

@@ -206,10 +206,6 @@ public class HxMain : haxe.lang.HxObject
 		{ HxMessageCode.GRIP_INFO, new string[] { "HxGripServant", "Dgrip" } }, { HxMessageCode.GRIP_LIST, new string[] { "HxGripServant", "Dlist" } }, { HxMessageCode.GRIP_ACTION, new string[] { "HxGripServant", "Dgrip" } },
 	};
 
-	public HxMain(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxMain()
 	{
 		HxMain.root = this;

@@ -26,10 +26,6 @@ public class HxMainMenu : haxe.lang.HxObject
 	global::Array<object> next = new global::Array<object>();
 	bool previewOpen, previewDue;
 
-	public HxMainMenu(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxMainMenu()
 	{
 	}

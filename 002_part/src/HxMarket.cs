@@ -15,10 +15,6 @@ public class HxMarket : haxe.lang.HxObject
 	/// <summary>The item whose details are on show (its buy panel buys it).</summary>
 	public string selected;
 
-	public HxMarket(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxMarket()
 	{
 	}

@@ -27,10 +27,6 @@ public class HxMaze : haxe.lang.HxObject
 	/// <summary>A tip (clear the cool-down, buy an action) is on show.</summary>
 	bool asking;
 
-	public HxMaze(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxMaze()
 	{
 	}

@@ -16,10 +16,6 @@ public class HxMessage : haxe.lang.HxObject
 
 	public string serverData;
 
-	public HxMessage(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxMessage()
 	{
 	}

@@ -9,10 +9,6 @@ public class HxMessageManager : haxe.lang.HxObject
 {
 	public static HxMessageManager m_instance;
 
-	public HxMessageManager(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxMessageManager()
 	{
 	}

@@ -15,10 +15,6 @@ public class HxMission : haxe.lang.HxObject
 	/// <summary>The rows on show, each with its task row's link.</summary>
 	global::Array<object> rows = new global::Array<object>();
 
-	public HxMission(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxMission()
 	{
 	}

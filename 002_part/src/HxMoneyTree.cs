@@ -18,10 +18,6 @@ public class HxMoneyTree : haxe.lang.HxObject
 	int asking;
 	bool open;
 
-	public HxMoneyTree(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxMoneyTree()
 	{
 	}

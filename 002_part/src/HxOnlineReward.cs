@@ -15,10 +15,6 @@ public class HxOnlineReward : haxe.lang.HxObject
 
 	public object info;
 
-	public HxOnlineReward(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxOnlineReward()
 	{
 	}

@@ -16,10 +16,6 @@ public class HxPointGift : haxe.lang.HxObject
 	/// <summary>The gift due: {level, rewards}.</summary>
 	public object gift;
 
-	public HxPointGift(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxPointGift()
 	{
 	}

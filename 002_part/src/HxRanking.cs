@@ -17,10 +17,6 @@ public class HxRanking : haxe.lang.HxObject
 
 	bool open;
 
-	public HxRanking(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxRanking()
 	{
 	}

@@ -11,10 +11,6 @@ public class HxRecharge : haxe.lang.HxObject
 
 	public HxMain root;
 
-	public HxRecharge(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxRecharge()
 	{
 	}

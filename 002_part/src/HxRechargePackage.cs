@@ -15,10 +15,6 @@ public class HxRechargePackage : haxe.lang.HxObject
 
 	public global::Array packs = new global::Array<object>();
 
-	public HxRechargePackage(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxRechargePackage()
 	{
 	}

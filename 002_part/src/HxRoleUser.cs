@@ -28,10 +28,6 @@ public class HxRoleUser : haxe.lang.HxObject
 	public int stamina;
 	public int maxStamina;
 
-	public HxRoleUser(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxRoleUser()
 	{
 	}

@@ -21,10 +21,6 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 	int opening;
 	string tab = "Init";
 
-	public HxSelectWarCamp(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxSelectWarCamp()
 	{
 	}

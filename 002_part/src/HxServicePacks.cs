@@ -18,10 +18,6 @@ public class HxServicePacks : haxe.lang.HxObject
 	public string tab = "CelebrateOpen";
 	public global::Array entries = new global::Array<object>();
 
-	public HxServicePacks(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxServicePacks()
 	{
 	}

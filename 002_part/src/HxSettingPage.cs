@@ -16,10 +16,6 @@ public class HxSettingPage : haxe.lang.HxObject
 	/// <summary>The last details: {profile, purse, exp, maxExp, healthLeft, staminaLeft}.</summary>
 	object details;
 
-	public HxSettingPage(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxSettingPage()
 	{
 	}

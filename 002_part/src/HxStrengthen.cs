@@ -21,10 +21,6 @@ public class HxStrengthen : haxe.lang.HxObject
 	/// <summary>Cooling left, in seconds, counted down while the panel is open.</summary>
 	int cooling;
 
-	public HxStrengthen(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxStrengthen()
 	{
 	}

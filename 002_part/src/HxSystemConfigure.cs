@@ -12,10 +12,6 @@ public class HxSystemConfigure : haxe.lang.HxObject
 	/// <summary>Head tiles by sex (0 to 2), as the top bar places them.</summary>
 	static readonly int[][] Heads = new int[][] { new int[] { 719, 415 }, new int[] { 664, 415 }, new int[] { 609, 415 } };
 
-	public HxSystemConfigure(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxSystemConfigure()
 	{
 	}

@@ -44,10 +44,6 @@ public class HxTattoo : haxe.lang.HxObject
 	/// <summary>The picture of an empty slot.</summary>
 	static readonly object EmptyUV = HxMain.obj("X", 490f, "Y", 772f);
 
-	public HxTattoo(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxTattoo()
 	{
 	}

@@ -16,10 +16,6 @@ public class HxTianMing : haxe.lang.HxObject
 	/// <summary>The window waits for its first state to show.</summary>
 	bool showing;
 
-	public HxTianMing(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxTianMing()
 	{
 	}

@@ -26,10 +26,6 @@ public class HxTong : haxe.lang.HxObject
 	/// <summary>The guild of the last application.</summary>
 	int applied;
 
-	public HxTong(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxTong()
 	{
 	}

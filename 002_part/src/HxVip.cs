@@ -15,10 +15,6 @@ public class HxVip : haxe.lang.HxObject
 
 	public object info;
 
-	public HxVip(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxVip()
 	{
 	}

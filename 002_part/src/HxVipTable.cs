@@ -19,10 +19,6 @@ public class HxVipTable : haxe.lang.HxObject
 	/// <summary>The wheel open is the diamonds table.</summary>
 	public bool diamonds;
 
-	public HxVipTable(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxVipTable()
 	{
 	}

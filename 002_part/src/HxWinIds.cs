@@ -6,7 +6,6 @@ using System;
 /// </summary>
 public class HxWinIds : haxe.lang.HxObject
 {
-	public const int WIN_Main = 1;
 	public const int WIN_PeopleProperty = 2;
 	public const int WIN_FireFight = 6;
 	public const int WIN_HangUp = 8;

@@ -19,10 +19,6 @@ public class HxWing : haxe.lang.HxObject
 	string pass, accept;
 	bool useGold;
 
-	public HxWing(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxWing()
 	{
 	}

@@ -13,10 +13,6 @@ public class HxZodiac : haxe.lang.HxObject
 
 	bool open;
 
-	public HxZodiac(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxZodiac()
 	{
 	}

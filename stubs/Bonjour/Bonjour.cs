@@ -10,9 +10,6 @@ public static class Bonjour
 	/// <summary>True while the SDK's user centre is open.</summary>
 	public static bool UserCenterShown;
 
-	/// <summary>The pay channels the game last offered (SetPayType).</summary>
-	public static object PayType;
-
 	/// <summary>Every payment asked for, in order, each with "paid" false; the SDK never completes one.</summary>
 	public static readonly List<DynamicObject> Orders = new List<DynamicObject>();
 
@@ -40,7 +37,6 @@ public static class Bonjour
 
 	public static void SetPayType(object type)
 	{
-		PayType = type;
 	}
 
 	/// <summary>Records the order (the goods the game's server priced) as unpaid.</summary>

@@ -359,13 +359,11 @@ namespace GameServer
 				role.gold -= GuildGold;
 			else
 				role.copper -= GuildCopper;
-			GuildRecord guild = new GuildRecord { id = nextGuildId++, area = role.area, name = name, owner = role, camp = role.camp };
-			Guilds.Add(guild);
-			Join(guild, role);
+			FoundGuild(role, name);
 			return Ok(GuildOf(role));
 		}
 
-		/// <summary>A guild founded by a role the server keeps (as another account that played would have).</summary>
+		/// <summary>A guild founded by a role (CreateGuild, or a test's other account that played).</summary>
 		public GuildRecord FoundGuild(Role owner, string name)
 		{
 			GuildRecord guild = new GuildRecord { id = nextGuildId++, area = owner.area, name = name, owner = owner, camp = owner.camp };

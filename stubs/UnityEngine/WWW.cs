@@ -73,7 +73,6 @@ namespace UnityEngine
         public bool isDone => ready;
         public float progress => ready ? 1f : 0f;
         public string error => ready ? err : null;
-        public byte[] bytes => ready ? body : new byte[0];
         public string text
         {
             get
