@@ -205,7 +205,6 @@ public class AnimaitonMain : MonoBehaviour {
         if (RuntimeServices.EqualityOperator(Reflect.field(_v, "EventNode"), "Fighter")) {
             object _thingsName = Reflect.field(_v, "EventThingsName");
             if (RuntimeServices.EqualityOperator(_thingsName, "data_ready")) {
-                ClickLayer.NowClickLayer = 801;
                 // The scene is rebuilt before the camera is switched on, so leftovers from the
                 // last battle are never shown.
                 init_fight_scence();
@@ -295,7 +294,6 @@ public class AnimaitonMain : MonoBehaviour {
                 destroy_2d_board();
             }
             else if (RuntimeServices.EqualityOperator(_thingsName, "Hide")) {
-                ClickLayer.NowClickLayer = 0;
                 // Reset so the next battle does not mirror animations onto a "baihu" location that
                 // no longer exists.
                 baihuPos = -1;
@@ -466,8 +464,8 @@ public class AnimaitonMain : MonoBehaviour {
     }
     
     /// <summary>
-    /// Handlers that check this do nothing unless ClickLayer.NowClickLayer is 801 (set from
-    /// data_ready to Hide), so win/lose buttons and play-end events outside this screen are ignored.
+    /// Handlers that check this do nothing unless ClickLayer.NowClickLayer is 801, so win/lose
+    /// buttons and play-end events outside this screen are ignored.
     /// </summary>
     private bool is_in_fight_scence() {
         return ClickLayer.NowClickLayer == 801;

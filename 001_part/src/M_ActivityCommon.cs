@@ -27,13 +27,6 @@ public class M_ActivityCommon : UnityEngine.MonoBehaviour {
         Viewer.BuyHeroBtn.AddObserver(this, "on_release");
         Viewer.DianjiangBtn.AddObserver(this, "on_release");
         NotificationCenter.DefaultCenter().AddObserver(this, "close");
-        NotificationCenter.DefaultCenter().AddObserver(this, "on_HxActivityCommon");
-    }
-    /// <summary>
-    /// The logic marks the tab of the page it opened ("Select", the mark).
-    /// </summary>
-    private void on_HxActivityCommon(Notification e) {
-        SetSelect(haxe.lang.Runtime.toInt(Reflect.field(e.data, "EventParam")));
     }
     /// <summary>
     /// Moves the selection effect onto the tab button for the given mark. Mark 0 and any value

@@ -3,6 +3,7 @@ using UnityEngine;
 using System.Runtime;
 using System.Collections;
 using haxe.lang;
+using Array = System.Array;
 using Boo.Lang.Runtime;
 using Boo.Lang;
 using UnityScript.Lang;
@@ -53,13 +54,13 @@ public class M_EverydayActivity : MonoBehaviour
         M_EverydayActivity.destoryHeroList();
         object info = Reflect.field(e.data, "EventParam");
         object f = info;
-        if (!(f is Array))
+        if (!(f is System.Array))
         {
-            f = RuntimeServices.Coerce(f, typeof(Array));
+            f = RuntimeServices.Coerce(f, typeof(System.Array));
         }
         // The count comes from the same array the loop reads, so AllItem is sized to match the
         // entries built.
-        M_EverydayActivity.activityNum = HxArray.getLength((Array)f);
+        M_EverydayActivity.activityNum = HxArray.getLength((System.Array)f);
         this.Set_Drag_Init();
         // The scroll end edge grows with the count, e.g. 10 activities give a y of about 11.34.
         Vector3 _pos = new Vector3((float)0, 1.134335F * M_EverydayActivity.activityNum, (float)0);
@@ -68,11 +69,11 @@ public class M_EverydayActivity : MonoBehaviour
         for (int i = 0; i < M_EverydayActivity.activityNum; i++)
         {
             object list = info;
-            if (!(list is Array))
+            if (!(list is System.Array))
             {
-                list = RuntimeServices.Coerce(list, typeof(Array));
+                list = RuntimeServices.Coerce(list, typeof(System.Array));
             }
-            object child = HxArray.getChildByIndex((Array)list, i);
+            object child = HxArray.getChildByIndex((System.Array)list, i);
             if (!(child is DynamicObject))
             {
                 child = RuntimeServices.Coerce(child, typeof(DynamicObject));

@@ -2,6 +2,7 @@ using System;
 using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
+using Array = UnityScript.Lang.Array;
 
 [Serializable]
 public class M_GatherChapter : MonoBehaviour
@@ -58,11 +59,11 @@ public class M_GatherChapter : MonoBehaviour
 		textMesh.text = text;
 		mGatherChapter.setMesh_UV(((Component)this.Viewer.GatherHero_HeroHead).transform, _hero_point);
 		object perfectLoyaltyInfo = this.PerfectLoyaltyInfo;
-		if (!(perfectLoyaltyInfo is Array))
+		if (!(perfectLoyaltyInfo is UnityScript.Lang.Array))
 		{
-			perfectLoyaltyInfo = RuntimeServices.Coerce(perfectLoyaltyInfo, typeof(Array));
+			perfectLoyaltyInfo = RuntimeServices.Coerce(perfectLoyaltyInfo, typeof(UnityScript.Lang.Array));
 		}
-		if (RuntimeServices.ToBool(HxArray.getChildByIndex((Array)perfectLoyaltyInfo, _chapter)))
+		if (RuntimeServices.ToBool(HxArray.getChildByIndex((UnityScript.Lang.Array)perfectLoyaltyInfo, _chapter)))
 		{
 			((Component)this.Viewer.GatherHero_Pages_Bg_Gather).renderer.enabled = true;
 			int num = -1000;
@@ -117,13 +118,13 @@ public class M_GatherChapter : MonoBehaviour
 			Vector3 vector3 = (vector2 = localPosition);
 			Vector3 vector5 = (this.Viewer.GatherHero_Pages_Text_Con.localPosition = vector2);
 			object perfectLoyaltyInfo = this.PerfectLoyaltyInfo;
-			if (!(perfectLoyaltyInfo is Array))
+			if (!(perfectLoyaltyInfo is UnityScript.Lang.Array))
 			{
-				perfectLoyaltyInfo = RuntimeServices.Coerce(perfectLoyaltyInfo, typeof(Array));
+				perfectLoyaltyInfo = RuntimeServices.Coerce(perfectLoyaltyInfo, typeof(UnityScript.Lang.Array));
 			}
 			// This runs after the y 0 reset, so a full-loyalty chapter ends at y -1000 with its
 			// background shown.
-			if (RuntimeServices.ToBool(HxArray.getChildByIndex((Array)perfectLoyaltyInfo, RuntimeServices.UnboxInt32(selected_chapter))))
+			if (RuntimeServices.ToBool(HxArray.getChildByIndex((UnityScript.Lang.Array)perfectLoyaltyInfo, RuntimeServices.UnboxInt32(selected_chapter))))
 			{
 				((Component)this.Viewer.GatherHero_Pages_Bg_Gather).renderer.enabled = true;
 				int num3 = -1000;

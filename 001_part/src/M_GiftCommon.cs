@@ -15,14 +15,6 @@ using UnityEngine;
 
 		int currentMark;
 		
-	/// <summary>
-	/// The logic marks the tab of the page it opens, as soon as the frame is built.
-	/// </summary>
-	public	virtual void  Awake()
-		{
-NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGiftCommon");
-		}
-
 	public	virtual void  Start()
 		{
 Viewer.CloseBtn.AddObserver(this, "on_release");
@@ -68,11 +60,6 @@ _curTransform.z -= 0.01f;
 Viewer.SelectEffect.position = _curTransform ;
 		}
 		
-	void on_HxGiftCommon(Notification e)
-		{
-SetSelect(haxe.lang.Runtime.toInt(Reflect.field(e.data, "EventParam")));
-		}
-
 	/// <summary>
 	/// Sends Hide to the module of the current tab. For an unknown mark, EventNode and EventFrom
 	/// are never set.

@@ -95,6 +95,30 @@ public class Main_Window_Manager : MonoBehaviour
 		NotificationCenter.DefaultCenter().AddObserver(this, "CreatePerfabDone");
 		NotificationCenter.DefaultCenter().AddObserver(this, "On_Destory_Control");
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGuide");
+		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxActivityCommon");
+		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGiftCommon");
+	}
+
+	/// <summary>
+	/// The tab hubs: the logic marks the tab of the page it opened ("Select", the mark).
+	/// </summary>
+	public virtual void on_HxActivityCommon(Notification e)
+	{
+		select(HxWinIds.WIN_ActivityCommon, e);
+	}
+
+	public virtual void on_HxGiftCommon(Notification e)
+	{
+		select(HxWinIds.WIN_GiftCommon, e);
+	}
+
+	private void select(int id, Notification e)
+	{
+		Window window = open.FindLast(w => w.id == id && w.control != null);
+		if (window != null)
+		{
+			window.control.modeler.SendMessage("SetSelect", Runtime.toInt(Reflect.field(e.data, "EventParam")));
+		}
 	}
 
 	/// <summary>

@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using haxe.lang;
 using Boo.Lang.Runtime;
+using Reflect = Reflect_ComponentLib_;
 using UnityScript.Lang;
 
 [Serializable]
@@ -56,8 +57,8 @@ public class UtilTools {
 		The_2D_Tile_Sprite_MeshUV headSprite = null;
 		object point = HxSystemConfigure.instance().getUserPoint( _sex , _soul );
 		headSprite = (The_2D_Tile_Sprite_MeshUV)_head.GetComponent( "The_2D_Tile_Sprite_MeshUV" );
-		headSprite.SpriteX = (float)(RuntimeServices.Coerce( Reflect.field(point, "X"), typeof(float) ));
-		headSprite.SpriteY = (float)(RuntimeServices.Coerce( Reflect.field(point, "Y"), typeof(float) ));
+		headSprite.SpriteX = (float)(RuntimeServices.Coerce( Reflect_ComponentLib_.field(point, "X"), typeof(float) ));
+		headSprite.SpriteY = (float)(RuntimeServices.Coerce( Reflect_ComponentLib_.field(point, "Y"), typeof(float) ));
 		headSprite.SpriteWidth = 80;
 		headSprite.SpriteHeight = 80;
 		headSprite.set_mesh_uv();
@@ -69,14 +70,14 @@ public class UtilTools {
 	/// </summary>
 	public static void ShowLoading( bool _showBg ) {
 		DynamicObject data = new DynamicObject();
-		Reflect.setField( data, "State", "Show" );
-		Reflect.setField( data, "Screen", _showBg );
+		Reflect_ComponentLib_.setField( data, "State", "Show" );
+		Reflect_ComponentLib_.setField( data, "Screen", _showBg );
 		NotificationCenter.DefaultCenter().PostNotification( null, "system_show_loading", data );
 	}
 
 	public static void HideLoading() {
 		DynamicObject data = new DynamicObject();
-		Reflect.setField( data, "State", "Hide" );
+		Reflect_ComponentLib_.setField( data, "State", "Hide" );
 		NotificationCenter.DefaultCenter().PostNotification( null, "system_show_loading", data );
 	}
 

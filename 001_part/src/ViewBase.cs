@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Boo.Lang.Runtime;
+using Reflect = Reflect_ComponentLib_;
 using UnityScript.Lang;
 
 [Serializable]

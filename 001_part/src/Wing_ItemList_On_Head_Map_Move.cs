@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using haxe.lang;
 using Boo.Lang.Runtime;
+using Reflect = Reflect_ComponentLib_;
 using UnityScript.Lang;
 
 /// <summary>
@@ -43,7 +44,7 @@ public class Wing_ItemList_On_Head_Map_Move : MonoBehaviour {
 		}
 		DynamicObject data = (DynamicObject)obj;
 		// The payload must carry EndPos, OrginHeroObj, WingId, WingPointX and WingPointY.
-		this.set_drag_result( (Vector3)Reflect.field((DynamicObject)(data), (string)("EndPos")) , (GameObject)(RuntimeServices.Coerce( Reflect.field(data, "OrginHeroObj"), typeof(GameObject) )) , (string)(RuntimeServices.Coerce( Reflect.field(data, "WingId"), typeof(string) )) , RuntimeServices.UnboxInt32( Reflect.field(data, "WingPointX") ) , RuntimeServices.UnboxInt32( Reflect.field(data, "WingPointY") ) );
+		this.set_drag_result( (Vector3)Reflect_ComponentLib_.field((DynamicObject)(data), (string)("EndPos")) , (GameObject)(RuntimeServices.Coerce( Reflect_ComponentLib_.field(data, "OrginHeroObj"), typeof(GameObject) )) , (string)(RuntimeServices.Coerce( Reflect_ComponentLib_.field(data, "WingId"), typeof(string) )) , RuntimeServices.UnboxInt32( Reflect_ComponentLib_.field(data, "WingPointX") ) , RuntimeServices.UnboxInt32( Reflect_ComponentLib_.field(data, "WingPointY") ) );
 	}
 
 	public virtual void set_drag_result( Vector3 EndPos , GameObject OrginHeroObj , string WingId , int WingPointX , int WingPointY ) {
@@ -100,20 +101,20 @@ public class Wing_ItemList_On_Head_Map_Move : MonoBehaviour {
 
 	public virtual void left_to_right_send_equip_info( string WingId , int EquipPos ) {
 		DynamicObject param = new DynamicObject();
-		Reflect.setField( param, "Id", WingId );
+		Reflect_ComponentLib_.setField( param, "Id", WingId );
 		// Slot 0 sends isInherit false and every other slot sends true.
 		if (EquipPos == 0) {
-			Reflect.setField( param, "isInherit", false );
+			Reflect_ComponentLib_.setField( param, "isInherit", false );
 		}
 		else {
-			Reflect.setField( param, "isInherit", true );
+			Reflect_ComponentLib_.setField( param, "isInherit", true );
 		}
 		DynamicObject data = new DynamicObject();
-		Reflect.setField( data, "EventType", "click" );
-		Reflect.setField( data, "EventNode", "Sobriquet" );
-		Reflect.setField( data, "EventFrom", "UIInherit" );
-		Reflect.setField( data, "EventThingsName", "ClickName" );
-		Reflect.setField( data, "EventParam", param );
+		Reflect_ComponentLib_.setField( data, "EventType", "click" );
+		Reflect_ComponentLib_.setField( data, "EventNode", "Sobriquet" );
+		Reflect_ComponentLib_.setField( data, "EventFrom", "UIInherit" );
+		Reflect_ComponentLib_.setField( data, "EventThingsName", "ClickName" );
+		Reflect_ComponentLib_.setField( data, "EventParam", param );
 		NotificationCenter.DefaultCenter().PostNotification( this, "main_on_event", data );
 	}
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using Boo.Lang.Runtime;
+using Reflect = Reflect_ComponentLib_;
 using UnityScript.Lang;
 
 /// <summary>

@@ -47,8 +47,13 @@ public class HxFighter : haxe.lang.HxObject
 		this.viewOpen = false;
 	}
 
+	/// <summary>
+	/// The battle view takes the click layer (801) from data_ready until Hide.
+	/// </summary>
 	static void output(string things, object param)
 	{
+		if (things == "data_ready" || things == "Hide")
+			ClickLayer.NowClickLayer = things == "Hide" ? 0 : 801;
 		HxMain.output("HxFighter", "Fighter", things, param);
 	}
 

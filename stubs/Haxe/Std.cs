@@ -1,4 +1,5 @@
-// Stands in for the Haxe C# runtime's global Reflect, Std and Math classes.
+// Stands in for the Haxe C# runtime's global Reflect, Std and Math classes, and for Reflect_ComponentLib_ (the
+// component library's copy of Reflect, which some files alias as Reflect).
 using haxe.lang;
 
 public static class Reflect
@@ -32,6 +33,13 @@ public static class Reflect
 		if (h != null) h.__hx_getFields(names);
 		return names.cast<string>();
 	}
+}
+
+public static class Reflect_ComponentLib_
+{
+	public static object field(object o, string name) => Reflect.field(o, name);
+
+	public static void setField(object o, string name, object value) => Reflect.setField(o, name, value);
 }
 
 public static class Std
