@@ -154,8 +154,8 @@ public class M_Activity_Item : UnityEngine.MonoBehaviour {
                 return;
             }
             // The popup runs on click layer 2. It is built first so that its Awake observer is
-            // registered before on_showActivity is posted; the Show goes a frame later, once its
-            // Start has subscribed, and plays the show animation.
+            // registered before on_showActivity is posted, and the popup then fills its text and
+            // plays the show animation.
             ClickLayer.NowClickLayer = 2;
             C_ActivityoExplain c_ActivityoExplain = new C_ActivityoExplain();
             c_ActivityoExplain.Build(null);
@@ -168,7 +168,7 @@ public class M_Activity_Item : UnityEngine.MonoBehaviour {
             Reflect.setField(dynamicObject2, "EventFrom", "UIActivity");
             Reflect.setField(dynamicObject2, "EventThingsName", "Show");
             Reflect.setField(dynamicObject2, "EventParam", null);
-            StartCoroutine(NotificationCenter.DefaultCenter().AsynPostNotification(this, "on_HxActivityoExplainShowClose", dynamicObject2));
+            NotificationCenter.DefaultCenter().PostNotification(this, "on_HxActivityoExplainShowClose", dynamicObject2);
             return;
         }
         if (((UnityEngine.GameObject)(e.data as UnityEngine.GameObject)).name == "Activity_Button") {

@@ -52,8 +52,8 @@ public class M_Daily : UnityEngine.MonoBehaviour{
 			if ( RuntimeServices.EqualityOperator( eventName , (object)"Hide" ) )
 			{
 				ClickLayer.NowClickLayer = 0;
-				// The panel is closed before the rows are destroyed.
-				NotificationCenter.DefaultCenter( ).PostNotification( (object)this , "On_Destory_Control" , (object)"C_Daily" );
+				// Other controls are told to tear down before the rows are destroyed.
+				NotificationCenter.DefaultCenter( ).PostNotification( (object)this , "On_Destory_Control" , (object)null );
 				destoryHeroList ( ) ;
 			}
 		}

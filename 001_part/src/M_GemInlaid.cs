@@ -590,7 +590,6 @@ public class M_GemInlaid : MonoBehaviour {
 	            // Uses the names kept from the last Hero event and shows the first one.
 	            this.setSelectRoleName(0);
 	            ClickLayer.NowClickLayer = 1;
-	            Und3WindowId.SetId(Und3WindowId.Get_WIN_id(), 32);
 	        } else if (RuntimeServices.EqualityOperator(type, "Hide")) {
 			    // judge makes the teardown run once; later Hide events are ignored.
 			    if (judge == false) {

@@ -61,8 +61,7 @@ public class M_HangUp : MonoBehaviour {
 	public virtual void M_Destroy() {
 		_CommonInfo_Control.Destroy();
 		_HangUpTip_C.Destroy();
-		if (_C_PeopleDoll != null)
-			_C_PeopleDoll.Destroy();
+		_C_PeopleDoll.Destroy();
 	}
 	
 	

@@ -38,7 +38,7 @@ public class M_MarketBuyInfo : MonoBehaviour
         Viewer.HashMap["Reduction"].Button.AddObserver(this, "on_release");
         Viewer.HashMap["Buy"].Button.AddObserver(this, "on_release");
         Viewer.HashMap["Close"].Button.AddObserver(this, "on_release");
-        // Sprite rows for level tags, read by type_tag.
+        // Sprite rows for level tags, filled in Start and read by type_tag.
         arry_float = new int[5];
         arry_float[0] = 279;
         arry_float[1] = 302;

@@ -59,7 +59,7 @@ public class M_MineofDeepsea : MonoBehaviour
 				if (this.showeffectControl != null) {
 					((ControlBase)this.showeffectControl).Destroy ();
 				}
-				NotificationCenter.DefaultCenter ().PostNotification (this, "On_Destory_Control", "C_MineofDeepsea");
+				NotificationCenter.DefaultCenter ().PostNotification (this, "On_Destory_Control", null);
 			}
 		}
 	}

@@ -78,7 +78,7 @@ public class M_PeopleProperty : MonoBehaviour {
 		// it arrives.
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxPeoplePropertyInit");
 		NotificationCenter.DefaultCenter().PostNotification(this, "CreatePerfabDone");
-		NotificationCenter.DefaultCenter().AddObserver(this, "people_property_headmap_clicked");
+		NotificationCenter.DefaultCenter().AddObserver(this, "on_people_property_select");
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_people_property_refresh");
 	}
 	
@@ -326,7 +326,7 @@ public class M_PeopleProperty : MonoBehaviour {
 	/// <summary>
 	/// e.data is a 0-based icon index. Indexes at or past heroArr.length are ignored.
 	/// </summary>
-	public virtual void  people_property_headmap_clicked (Notification e){
+	public virtual void  on_people_property_select (Notification e){
 		if (isQualification == true) {
 			return;
 		}

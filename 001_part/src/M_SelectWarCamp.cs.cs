@@ -58,7 +58,7 @@ public class M_SelectWarCamp : UnityEngine.MonoBehaviour
 			yield return new UnityEngine.WaitForSeconds(Viewer.anim.clip.length);
 			ClickLayer.NowClickLayer = 0;
 			//销毁当前cell
-			NotificationCenter.DefaultCenter().PostNotification(this, "On_Destory_Control", "C_SelectWarCamp");
+			NotificationCenter.DefaultCenter().PostNotification(this, "On_Destory_Control", null);
 		}
 	}
 	

@@ -173,12 +173,12 @@ public class M_SettingAccount : MonoBehaviour
 	{
 		object server_info_arr = Reflect.field(e, "ServerInfo");
 		
-		int num = HxArray.getLength((Array)server_info_arr);
+		int num = HxArray.getLength((UnityScript.Lang.Array)server_info_arr);
 		
 		//更新服务器信息
 		for(int i = 0 ; i < num ; i++)
 		{
-			haxe.lang.DynamicObject server_info = (haxe.lang.DynamicObject)HxArray.getChildByIndex((Array)server_info_arr , i);
+			haxe.lang.DynamicObject server_info = (haxe.lang.DynamicObject)HxArray.getChildByIndex((UnityScript.Lang.Array)server_info_arr , i);
 			
 			if(object.Equals(Reflect.field(server_info, "Id"), SHUserInfo.NowPlatformServerId))
 			{
@@ -219,7 +219,7 @@ public class M_SettingAccount : MonoBehaviour
 			
 		//设置信息
 		object temp1 = Reflect.field(_info, "Roles");
-		int num = HxArray.getLength((Array)temp1);
+		int num = HxArray.getLength((UnityScript.Lang.Array)temp1);
 		
 		Transform AddUserBtn = Viewer.HashMap["AddUserBtn"].GameObj.transform;
 		Transform AddUserText = Viewer.HashMap["AddUserText"].GameObj.transform;
@@ -264,7 +264,7 @@ public class M_SettingAccount : MonoBehaviour
 			//只有一个角色
 			case 1:
 			
-			role_info1 = (haxe.lang.DynamicObject)HxArray.getChildByIndex((Array)temp1 , 0);
+			role_info1 = (haxe.lang.DynamicObject)HxArray.getChildByIndex((UnityScript.Lang.Array)temp1 , 0);
 			haxe.lang.DynamicObject temp3 = (haxe.lang.DynamicObject)Reflect.field(role_info1, "HeadBmp");
 			// The head bitmap's X and Y are unboxed to floats and used to pick the tile UV for the
 			// portrait.
@@ -295,8 +295,8 @@ public class M_SettingAccount : MonoBehaviour
 			//有两个角色
 			default:
 			
-			role_info1 = (haxe.lang.DynamicObject)HxArray.getChildByIndex((Array)temp1 , 0);
-			role_info2 = (haxe.lang.DynamicObject)HxArray.getChildByIndex((Array)temp1 , 1);
+			role_info1 = (haxe.lang.DynamicObject)HxArray.getChildByIndex((UnityScript.Lang.Array)temp1 , 0);
+			role_info2 = (haxe.lang.DynamicObject)HxArray.getChildByIndex((UnityScript.Lang.Array)temp1 , 1);
 		
 			haxe.lang.DynamicObject temp4 = (haxe.lang.DynamicObject)Reflect.field(role_info1, "HeadBmp");
 			haxe.lang.DynamicObject temp5 = (haxe.lang.DynamicObject)Reflect.field(role_info2, "HeadBmp");

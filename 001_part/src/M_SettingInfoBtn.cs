@@ -53,7 +53,7 @@ public class M_SettingInfoBtn : MonoBehaviour
 		string Str = "<s:0.048><c:ffff00>";
 		NowServerName = (string)Reflect.field(ServerInfo, "Name");
 		Str = (Str + NowServerName);
-		Array RoleList = (Array)Reflect.field(ServerInfo, "Roles");
+		UnityScript.Lang.Array RoleList = (UnityScript.Lang.Array)Reflect.field(ServerInfo, "Roles");
 		int TempRoleNum = HxArray.getLength(RoleList);
 		RoleNum = TempRoleNum;
 		// A zero count hides the text instead of showing "(0)".

@@ -166,7 +166,6 @@ public class M_TattooTurntable : MonoBehaviour{
             // ClickLayer levels: 0 after this screen closes, 1 while it is open, 2 while the batch
             // result popup is open.
             ClickLayer.NowClickLayer = 1;
-            Und3WindowId.SetId(Und3WindowId.Get_WIN_id(), 14);
         }else if(System.Object.Equals(EventThingsName, "Hide")){
             //显示通知
             ClickLayer.NowClickLayer = 0;

@@ -99,8 +99,7 @@ public class M_TongPagePop : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The event always carries an empty EventParam, so receivers tell the action apart only by
-	/// EventThingsName.
+	/// The event carries the member (MemberId); receivers tell the action apart by EventThingsName.
 	/// </summary>
 	private void sendMessage(string _eventThingsName)
 	{

@@ -77,9 +77,26 @@ public class Main_Event_Out_Router : MonoBehaviour
 		"battle_array_on_receive_page_info", "battle_array_on_receive_equip_hero_info", "battle_array_on_hero_info_return",
 		"before_battle_prepare_on_receive_page_info", "before_battle_prepare_on_refresh_page_info" };
 
+	/// <summary>
+	/// Screens whose scripts read the front window's id (Und3WindowId): their notification -> the id they
+	/// take on "Show" and give back on "Hide".
+	/// </summary>
+	public static readonly Dictionary<string, int> WindowIds = new Dictionary<string, int> {
+		{ "On_HxGemInlaidShowHide", 32 }, { "on_HxTattooTurnShowClose", 14 }, { "on_HxVipTable_init", 77 } };
+
 	public virtual void Awake()
 	{
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_event_out");
+		NotificationCenter.DefaultCenter().AddObserver(this, "people_property_headmap_clicked");
+	}
+
+	/// <summary>
+	/// A head of the hero property page clicked (its icons, or the page itself): the page's model
+	/// observes it as on_people_property_select.
+	/// </summary>
+	public virtual void people_property_headmap_clicked(Notification e)
+	{
+		NotificationCenter.DefaultCenter().PostNotification(this, "on_people_property_select", e.data);
 	}
 
 	public static string[] names_of(object evt)
@@ -98,6 +115,15 @@ public class Main_Event_Out_Router : MonoBehaviour
 		object evt = e.data;
 		foreach (string name in names_of(evt))
 		{
+			int id;
+			if (WindowIds.TryGetValue(name, out id))
+			{
+				object things = Reflect.field(evt, "EventThingsName");
+				if (Runtime.eq(things, "Show"))
+					Und3WindowId.SetId(Und3WindowId.Get_WIN_id(), id);
+				else if (Runtime.eq(things, "Hide") && Und3WindowId.Get_WIN_id() == id)
+					Und3WindowId.SetId(id, Und3WindowId.Get_WIN_old_id());
+			}
 			NotificationCenter.DefaultCenter().PostNotification(this, name, ParamOnly.Contains(name) ? Reflect.field(evt, "EventParam") : evt);
 		}
 	}

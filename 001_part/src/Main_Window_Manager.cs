@@ -9,7 +9,8 @@ using haxe.lang;
 /// alone (no control) is instantiated from Resources on its layer. A window's "CreatePerfabDone" is answered
 /// one frame later (some models post it before they observe) with the event Create/Done and the
 /// id, back to the logic; "On_Destory_Control" destroys the named window whatever the case of the
-/// name, and a null name the window opened last, other than the main scene's own.
+/// name, and a null name (a screen's model closing itself) the control opened last, other than the
+/// main scene's own.
 /// </summary>
 [Serializable]
 public class Main_Window_Manager : MonoBehaviour
@@ -198,7 +199,7 @@ public class Main_Window_Manager : MonoBehaviour
 	public virtual void On_Destory_Control(Notification e)
 	{
 		string name = e.data as string;
-		Window window = find(name, w => name != null || !Resident.Contains(w.id));
+		Window window = find(name, w => name != null || (w.control != null && !Resident.Contains(w.id)));
 		if (window == null)
 		{
 			return;

@@ -17,14 +17,14 @@ public class Slip : Slip_Auto
 	}
 
 	/// <summary>
-	/// Moves the two edges, in local space, after the view was laid out anew.
+	/// Moves the two edges, in local space, after the view was laid out anew; Slip_Auto's Awake
+	/// caches them again (what else it sets is unchanged outside a drag).
 	/// </summary>
 	public virtual void setStartEndPos(Vector3 _start, Vector3 _end)
 	{
 		StartEdgePosObj.transform.localPosition = _start;
 		EndEdgePosObj.transform.localPosition = _end;
-		StartEdgePos = _start;
-		EndEdgePos = _end;
+		Awake();
 	}
 
 	public override void reset_page_pos_after_drag()

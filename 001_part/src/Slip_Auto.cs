@@ -39,8 +39,8 @@ public class Slip_Auto : MonoBehaviour
 	public Camera my_camera;
 	//摄像机名
 	public string my_camera_name = "MainCamera";
-	protected Vector3 StartEdgePos;
-	protected Vector3 EndEdgePos;
+	Vector3 StartEdgePos;
+	Vector3 EndEdgePos;
 	//下面实际宽度
 	[HideInInspector]public Vector3 SEDis = Vector3.zero;
 

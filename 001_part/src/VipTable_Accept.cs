@@ -50,7 +50,6 @@ public class VipTable_Accept : UnityEngine.MonoBehaviour
         if (RuntimeServices.EqualityOperator(name, "Show")) {
             ClickLayer.NowClickLayer = 3;
             ((UnityEngine.Component)this).transform.localPosition = new UnityEngine.Vector3(0, 0, 0);
-            Und3WindowId.SetId(Und3WindowId.Get_WIN_id(), 77);
             return;
         }
         if (RuntimeServices.EqualityOperator(name, "Init")) {
@@ -87,7 +86,6 @@ public class VipTable_Accept : UnityEngine.MonoBehaviour
         } else if (RuntimeServices.EqualityOperator(name, "Hide")) {
             ((UnityEngine.Component)this).transform.localPosition = new UnityEngine.Vector3(1000, 1000, 10000);
             ClickLayer.NowClickLayer = 0;
-            Und3WindowId.SetId(Und3WindowId.Get_WIN_id(), Und3WindowId.Get_WIN_old_id());
             UnityEngine.Object.Destroy(((UnityEngine.Component)((UnityEngine.Component)this).transform).gameObject);
         }
     }

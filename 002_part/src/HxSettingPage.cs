@@ -133,10 +133,10 @@ public class HxSettingPage : haxe.lang.HxObject
 		}
 	}
 
-	/// <summary>The server list's areas as the account page reads them, each role with its head by sex.</summary>
-	static global::Array<object> servers(object content)
+	/// <summary>The server list's areas as the account page reads them (UnityScript arrays), each role with its head by sex.</summary>
+	static UnityScript.Lang.Array servers(object content)
 	{
-		global::Array<object> list = new global::Array<object>();
+		UnityScript.Lang.Array list = new UnityScript.Lang.Array();
 		object areas = Reflect.field(content, "areas");
 		for (int i = 0; i < HxArray.getLength(areas); i++)
 		{
@@ -147,7 +147,7 @@ public class HxSettingPage : haxe.lang.HxObject
 			Reflect.setField(server, "State", Reflect.field(area, "state"));
 			Reflect.setField(server, "Host", Reflect.field(area, "host"));
 			Reflect.setField(server, "Url", Reflect.field(area, "url"));
-			global::Array<object> roles = new global::Array<object>();
+			UnityScript.Lang.Array roles = new UnityScript.Lang.Array();
 			object given = Reflect.field(area, "roles");
 			for (int j = 0; j < HxArray.getLength(given); j++)
 			{
