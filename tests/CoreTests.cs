@@ -46,15 +46,13 @@ public class CoreTests : GameTest
 	}
 
 	[Fact]
-	public void TheWindowManagerClosesByAnyCaseAndTheLastOpenedForNoName()
+	public void TheWindowManagerClosesByAnyCaseAndTheLastControlForNoName()
 	{
 		EnterMainScene();
-		// No name: the window opened last (the new-feature panel), never the main scene's own.
+		// No name: the control opened last, never the main scene's own nor a view alone (the new-feature panel).
 		Post("On_Destory_Control", null);
 		Host.Frame();
-		Assert.Null(GameObject.Find("Game_New_Function(Clone)"));
-		Post("On_Destory_Control", null);
-		Host.Frame();
+		Assert.NotNull(GameObject.Find("Game_New_Function(Clone)"));
 		Assert.NotNull(GameObject.Find("V_GameMenu(Clone)"));
 		Post("On_Destory_Control", "c_maINSceneTopInfo");
 		Host.Frame();
