@@ -6,26 +6,12 @@ using haxe.lang;
 /// states from the server; joining one claims its supply, or closes the hub and opens the
 /// activity's own screen (its module's MenuOpen).
 /// </summary>
-public class HxActivity : haxe.lang.HxObject
+public class HxActivity : HxModule<HxActivity>
 {
-	public static HxActivity m_instance;
-
-	public HxMain root;
-
 	bool open;
 
 	public HxActivity()
 	{
-	}
-
-	public static HxActivity instance()
-	{
-		if (HxActivity.m_instance == null || HxActivity.m_instance.root != HxMain.root)
-		{
-			HxActivity.m_instance = new HxActivity();
-			HxActivity.m_instance.root = HxMain.root;
-		}
-		return HxActivity.m_instance;
 	}
 
 	void output(string from, string things, object param)
@@ -35,20 +21,13 @@ public class HxActivity : haxe.lang.HxObject
 
 	public virtual void MenuOpen()
 	{
-		if (this.open || HxActivityCommon.instance().current == 1)
-		{
-			return;
-		}
-		HxActivityCommon.instance().page(1);
-		HxCreate.open(this, HxWinIds.WIN_EverydayActivity);
+		HxActivityCommon.instance().open(this, this.open, 1, HxWinIds.WIN_EverydayActivity);
 	}
 
 	public virtual void UICreated(object mark)
 	{
 		this.open = true;
-		this.output("HxActivityShowClose", "Show", null);
-		HxActivityCommon.instance().select();
-		HxMessageManager.send(HxMessageCode.ACTIVITY_LIST, null);
+		HxActivityCommon.instance().shown("HxActivityShowClose", "Activity", "Show", HxMessageCode.ACTIVITY_LIST);
 	}
 
 	public virtual void event_in(object v)

@@ -5,12 +5,8 @@ using haxe.lang;
 /// The daily tasks (tab 2 of the activity hub): the day's tasks with their progress from the
 /// server, receiving a complete task's reward, and completing one at once for gold (asked first).
 /// </summary>
-public class HxDaily : haxe.lang.HxObject
+public class HxDaily : HxModule<HxDaily>
 {
-	public static HxDaily m_instance;
-
-	public HxMain root;
-
 	/// <summary>The server's last tasks: [{id, name, desc, progress, need, point, quickCost, rewards, state}].</summary>
 	public global::Array tasks;
 
@@ -20,16 +16,6 @@ public class HxDaily : haxe.lang.HxObject
 	{
 	}
 
-	public static HxDaily instance()
-	{
-		if (HxDaily.m_instance == null || HxDaily.m_instance.root != HxMain.root)
-		{
-			HxDaily.m_instance = new HxDaily();
-			HxDaily.m_instance.root = HxMain.root;
-		}
-		return HxDaily.m_instance;
-	}
-
 	void output(string from, string things, object param)
 	{
 		HxMain.output(from, "Daily", things, param);
@@ -37,20 +23,13 @@ public class HxDaily : haxe.lang.HxObject
 
 	public virtual void MenuOpen()
 	{
-		if (this.open || HxActivityCommon.instance().current == 2)
-		{
-			return;
-		}
-		HxActivityCommon.instance().page(2);
-		HxCreate.open(this, HxWinIds.WIN_Daily);
+		HxActivityCommon.instance().open(this, this.open, 2, HxWinIds.WIN_Daily);
 	}
 
 	public virtual void UICreated(object mark)
 	{
 		this.open = true;
-		this.output("HxDailyShowHide", "Show", null);
-		HxActivityCommon.instance().select();
-		HxMessageManager.send(HxMessageCode.DAILY_LIST, null);
+		HxActivityCommon.instance().shown("HxDailyShowHide", "Daily", "Show", HxMessageCode.DAILY_LIST);
 	}
 
 	/// <summary>The task of that id, or null.</summary>

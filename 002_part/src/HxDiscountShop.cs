@@ -5,12 +5,8 @@ using haxe.lang;
 /// The discount shop (tab 5 of the activity hub): today's discounted goods from the server, an
 /// item's details, and buying a number of one at its new price.
 /// </summary>
-public class HxDiscountShop : haxe.lang.HxObject
+public class HxDiscountShop : HxModule<HxDiscountShop>
 {
-	public static HxDiscountShop m_instance;
-
-	public HxMain root;
-
 	public bool isOpen;
 
 	/// <summary>Today's goods as the server sent them, and the one whose details are on show.</summary>
@@ -19,16 +15,6 @@ public class HxDiscountShop : haxe.lang.HxObject
 
 	public HxDiscountShop()
 	{
-	}
-
-	public static HxDiscountShop instance()
-	{
-		if (HxDiscountShop.m_instance == null || HxDiscountShop.m_instance.root != HxMain.root)
-		{
-			HxDiscountShop.m_instance = new HxDiscountShop();
-			HxDiscountShop.m_instance.root = HxMain.root;
-		}
-		return HxDiscountShop.m_instance;
 	}
 
 	void output(string from, string things, object param)

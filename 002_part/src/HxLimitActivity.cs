@@ -6,26 +6,12 @@ using haxe.lang;
 /// states from the server; a reward reached is received, a recharge one not reached leads to the
 /// recharge screen (the page does that itself).
 /// </summary>
-public class HxLimitActivity : haxe.lang.HxObject
+public class HxLimitActivity : HxModule<HxLimitActivity>
 {
-	public static HxLimitActivity m_instance;
-
-	public HxMain root;
-
 	bool open;
 
 	public HxLimitActivity()
 	{
-	}
-
-	public static HxLimitActivity instance()
-	{
-		if (HxLimitActivity.m_instance == null || HxLimitActivity.m_instance.root != HxMain.root)
-		{
-			HxLimitActivity.m_instance = new HxLimitActivity();
-			HxLimitActivity.m_instance.root = HxMain.root;
-		}
-		return HxLimitActivity.m_instance;
 	}
 
 	void output(string from, string things, object param)
@@ -35,20 +21,13 @@ public class HxLimitActivity : haxe.lang.HxObject
 
 	public virtual void MenuOpen()
 	{
-		if (this.open || HxActivityCommon.instance().current == 4)
-		{
-			return;
-		}
-		HxActivityCommon.instance().page(4);
-		HxCreate.open(this, HxWinIds.WIN_LimitActivity);
+		HxActivityCommon.instance().open(this, this.open, 4, HxWinIds.WIN_LimitActivity);
 	}
 
 	public virtual void UICreated(object mark)
 	{
 		this.open = true;
-		this.output("HxLimitActivityShowHide", "show", null);
-		HxActivityCommon.instance().select();
-		HxMessageManager.send(HxMessageCode.LIMIT_LIST, null);
+		HxActivityCommon.instance().shown("HxLimitActivityShowHide", "LimitActivity", "show", HxMessageCode.LIMIT_LIST);
 	}
 
 	public virtual void event_in(object v)

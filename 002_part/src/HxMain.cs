@@ -217,7 +217,7 @@ public class HxMain : haxe.lang.HxObject
 	public static object module(string name)
 	{
 		Type type = Type.GetType(name);
-		System.Reflection.MethodInfo get = type == null ? null : type.GetMethod("instance", Type.EmptyTypes);
+		System.Reflection.MethodInfo get = type == null ? null : type.GetMethod("instance", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.FlattenHierarchy, null, Type.EmptyTypes, null);
 		return get == null ? null : get.Invoke(null, null);
 	}
 

@@ -6,27 +6,13 @@ using haxe.lang;
 /// Groceries, Drugs), each at its item's gold price; an item's details; buying a number of one
 /// from the server.
 /// </summary>
-public class HxMarket : haxe.lang.HxObject
+public class HxMarket : HxModule<HxMarket>
 {
-	public static HxMarket m_instance;
-
-	public HxMain root;
-
 	/// <summary>The item whose details are on show (its buy panel buys it).</summary>
 	public string selected;
 
 	public HxMarket()
 	{
-	}
-
-	public static HxMarket instance()
-	{
-		if (HxMarket.m_instance == null || HxMarket.m_instance.root != HxMain.root)
-		{
-			HxMarket.m_instance = new HxMarket();
-			HxMarket.m_instance.root = HxMain.root;
-		}
-		return HxMarket.m_instance;
 	}
 
 	void output(string from, string things, object param)

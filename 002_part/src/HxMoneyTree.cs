@@ -5,12 +5,8 @@ using haxe.lang;
 /// The money tree: shaking it for copper, once or ten times; the day's first shake is free, the
 /// others cost gold, which a system tip asks about first. It shows the shakes left today.
 /// </summary>
-public class HxMoneyTree : haxe.lang.HxObject
+public class HxMoneyTree : HxModule<HxMoneyTree>
 {
-	public static HxMoneyTree m_instance;
-
-	public HxMain root;
-
 	/// <summary>The server's last tree: {left, free, cost, each, purse}.</summary>
 	public object info;
 
@@ -22,16 +18,6 @@ public class HxMoneyTree : haxe.lang.HxObject
 	{
 	}
 
-	public static HxMoneyTree instance()
-	{
-		if (HxMoneyTree.m_instance == null || HxMoneyTree.m_instance.root != HxMain.root)
-		{
-			HxMoneyTree.m_instance = new HxMoneyTree();
-			HxMoneyTree.m_instance.root = HxMain.root;
-		}
-		return HxMoneyTree.m_instance;
-	}
-
 	void output(string from, string things, object param)
 	{
 		HxMain.output(from, "MoneyTree", things, param);
@@ -40,20 +26,13 @@ public class HxMoneyTree : haxe.lang.HxObject
 	/// <summary>The tree is tab 3 of the activity hub, which opens with it.</summary>
 	public virtual void MenuOpen()
 	{
-		if (this.open || HxActivityCommon.instance().current == 3)
-		{
-			return;
-		}
-		HxActivityCommon.instance().page(3);
-		HxCreate.open(this, HxWinIds.WIN_MoneyTree);
+		HxActivityCommon.instance().open(this, this.open, 3, HxWinIds.WIN_MoneyTree);
 	}
 
 	public virtual void UICreated(object mark)
 	{
 		this.open = true;
-		this.output("HxMoneyTreeShowClose", "Show", null);
-		HxActivityCommon.instance().select();
-		HxMessageManager.send(HxMessageCode.MONEYTREE_INFO, null);
+		HxActivityCommon.instance().shown("HxMoneyTreeShowClose", "MoneyTree", "Show", HxMessageCode.MONEYTREE_INFO);
 	}
 
 	public virtual void event_in(object v)

@@ -5,12 +5,8 @@ using haxe.lang;
 /// The level gift (the main scene's point gift): when the role's level reaches a gift it has not
 /// taken, the gift pops up with its rewards (up to three); Done takes it.
 /// </summary>
-public class HxPointGift : haxe.lang.HxObject
+public class HxPointGift : HxModule<HxPointGift>
 {
-	public static HxPointGift m_instance;
-
-	public HxMain root;
-
 	public bool isOpen;
 
 	/// <summary>The gift due: {level, rewards}.</summary>
@@ -18,16 +14,6 @@ public class HxPointGift : haxe.lang.HxObject
 
 	public HxPointGift()
 	{
-	}
-
-	public static HxPointGift instance()
-	{
-		if (HxPointGift.m_instance == null || HxPointGift.m_instance.root != HxMain.root)
-		{
-			HxPointGift.m_instance = new HxPointGift();
-			HxPointGift.m_instance.root = HxMain.root;
-		}
-		return HxPointGift.m_instance;
 	}
 
 	void output(string things, object param)

@@ -5,24 +5,10 @@ using haxe.lang;
 /// The recharge page (tab 4 of the gift frame): a diamond amount chosen (type 1-9) goes back to the
 /// page, which orders it from the platform server and asks the platform to pay it.
 /// </summary>
-public class HxRecharge : haxe.lang.HxObject
+public class HxRecharge : HxModule<HxRecharge>
 {
-	public static HxRecharge m_instance;
-
-	public HxMain root;
-
 	public HxRecharge()
 	{
-	}
-
-	public static HxRecharge instance()
-	{
-		if (HxRecharge.m_instance == null || HxRecharge.m_instance.root != HxMain.root)
-		{
-			HxRecharge.m_instance = new HxRecharge();
-			HxRecharge.m_instance.root = HxMain.root;
-		}
-		return HxRecharge.m_instance;
 	}
 
 	void output(string things, object param)

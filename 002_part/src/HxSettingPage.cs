@@ -192,14 +192,8 @@ public class HxSettingPage : haxe.lang.HxObject
 		HxRoleUser.instance().setProfile(profile);
 		HxRoleUser.instance().refreshPurse(purse);
 		HxRoleUser user = HxRoleUser.instance();
-		DynamicObject info = new DynamicObject();
+		DynamicObject info = HxSystemConfigure.bars(user);
 		Reflect.setField(info, "VIP_Level", user.vip);
-		Reflect.setField(info, "Hp", user.hp);
-		Reflect.setField(info, "MaxHp", user.maxHp);
-		Reflect.setField(info, "Health", user.health);
-		Reflect.setField(info, "MaxHealth", user.maxHealth);
-		Reflect.setField(info, "Stamina", user.stamina);
-		Reflect.setField(info, "MaxStamina", user.maxStamina);
 		Reflect.setField(info, "Exp", Runtime.toInt(Reflect.field(content, "exp")));
 		Reflect.setField(info, "MaxExp", Runtime.toInt(Reflect.field(content, "maxExp")));
 		Reflect.setField(info, "Profession", "");

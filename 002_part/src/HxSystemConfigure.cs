@@ -38,11 +38,10 @@ public class HxSystemConfigure : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// Sends the role's current profile and purse to the top bars.
+	/// The role's hp, health and stamina with their maxima, as the bars read them.
 	/// </summary>
-	public virtual void refreshUserInfo(Null<int> unused)
+	public static DynamicObject bars(HxRoleUser user)
 	{
-		HxRoleUser user = HxRoleUser.instance();
 		DynamicObject info = new DynamicObject();
 		Reflect.setField(info, "Hp", user.hp);
 		Reflect.setField(info, "MaxHp", user.maxHp);
@@ -50,6 +49,16 @@ public class HxSystemConfigure : haxe.lang.HxObject
 		Reflect.setField(info, "MaxHealth", user.maxHealth);
 		Reflect.setField(info, "Stamina", user.stamina);
 		Reflect.setField(info, "MaxStamina", user.maxStamina);
+		return info;
+	}
+
+	/// <summary>
+	/// Sends the role's current profile and purse to the top bars.
+	/// </summary>
+	public virtual void refreshUserInfo(Null<int> unused)
+	{
+		HxRoleUser user = HxRoleUser.instance();
+		DynamicObject info = HxSystemConfigure.bars(user);
 		Reflect.setField(info, "Power", user.getSumFightPower(default(Null<bool>)));
 		Reflect.setField(info, "Level", user.getLevel());
 		Reflect.setField(info, "Gold", user.getgold());

@@ -5,28 +5,14 @@ using haxe.lang;
 /// The VIP page (tab 3 of the gift frame): the role's VIP level from what it has paid, and what the
 /// next level needs; its charge buttons go to the recharge page.
 /// </summary>
-public class HxVip : haxe.lang.HxObject
+public class HxVip : HxModule<HxVip>
 {
-	public static HxVip m_instance;
-
-	public HxMain root;
-
 	public bool isOpen;
 
 	public object info;
 
 	public HxVip()
 	{
-	}
-
-	public static HxVip instance()
-	{
-		if (HxVip.m_instance == null || HxVip.m_instance.root != HxMain.root)
-		{
-			HxVip.m_instance = new HxVip();
-			HxVip.m_instance.root = HxMain.root;
-		}
-		return HxVip.m_instance;
 	}
 
 	void output(string things, object param)
