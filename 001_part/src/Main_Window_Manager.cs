@@ -9,7 +9,8 @@ using haxe.lang;
 /// alone (no control) is instantiated from Resources on its layer. A window's "CreatePerfabDone" is answered
 /// one frame later (some models post it before they observe) with the event Create/Done and the
 /// id, back to the logic; "On_Destory_Control" destroys the named window whatever the case of the
-/// name, and a null name the window opened last, other than the main scene's own.
+/// name, and a null name (a screen's model closing itself) the control opened last, other than the
+/// main scene's own.
 /// </summary>
 [Serializable]
 public class Main_Window_Manager : MonoBehaviour
@@ -106,6 +107,8 @@ public class Main_Window_Manager : MonoBehaviour
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGuide");
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGameDes");
 		NotificationCenter.DefaultCenter().AddObserver(this, "M_GameDesContainer_Colse");
+		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxActivityCommon");
+		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGiftCommon");
 	}
 
 	/// <summary>
@@ -126,6 +129,28 @@ public class Main_Window_Manager : MonoBehaviour
 	public virtual void M_GameDesContainer_Colse(Notification e)
 	{
 		NotificationCenter.DefaultCenter().PostNotification(this, "On_Destory_Control", "C_GameDesContainer");
+	}
+
+	/// <summary>
+	/// The tab hubs: the logic marks the tab of the page it opened ("Select", the mark).
+	/// </summary>
+	public virtual void on_HxActivityCommon(Notification e)
+	{
+		select(HxWinIds.WIN_ActivityCommon, e);
+	}
+
+	public virtual void on_HxGiftCommon(Notification e)
+	{
+		select(HxWinIds.WIN_GiftCommon, e);
+	}
+
+	private void select(int id, Notification e)
+	{
+		Window window = open.FindLast(w => w.id == id && w.control != null);
+		if (window != null)
+		{
+			window.control.modeler.SendMessage("SetSelect", Runtime.toInt(Reflect.field(e.data, "EventParam")));
+		}
 	}
 
 	/// <summary>
@@ -210,7 +235,7 @@ public class Main_Window_Manager : MonoBehaviour
 	public virtual void On_Destory_Control(Notification e)
 	{
 		string name = e.data as string;
-		Window window = find(name, w => name != null || !Resident.Contains(w.id));
+		Window window = find(name, w => name != null || (w.control != null && !Resident.Contains(w.id)));
 		if (window == null)
 		{
 			return;

@@ -209,10 +209,6 @@ public class HxMain : haxe.lang.HxObject
 		{ HxMessageCode.WORLD_BOSS, new string[] { "HxBossBattle", "Dinfo" } }, { HxMessageCode.WORLD_BOSS_FIGHT, new string[] { "HxBossBattle", "Dfight" } }, { HxMessageCode.WORLD_BOSS_CLEAR, new string[] { "HxBossBattle", "Dinfo" } },
 	};
 
-	public HxMain(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxMain()
 	{
 		HxMain.root = this;
@@ -224,7 +220,7 @@ public class HxMain : haxe.lang.HxObject
 	public static object module(string name)
 	{
 		Type type = Type.GetType(name);
-		System.Reflection.MethodInfo get = type == null ? null : type.GetMethod("instance", Type.EmptyTypes);
+		System.Reflection.MethodInfo get = type == null ? null : type.GetMethod("instance", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.FlattenHierarchy, null, Type.EmptyTypes, null);
 		return get == null ? null : get.Invoke(null, null);
 	}
 

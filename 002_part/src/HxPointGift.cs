@@ -5,33 +5,15 @@ using haxe.lang;
 /// The level gift (the main scene's point gift): when the role's level reaches a gift it has not
 /// taken, the gift pops up with its rewards (up to three); Done takes it.
 /// </summary>
-public class HxPointGift : haxe.lang.HxObject
+public class HxPointGift : HxModule<HxPointGift>
 {
-	public static HxPointGift m_instance;
-
-	public HxMain root;
-
 	public bool isOpen;
 
 	/// <summary>The gift due: {level, rewards}.</summary>
 	public object gift;
 
-	public HxPointGift(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxPointGift()
 	{
-	}
-
-	public static HxPointGift instance()
-	{
-		if (HxPointGift.m_instance == null || HxPointGift.m_instance.root != HxMain.root)
-		{
-			HxPointGift.m_instance = new HxPointGift();
-			HxPointGift.m_instance.root = HxMain.root;
-		}
-		return HxPointGift.m_instance;
 	}
 
 	void output(string things, object param)

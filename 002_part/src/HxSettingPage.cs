@@ -16,10 +16,6 @@ public class HxSettingPage : haxe.lang.HxObject
 	/// <summary>The last details: {profile, purse, exp, maxExp, healthLeft, staminaLeft}.</summary>
 	object details;
 
-	public HxSettingPage(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxSettingPage()
 	{
 	}
@@ -137,10 +133,10 @@ public class HxSettingPage : haxe.lang.HxObject
 		}
 	}
 
-	/// <summary>The server list's areas as the account page reads them, each role with its head by sex.</summary>
-	static global::Array<object> servers(object content)
+	/// <summary>The server list's areas as the account page reads them (UnityScript arrays), each role with its head by sex.</summary>
+	static UnityScript.Lang.Array servers(object content)
 	{
-		global::Array<object> list = new global::Array<object>();
+		UnityScript.Lang.Array list = new UnityScript.Lang.Array();
 		object areas = Reflect.field(content, "areas");
 		for (int i = 0; i < HxArray.getLength(areas); i++)
 		{
@@ -151,7 +147,7 @@ public class HxSettingPage : haxe.lang.HxObject
 			Reflect.setField(server, "State", Reflect.field(area, "state"));
 			Reflect.setField(server, "Host", Reflect.field(area, "host"));
 			Reflect.setField(server, "Url", Reflect.field(area, "url"));
-			global::Array<object> roles = new global::Array<object>();
+			UnityScript.Lang.Array roles = new UnityScript.Lang.Array();
 			object given = Reflect.field(area, "roles");
 			for (int j = 0; j < HxArray.getLength(given); j++)
 			{
@@ -196,14 +192,8 @@ public class HxSettingPage : haxe.lang.HxObject
 		HxRoleUser.instance().setProfile(profile);
 		HxRoleUser.instance().refreshPurse(purse);
 		HxRoleUser user = HxRoleUser.instance();
-		DynamicObject info = new DynamicObject();
+		DynamicObject info = HxSystemConfigure.bars(user);
 		Reflect.setField(info, "VIP_Level", user.vip);
-		Reflect.setField(info, "Hp", user.hp);
-		Reflect.setField(info, "MaxHp", user.maxHp);
-		Reflect.setField(info, "Health", user.health);
-		Reflect.setField(info, "MaxHealth", user.maxHealth);
-		Reflect.setField(info, "Stamina", user.stamina);
-		Reflect.setField(info, "MaxStamina", user.maxStamina);
 		Reflect.setField(info, "Exp", Runtime.toInt(Reflect.field(content, "exp")));
 		Reflect.setField(info, "MaxExp", Runtime.toInt(Reflect.field(content, "maxExp")));
 		Reflect.setField(info, "Profession", "");

@@ -12,10 +12,6 @@ public class HxSystemConfigure : haxe.lang.HxObject
 	/// <summary>Head tiles by sex (0 to 2), as the top bar places them.</summary>
 	static readonly int[][] Heads = new int[][] { new int[] { 719, 415 }, new int[] { 664, 415 }, new int[] { 609, 415 } };
 
-	public HxSystemConfigure(haxe.lang.EmptyObject empty)
-	{
-	}
-
 	public HxSystemConfigure()
 	{
 	}
@@ -42,11 +38,10 @@ public class HxSystemConfigure : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// Sends the role's current profile and purse to the top bars.
+	/// The role's hp, health and stamina with their maxima, as the bars read them.
 	/// </summary>
-	public virtual void refreshUserInfo(Null<int> unused)
+	public static DynamicObject bars(HxRoleUser user)
 	{
-		HxRoleUser user = HxRoleUser.instance();
 		DynamicObject info = new DynamicObject();
 		Reflect.setField(info, "Hp", user.hp);
 		Reflect.setField(info, "MaxHp", user.maxHp);
@@ -54,6 +49,16 @@ public class HxSystemConfigure : haxe.lang.HxObject
 		Reflect.setField(info, "MaxHealth", user.maxHealth);
 		Reflect.setField(info, "Stamina", user.stamina);
 		Reflect.setField(info, "MaxStamina", user.maxStamina);
+		return info;
+	}
+
+	/// <summary>
+	/// Sends the role's current profile and purse to the top bars.
+	/// </summary>
+	public virtual void refreshUserInfo(Null<int> unused)
+	{
+		HxRoleUser user = HxRoleUser.instance();
+		DynamicObject info = HxSystemConfigure.bars(user);
 		Reflect.setField(info, "Power", user.getSumFightPower(default(Null<bool>)));
 		Reflect.setField(info, "Level", user.getLevel());
 		Reflect.setField(info, "Gold", user.getgold());
