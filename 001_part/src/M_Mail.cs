@@ -128,6 +128,8 @@ public class M_Mail : MonoBehaviour
 	
 	public virtual void  init_mail ()
 	{
+		C_MailBtnDown = new C_MailBtnDown ();
+		this.C_MailBtnDown.Build ();
 		c_AllInfoRightUp = new C_AllInfoRightUp ();
 		c_AllInfoRightUp.Build (Msger, 5 , 1 , 1 );
 	}

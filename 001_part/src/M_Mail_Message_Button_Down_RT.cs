@@ -88,18 +88,9 @@ public class M_Mail_Message_Button_Down_RT : MonoBehaviour
 		view.SetActive(true);
 		letter = new C_MailGet();
 		letter.Build(Msger, view, transform, string.Empty, mail, index);
-		V_Mail letterMap = view.GetComponent<V_Mail>();
-		letterMap.HashMap["Hide"].Button.AddObserver(this, "on_letter_release");
-		letterMap.HashMap["BackPack"].Button.AddObserver(this, "on_letter_release");
 		Viewer.HashMap["ReadTag"].GameObj.SetActive(false);
 		ClickLayer.NowClickLayer = 2;
 		send("Read", Reflect.field(mail, "Id"));
-	}
-
-	public virtual void on_letter_release()
-	{
-		close_letter();
-		ClickLayer.NowClickLayer = 1;
 	}
 
 	private void close_letter()

@@ -300,6 +300,10 @@ public class HxMail : haxe.lang.HxObject
 			case "UIMailGet/Delete":
 				this.delete(new global::Array<object>(new object[] { Runtime.toInt(param) }));
 				break;
+			case "UIMailGet/Hide":
+				// The letter closes: the list shows anew (its rows take their letters with them).
+				this.showList();
+				break;
 			case "UIMailGet/Reply":
 				object letter = this.shown[Runtime.toInt(param)];
 				if (letter != null && Runtime.eq(Reflect.field(letter, "Reply"), true))
