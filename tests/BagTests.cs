@@ -156,6 +156,10 @@ public class BagTests : GameTest
 		Role role = OpenBag(r => { r.bag["it:juanzhou01"] = 1; r.bag["it:tiekuang"] = 3; });
 		EquipRecord sword = role.equips.First(e => e.id == "eq:wuqi01");
 		sword.level = 5;
+
+		// A piece without a reel (the deck coat): its combine button stays off.
+		Click(Slot(role.equips.First(e => e.id == "eq:yifu01").uid));
+		Assert.Contains("#ffffff", Text("Bag_Combine/Text"));
 		Click("Bag_Head_Weapon");
 
 		// The reel: its goods held/needed; without gold the steel sword keeps half the level.

@@ -72,9 +72,10 @@ public class HxBagFrame : haxe.lang.HxObject
 		return Runtime.eq(o, true) || Std.@string(o) == "true";
 	}
 
+	/// <summary>A field's text; "" where it is missing (Std.string would give "null").</summary>
 	static string str(object o, string key)
 	{
-		return Std.@string(Reflect.field(o, key));
+		return Std.@string(Reflect.field(o, key) ?? "");
 	}
 
 	/// <summary>A JSON-text column as an object.</summary>
