@@ -495,6 +495,9 @@ public class HxTattoo : haxe.lang.HxObject
 		}
 		else if (Runtime.eq(from, "UITattooFrame") && Runtime.eq(things, "WearEquip"))
 		{
+			// The equipment bag takes the rune bag's place.
+			this.bagOpen = false;
+			this.bagOut("HxTattooFrameShowClose", "Hide", null);
 			HxMain.root.event_in(HxMain.evt("UIMenuBagFrame", "Menu", "Show", null));
 		}
 		else if (Runtime.eq(from, "UITattooFrame") && Runtime.eq(things, "ChangeExp"))
