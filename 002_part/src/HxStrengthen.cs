@@ -65,12 +65,18 @@ public class HxStrengthen : haxe.lang.HxObject
 		int level = HxBagFrame.num(e, "level"), max = HxBagFrame.num(bag.state, "maxLevel"), deify = HxBagFrame.num(e, "deify"), quality = HxBagFrame.num(row, "quality");
 		bool top = level >= max;
 		DynamicObject next = HxMain.obj("id", Reflect.field(e, "id"), "level", top ? level : level + 1, "deify", top ? deify + 1 : deify);
-		this.output("HxStrengthenAccept", things, HxMain.obj("Fight", bag.bonus(e), "Goldselect", this.goldSelect, "HeadPoint", HxBagFrame.parsed(row, "goodPoint"),
+		DynamicObject param = HxMain.obj("Fight", bag.bonus(e), "HeadPoint", HxBagFrame.parsed(row, "goodPoint"),
 			"StrengthenLevel", level, "MaxLevel", max, "EType", HxBagFrame.partName(row), "EquipLevel", HxBagFrame.num(row, "level"),
 			"Color", HxConstant.getEColorbyIndex(quality), "Name", Reflect.field(row, "name"), "Quality", QualityNames[System.Math.Max(0, System.Math.Min(6, quality))],
 			"maxflag", top, "deifyLevel", deify, "maxmyth", deify >= 5, "Property", bag.property(e), "StrengthenProperty", bag.property(next),
 			"SellPrice", HxBagFrame.num(row, "sellPrice") + HxBagFrame.num(e, "spent"), "Successrate", HxBagFrame.num(e, top ? "deifyRate" : "rate"),
-			"IsCanDeify", quality >= 3, "Id", this.uid));
+			"IsCanDeify", quality >= 3, "Id", this.uid);
+		// The gold tick is the panel's while it is shown: only its opening sets it.
+		if (things == "PropInit")
+		{
+			Reflect.setField(param, "Goldselect", this.goldSelect);
+		}
+		this.output("HxStrengthenAccept", things, param);
 	}
 
 	void setCooling()
