@@ -104,6 +104,8 @@ public class HeroTests : GameTest
 		Play("click V_TitleListObj(Clone)/CheckBox", "click ConfirmBtn", "wait 0.5");
 		Assert.Equal(new[] { "title:1" }, role.activeTitles);
 		Assert.Contains("text:780", Tip());
+		Play("click V_TitleListObj(Clone)/CheckBox", "click ConfirmBtn", "wait 0.5");
+		Assert.Empty(role.activeTitles);
 
 		// All titles, with how far the role is on each.
 		Play("click TotalTitleBtn", "wait 0.5");

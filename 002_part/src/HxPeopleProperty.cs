@@ -1288,7 +1288,7 @@ public class HxPeopleProperty : haxe.lang.HxObject
 	/// </summary>
 	public virtual   string getJsonString(string str)
 	{
-		if (( string.Equals(str, "") )) 
+		if (( string.IsNullOrEmpty(str) )) 
 		{
 			return "[]";
 		}
