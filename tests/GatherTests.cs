@@ -138,8 +138,7 @@ public class GatherTests : GameTest
 		Click(card.gameObject);
 		Assert.Equal("Swordsman", Text(view + "/HeroInfo/Name"));
 		Play("click HeroInfo_Close", "wait 0.3");
-		GameObject.Find(view + "/HanhuaText").GetComponent<TextMesh>().text = "Onward!";
-		Play("click Hanhua_Btn", "wait 0.3", "click BattleArray_Close", "wait 0.2");
+		Play("click " + view + "/HanhuaText", "type Onward!", "click Hanhua_Btn", "wait 0.3", "click BattleArray_Close", "wait 0.2");
 		Assert.Equal("Onward!", role.yellWords);
 		Assert.Null(GameObject.Find(view));
 		Assert.Equal(0, ClickLayer.NowClickLayer);
