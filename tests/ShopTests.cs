@@ -86,6 +86,8 @@ public class ShopTests : GameTest
 		Click(first.Viewer.ButtonMove.gameObject);
 		Play("click CallHero_Yellow", "click CallHero_TipsConfirm", "wait 0.3");
 		Assert.Contains(role.heroes, h => h.sampleId == "hero:102");
+		Assert.NotNull(GameObject.Find("V_GetHeroEffect(Clone)"));
+		Play("click GetHeroEffect_Confirm", "wait 0.1");
 		Assert.Equal((2, copper - 2000), (role.bag["it:sp102"], role.copper));
 		Play("click CallHero_Green");
 		Click(first.Viewer.SellSelectBtn.gameObject);

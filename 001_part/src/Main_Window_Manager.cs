@@ -95,6 +95,30 @@ public class Main_Window_Manager : MonoBehaviour
 		NotificationCenter.DefaultCenter().AddObserver(this, "CreatePerfabDone");
 		NotificationCenter.DefaultCenter().AddObserver(this, "On_Destory_Control");
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGuide");
+		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGetHeroEffect");
+		NotificationCenter.DefaultCenter().AddObserver(this, "DestroyGetHeroEffect");
+	}
+
+	/// <summary>
+	/// The pop of a hero called from the toy's fragments (HxToy.getHeroEffect): the gathering's hero
+	/// pop, on the default hub, so that its confirm (DestroyGetHeroEffect) closes it here.
+	/// </summary>
+	private C_GetHeroEffect heroEffect;
+
+	public virtual void on_HxGetHeroEffect(Notification e)
+	{
+		heroEffect = new C_GetHeroEffect();
+		heroEffect.Build(NotificationCenter.DefaultCenter());
+		heroEffect.SetHeroData((DynamicObject)Reflect.field(e.data, "EventParam"));
+	}
+
+	public virtual void DestroyGetHeroEffect()
+	{
+		if (heroEffect != null)
+		{
+			heroEffect.Destroy();
+			heroEffect = null;
+		}
 	}
 
 	/// <summary>
