@@ -183,6 +183,7 @@ public class ShopTests : GameTest
 		Assert.Equal(gold - 60, role.gold);
 		Assert.Contains(role.heroes, h => h.sampleId == "hero:102");
 		Assert.Equal("55", Text("GroupBuyItem_Text_Price"));
+		Assert.Equal(role.nickname, Text("GroupBuy_RankOne/Name"));
 		Assert.NotNull(Hx_Hero_HeroManager.instance().getHeroByProtoId("hero:102"));
 		// Another player buys it at 55: the difference is the role's to take.
 		Role other = new Role { id = 2, user_id = 2, area = role.area, nickname = "other" };
@@ -192,7 +193,7 @@ public class ShopTests : GameTest
 		Assert.Equal("5", Text("GroupBuy_CurGold"));
 		Play("click GroupBuy_Button_Receive", "wait 0.3");
 		Assert.Equal((gold - 55, "0", "5"), (role.gold, Text("GroupBuy_CurGold"), Text("GroupBuy_AllGold")));
-		Play("click Activity_Close", "wait 0.2");
+		Play("click GroupBuy_Explain_Button", "wait 0.1", "click GroupBuyExplain_Close", "wait 0.1", "click Activity_Close", "wait 0.2");
 		Assert.Null(GameObject.Find("V_GroupBuy(Clone)"));
 	}
 	[Fact]
