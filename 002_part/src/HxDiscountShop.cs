@@ -68,6 +68,37 @@ public class HxDiscountShop : haxe.lang.HxObject
 		this.output("HxDiscountShopInit", "init", this.list());
 		this.output("HxDiscountShopShowHide", "show", null);
 		HxActivityCommon.instance().select();
+		HxTimer.Register(this);
+	}
+
+	/// <summary>
+	/// Each second while open: the goods' times left count down (-1, every day, stays), shown on
+	/// their tiles in the list's order.
+	/// </summary>
+	public virtual void TimeRunning(int seconds)
+	{
+		if (!this.isOpen)
+		{
+			HxTimer.Release(this);
+			return;
+		}
+		global::Array<object> times = new global::Array<object>();
+		foreach (object one in this.goods)
+		{
+			int left = Runtime.toInt(Reflect.field(one, "lefttime"));
+			if (seconds > 0 && left > 0)
+			{
+				Reflect.setField(one, "lefttime", --left);
+			}
+			times.push(left < 0 ? "永久" : HxDiscountShop.clock(left));
+		}
+		this.output("HxDiscountShopInit", "timerefresh", times);
+	}
+
+	static string clock(int seconds)
+	{
+		TimeSpan t = TimeSpan.FromSeconds(System.Math.Max(0, seconds));
+		return ((int)t.TotalHours).ToString("00") + ":" + t.Minutes.ToString("00") + ":" + t.Seconds.ToString("00");
 	}
 
 	/// <summary>{GoodList}, each with its item's picture, name and colour.</summary>
@@ -82,10 +113,12 @@ public class HxDiscountShop : haxe.lang.HxObject
 			Reflect.setField(good, "point", haxe.Json.parse(Std.@string(Reflect.field(item, "goodPoint"))));
 			Reflect.setField(good, "name", Reflect.field(item, "name"));
 			Reflect.setField(good, "nameColor", HxConstant.getEColorbyIndex(Runtime.toInt(Reflect.field(item, "quality"))));
-			foreach (string key in new string[] { "oldprice", "newprice", "num", "lefttime" })
+			foreach (string key in new string[] { "oldprice", "newprice", "num" })
 			{
 				Reflect.setField(good, key, Runtime.toInt(Reflect.field(one, key)));
 			}
+			int left = Runtime.toInt(Reflect.field(one, "lefttime"));
+			Reflect.setField(good, "lefttime", left < 0 ? (object)-1 : HxDiscountShop.clock(left));
 			Reflect.setField(good, "isshow", 1);
 			list.push(good);
 		}
