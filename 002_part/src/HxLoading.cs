@@ -13,6 +13,29 @@ public class HxLoading : haxe.lang.HxObject
 
 	static int[] counts = new int[3];
 
+	static HxLoading m_instance;
+
+	public static HxLoading instance()
+	{
+		return HxLoading.m_instance ?? (HxLoading.m_instance = new HxLoading());
+	}
+
+	/// <summary>
+	/// Loding_Send: the charge's overlay (UIChargeLoading Show, then Hide) holds the common lock
+	/// while its order is asked for.
+	/// </summary>
+	public virtual void event_in(object v)
+	{
+		if (Runtime.eq(Reflect.field(v, "EventFrom"), "UIChargeLoading") && Runtime.eq(Reflect.field(v, "EventThingsName"), "Show"))
+		{
+			HxLoading.Register(HxLoading.Common, new Null<bool>(true, true));
+		}
+		else if (Runtime.eq(Reflect.field(v, "EventFrom"), "UIChargeLoading"))
+		{
+			HxLoading.Release(HxLoading.Common, new Null<bool>(true, true));
+		}
+	}
+
 	public static void reset()
 	{
 		HxLoading.counts = new int[3];

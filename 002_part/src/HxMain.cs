@@ -40,6 +40,7 @@ public class HxMain : haxe.lang.HxObject
 		{ "Activity", "HxActivity" }, { "Daily", "HxDaily" }, { "Mission", "HxMission" }, { "LimitActivity", "HxLimitActivity" }, { "BecomeStrong", "HxBecomeStrong" }, { "Answer", "HxAnswer" }, { "Maze", "HxMaze" }, { "ManageUI", "HxZodiac" },
 		{ "SettingPage", "HxSettingPage" }, { "Ranking", "HxRanking" }, { "BlackShop", "HxBlackShop" }, { "GripServant", "HxGripServant" },
 		{ "UIFighter", "HxFighter" }, { "FailurePage", "HxDuplicate" }, { "Sweep", "HxSweep" }, { "HangUp", "HxHangUp" },
+		{ "Loding_Send", "HxLoading" },
 	};
 
 	/// <summary>
