@@ -10,6 +10,8 @@ public class HxStrengthen : haxe.lang.HxObject
 {
 	public static HxStrengthen m_instance;
 
+	public HxMain root;
+
 	static readonly string[] QualityNames = { "白色", "绿色", "蓝色", "紫色", "橙色", "红色", "金色" };
 
 	/// <summary>The piece on the panel; the gold checkbox as the panel left it; the deify tip not wanted again.</summary>
@@ -31,9 +33,10 @@ public class HxStrengthen : haxe.lang.HxObject
 
 	public static HxStrengthen instance()
 	{
-		if (HxStrengthen.m_instance == null)
+		if (HxStrengthen.m_instance == null || HxStrengthen.m_instance.root != HxMain.root)
 		{
 			HxStrengthen.m_instance = new HxStrengthen();
+			HxStrengthen.m_instance.root = HxMain.root;
 		}
 		return HxStrengthen.m_instance;
 	}
