@@ -109,6 +109,8 @@ public class Main_Window_Manager : MonoBehaviour
 		NotificationCenter.DefaultCenter().AddObserver(this, "M_GameDesContainer_Colse");
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxActivityCommon");
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGiftCommon");
+		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGetHeroEffect");
+		NotificationCenter.DefaultCenter().AddObserver(this, "DestroyGetHeroEffect");
 	}
 
 	/// <summary>
@@ -150,6 +152,28 @@ public class Main_Window_Manager : MonoBehaviour
 		if (window != null)
 		{
 			window.control.modeler.SendMessage("SetSelect", Runtime.toInt(Reflect.field(e.data, "EventParam")));
+		}
+	}
+
+	/// <summary>
+	/// The pop of a hero called from the toy's fragments (HxToy.getHeroEffect): the gathering's hero
+	/// pop, on the default hub, so that its confirm (DestroyGetHeroEffect) closes it here.
+	/// </summary>
+	private C_GetHeroEffect heroEffect;
+
+	public virtual void on_HxGetHeroEffect(Notification e)
+	{
+		heroEffect = new C_GetHeroEffect();
+		heroEffect.Build(NotificationCenter.DefaultCenter());
+		heroEffect.SetHeroData((DynamicObject)Reflect.field(e.data, "EventParam"));
+	}
+
+	public virtual void DestroyGetHeroEffect()
+	{
+		if (heroEffect != null)
+		{
+			heroEffect.Destroy();
+			heroEffect = null;
 		}
 	}
 

@@ -41,6 +41,7 @@ public class HxMain : haxe.lang.HxObject
 		{ "SettingPage", "HxSettingPage" }, { "Ranking", "HxRanking" }, { "BlackShop", "HxBlackShop" }, { "GripServant", "HxGripServant" },
 		{ "UIFighter", "HxFighter" }, { "FailurePage", "HxDuplicate" }, { "Sweep", "HxSweep" }, { "HangUp", "HxHangUp" },
 		{ "BossBattle", "HxBossBattle" },
+		{ "Loding_Send", "HxLoading" },
 	};
 
 	/// <summary>
