@@ -14,7 +14,7 @@ using Boo.Lang.Runtime;
 /// <summary>
 /// The maze's state from the logic (on_HxMazeInfo, EventParam {isGetReward, Step, Actions, Cool}):
 /// isGetReward is 1 while the reward can be claimed (Maze_Reward_Click reads it); the cell reached,
-/// the actions left and the cool-down show in their texts. The reward tip that Maze_Reward_Click
+/// the actions left, the cool-down and the end's reward (in the tip) show in their texts. The reward tip that Maze_Reward_Click
 /// shows closes with its button.
 /// </summary>
 [Serializable]
@@ -25,6 +25,7 @@ public class Maze_Init : MonoBehaviour {
 	public TextMesh actionText;
 	public TextMesh coolText;
 	public Transform rewardTip;
+	public TextMesh rewardText;
 	public GuiButtonWithEvent rewardTipClose;
 
 	public virtual void Awake () {
@@ -50,6 +51,7 @@ public class Maze_Init : MonoBehaviour {
 			stepText.text = Reflect.field(noticedata,"Step") + "";
 			actionText.text = Reflect.field(noticedata,"Actions") + "";
 			coolText.text = Reflect.field(noticedata,"Cool") + "";
+			rewardText.text = Reflect.field(noticedata,"Reward") + "";
 		}
 	}
 

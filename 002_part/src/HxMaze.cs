@@ -5,7 +5,7 @@ using haxe.lang;
 /// The maze: moving on a cell at a time with the day's actions, each move followed by a
 /// cool-down; a move during the cool-down asks to clear it for gold, one without actions asks to
 /// buy one; the end's reward is received once. The maze's scripts observe On_HxMazeShowClose,
-/// on_HxMazeInfo ({isGetReward, Step, Actions, Cool}) and on_HxMazeTipShowClose.
+/// on_HxMazeInfo ({isGetReward, Step, Actions, Cool, Reward: the end's reward}) and on_HxMazeTipShowClose.
 /// </summary>
 public class HxMaze : haxe.lang.HxObject
 {
@@ -144,22 +144,30 @@ public class HxMaze : haxe.lang.HxObject
 		Reflect.setField(show, "Step", Runtime.toInt(Reflect.field(this.info, "step")) + "/" + Runtime.toInt(Reflect.field(this.info, "length")));
 		Reflect.setField(show, "Actions", Std.@string(Runtime.toInt(Reflect.field(this.info, "actions"))));
 		Reflect.setField(show, "Cool", HxDate.time_to_string_format(Runtime.toInt(Reflect.field(this.info, "cool")) * 1000.0, "HH:mm:ss"));
+		global::Array rows = HxDataManager.instance().read("maze", null, null);
+		Reflect.setField(show, "Reward", "终点奖励: " + HxMaze.words(haxe.Json.parse(Std.@string(Reflect.field(rows.__get(rows.length - 1), "reward"))) as global::Array));
 		this.output("HxMazeInfo", "Init", show);
 		if (this.asking)
 		{
 			this.asking = false;
 			this.output("HxMazeTipShowClose", "ClearCD", null);
 		}
-		global::Array given = Reflect.field(this.info, "given") as global::Array;
+		string text = HxMaze.words(Reflect.field(this.info, "given") as global::Array);
+		if (text != "")
+		{
+			HxMessageManager.Notice("获得 " + text, default(string));
+		}
+	}
+
+	/// <summary>A reward list as words ("钻石x20 功勋x50 ").</summary>
+	static string words(global::Array given)
+	{
 		string text = "";
 		for (int i = 0; given != null && i < given.length; i++)
 		{
 			string code = Std.@string(Reflect.field(given[i], "code"));
 			text += (code == "gold" ? "钻石" : code == "copper" ? "贝里" : code == "geste" ? "功勋" : code) + "x" + Runtime.toInt(Reflect.field(given[i], "amount")) + " ";
 		}
-		if (text != "")
-		{
-			HxMessageManager.Notice("获得 " + text, default(string));
-		}
+		return text;
 	}
 }
