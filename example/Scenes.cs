@@ -32,11 +32,11 @@ public static partial class Scenes
 		roots.Clear();
 	}
 
-	/// <summary>The logo, and what lives from the first scene on: the tip display and the scene loader.</summary>
+	/// <summary>The logo, and what lives from the first scene on: the tip display, the scene loader and the volume.</summary>
 	static void Logo()
 	{
 		Add("Logo", null, "Down_Joy_Logo");
-		GameObject system = Add("System", null, "System_Tip_Show", "Scence_Loader");
+		GameObject system = Add("System", null, "System_Tip_Show", "Scence_Loader", "Audio_Volume");
 		GameObject tip = Add("System_Tip_Text", system.transform, "ColorTextMain");
 		Set(tip, "ColorTextMain", "TextChangeDynamic", true);
 		GameObject page = Add("Reconnect_Page", system.transform);

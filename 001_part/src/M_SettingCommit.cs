@@ -68,6 +68,25 @@ public class M_SettingCommit : MonoBehaviour
 		Viewer.HashMap["BgBtn1"].Button.AddObserver(this, "on_release");
 		Viewer.HashMap["BgBtn2"].Button.AddObserver(this, "on_release");
 		NotificationCenter.DefaultCenter().AddObserver(this, "question_commit_page_check_btn_clicked");
+		NotificationCenter.DefaultCenter().AddObserver(this, "setting_page_on_message_come4");
+	}
+
+	/// <summary>
+	/// The feedback list (Feedback/BugList, [{Question, Answer}]) as page 2's rows, one under another.
+	/// </summary>
+	public virtual void setting_page_on_message_come4(Notification e)
+	{
+		if (!RuntimeServices.EqualityOperator(Reflect.field(e.data, "EventThingsName"), "BugList")) return;
+		Transform page2 = Viewer.HashMap["page2"].GameObj.transform;
+		foreach (Transform old in page2) UnityEngine.Object.Destroy(old.gameObject);
+		Array list = (Array)Reflect.field(e.data, "EventParam");
+		for (int i = 0; i < HxArray.getLength(list); i++)
+		{
+			GameObject row = new GameObject("QuestionRow" + i);
+			row.transform.parent = page2;
+			row.transform.localPosition = new Vector3(0, -0.5f * i, 0);
+			((TextMesh)row.AddComponent(typeof(TextMesh))).text = "问:" + Reflect.field(HxArray.getChildByIndex(list, i), "Question") + "\n答:" + Reflect.field(HxArray.getChildByIndex(list, i), "Answer");
+		}
 	}
 
 	public virtual void on_release(Notification e)

@@ -1,4 +1,4 @@
-// Stand-in for Unity's legacy Animation component, AnimationState, AnimationClip (named clips with lengths, played on the frame clock) and AudioSource. Nothing moves.
+// Stand-in for Unity's legacy Animation component, AnimationState, AnimationClip (named clips with lengths, played on the frame clock), AudioSource and AudioListener (its volume). Nothing moves.
 using System;
 using System.Collections.Generic;
 
@@ -80,5 +80,11 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public void Play() { }
+    }
+
+    public class AudioListener : Behaviour
+    {
+        /// <summary>The volume of all sound, 0..1.</summary>
+        public static float volume = 1f;
     }
 }
