@@ -265,12 +265,13 @@ public class GuildTests : GameTest
 		bob.camp = 2;
 		// The main scene's camp button (Menu_Menu_Frame_SH).
 		Play("click SelectWarCamp_Btn", "wait 0.5", "click SelectWarCamp_Button_Random", "wait 1");
-		Assert.Equal((1, 120), (role.camp, role.gold));
+		Assert.Equal((1, 122), (role.camp, role.gold));
 		Assert.Contains("您加入了海军", Tip());
 		Assert.Null(Live("V_SelectWarCamp(Clone)"));
 
-		// The war's round: the role beats Bob, a goal for the navy.
+		// The war's round: the role beats Bob, a goal for the navy, and the win's reward (the 2 gold above).
 		Assert.Equal(("1", "0", "1"), (Text("HeroicGoals"), Text("JusticeGoals"), Text("WarCamp_Text_CurWin_Value")));
+		Assert.Equal(("5%", "2钻石", "150"), (Text("WarCamp_Text_AttAdd"), Text("WarCamp_Text_Gold_Value"), Text("WarCamp_Text_Exp_Value")));
 		Play("click WarCamp_Button_All", "wait 0.3");
 		Assert.Contains(role.nickname + "击败了Bob", Colour("FightInfoText"));
 		Play("click WarCamp_Close", "wait 0.3");

@@ -12,7 +12,7 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 
 	public HxMain root;
 
-	/// <summary>The server's last war: {camp, time, camps, all, person, me}.</summary>
+	/// <summary>The server's last war: {camp, time, camps, all, person, me, reward, purse}.</summary>
 	public object info;
 
 	/// <summary>The role level that splits a camp's players into the low and high lists.</summary>
@@ -155,7 +155,8 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		object me = Reflect.field(war, "me");
 		DynamicObject state = HxMain.obj("Time", Std.@string(Reflect.field(war, "time")), "HeroicGoals", Runtime.toDouble(Reflect.field(side(war, 1), "goals")),
 			"JusticeGoals", Runtime.toDouble(Reflect.field(side(war, 2), "goals")), "HeroicPower", Reflect.field(side(war, 1), "power"), "JusticePower", Reflect.field(side(war, 2), "power"),
-			"AttAdd", "0%", "Gold", 0, "HightVictory", Reflect.field(me, "best"), "Exp", 0, "CurrentVictory", Reflect.field(me, "win"), "Geste", Reflect.field(me, "geste"));
+			"AttAdd", Std.@string(Reflect.field(me, "attAdd")) + "%", "Gold", Reflect.field(me, "gold"), "HightVictory", Reflect.field(me, "best"), "Exp", Reflect.field(me, "exp"), "CurrentVictory", Reflect.field(me, "win"), "Geste", Reflect.field(me, "geste"));
+		HxRoleUser.instance().refreshPurse(Reflect.field(war, "purse"));
 		DynamicObject ranks = HxMain.obj("HeroicRank", rank(war, 1), "JusticeRank", rank(war, 2), "PlayFight", true);
 		switch (this.tab)
 		{
@@ -174,7 +175,8 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 				break;
 			default:
 				Reflect.setField(ranks, "State", state);
-				Reflect.setField(ranks, "Reward", null);
+				object reward = Reflect.field(war, "reward");
+				Reflect.setField(ranks, "Reward", HxMain.obj("Gold", Reflect.field(reward, "gold"), "Exp", Reflect.field(reward, "exp"), "Geste", Reflect.field(reward, "geste")));
 				Reflect.setField(ranks, "HeroicLowLv", players(war, 1, false));
 				Reflect.setField(ranks, "HeroicHighLv", players(war, 1, true));
 				Reflect.setField(ranks, "JusticeLowLv", players(war, 2, false));

@@ -550,17 +550,26 @@ namespace GameServer
 
 		/// <summary>3017_060 {camp 0 random | 1 | 2} joins a camp, once (-1 in one already); chance picks the smaller camp (1 on a tie) and pays
 		/// CampRandomGold gold -> {camp, purse}. 3017_061 the camp war -> war, after fighting the round due since the last (each CampRound):
-		/// the roles of camp 1 and camp 2, strongest first, meet pairwise, the stronger wins (camp 1 on a tie), a win scores its camp a goal and
-		/// the winner 10 geste. war = {camp, time (end, HH:mm), camps:[{goals, power, players:[{name, level, power, win (in a row), best}]}] (1, 2),
-		/// all:[line], person:[line], me:{win, best, geste}} (-8 no camp).</summary>
+		/// the roles of camp 1 and camp 2, strongest first, meet pairwise, the stronger wins (camp 1 on a tie; power raised by the attack
+		/// bonus, CampAttAdd % a win in a row, at most CampAttMax %), a win scores its camp a goal and gives the winner reward: 10 geste,
+		/// CampWinGold gold, 10 exp a level. A war lasts CampLength; the first request after its end starts a new one.
+		/// war = {camp, time (end, HH:mm), camps:[{goals, power, players:[{name, level, power, win (in a row), best}]}] (1, 2),
+		/// all:[line], person:[line], me:{win, best, geste, attAdd (%), gold, exp (won in this war)}, reward:{gold, exp, geste} (of the role's next win), purse} (-8 no camp).</summary>
 		public const string CampChooseCode = "3017_060", CampWarCode = "3017_061";
 		public const int CampRandomGold = 20;
-		public const long CampRound = 60 * 1000;
+		public const long CampRound = 60 * 1000, CampLength = 30 * CampRound;
+		public const int CampWinGold = 2, CampAttAdd = 5, CampAttMax = 50;
+
+		static int CampAtt(Role r) => Math.Min(r.campWin * CampAttAdd, CampAttMax);
+		static int CampPower(Role r) => r.Power * (100 + CampAtt(r)) / 100;
+		static JsonObject CampReward(Role r) => new JsonObject { ["gold"] = CampWinGold, ["exp"] = 10 * r.level, ["geste"] = 10 };
 
 		public class CampWar
 		{
 			public int[] goals = new int[3];
-			public long last;
+			public long last, end = NowMs() + CampLength;
+			/// <summary>What each role won in this war: gold, exp.</summary>
+			public Dictionary<Role, int[]> gains = new Dictionary<Role, int[]>();
 			public List<string> log = new List<string>();
 		}
 
@@ -586,7 +595,7 @@ namespace GameServer
 			{
 				if (role.camp == 0)
 					return Fail(-8, "您还没有加入阵营");
-				if (!CampWars.TryGetValue(area.Id, out CampWar war))
+				if (!CampWars.TryGetValue(area.Id, out CampWar war) || NowMs() >= war.end)
 					war = CampWars[area.Id] = new CampWar();
 				List<Role>[] sides = { null, Side(area, 1), Side(area, 2) };
 				if (NowMs() - war.last >= CampRound)
@@ -594,21 +603,29 @@ namespace GameServer
 					war.last = NowMs();
 					for (int i = 0; i < Math.Min(sides[1].Count, sides[2].Count); i++)
 					{
-						Role a = sides[1][i], b = sides[2][i], winner = a.Power >= b.Power ? a : b, loser = winner == a ? b : a;
+						Role a = sides[1][i], b = sides[2][i], winner = CampPower(a) >= CampPower(b) ? a : b, loser = winner == a ? b : a;
 						war.goals[winner.camp]++;
+						JsonObject reward = CampReward(winner);
+						int[] gains = war.gains.TryGetValue(winner, out int[] g) ? g : war.gains[winner] = new int[2];
+						gains[0] += Num(reward, "gold");
+						gains[1] += Num(reward, "exp");
+						winner.gold += Num(reward, "gold");
+						Reward(winner, "exp", Num(reward, "exp"));
+						winner.geste += Num(reward, "geste");
 						winner.campWin++;
 						winner.campBest = Math.Max(winner.campBest, winner.campWin);
-						winner.geste += 10;
 						loser.campWin = 0;
 						war.log.Add(winner.nickname + "击败了" + loser.nickname);
 					}
 				}
 				JsonArray Lines(IEnumerable<string> lines) => new JsonArray(lines.Reverse().Take(20).Select(l => (JsonNode)l).ToArray());
-				return Ok(new JsonObject { ["camp"] = role.camp, ["time"] = DateTimeOffset.FromUnixTimeMilliseconds(NowMs() / 86400000 * 86400000 + 86400000 - 8 * 3600000).ToString("HH:mm"),
+				return Ok(new JsonObject { ["camp"] = role.camp, ["time"] = DateTimeOffset.FromUnixTimeMilliseconds(war.end).ToString("HH:mm"),
 					["camps"] = new JsonArray(new[] { 1, 2 }.Select(c => (JsonNode)new JsonObject { ["goals"] = war.goals[c], ["power"] = sides[c].Sum(r => r.Power),
 						["players"] = new JsonArray(sides[c].Select(r => (JsonNode)new JsonObject { ["name"] = r.nickname, ["level"] = r.level, ["power"] = r.Power, ["win"] = r.campWin, ["best"] = r.campBest }).ToArray()) }).ToArray()),
 					["all"] = Lines(war.log), ["person"] = Lines(war.log.Where(l => l.Contains(role.nickname))),
-					["me"] = new JsonObject { ["win"] = role.campWin, ["best"] = role.campBest, ["geste"] = role.geste } });
+					["me"] = new JsonObject { ["win"] = role.campWin, ["best"] = role.campBest, ["geste"] = role.geste, ["attAdd"] = CampAtt(role),
+						["gold"] = war.gains.GetValueOrDefault(role)?[0] ?? 0, ["exp"] = war.gains.GetValueOrDefault(role)?[1] ?? 0 },
+					["reward"] = CampReward(role), ["purse"] = role.Purse() });
 			});
 		}
 
