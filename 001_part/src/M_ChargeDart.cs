@@ -307,9 +307,10 @@ public V_ChargeDart Viewer;
 			if (RuntimeServices.EqualityOperator(eventName,"Hide")) {
 				NotificationCenter.@DefaultCenter().PostNotification(this, "on_HxFailurePageHide_change", false);
 				// On hide, the request to destroy this control is posted asynchronously through a
-				// coroutine rather than handled inline.
+				// coroutine rather than handled inline; the guild page under it takes the input back.
 				this.StartCoroutine_Auto(NotificationCenter.@DefaultCenter().AsynPostNotification(this, "On_Destory_Control", "c_ChargeDart"));
                 Und3WindowId.SetId(11, 62);
+                ClickLayer.NowClickLayer = 1;
 			}
 		}
 	}

@@ -31,7 +31,7 @@ public class M_TongCreateTongPop : MonoBehaviour
     public void Start()
     {
         this._editText = new C_EditText();
-        this._editText.Build(this.Msger, this.Viewer.EditBtn.gameObject, base.transform);
+        this._editText.Build(null, this.Viewer.EditBtn.gameObject, base.transform);
         this._editText.setEnabled(true, 50);
         this.AddEventListeners();
         this.init();

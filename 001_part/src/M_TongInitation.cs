@@ -289,6 +289,7 @@ public class M_TongInitation : MonoBehaviour
 			item_temp.parent = Viewer.PageDrag.transform;
 			item = (new C_TongInitationTongItem());
 			item.Build(Msger, item_temp.gameObject, this.transform);
+			item_temp.GetComponent<V_TongInitationTongItem>().BtnMove.set_drag_back(Viewer.PageDrag.gameObject);
 			TongsElementArr.Add(item);
 		}
 		this.initTongListArray(0, TongsElementArr.Count);

@@ -53,6 +53,9 @@ public class M_TongPage6 : MonoBehaviour
 		}
 		else if (RuntimeServices.EqualityOperator((object)this.Viewer.InstructPopBtn.gameObject, e.data))
 		{
+			// Joining closes the popup as its hide button does; the boat's window takes the input.
+			this.Viewer.InstructPopObj.localPosition = new Vector3((float)-20, (float)-20, (float)0);
+			ClickLayer.NowClickLayer = 1;
 			this.sendMessage((object)null, "GangEscort", "JoinCar");
 		}
 		else if (RuntimeServices.EqualityOperator((object)this.Viewer.InstructPopHideBtn.gameObject, e.data))
@@ -100,8 +103,8 @@ public class M_TongPage6 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Opens the shared popup and sets click layer 2. The hide button is the only shown path back
-	/// to layer 1.
+	/// Opens the shared popup and sets click layer 2. The hide button and the join-car button take
+	/// it back to layer 1.
 	/// </summary>
 	private void setInstructPop(string _str, bool _btnStatus)
 	{

@@ -429,7 +429,8 @@ public class HxTong : haxe.lang.HxObject
 				HxMessageManager.send(HxMessageCode.GUILD_SALARY, null);
 				break;
 			case "UITongInfo/EditNotice":
-				HxMessageManager.send(HxMessageCode.GUILD_NOTICE, HxMain.obj("notice", Std.@string(Reflect.field(param, "Notice"))));
+				if (this.shown == "Tong")
+					HxMessageManager.send(HxMessageCode.GUILD_NOTICE, HxMain.obj("notice", Std.@string(Reflect.field(param, "Notice"))));
 				break;
 			case "UITongInfo/TongInviteNotice":
 				HxMessageManager.send(HxMessageCode.GUILD_RECRUIT, null);
