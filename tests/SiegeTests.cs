@@ -3,7 +3,7 @@ using GameServer;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Fights between roles played back: an arena challenge and its report, a cross-server war bout; the war's status window closing.</summary>
+/// <summary>Fights between roles played back: an arena challenge and its report, a cross-server war bout; the war's status window closing; its rounds fought by its clock.</summary>
 public class SiegeTests : GameTest
 {
 	static int Fighters() => Host.Objects.Count(o => o.activeInHierarchy && o.GetComponent<V_PeopleDoll>() != null && o.transform.parent.name == "ModleAll");
@@ -56,5 +56,25 @@ public class SiegeTests : GameTest
 		Assert.Equal(2, ClickLayer.NowClickLayer);
 		Play("click WarStatus_Close", "wait 0.5");
 		Assert.Null(GameObject.Find("V_WarStatus(Clone)"));
+	}
+
+	static string Fights() => string.Join(" ", Program.Server.CrossFights.Select(f => f.id));
+
+	[Fact]
+	public void ACrossServerWarOfFewerRolesHasByesAndFightsEachRoundWhenItsTimeComes()
+	{
+		Role role = MainMenu(35);
+		role.copper = 20000;
+		Other(role, "P80", 80);
+		Other(role, "P10", 10);
+		Menu(67);
+		// Three roles: byes in the quarter-finals, the semi-final P80 - the role; a bet on P80 (the top bar follows).
+		Play("wait 0.3", "click CrossWar_Fight5", "wait 0.5", "click WarStatus_Check_Left_Btn", "wait 0.3", "click WarStatus_Close", "wait 0.5");
+		Assert.Equal(("5", "10000"), (Fights(), Text("Money")));
+
+		// A minute after the draw the semi-final is fought and the final drawn; the bet pays.
+		Program.Server.CrossDrawn -= Server.CrossRoundGap;
+		Play("click CrossWar_MyGuess", "wait 0.5", "click MyGuessItem(Clone)/MyGuessItem_Btn_Receive", "wait 0.5");
+		Assert.Equal(("5 7", 30000, "30000"), (Fights(), role.copper, Text("Money")));
 	}
 }

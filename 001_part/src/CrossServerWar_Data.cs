@@ -215,6 +215,8 @@ public class CrossServerWar_Data : MonoBehaviour
 			}
 			return;
 		}
+		// A bet, a bet's return or a prize moves the copper: the top bar follows the purse.
+		HxRoleUser.instance().refreshPurse(Reflect.field(content, "purse"));
 		switch (code)
 		{
 		case WAR_USERS:

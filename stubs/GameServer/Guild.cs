@@ -636,14 +636,15 @@ namespace GameServer
 
 		// ---- the cross-server war ----
 
-		/// <summary>The cross-server war among the eight strongest roles the server keeps (all areas): quarter-finals (race "A-08-04", fights
-		/// 1-4, fought when the war is drawn), semi-finals ("A-04-02", 5-6) and the final ("A-02-01", 7), each fought by PlayCrossRound
-		/// (the war's clock). A fight is three bouts, each the fight of the two line-ups (Duel). Codes (CrossServerWar_Data): 2091_001 -> {userinfo:[{uid,
-		/// nickname, gender, soul}], timer:[3 times]}; 2091_002 {id} (a fight, or one of its bouts) -> {racedetail:{race, chiptype1, chiptype2}, fightdetail:{id, attacker,
+		/// <summary>The cross-server war among the (at most) eight strongest roles the server keeps (all areas), drawn once two are kept: seed i
+		/// meets seed 7 - i, a seed without one has a bye. Quarter-finals (race "A-08-04", fights 1-4, fought when the war is drawn),
+		/// semi-finals ("A-04-02", 5-6) and the final ("A-02-01", 7) each fought by PlayCrossRound when its time comes (CrossRoundGap after the
+		/// one before, the war's clock, run by each request); a winner or a bye goes on. A fight is three bouts, each the fight of the two
+		/// line-ups (Duel). Codes (CrossServerWar_Data): 2091_001 -> {userinfo:[{uid, nickname, gender, soul}], timer:[3 times, HH:mm]}; 2091_002 {id} (a fight, or one of its bouts) -> {racedetail:{race, chiptype1, chiptype2}, fightdetail:{id, attacker,
 		/// defender, fightdata:{ids, winners} (absent until fought)}, guessdetail (the role's bet or null)} (-1 no such fight yet);
 		/// 2091_003 {id, race, winner, chips 1|2} bets chiptype copper on a fight not yet fought (-1 fought or not drawn, -2 bet already,
-		/// -3 short of copper); 2091_004 -> {guessinfo:[bet]}; 2091_005 {id} takes a decided bet's return (twice the stake when right, half
-		/// when wrong) -> {guessinfo} (-5 taken or not decided); 2091_006 -> {rewardinfo:[prize]}; 2091_007 {id} takes a prize -> {rewardinfo}.
+		/// -3 short of copper) -> {purse}; 2091_004 -> {guessinfo:[bet], purse}; 2091_005 {id} takes a decided bet's return (twice the stake when right, half
+		/// when wrong) -> {guessinfo, purse} (-5 taken or not decided); 2091_006 -> {rewardinfo:[prize], purse}; 2091_007 {id} takes a prize -> {rewardinfo, purse}.
 		/// bet = {id, race, type "A", fightdata, guesswinner, winner, chips (the stake), rewardtime (0 until taken)}; prize = {id, race, type,
 		/// winner, rewardtime}: a player gets one for each fight it won.</summary>
 		public static readonly int[] CrossChips = { 0, 10000, 50000 };
@@ -666,19 +667,24 @@ namespace GameServer
 		}
 
 		public List<Role> CrossPlayers;
+		/// <summary>The roles still in, in bracket order (8, then 4, 2, the winner; null where none), once drawn; when it was drawn; the rounds fought.</summary>
+		public Role[] CrossSlots;
+		public long CrossDrawn;
+		public int CrossPlayed;
+		public const long CrossRoundGap = 60 * 1000;
 		public readonly List<CrossFight> CrossFights = new List<CrossFight>();
 		public readonly Dictionary<Role, List<CrossBet>> CrossBets = new Dictionary<Role, List<CrossBet>>();
 		public readonly Dictionary<CrossFight, long> CrossPrizesTaken = new Dictionary<CrossFight, long>();
 
 		void AddCrossWar()
 		{
-			GameCodes["2091_001"] = (area, data) => WithRole(area, data, role =>
+			GameCodes["2091_001"] = (area, data) => Cross(area, data, role =>
 			{
-				DrawCrossWar();
 				return Ok(new JsonObject { ["userinfo"] = new JsonArray(CrossPlayers.Select(r => (JsonNode)new JsonObject { ["uid"] = r.user_id.ToString(), ["nickname"] = r.nickname,
-					["gender"] = r.sex, ["soul"] = "" }).ToArray()), ["timer"] = new JsonArray("20:00", "20:30", "21:00") });
+					["gender"] = r.sex, ["soul"] = "" }).ToArray()), ["timer"] = new JsonArray(Enumerable.Range(0, 3).Select(k => (JsonNode)(CrossSlots == null ? ""
+					: DateTimeOffset.FromUnixTimeMilliseconds(CrossDrawn + k * CrossRoundGap).ToString("HH:mm"))).ToArray()) });
 			});
-			GameCodes["2091_002"] = (area, data) => WithRole(area, data, role =>
+			GameCodes["2091_002"] = (area, data) => Cross(area, data, role =>
 			{
 				int id;
 				CrossFight f = int.TryParse(Text(data, "id"), out id) ? CrossFights.FirstOrDefault(x => x.id == (id < 10 ? id : id / 10)) : null;
@@ -689,7 +695,7 @@ namespace GameServer
 					["fightdetail"] = new JsonObject { ["id"] = f.id, ["attacker"] = f.attacker.user_id.ToString(), ["defender"] = f.defender.user_id.ToString(), ["fightdata"] = Bouts(f) },
 					["guessdetail"] = bet == null ? null : BetJson(bet) });
 			});
-			GameCodes["2091_003"] = (area, data) => WithRole(area, data, role =>
+			GameCodes["2091_003"] = (area, data) => Cross(area, data, role =>
 			{
 				CrossFight f = CrossFights.FirstOrDefault(x => x.id.ToString() == Text(data, "id"));
 				Role on = f == null ? null : new[] { f.attacker, f.defender }.FirstOrDefault(r => r.user_id.ToString() == Text(data, "winner"));
@@ -704,18 +710,18 @@ namespace GameServer
 				Bets(role).Add(new CrossBet { fight = f, on = on, stake = CrossChips[chips] });
 				return Ok(new JsonObject { ["purse"] = role.Purse() });
 			});
-			GameCodes["2091_004"] = (area, data) => WithRole(area, data, role => Ok(new JsonObject { ["guessinfo"] = new JsonArray(Bets(role).Select(b => (JsonNode)BetJson(b)).ToArray()) }));
-			GameCodes["2091_005"] = (area, data) => WithRole(area, data, role =>
+			GameCodes["2091_004"] = (area, data) => Cross(area, data, role => Ok(new JsonObject { ["guessinfo"] = new JsonArray(Bets(role).Select(b => (JsonNode)BetJson(b)).ToArray()), ["purse"] = role.Purse() }));
+			GameCodes["2091_005"] = (area, data) => Cross(area, data, role =>
 			{
 				CrossBet bet = Bets(role).FirstOrDefault(b => b.fight.id.ToString() == Text(data, "id"));
 				if (bet == null || bet.taken != 0 || bet.fight.winner == null)
 					return Fail(-5, "没有可领取的奖励");
 				bet.taken = NowMs();
 				role.copper += bet.fight.winner == bet.on ? bet.stake * 2 : bet.stake / 2;
-				return Ok(new JsonObject { ["guessinfo"] = new JsonArray(Bets(role).Select(b => (JsonNode)BetJson(b)).ToArray()) });
+				return Ok(new JsonObject { ["guessinfo"] = new JsonArray(Bets(role).Select(b => (JsonNode)BetJson(b)).ToArray()), ["purse"] = role.Purse() });
 			});
-			GameCodes["2091_006"] = (area, data) => WithRole(area, data, role => Ok(Prizes(role)));
-			GameCodes["2091_007"] = (area, data) => WithRole(area, data, role =>
+			GameCodes["2091_006"] = (area, data) => Cross(area, data, role => Ok(Prizes(role)));
+			GameCodes["2091_007"] = (area, data) => Cross(area, data, role =>
 			{
 				CrossFight f = CrossFights.FirstOrDefault(x => x.winner == role && x.id.ToString() == Text(data, "id"));
 				if (f == null || CrossPrizesTaken.ContainsKey(f))
@@ -723,6 +729,16 @@ namespace GameServer
 				CrossPrizesTaken[f] = NowMs();
 				role.copper += 100000 / (f.race == "A-02-01" ? 1 : f.race == "A-04-02" ? 2 : 4);
 				return Ok(Prizes(role));
+			});
+		}
+
+		/// <summary>A war request: the war drawn and its rounds due fought first.</summary>
+		JsonNode Cross(Area area, JsonObject data, Func<Role, JsonNode> answer)
+		{
+			return WithRole(area, data, role =>
+			{
+				DrawCrossWar();
+				return answer(role);
 			});
 		}
 
@@ -748,35 +764,56 @@ namespace GameServer
 		JsonObject Prizes(Role role)
 		{
 			return new JsonObject { ["rewardinfo"] = new JsonArray(CrossFights.Where(f => f.winner == role).Select(f => (JsonNode)new JsonObject { ["id"] = f.id, ["race"] = f.race,
-				["type"] = "A", ["winner"] = role.user_id.ToString(), ["rewardtime"] = CrossPrizesTaken.TryGetValue(f, out long t) ? t : 0 }).ToArray()) };
+				["type"] = "A", ["winner"] = role.user_id.ToString(), ["rewardtime"] = CrossPrizesTaken.TryGetValue(f, out long t) ? t : 0 }).ToArray()), ["purse"] = role.Purse() };
 		}
 
-		/// <summary>Draws the war once eight roles are kept: the strongest meets the weakest, and the quarter-finals are fought.</summary>
+		/// <summary>Draws the war once two roles are kept (the strongest meets the weakest, byes where there are fewer than eight), then fights
+		/// each round whose time has come: the quarter-finals at once, each later round CrossRoundGap after the one before.</summary>
 		void DrawCrossWar()
 		{
-			if (CrossPlayers != null && CrossPlayers.Count == 8)
-				return;
-			CrossPlayers = Roles.OrderByDescending(r => r.Power).ThenBy(r => r.user_id).Take(8).ToList();
-			CrossFights.Clear();
-			if (CrossPlayers.Count < 8)
-				return;
-			for (int i = 0; i < 4; i++)
-				CrossFights.Add(new CrossFight { id = i + 1, race = "A-08-04", attacker = CrossPlayers[i], defender = CrossPlayers[7 - i] });
-			PlayCrossRound();
+			if (CrossSlots == null)
+			{
+				CrossPlayers = Roles.OrderByDescending(r => r.Power).ThenBy(r => r.user_id).Take(8).ToList();
+				if (CrossPlayers.Count < 2)
+					return;
+				CrossSlots = new Role[8];
+				for (int i = 0; i < 4; i++)
+					(CrossSlots[2 * i], CrossSlots[2 * i + 1]) = (CrossPlayers.ElementAtOrDefault(i), CrossPlayers.ElementAtOrDefault(7 - i));
+				CrossDrawn = NowMs();
+				DrawCrossRound();
+			}
+			while (CrossSlots.Length > 1 && NowMs() >= CrossDrawn + CrossPlayed * CrossRoundGap)
+				PlayCrossRound();
 		}
 
-		/// <summary>The war's clock: fights the drawn fights not yet fought, and draws the next round from their winners.</summary>
+		/// <summary>The coming round's fights: a pair of slots both held (fights 1-4, 5-6, 7 as the slots are 8, 4, 2).</summary>
+		void DrawCrossRound()
+		{
+			for (int i = 0; i < CrossSlots.Length / 2; i++)
+				if (CrossSlots[2 * i] != null && CrossSlots[2 * i + 1] != null)
+					CrossFights.Add(new CrossFight { id = 9 - CrossSlots.Length + i, race = "A-" + CrossSlots.Length.ToString("00") + "-" + (CrossSlots.Length / 2).ToString("00"),
+						attacker = CrossSlots[2 * i], defender = CrossSlots[2 * i + 1] });
+		}
+
+		/// <summary>The war's clock: fights the round's drawn fights, its winners and byes go on, and the next round is drawn.</summary>
 		public void PlayCrossRound()
 		{
-			List<CrossFight> due = CrossFights.Where(f => f.winner == null).ToList();
-			foreach (CrossFight f in due)
+			if (CrossSlots == null || CrossSlots.Length < 2)
+				return;
+			Role[] next = new Role[CrossSlots.Length / 2];
+			for (int i = 0; i < next.Length; i++)
 			{
-				f.battle = Duel(f.attacker, f.defender);
-				f.winner = (bool)f.battle["win"] ? f.attacker : f.defender;
+				CrossFight f = CrossFights.FirstOrDefault(x => x.id == 9 - CrossSlots.Length + i);
+				if (f != null)
+				{
+					f.battle = Duel(f.attacker, f.defender);
+					f.winner = (bool)f.battle["win"] ? f.attacker : f.defender;
+				}
+				next[i] = f?.winner ?? CrossSlots[2 * i] ?? CrossSlots[2 * i + 1];
 			}
-			if (due.Count > 1)
-				for (int i = 0; i < due.Count; i += 2)
-					CrossFights.Add(new CrossFight { id = CrossFights.Count + 1, race = due.Count == 4 ? "A-04-02" : "A-02-01", attacker = due[i].winner, defender = due[i + 1].winner });
+			CrossSlots = next;
+			CrossPlayed++;
+			DrawCrossRound();
 		}
 
 		// ---- the guild escort ----
