@@ -148,10 +148,10 @@ public class BoatSettingTests : GameTest
 		Assert.Equal(("Bob", "5"), (Text("Bottom1_name"), Text("PlunderNum").Substring(Text("PlunderNum").IndexOf('>') + 1, 1)));
 		Assert.Contains("可抢夺1200贝里", Text("Bottom1_reward"));
 
-		// A fifth of Bob's copper changes hands; both logs tell of it; the boat is gone from the sea.
+		// A fifth of Bob's copper changes hands (and the purse the top bar shows); both logs tell of it; the boat is gone from the sea.
 		int copperBefore = role.copper;
 		Play("click BoatPlunder_Bottom_PlayerList_rob_btn1", "wait 0.3");
-		Assert.Equal((copperBefore + 1200, 1200, 1), (role.copper, copper.robbed, copper.robCount));
+		Assert.Equal((copperBefore + 1200, 1200, 1, copperBefore + 1200), (role.copper, copper.robbed, copper.robCount, HxRoleUser.instance().getcopper()));
 		Assert.Contains("抢夺成功", Tip());
 		Assert.Contains("成功抢夺[<c:FFFF33>Bob", Host.Objects.Single(o => o.name == "V_BoatPlunderLogTipsItem(Clone)").GetComponent<ColorTextMain>().Text);
 		Assert.Equal("ROBBED", (string)bob.boatLog.Single()["type"]);

@@ -322,7 +322,7 @@ public class HxBlackShop : haxe.lang.HxObject
 		}
 	}
 
-	/// <summary>{result, num, robCount}; a boat robbed leaves the sea and the log grows.</summary>
+	/// <summary>{result, num, robCount, purse}; a boat robbed leaves the sea, the purse shows what it gave and the log grows.</summary>
 	public virtual void Dplunder(object v)
 	{
 		object content = this.take(v);
@@ -331,6 +331,7 @@ public class HxBlackShop : haxe.lang.HxObject
 			return;
 		}
 		bool won = Runtime.eq(Reflect.field(content, "result"), "success");
+		HxRoleUser.instance().refreshPurse(Reflect.field(content, "purse"));
 		DynamicObject p = new DynamicObject();
 		Reflect.setField(p, "result", won ? "success" : "fail");
 		Reflect.setField(p, "num", this.robbing);

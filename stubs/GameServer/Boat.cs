@@ -63,7 +63,7 @@ namespace GameServer
 	/// (-1 not producing); 3019_016 harvests a done industry, less what was robbed -> boat + {gained}. boat = {industries:[{location, name, state 0-3, time (ms left),
 	/// amount, color, robCount, level, open}], purse}; -2 is also gold or copper short.
 	/// Plunder: 3019_020 the sea -> sea; 3019_021 other boats, once the refresh time is past -> sea (-1 not yet); 3019_022 {indId (a target's user id), num}
-	/// robs a fifth of the target's best unrobbed output (won when the role's power is at least half the target's) -> {result success|fail, num, robCount (plunders left)}
+	/// robs a fifth of the target's best unrobbed output (won when the role's power is at least half the target's) -> {result success|fail, num, robCount (plunders left), purse}
 	/// (-1 none left today, -3 nothing to rob there); 3019_023 the log -> {log}. sea = {data:[<=5 {id, name, strength, content}], count, refreshTime (ms left), log}.
 	/// Slaves (a slave serves an hour, earning its master a geste a minute, sixty at most): 3019_030 -> grip; 3019_031 {type ServantList|HelpList|SaveList}
 	/// the roles to grip, the friends to free, the roles to ask -> {list:[{playerId, name, level, identity KING|CIVY|SLAVE, slaves, master, sex}]};
@@ -185,7 +185,7 @@ namespace GameServer
 					Log(target, "ROBBED", Text(row, "name"), role.nickname, "抢走了" + share + Text(row, "name"));
 					role.sea.Remove(id);
 				}
-				return Ok(new JsonObject { ["result"] = won ? "success" : "fail", ["num"] = Text(data, "num"), ["robCount"] = role.robsLeft });
+				return Ok(new JsonObject { ["result"] = won ? "success" : "fail", ["num"] = Text(data, "num"), ["robCount"] = role.robsLeft, ["purse"] = role.Purse() });
 			});
 			GameCodes[BoatLogCode] = (area, data) => WithRole(area, data, role => Ok(new JsonObject { ["log"] = new JsonArray(role.boatLog.Select(l => l.DeepClone()).ToArray()) }));
 		}
