@@ -21,8 +21,24 @@ namespace GameServer
 		public int MaxHp { get { return 100 + 10 * level; } }
 		public int MaxHealth { get { return 100; } }
 		public int MaxStamina { get { return 100 + 2 * level; } }
-		/// <summary>The line-up's fight power; until the role has heroes, from its level.</summary>
-		public int Power { get { return 100 * level; } }
+		/// <summary>The line-up's fight power, as the client's hero model counts it at the role's level (until the role has heroes, the
+		/// line-up it starts with).</summary>
+		public int Power { get { return (heroes ?? new List<HeroRecord> { new HeroRecord { sampleId = "hero:role" + sex, qualityLevel = 20, lineupPos = 0 },
+			new HeroRecord { sampleId = "hero:101", lineupPos = 1 } }).Where(h => h.lineupPos >= 0).Sum(h => FightPower(h, level)); } }
+
+		static readonly Lazy<JsonArray> HeroTable = new Lazy<JsonArray>(() => JsonNode.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(Server.DataDir, "hero.json"))) as JsonArray);
+
+		/// <summary>A hero's FightPower (Hx_Hero_HeroModel.getAttributes): hp / 10 + attack, armor, speed, accuracy, crit, miss and ignore, the
+		/// aptitudes 10% more a star and 1% a growth point above 20, a level adding an aptitude to hp and a tenth of one to the others.</summary>
+		static int FightPower(HeroRecord h, int level)
+		{
+			JsonObject p = HeroTable.Value.OfType<JsonObject>().FirstOrDefault(r => (string)r["id"] == h.sampleId);
+			Func<string, int> n = key => p?[key] == null ? 0 : (int)p[key];
+			double k = 1 + 0.1 * h.star + 0.01 * Math.Max(0, h.qualityLevel - 20);
+			Func<string, int> multi = key => (int)Math.Floor(n(key + "Multi") * k + 0.5);
+			return (n("hp") + multi("hp") * level) / 10 + n("attack") + multi("attack") * level / 10 + n("armor") + multi("armor") * level / 10
+				+ n("speed") + multi("speed") * level / 10 + n("accuracy") + n("crit") + n("miss") + n("ignore") + 20 * h.star;
+		}
 
 		public JsonObject Profile()
 		{

@@ -70,8 +70,9 @@ namespace GameServer
 	/// its need in days from the role's joining, one of the Registe tabs from day need on; a vip one needs that VIP level; state COMPLETED,
 	/// IN_PROGRESS, or EXPIRED (taken, or its days past). 3016_018 {id} takes one -> {rewardsResult (currencies too), tab}; -11 not
 	/// reached, -8 taken or past.
-	/// The diamonds table: 3016_019 -> {count 0, cost (gold a turn), items, logs}; 3016_020 turns it for its cost -> {index, rewardsResult
-	/// (currencies too, and the cost as gold -cost), count, cost, items, logs}; -3 gold short.
+	/// The diamonds table: 3016_019 -> {count (the role's free turns left today, as the VIP wheel's), cost (gold a turn), items, logs}; 3016_020
+	/// turns it, free while count lasts, else for its cost -> {index, rewardsResult (currencies too, and a cost paid as gold -cost), count, cost,
+	/// items, logs}; -3 gold short.
 	/// Failure codes follow the client's shop notices (HxToy.errorCodeHandle).
 	/// </summary>
 	public partial class Server
@@ -131,19 +132,23 @@ namespace GameServer
 				tab["rewardsResult"] = Give(role, Parsed(pack, "rewards") as JsonArray);
 				return Ok(tab);
 			});
-			GameCodes[DiamondInfoCode] = (area, data) => WithModel(area, data, role => Ok(DiamondTable()));
+			GameCodes[DiamondInfoCode] = (area, data) => WithModel(area, data, role => Ok(DiamondTable(role)));
 			GameCodes[DiamondTurnCode] = (area, data) => WithModel(area, data, role =>
 			{
 				JsonArray items = Table("diamondtable");
 				int cost = Num((JsonObject)items[0], "cost");
-				if (!ShopPay(role, cost))
+				bool free = WheelLeft(role) > 0;
+				if (free)
+					role.wheelTurns++;
+				else if (!ShopPay(role, cost))
 					return Fail(-3, "钻石不足");
 				JsonObject item = (JsonObject)items[luck.Next(items.Count)];
 				JsonArray given = Give(role, new JsonArray(item.DeepClone()));
-				given.Insert(0, new JsonObject { ["type"] = "CURRENCY", ["code"] = "gold", ["amount"] = -cost });
+				if (!free)
+					given.Insert(0, new JsonObject { ["type"] = "CURRENCY", ["code"] = "gold", ["amount"] = -cost });
 				JsonObject row = Row("item", Text(item, "code"));
 				wheelLogs.Insert(0, role.nickname + ": " + (row == null ? Text(item, "code") : Text(row, "name")) + " x" + Num(item, "amount"));
-				JsonObject table = DiamondTable();
+				JsonObject table = DiamondTable(role);
 				table["index"] = Num(item, "index");
 				table["rewardsResult"] = given;
 				return Ok(table);
@@ -436,10 +441,10 @@ namespace GameServer
 					["state"] = ServicePackState(role, p), ["rewards"] = Parsed(p, "rewards") }).ToArray()) };
 		}
 
-		JsonObject DiamondTable()
+		JsonObject DiamondTable(Role role)
 		{
 			JsonArray items = Table("diamondtable");
-			return new JsonObject { ["count"] = 0, ["cost"] = items.Count == 0 ? 0 : Num((JsonObject)items[0], "cost"), ["items"] = items.DeepClone(), ["logs"] = string.Join("\n", wheelLogs.Take(10)) };
+			return new JsonObject { ["count"] = WheelLeft(role), ["cost"] = items.Count == 0 ? 0 : Num((JsonObject)items[0], "cost"), ["items"] = items.DeepClone(), ["logs"] = string.Join("\n", wheelLogs.Take(10)) };
 		}
 
 		JsonObject VipInfo(Role role)
