@@ -429,8 +429,11 @@ public class HxTong : haxe.lang.HxObject
 				HxMessageManager.send(HxMessageCode.GUILD_SALARY, null);
 				break;
 			case "UITongInfo/EditNotice":
+				// Only the guild's pages edit the notice (a text box elsewhere may post the same event).
 				if (this.shown == "Tong")
+				{
 					HxMessageManager.send(HxMessageCode.GUILD_NOTICE, HxMain.obj("notice", Std.@string(Reflect.field(param, "Notice"))));
+				}
 				break;
 			case "UITongInfo/TongInviteNotice":
 				HxMessageManager.send(HxMessageCode.GUILD_RECRUIT, null);
