@@ -548,17 +548,26 @@ namespace GameServer
 
 		/// <summary>3017_060 {camp 0 random | 1 | 2} joins a camp, once (-1 in one already); chance picks the smaller camp (1 on a tie) and pays
 		/// CampRandomGold gold -> {camp, purse}. 3017_061 the camp war -> war, after fighting the round due since the last (each CampRound):
-		/// the roles of camp 1 and camp 2, strongest first, meet pairwise, the stronger wins (camp 1 on a tie), a win scores its camp a goal and
-		/// the winner 10 geste. war = {camp, time (end, HH:mm), camps:[{goals, power, players:[{name, level, power, win (in a row), best}]}] (1, 2),
-		/// all:[line], person:[line], me:{win, best, geste}} (-8 no camp).</summary>
+		/// the roles of camp 1 and camp 2, strongest first, meet pairwise, the stronger wins (camp 1 on a tie; power raised by the attack
+		/// bonus, CampAttAdd % a win in a row, at most CampAttMax %), a win scores its camp a goal and gives the winner reward: 10 geste,
+		/// CampWinGold gold, 10 exp a level. A war lasts CampLength; the first request after its end starts a new one.
+		/// war = {camp, time (end, HH:mm), camps:[{goals, power, players:[{name, level, power, win (in a row), best}]}] (1, 2),
+		/// all:[line], person:[line], me:{win, best, geste, attAdd (%), gold, exp (won in this war)}, reward:{gold, exp, geste} (of the role's next win), purse} (-8 no camp).</summary>
 		public const string CampChooseCode = "3017_060", CampWarCode = "3017_061";
 		public const int CampRandomGold = 20;
-		public const long CampRound = 60 * 1000;
+		public const long CampRound = 60 * 1000, CampLength = 30 * CampRound;
+		public const int CampWinGold = 2, CampAttAdd = 5, CampAttMax = 50;
+
+		static int CampAtt(Role r) => Math.Min(r.campWin * CampAttAdd, CampAttMax);
+		static int CampPower(Role r) => r.Power * (100 + CampAtt(r)) / 100;
+		static JsonObject CampReward(Role r) => new JsonObject { ["gold"] = CampWinGold, ["exp"] = 10 * r.level, ["geste"] = 10 };
 
 		public class CampWar
 		{
 			public int[] goals = new int[3];
-			public long last;
+			public long last, end = NowMs() + CampLength;
+			/// <summary>What each role won in this war: gold, exp.</summary>
+			public Dictionary<Role, int[]> gains = new Dictionary<Role, int[]>();
 			public List<string> log = new List<string>();
 		}
 
@@ -584,7 +593,7 @@ namespace GameServer
 			{
 				if (role.camp == 0)
 					return Fail(-8, "您还没有加入阵营");
-				if (!CampWars.TryGetValue(area.Id, out CampWar war))
+				if (!CampWars.TryGetValue(area.Id, out CampWar war) || NowMs() >= war.end)
 					war = CampWars[area.Id] = new CampWar();
 				List<Role>[] sides = { null, Side(area, 1), Side(area, 2) };
 				if (NowMs() - war.last >= CampRound)
@@ -592,21 +601,29 @@ namespace GameServer
 					war.last = NowMs();
 					for (int i = 0; i < Math.Min(sides[1].Count, sides[2].Count); i++)
 					{
-						Role a = sides[1][i], b = sides[2][i], winner = a.Power >= b.Power ? a : b, loser = winner == a ? b : a;
+						Role a = sides[1][i], b = sides[2][i], winner = CampPower(a) >= CampPower(b) ? a : b, loser = winner == a ? b : a;
 						war.goals[winner.camp]++;
+						JsonObject reward = CampReward(winner);
+						int[] gains = war.gains.TryGetValue(winner, out int[] g) ? g : war.gains[winner] = new int[2];
+						gains[0] += Num(reward, "gold");
+						gains[1] += Num(reward, "exp");
+						winner.gold += Num(reward, "gold");
+						Reward(winner, "exp", Num(reward, "exp"));
+						winner.geste += Num(reward, "geste");
 						winner.campWin++;
 						winner.campBest = Math.Max(winner.campBest, winner.campWin);
-						winner.geste += 10;
 						loser.campWin = 0;
 						war.log.Add(winner.nickname + "击败了" + loser.nickname);
 					}
 				}
 				JsonArray Lines(IEnumerable<string> lines) => new JsonArray(lines.Reverse().Take(20).Select(l => (JsonNode)l).ToArray());
-				return Ok(new JsonObject { ["camp"] = role.camp, ["time"] = DateTimeOffset.FromUnixTimeMilliseconds(NowMs() / 86400000 * 86400000 + 86400000 - 8 * 3600000).ToString("HH:mm"),
+				return Ok(new JsonObject { ["camp"] = role.camp, ["time"] = DateTimeOffset.FromUnixTimeMilliseconds(war.end).ToString("HH:mm"),
 					["camps"] = new JsonArray(new[] { 1, 2 }.Select(c => (JsonNode)new JsonObject { ["goals"] = war.goals[c], ["power"] = sides[c].Sum(r => r.Power),
 						["players"] = new JsonArray(sides[c].Select(r => (JsonNode)new JsonObject { ["name"] = r.nickname, ["level"] = r.level, ["power"] = r.Power, ["win"] = r.campWin, ["best"] = r.campBest }).ToArray()) }).ToArray()),
 					["all"] = Lines(war.log), ["person"] = Lines(war.log.Where(l => l.Contains(role.nickname))),
-					["me"] = new JsonObject { ["win"] = role.campWin, ["best"] = role.campBest, ["geste"] = role.geste } });
+					["me"] = new JsonObject { ["win"] = role.campWin, ["best"] = role.campBest, ["geste"] = role.geste, ["attAdd"] = CampAtt(role),
+						["gold"] = war.gains.GetValueOrDefault(role)?[0] ?? 0, ["exp"] = war.gains.GetValueOrDefault(role)?[1] ?? 0 },
+					["reward"] = CampReward(role), ["purse"] = role.Purse() });
 			});
 		}
 
@@ -617,14 +634,15 @@ namespace GameServer
 
 		// ---- the cross-server war ----
 
-		/// <summary>The cross-server war among the eight strongest roles the server keeps (all areas): quarter-finals (race "A-08-04", fights
-		/// 1-4, fought when the war is drawn), semi-finals ("A-04-02", 5-6) and the final ("A-02-01", 7), each fought by PlayCrossRound
-		/// (the war's clock). A fight is three bouts, each the fight of the two line-ups (Duel). Codes (CrossServerWar_Data): 2091_001 -> {userinfo:[{uid,
-		/// nickname, gender, soul}], timer:[3 times]}; 2091_002 {id} (a fight, or one of its bouts) -> {racedetail:{race, chiptype1, chiptype2}, fightdetail:{id, attacker,
+		/// <summary>The cross-server war among the (at most) eight strongest roles the server keeps (all areas), drawn once two are kept: seed i
+		/// meets seed 7 - i, a seed without one has a bye. Quarter-finals (race "A-08-04", fights 1-4, fought when the war is drawn),
+		/// semi-finals ("A-04-02", 5-6) and the final ("A-02-01", 7) each fought by PlayCrossRound when its time comes (CrossRoundGap after the
+		/// one before, the war's clock, run by each request); a winner or a bye goes on. A fight is three bouts, each the fight of the two
+		/// line-ups (Duel). Codes (CrossServerWar_Data): 2091_001 -> {userinfo:[{uid, nickname, gender, soul}], timer:[3 times, HH:mm]}; 2091_002 {id} (a fight, or one of its bouts) -> {racedetail:{race, chiptype1, chiptype2}, fightdetail:{id, attacker,
 		/// defender, fightdata:{ids, winners} (absent until fought)}, guessdetail (the role's bet or null)} (-1 no such fight yet);
 		/// 2091_003 {id, race, winner, chips 1|2} bets chiptype copper on a fight not yet fought (-1 fought or not drawn, -2 bet already,
-		/// -3 short of copper); 2091_004 -> {guessinfo:[bet]}; 2091_005 {id} takes a decided bet's return (twice the stake when right, half
-		/// when wrong) -> {guessinfo} (-5 taken or not decided); 2091_006 -> {rewardinfo:[prize]}; 2091_007 {id} takes a prize -> {rewardinfo}.
+		/// -3 short of copper) -> {purse}; 2091_004 -> {guessinfo:[bet], purse}; 2091_005 {id} takes a decided bet's return (twice the stake when right, half
+		/// when wrong) -> {guessinfo, purse} (-5 taken or not decided); 2091_006 -> {rewardinfo:[prize], purse}; 2091_007 {id} takes a prize -> {rewardinfo, purse}.
 		/// bet = {id, race, type "A", fightdata, guesswinner, winner, chips (the stake), rewardtime (0 until taken)}; prize = {id, race, type,
 		/// winner, rewardtime}: a player gets one for each fight it won.</summary>
 		public static readonly int[] CrossChips = { 0, 10000, 50000 };
@@ -647,19 +665,24 @@ namespace GameServer
 		}
 
 		public List<Role> CrossPlayers;
+		/// <summary>The roles still in, in bracket order (8, then 4, 2, the winner; null where none), once drawn; when it was drawn; the rounds fought.</summary>
+		public Role[] CrossSlots;
+		public long CrossDrawn;
+		public int CrossPlayed;
+		public const long CrossRoundGap = 60 * 1000;
 		public readonly List<CrossFight> CrossFights = new List<CrossFight>();
 		public readonly Dictionary<Role, List<CrossBet>> CrossBets = new Dictionary<Role, List<CrossBet>>();
 		public readonly Dictionary<CrossFight, long> CrossPrizesTaken = new Dictionary<CrossFight, long>();
 
 		void AddCrossWar()
 		{
-			GameCodes["2091_001"] = (area, data) => WithRole(area, data, role =>
+			GameCodes["2091_001"] = (area, data) => Cross(area, data, role =>
 			{
-				DrawCrossWar();
 				return Ok(new JsonObject { ["userinfo"] = new JsonArray(CrossPlayers.Select(r => (JsonNode)new JsonObject { ["uid"] = r.user_id.ToString(), ["nickname"] = r.nickname,
-					["gender"] = r.sex, ["soul"] = "" }).ToArray()), ["timer"] = new JsonArray("20:00", "20:30", "21:00") });
+					["gender"] = r.sex, ["soul"] = "" }).ToArray()), ["timer"] = new JsonArray(Enumerable.Range(0, 3).Select(k => (JsonNode)(CrossSlots == null ? ""
+					: DateTimeOffset.FromUnixTimeMilliseconds(CrossDrawn + k * CrossRoundGap).ToString("HH:mm"))).ToArray()) });
 			});
-			GameCodes["2091_002"] = (area, data) => WithRole(area, data, role =>
+			GameCodes["2091_002"] = (area, data) => Cross(area, data, role =>
 			{
 				int id;
 				CrossFight f = int.TryParse(Text(data, "id"), out id) ? CrossFights.FirstOrDefault(x => x.id == (id < 10 ? id : id / 10)) : null;
@@ -670,7 +693,7 @@ namespace GameServer
 					["fightdetail"] = new JsonObject { ["id"] = f.id, ["attacker"] = f.attacker.user_id.ToString(), ["defender"] = f.defender.user_id.ToString(), ["fightdata"] = Bouts(f) },
 					["guessdetail"] = bet == null ? null : BetJson(bet) });
 			});
-			GameCodes["2091_003"] = (area, data) => WithRole(area, data, role =>
+			GameCodes["2091_003"] = (area, data) => Cross(area, data, role =>
 			{
 				CrossFight f = CrossFights.FirstOrDefault(x => x.id.ToString() == Text(data, "id"));
 				Role on = f == null ? null : new[] { f.attacker, f.defender }.FirstOrDefault(r => r.user_id.ToString() == Text(data, "winner"));
@@ -685,18 +708,18 @@ namespace GameServer
 				Bets(role).Add(new CrossBet { fight = f, on = on, stake = CrossChips[chips] });
 				return Ok(new JsonObject { ["purse"] = role.Purse() });
 			});
-			GameCodes["2091_004"] = (area, data) => WithRole(area, data, role => Ok(new JsonObject { ["guessinfo"] = new JsonArray(Bets(role).Select(b => (JsonNode)BetJson(b)).ToArray()) }));
-			GameCodes["2091_005"] = (area, data) => WithRole(area, data, role =>
+			GameCodes["2091_004"] = (area, data) => Cross(area, data, role => Ok(new JsonObject { ["guessinfo"] = new JsonArray(Bets(role).Select(b => (JsonNode)BetJson(b)).ToArray()), ["purse"] = role.Purse() }));
+			GameCodes["2091_005"] = (area, data) => Cross(area, data, role =>
 			{
 				CrossBet bet = Bets(role).FirstOrDefault(b => b.fight.id.ToString() == Text(data, "id"));
 				if (bet == null || bet.taken != 0 || bet.fight.winner == null)
 					return Fail(-5, "没有可领取的奖励");
 				bet.taken = NowMs();
 				role.copper += bet.fight.winner == bet.on ? bet.stake * 2 : bet.stake / 2;
-				return Ok(new JsonObject { ["guessinfo"] = new JsonArray(Bets(role).Select(b => (JsonNode)BetJson(b)).ToArray()) });
+				return Ok(new JsonObject { ["guessinfo"] = new JsonArray(Bets(role).Select(b => (JsonNode)BetJson(b)).ToArray()), ["purse"] = role.Purse() });
 			});
-			GameCodes["2091_006"] = (area, data) => WithRole(area, data, role => Ok(Prizes(role)));
-			GameCodes["2091_007"] = (area, data) => WithRole(area, data, role =>
+			GameCodes["2091_006"] = (area, data) => Cross(area, data, role => Ok(Prizes(role)));
+			GameCodes["2091_007"] = (area, data) => Cross(area, data, role =>
 			{
 				CrossFight f = CrossFights.FirstOrDefault(x => x.winner == role && x.id.ToString() == Text(data, "id"));
 				if (f == null || CrossPrizesTaken.ContainsKey(f))
@@ -704,6 +727,16 @@ namespace GameServer
 				CrossPrizesTaken[f] = NowMs();
 				role.copper += 100000 / (f.race == "A-02-01" ? 1 : f.race == "A-04-02" ? 2 : 4);
 				return Ok(Prizes(role));
+			});
+		}
+
+		/// <summary>A war request: the war drawn and its rounds due fought first.</summary>
+		JsonNode Cross(Area area, JsonObject data, Func<Role, JsonNode> answer)
+		{
+			return WithRole(area, data, role =>
+			{
+				DrawCrossWar();
+				return answer(role);
 			});
 		}
 
@@ -729,35 +762,56 @@ namespace GameServer
 		JsonObject Prizes(Role role)
 		{
 			return new JsonObject { ["rewardinfo"] = new JsonArray(CrossFights.Where(f => f.winner == role).Select(f => (JsonNode)new JsonObject { ["id"] = f.id, ["race"] = f.race,
-				["type"] = "A", ["winner"] = role.user_id.ToString(), ["rewardtime"] = CrossPrizesTaken.TryGetValue(f, out long t) ? t : 0 }).ToArray()) };
+				["type"] = "A", ["winner"] = role.user_id.ToString(), ["rewardtime"] = CrossPrizesTaken.TryGetValue(f, out long t) ? t : 0 }).ToArray()), ["purse"] = role.Purse() };
 		}
 
-		/// <summary>Draws the war once eight roles are kept: the strongest meets the weakest, and the quarter-finals are fought.</summary>
+		/// <summary>Draws the war once two roles are kept (the strongest meets the weakest, byes where there are fewer than eight), then fights
+		/// each round whose time has come: the quarter-finals at once, each later round CrossRoundGap after the one before.</summary>
 		void DrawCrossWar()
 		{
-			if (CrossPlayers != null && CrossPlayers.Count == 8)
-				return;
-			CrossPlayers = Roles.OrderByDescending(r => r.Power).ThenBy(r => r.user_id).Take(8).ToList();
-			CrossFights.Clear();
-			if (CrossPlayers.Count < 8)
-				return;
-			for (int i = 0; i < 4; i++)
-				CrossFights.Add(new CrossFight { id = i + 1, race = "A-08-04", attacker = CrossPlayers[i], defender = CrossPlayers[7 - i] });
-			PlayCrossRound();
+			if (CrossSlots == null)
+			{
+				CrossPlayers = Roles.OrderByDescending(r => r.Power).ThenBy(r => r.user_id).Take(8).ToList();
+				if (CrossPlayers.Count < 2)
+					return;
+				CrossSlots = new Role[8];
+				for (int i = 0; i < 4; i++)
+					(CrossSlots[2 * i], CrossSlots[2 * i + 1]) = (CrossPlayers.ElementAtOrDefault(i), CrossPlayers.ElementAtOrDefault(7 - i));
+				CrossDrawn = NowMs();
+				DrawCrossRound();
+			}
+			while (CrossSlots.Length > 1 && NowMs() >= CrossDrawn + CrossPlayed * CrossRoundGap)
+				PlayCrossRound();
 		}
 
-		/// <summary>The war's clock: fights the drawn fights not yet fought, and draws the next round from their winners.</summary>
+		/// <summary>The coming round's fights: a pair of slots both held (fights 1-4, 5-6, 7 as the slots are 8, 4, 2).</summary>
+		void DrawCrossRound()
+		{
+			for (int i = 0; i < CrossSlots.Length / 2; i++)
+				if (CrossSlots[2 * i] != null && CrossSlots[2 * i + 1] != null)
+					CrossFights.Add(new CrossFight { id = 9 - CrossSlots.Length + i, race = "A-" + CrossSlots.Length.ToString("00") + "-" + (CrossSlots.Length / 2).ToString("00"),
+						attacker = CrossSlots[2 * i], defender = CrossSlots[2 * i + 1] });
+		}
+
+		/// <summary>The war's clock: fights the round's drawn fights, its winners and byes go on, and the next round is drawn.</summary>
 		public void PlayCrossRound()
 		{
-			List<CrossFight> due = CrossFights.Where(f => f.winner == null).ToList();
-			foreach (CrossFight f in due)
+			if (CrossSlots == null || CrossSlots.Length < 2)
+				return;
+			Role[] next = new Role[CrossSlots.Length / 2];
+			for (int i = 0; i < next.Length; i++)
 			{
-				f.battle = Duel(f.attacker, f.defender);
-				f.winner = (bool)f.battle["win"] ? f.attacker : f.defender;
+				CrossFight f = CrossFights.FirstOrDefault(x => x.id == 9 - CrossSlots.Length + i);
+				if (f != null)
+				{
+					f.battle = Duel(f.attacker, f.defender);
+					f.winner = (bool)f.battle["win"] ? f.attacker : f.defender;
+				}
+				next[i] = f?.winner ?? CrossSlots[2 * i] ?? CrossSlots[2 * i + 1];
 			}
-			if (due.Count > 1)
-				for (int i = 0; i < due.Count; i += 2)
-					CrossFights.Add(new CrossFight { id = CrossFights.Count + 1, race = due.Count == 4 ? "A-04-02" : "A-02-01", attacker = due[i].winner, defender = due[i + 1].winner });
+			CrossSlots = next;
+			CrossPlayed++;
+			DrawCrossRound();
 		}
 
 		// ---- the guild escort ----
