@@ -274,8 +274,11 @@ public class GuildTests : GameTest
 		Assert.Equal(("5%", "2钻石", "150"), (Text("WarCamp_Text_AttAdd"), Text("WarCamp_Text_Gold_Value"), Text("WarCamp_Text_Exp_Value")));
 		Play("click WarCamp_Button_All", "wait 0.3");
 		Assert.Contains(role.nickname + "击败了Bob", Colour("FightInfoText"));
-		Play("click WarCamp_Close", "wait 0.3");
-		Assert.Null(Live("V_WarCamp(Clone)"));
+		// A rank slot shows its role's equipment; back on the panel, its close gives the menu its layer.
+		Play("click JusticeRank0", "wait 0.5");
+		Assert.Contains("Bob", Text("Check_NickName"));
+		Play("click Check_Hide", "wait 0.5", "click WarCamp_Close", "wait 0.3");
+		Assert.Equal((null, 0), (Live("WarCamp(Clone)"), ClickLayer.NowClickLayer));
 	}
 
 	[Fact]

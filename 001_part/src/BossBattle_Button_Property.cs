@@ -20,12 +20,20 @@ public class BossBattle_Button_Property : MonoBehaviour
 		Reflect.setField(param, "Id", PlayerId);
 		Reflect.setField(param, "WindId", 33);
 		Reflect.setField(param, "Name", PlayerName);
+		ViewEquip(this, param);
+	}
+
+	/// <summary>
+	/// Asks to view a player's equipment: param is {Id (may be absent), WindId (the window to go back to), Name}.
+	/// </summary>
+	public static void ViewEquip(Component sender, DynamicObject param)
+	{
 		DynamicObject e_us_data = new DynamicObject();
 		Reflect.setField(e_us_data, "EventType", "click");
 		Reflect.setField(e_us_data, "EventNode", "GameContainer");
 		Reflect.setField(e_us_data, "EventFrom", "UIGameContainer");
 		Reflect.setField(e_us_data, "EventThingsName", "ViewEquip");
 		Reflect.setField(e_us_data, "EventParam", param);
-		NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", e_us_data);
+		NotificationCenter.DefaultCenter().PostNotification(sender, "main_on_event", e_us_data);
 	}
 }

@@ -23,7 +23,7 @@ public class Main_Window_Manager : MonoBehaviour
 		{ HxWinIds.WIN_Mail, "C_Mail" }, { HxWinIds.WIN_ChatPage, "C_ChatPage" },
 		{ HxWinIds.WIN_GameMenu, "C_GameMenu" },
 		{ HxWinIds.WIN_Tong, "C_TongPage" }, { HxWinIds.WIN_ChargeDart, "C_ChargeDart" }, { HxWinIds.WIN_MoneyTree, "C_MineofDeepsea" }, { HxWinIds.WIN_FireFight, "C_FireFighting" },
-		{ HxWinIds.WIN_SelectWarCamp, "C_SelectWarCamp" }, { HxWinIds.WIN_WarCamp, "V_WarCamp" }, { HxWinIds.WIN_CrossWar, "CrossServerWar" },
+		{ HxWinIds.WIN_SelectWarCamp, "C_SelectWarCamp" }, { HxWinIds.WIN_WarCamp, "WarCamp" }, { HxWinIds.WIN_CrossWar, "CrossServerWar" },
 		{ HxWinIds.WIN_MainSceneTopInfo, "C_MainSceneTopInfo" },
 		{ HxWinIds.WIN_PeopleProperty, "C_PeopleProperty" },
 		{ HxWinIds.WIN_Toy, "C_Toy" },

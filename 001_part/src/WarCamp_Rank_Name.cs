@@ -28,12 +28,6 @@ public class WarCamp_Rank_Name : MonoBehaviour
 		DynamicObject param = new DynamicObject();
 		Reflect.setField(param, "WindId", 18);
 		Reflect.setField(param, "Name", PlayerName);
-		DynamicObject e_us_data = new DynamicObject();
-		Reflect.setField(e_us_data, "EventType", "click");
-		Reflect.setField(e_us_data, "EventNode", "GameContainer");
-		Reflect.setField(e_us_data, "EventFrom", "UIGameContainer");
-		Reflect.setField(e_us_data, "EventThingsName", "ViewEquip");
-		Reflect.setField(e_us_data, "EventParam", param);
-		NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", e_us_data);
+		BossBattle_Button_Property.ViewEquip(this, param);
 	}
 }

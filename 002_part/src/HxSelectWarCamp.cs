@@ -55,6 +55,7 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		}
 		else
 		{
+			ClickLayer.NowClickLayer = 1;
 			this.tab = "Init";
 			HxMessageManager.send(HxMessageCode.CAMP_WAR, null);
 		}
@@ -73,8 +74,9 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		}
 		else if (from == "UIWarCamp" && things == "Hide")
 		{
+			ClickLayer.NowClickLayer = 0;
 			// The panel is a view without a control: the window manager closes it by name.
-			HxMain.output("HxWarCampClose", "SelectWarCamp", "Hide", "V_WarCamp");
+			HxMain.output("HxWarCampClose", "SelectWarCamp", "Hide", "WarCamp");
 		}
 		else if (from == "UIWarCamp")
 		{
@@ -94,7 +96,8 @@ public class HxSelectWarCamp : haxe.lang.HxObject
 		HxRoleUser.instance().camp = Runtime.toInt(Reflect.field(content, "camp"));
 		HxRoleUser.instance().refreshPurse(Reflect.field(content, "purse"));
 		HxMessageManager.Notice(HxRoleUser.instance().camp == 1 ? "您加入了海军" : "您加入了海贼", default(string));
-		this.output("HxSelectWarCampShowClose", "Hide", null);
+		// Closed at once: the choice's own Hide gives the menu its click layer back after its clip, under the war.
+		HxMain.output("HxWarCampClose", "SelectWarCamp", "Hide", "C_SelectWarCamp");
 		this.opening = HxWinIds.WIN_WarCamp;
 		HxCreate.open(this, this.opening);
 	}
