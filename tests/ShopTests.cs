@@ -289,11 +289,10 @@ public class ShopTests : GameTest
 	[Fact]
 	public void ALevelGiftPopsUpWhenItsLevelIsReachedAndIsTakenOnce()
 	{
-		Role role = MainMenu();
+		// The role 20 experience short of level 2: stage 1's 80 takes it there, and its gift pops up with its three rewards.
+		Role role = WorldMapTests.OpenMap(r => r.exp = 20);
 		Assert.Null(GameObject.Find("V_GameGift(Clone)"));
-		// The role reaches level 2: its gift pops up with its three rewards.
-		role.level = 2;
-		HxPointGift.instance().check();
+		WorldMapTests.WinFirstStage();
 		Host.Run(0.5f);
 		Assert.NotNull(GameObject.Find("V_GameGift(Clone)"));
 		Assert.Equal(5, ClickLayer.NowClickLayer);

@@ -42,24 +42,16 @@ public class WorldMapMoreTests : GameTest
 	}
 
 	[Fact]
-	public void ANewLevelThatOpensAFeaturePopsItOnceTheFirstPanelIsClosed()
+	public void ANewLevelThatOpensAFeaturePopsItAndItsMenuButtonOnce()
 	{
-		Role role = EnterMainScene();
-		int panels() => Host.Objects.Count(o => o.name == "Game_New_Function(Clone)" || o.name == "V_NewSystem(Clone)");
-		// Level 8 opens the sweep and the arena while the first panel is up (the level gifts on the way are taken).
-		role.level = 8;
-		role.pointGifts.UnionWith(new[] { 2, 5 });
-		HxRoleUser.instance().sendCodeUserInfo();
-		Play("wait 0.3");
-		Assert.Equal(1, panels());
-		Play("click Game_New_Close", "wait 0.3");
-		Assert.Equal((1, 1), (panels(), ClickLayer.NowClickLayer));
+		// The role just under level 5 (its level gifts on the way taken): stage 1's experience takes it there, which opens the sweep.
+		Role role = WorldMapTests.OpenMap(r => { r.level = 4; r.exp = 320; r.pointGifts.UnionWith(new[] { 2, 5 }); });
+		WorldMapTests.WinFirstStage();
+		Assert.Equal((5, 1), (role.level, ClickLayer.NowClickLayer));
 		Assert.Contains("Sweep", Colour("V_NewSystem(Clone)/Tips"));
-		Play("click NewSystem_Close", "wait 0.1");
-		Assert.Equal((0, 0), (panels(), ClickLayer.NowClickLayer));
-		// The same level again opens none.
-		HxRoleUser.instance().sendCodeUserInfo();
-		Play("wait 0.3");
-		Assert.Equal(0, panels());
+		Play("click NewSystem_Close", "wait 0.3");
+		Assert.Null(GameObject.Find("V_NewSystem(Clone)"));
+		// The menu holds one button per window open at level 5 (and the turntable's).
+		Assert.Equal(new[] { 2, 3, 7, 10, 77, 78 }, Host.Objects.Select(o => o.GetComponent<M_GameMenu_Btn>()).Where(b => b != null && b.Viewer.gameObject.activeInHierarchy).Select(b => b.Win_id).OrderBy(id => id));
 	}
 }

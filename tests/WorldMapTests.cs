@@ -17,7 +17,7 @@ public class WorldMapTests : GameTest
 	static string Plain(string markup) => System.Text.RegularExpressions.Regex.Replace(markup, "<[^>]*>", "");
 
 	/// <summary>From the main scene's task list to the sea map.</summary>
-	static Role OpenMap(Action<Role> progress = null)
+	internal static Role OpenMap(Action<Role> progress = null)
 	{
 		Role role = EnterMainScene();
 		progress?.Invoke(role);
@@ -74,6 +74,14 @@ public class WorldMapTests : GameTest
 		if (gate == "guanqia:1")
 			Assert.Equal("guide:2", GuideText());
 		Play("click GameLevelsSelectItem_work_btn", "wait 0.5");
+	}
+
+	/// <summary>Stage 1's first pass won, its story skipped.</summary>
+	internal static void WinFirstStage()
+	{
+		EnterStage("guanqia:1");
+		Play("click Content3D/Hero_103(Clone)/VB", "wait 0.3", "click BeforeBattle_Fight", "wait 30", "click WinPanel(Clone)/CloseBtn", "wait 1");
+		SkipStory();
 	}
 
 	static string GuideText() => Plain(Colour("V_NewTeach(Clone)/MainBg/TipsText"));
@@ -143,9 +151,7 @@ public class WorldMapTests : GameTest
 	{
 		Role role = OpenMap();
 		// Stage 1's first difficulty, then its second (the window offers one a drop): 80 experience each, 100 takes level 1 to 2.
-		EnterStage("guanqia:1");
-		Play("click Content3D/Hero_103(Clone)/VB", "wait 0.3", "click BeforeBattle_Fight", "wait 30", "click WinPanel(Clone)/CloseBtn", "wait 1");
-		SkipStory();
+		WinFirstStage();
 		Assert.Equal((1, 80, "1"), (role.level, role.exp, Text("Level")));
 		Click(Dot("guanqia:1"), 0);
 		Play("wait 2", "click GameLevelsSelectItem_1/GameLevelsSelectItem_work_btn", "wait 0.5", "click Content3D/Hero_103(Clone)/VB", "wait 0.3", "click BeforeBattle_Fight", "wait 30", "click WinPanel(Clone)/CloseBtn", "wait 1");

@@ -111,6 +111,27 @@ public class Main_Window_Manager : MonoBehaviour
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGiftCommon");
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGetHeroEffect");
 		NotificationCenter.DefaultCenter().AddObserver(this, "DestroyGetHeroEffect");
+		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGameMenuAccept");
+	}
+
+	/// <summary>
+	/// The menu builds its slips' buttons anew on each Init (sent again when a level opens one): the
+	/// slips' buttons of the Init before go, the turntable's (VipTable) stay.
+	/// </summary>
+	public virtual void on_HxGameMenuAccept(Notification e)
+	{
+		Window menu = open.Find(w => w.id == HxWinIds.WIN_GameMenu);
+		if (menu != null && Runtime.eq(Reflect.field(e.data, "EventThingsName"), "Init"))
+		{
+			foreach (M_GameMenu_Btn button in menu.control.modeler.GetComponentsInChildren(typeof(M_GameMenu_Btn)))
+			{
+				if (button.Viewer.transform.parent != menu.control.viewer.GetComponent<V_GameMenu>().TurnTableParent)
+				{
+					Destroy(button.Viewer.gameObject);
+					Destroy(button.gameObject);
+				}
+			}
+		}
 	}
 
 	/// <summary>
