@@ -51,13 +51,14 @@ public abstract class GameTest : IDisposable
 		return role;
 	}
 
-	/// <summary>The main scene of a role created at the level given (GAME_ROLE_LEVEL), its new-feature panel closed.</summary>
+	/// <summary>The main scene of a role created at the level given (GAME_ROLE_LEVEL; its level gifts taken, as the server keeps them), its new-feature panel closed.</summary>
 	protected static Role MainMenu(int level)
 	{
 		Environment.SetEnvironmentVariable("GAME_ROLE_LEVEL", level.ToString());
 		Role role;
 		try { role = EnterMainScene(); }
 		finally { Environment.SetEnvironmentVariable("GAME_ROLE_LEVEL", null); }
+		role.pointGifts.UnionWith(Enumerable.Range(1, level));
 		Play("click Game_New_Close", "wait 0.4");
 		return role;
 	}

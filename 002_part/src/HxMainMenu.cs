@@ -104,7 +104,11 @@ public class HxMainMenu : haxe.lang.HxObject
 			this.output("HxGameMenuAccept", "VipTable", HxVipTable.turntables());
 		}
 		this.shownButtons = open.length;
-		HxPointGift.instance().check();
+		// The level gift waits for the first panel: its close gives the input layer back to the one it took.
+		if (!this.previewDue && !this.previewOpen)
+		{
+			HxPointGift.instance().check();
+		}
 		this.sendTimers(Reflect.field(content, "timers"));
 		this.sendMissions((global::Array)Reflect.field(content, "tasks"));
 		this.sendBuffs((global::Array)Reflect.field(content, "buffs"));
@@ -280,6 +284,7 @@ public class HxMainMenu : haxe.lang.HxObject
 		{
 			this.previewOpen = false;
 			this.showPreview();
+			HxPointGift.instance().check();
 		}
 		else
 		{
