@@ -94,6 +94,8 @@ public class HxMainMenu : haxe.lang.HxObject
 				next.push(item);
 			}
 		}
+		// Past the last feature, the first panel has nothing to show.
+		this.previewDue = this.previewDue && next.length > 0;
 		// The menu builds its buttons on each Init and each VipTable: sent again only when a new level opens a button.
 		if (open.length != this.shownButtons)
 		{

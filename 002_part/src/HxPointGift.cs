@@ -41,7 +41,8 @@ public class HxPointGift : HxModule<HxPointGift>
 		result.setRewards(Reflect.field(Reflect.field(v, "content"), "rewardsResult"));
 		result.Deal(default(Null<int>));
 		this.gift = Reflect.field(Reflect.field(v, "content"), "gift");
-		if (this.gift != null && !this.isOpen)
+		// After a take the next gift waits for the next check: the one taken still closes under the window's name.
+		if (this.gift != null && !this.isOpen && Reflect.field(Reflect.field(v, "content"), "rewardsResult") == null)
 		{
 			this.isOpen = true;
 			HxCreate.open(this, HxWinIds.WIN_GameGift);

@@ -373,6 +373,12 @@ public class HxTong : haxe.lang.HxObject
 			HxGangEscort.instance().event_in(v);
 			return;
 		}
+		if (things == "Show" && (from == "UIWuhon" || from == "UIWeiMing" || from == "UIDoJo" || from == "UIDynamic") && Reflect.field(this.info, "guild") == null)
+		{
+			// The guild's pages under the list: without a guild they have nothing to show.
+			HxMessageManager.Notice("您还没有加入联盟", default(string));
+			return;
+		}
 		switch (from + "/" + things)
 		{
 			case "UIGang/Hide":
