@@ -45,7 +45,13 @@ public class HxRewardsResult : haxe.lang.HxObject
 			string code = Runtime.toString(Reflect.field(e, "code"));
 			int amount = Runtime.toInt(Reflect.field(e, "amount"));
 			string name = null;
-			if (Runtime.eq(type, HxRewardType.TYPE_ITEM))
+			// Equipment is the role's record (the bag reads it from the server), named by the equipment table.
+			object equip = HxDataManager.instance().read("equip", "id", new global::Array<object>(new object[] { code })).__get(0);
+			if (Runtime.eq(type, HxRewardType.TYPE_ITEM) && equip != null)
+			{
+				name = Runtime.toString(Reflect.field(equip, "name"));
+			}
+			else if (Runtime.eq(type, HxRewardType.TYPE_ITEM))
 			{
 				HxBagControl.instance().addGoods(code, amount);
 				name = HxBagControl.instance().getGoodByProtoId(code).getName();

@@ -183,7 +183,14 @@ namespace GameServer
 				string type = Text(e, "type"), code = Text(e, "code");
 				int amount = Num(e, "amount");
 				JsonObject entry = new JsonObject { ["type"] = type, ["code"] = code, ["amount"] = amount };
-				if (type == "ITEM")
+				if (type == "ITEM" && Row("equip", code) != null)
+				{
+					// Equipment is a record of the role's equipment, not a stack in the bag.
+					Equips(role);
+					for (int i = 0; i < amount; i++)
+						NewEquip(role, code);
+				}
+				else if (type == "ITEM")
 					role.bag[code] = Have(role, code) + amount;
 				else if (type == "CURRENCY" && code == "copper")
 					role.copper += amount;
