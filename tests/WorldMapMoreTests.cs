@@ -25,7 +25,9 @@ public class WorldMapMoreTests : GameTest
 
 		// The first: the sword and the cook, whose unlock shows; the window closes with it.
 		Play("click RewardItem0/GateBtn", "wait 0.3");
-		Assert.Equal((1, true), (role.bag["eq:wuqi01"], role.heroes.Any(h => h.sampleId == "hero:103")));
+		// The sword is a second one beside the new role's, named in the tip.
+		Assert.Equal((2, true, false), (role.equips.Count(e => e.id == "eq:wuqi01"), role.heroes.Any(h => h.sampleId == "hero:103"), role.bag.ContainsKey("eq:wuqi01")));
+		Assert.Contains("Iron swordx1", Tip());
 		Assert.Contains("Cook", Text("HeroUnlock_Name_Text"));
 		Assert.Equal(2, ClickLayer.NowClickLayer);
 		Play("click SureBtn", "wait 0.3");
