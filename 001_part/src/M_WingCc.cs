@@ -77,9 +77,9 @@ public class M_WingCc : MonoBehaviour
 		}
 		else if (RuntimeServices.EqualityOperator(e.data, this.Viewer.HashMap[("check_box_btn")].GameObj))
 		{
-			// The message carries 0 while the check box renderer is visible and 1 while it is
-			// hidden.
-			if (this.Viewer.HashMap[("check_box_btn")].GameObj.renderer.enabled)
+			// The message carries 0 while the check box's tick is visible and 1 while it is
+			// hidden; the click then turns the tick over.
+			if (this.Viewer.HashMap[("check_box")].GameObj.renderer.enabled)
 			{
 				this.sendMessage(0, "ClickGold");
 			}
@@ -87,6 +87,7 @@ public class M_WingCc : MonoBehaviour
 			{
 				this.sendMessage(1, "ClickGold");
 			}
+			this.Viewer.HashMap[("check_box")].GameObj.renderer.enabled = !this.Viewer.HashMap[("check_box")].GameObj.renderer.enabled;
 		}
 
 	}
