@@ -94,7 +94,13 @@ public class BoatSettingTests : GameTest
 		Click(Row(1).transform.Find("btn_select").gameObject);
 		Click(Host.Objects.First(o => o.name.StartsWith("ClickMenuItem") && o.GetComponent<TextMesh>().text == "查看装备"));
 		Assert.Contains("Bob", Text("Check_NickName"));
-		Play("click Check_Hide", "wait 0.2", "click rank_btn_hide", "wait 0.2");
+		Play("click Check_Hide", "wait 0.2");
+		// A private chat with Bob from the same menu; the chat's close brings the ranking back.
+		Click(Row(1).transform.Find("btn_select").gameObject);
+		Click(Host.Objects.First(o => o.name.StartsWith("ClickMenuItem") && o.GetComponent<TextMesh>().text == "私聊"));
+		Play("click Chat_InputText", "type psst", "click Chat_Send", "wait 0.3");
+		Assert.Equal((4, "Bob", "psst"), (Program.Server.Chat.Last().channel, Program.Server.Chat.Last().to.nickname, Program.Server.Chat.Last().content));
+		Play("click Chat_Hide", "wait 0.2", "click rank_btn_hide", "wait 0.2");
 		Assert.Null(GameObject.Find("V_Ranking(Clone)"));
 		Assert.Equal(0, ClickLayer.NowClickLayer);
 	}

@@ -112,6 +112,30 @@ public class Main_Window_Manager : MonoBehaviour
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGetHeroEffect");
 		NotificationCenter.DefaultCenter().AddObserver(this, "DestroyGetHeroEffect");
 		NotificationCenter.DefaultCenter().AddObserver(this, "on_HxGameMenuAccept");
+		NotificationCenter.DefaultCenter().AddObserver(this, "chat_page_set_return_window_id");
+		NotificationCenter.DefaultCenter().AddObserver(this, "On_CheckEquip_Destroy");
+	}
+
+	/// <summary>
+	/// The window a private chat was opened from ("Jump"): when the chat closes, that window comes
+	/// back on screen (On_CheckEquip_Destroy with its id, as after the equipment view) on layer 1.
+	/// </summary>
+	private int chatReturn;
+
+	public virtual void chat_page_set_return_window_id(Notification e)
+	{
+		chatReturn = Runtime.toInt(e.data);
+	}
+
+	public virtual void On_CheckEquip_Destroy(Notification e)
+	{
+		if (chatReturn != 0 && Runtime.toInt(e.data) == WIN_ID.ChatPage)
+		{
+			int id = chatReturn;
+			chatReturn = 0;
+			NotificationCenter.DefaultCenter().PostNotification(this, "On_CheckEquip_Destroy", id);
+			ClickLayer.NowClickLayer = 1;
+		}
 	}
 
 	/// <summary>

@@ -18,6 +18,9 @@ public class HxChat : haxe.lang.HxObject
 	/// <summary>The role the private channel talks to ("" for none yet).</summary>
 	public string receiver = "";
 
+	/// <summary>The window a private chat was asked from, which the chat goes back to (0: none).</summary>
+	public int jump;
+
 	/// <summary>The lines on show, by their Index: the speakers' names.</summary>
 	global::Array<object> lines = new global::Array<object>();
 
@@ -44,7 +47,20 @@ public class HxChat : haxe.lang.HxObject
 	public virtual void UICreated(object mark)
 	{
 		this.output("Show", null);
+		if (this.jump != 0)
+		{
+			this.talkTo(this.receiver);
+			return;
+		}
 		this.list(1);
+	}
+
+	/// <summary>Another window's menu asks to talk to a role in private: the chat opens on him, and goes back to that window.</summary>
+	public virtual void talkFrom(int win, string name)
+	{
+		this.jump = win;
+		this.receiver = name;
+		HxCreate.open(this, HxWinIds.WIN_ChatPage);
 	}
 
 	/// <summary>A channel's lines; the friends channel shows the friend list instead.</summary>
@@ -92,8 +108,8 @@ public class HxChat : haxe.lang.HxObject
 		if (this.channel == 4)
 		{
 			DynamicObject info = HxMain.obj("Receiver", this.receiver);
-			Reflect.setField(info, "PrivateChatType", this.receiver == "" ? "Open" : "");
-			Reflect.setField(info, "WindowId", WIN_ID.WIN_ID_CHAT);
+			Reflect.setField(info, "PrivateChatType", this.jump != 0 ? "Jump" : this.receiver == "" ? "Open" : "");
+			Reflect.setField(info, "WindowId", this.jump != 0 ? this.jump : WIN_ID.WIN_ID_CHAT);
 			Reflect.setField(param, "PrivateInfo", info);
 		}
 		this.output("Get_Chat_Content", param);
@@ -206,6 +222,7 @@ public class HxChat : haxe.lang.HxObject
 			case "Show":
 				this.channel = 1;
 				this.receiver = "";
+				this.jump = 0;
 				HxCreate.open(this, HxWinIds.WIN_ChatPage);
 				break;
 			case "Hide":

@@ -5,7 +5,7 @@ using haxe.lang;
 /// Viewing another role's heroes and equipment (node "CheckEquip", opened by "GameContainer"/
 /// ViewEquip from the chat, friends or ranking with {WindId, Name}): the server sends that role's
 /// line-up with the equipment and runes each hero wears; the heroes' properties are computed here
-/// at that role's level. The ranking row menu's GameContainer/AddFriend asks the server to add that role as a friend.
+/// at that role's level. The ranking row menu's GameContainer/AddFriend asks the server to add that role as a friend, and its Chat talks to him in private.
 /// </summary>
 public class HxCheckEquip : haxe.lang.HxObject
 {
@@ -179,6 +179,10 @@ public class HxCheckEquip : haxe.lang.HxObject
 		else if (things == "AddFriend")
 		{
 			HxMessageManager.send(HxMessageCode.FRIEND_ADD, HxMain.obj("name", Reflect.field(p, "Name")));
+		}
+		else if (things == "Chat")
+		{
+			HxChat.instance().talkFrom(HxBagFrame.num(p, "WindId"), Std.@string(Reflect.field(p, "Name")));
 		}
 		else if (from == "UICheckEquipPeople" && things == "Hide")
 		{
