@@ -48,7 +48,7 @@ public class HxLimitActivity : HxModule<HxLimitActivity>
 		}
 	}
 
-	/// <summary>A reward's entries as text: the currencies by name, an item by its id.</summary>
+	/// <summary>A reward's entries as text: the currencies and items by name (an item the table lacks by its id).</summary>
 	static string rewardText(object entries)
 	{
 		global::Array list = entries as global::Array;
@@ -56,7 +56,8 @@ public class HxLimitActivity : HxModule<HxLimitActivity>
 		for (int i = 0; list != null && i < list.length; i++)
 		{
 			string code = Std.@string(Reflect.field(list[i], "code"));
-			string name = code == "gold" ? "钻石" : code == "copper" ? "贝里" : code == "geste" ? "功勋" : code;
+			object item = HxDataManager.instance().getItemSO(code);
+			string name = code == "gold" ? "钻石" : code == "copper" ? "贝里" : code == "geste" ? "功勋" : item == null ? code : Std.@string(Reflect.field(item, "name"));
 			text += (i > 0 ? "  " : "") + name + "x" + Runtime.toInt(Reflect.field(list[i], "amount"));
 		}
 		return text;
