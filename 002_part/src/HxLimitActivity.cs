@@ -49,18 +49,22 @@ public class HxLimitActivity : HxModule<HxLimitActivity>
 	}
 
 	/// <summary>A reward's entries as text: the currencies and items by name (an item the table lacks by its id).</summary>
-	static string rewardText(object entries)
+	public static string rewardText(object entries)
 	{
 		global::Array list = entries as global::Array;
 		string text = "";
 		for (int i = 0; list != null && i < list.length; i++)
 		{
-			string code = Std.@string(Reflect.field(list[i], "code"));
-			object item = HxDataManager.instance().getItemSO(code);
-			string name = code == "gold" ? "钻石" : code == "copper" ? "贝里" : code == "geste" ? "功勋" : item == null ? code : Std.@string(Reflect.field(item, "name"));
-			text += (i > 0 ? "  " : "") + name + "x" + Runtime.toInt(Reflect.field(list[i], "amount"));
+			text += (i > 0 ? "  " : "") + rewardName(Std.@string(Reflect.field(list[i], "code"))) + "x" + Runtime.toInt(Reflect.field(list[i], "amount"));
 		}
 		return text;
+	}
+
+	/// <summary>A reward's name: the currency's, else the item table's, else its code.</summary>
+	public static string rewardName(string code)
+	{
+		object item = HxDataManager.instance().getItemSO(code);
+		return code == "gold" ? "钻石" : code == "copper" ? "贝里" : code == "geste" ? "功勋" : item == null ? code : Std.@string(Reflect.field(item, "name"));
 	}
 
 	void show(object activities)

@@ -65,17 +65,6 @@ public class HxOnlineReward : haxe.lang.HxObject
 		this.output("HxOnlineRewardShowClose", "Show", null);
 	}
 
-	static string names(object rewards)
-	{
-		string text = "";
-		foreach (object e in (global::Array)rewards)
-		{
-			object item = HxDataManager.instance().getItemSO(Std.@string(Reflect.field(e, "code")));
-			text = text + (text == "" ? "" : " ") + (item == null ? Std.@string(Reflect.field(e, "code")) : Std.@string(Reflect.field(item, "name"))) + "x" + Std.@string(Reflect.field(e, "amount"));
-		}
-		return text;
-	}
-
 	/// <summary>
 	/// {OnlineDays, OnlineGift (by minutes online), FirstOnlineGift (by days)}, then the time to the
 	/// next online reward.
@@ -92,7 +81,7 @@ public class HxOnlineReward : haxe.lang.HxObject
 			int need = Runtime.toInt(Reflect.field(gift, "need"));
 			DynamicObject row = new DynamicObject();
 			Reflect.setField(row, "CompleteCondition", byDays ? "Day " + need : need + " min");
-			Reflect.setField(row, "RewardDes", names(Reflect.field(gift, "rewards")));
+			Reflect.setField(row, "RewardDes", HxLimitActivity.rewardText(Reflect.field(gift, "rewards")));
 			Reflect.setField(row, "Id", Reflect.field(gift, "id"));
 			Reflect.setField(row, "State", Std.@string(Reflect.field(gift, "state")));
 			(byDays ? days : online).push(row);

@@ -75,17 +75,6 @@ public class HxServicePacks : haxe.lang.HxObject
 		}
 	}
 
-	static string award(object rewards)
-	{
-		string text = "";
-		foreach (object e in (global::Array)rewards)
-		{
-			object item = HxDataManager.instance().getItemSO(Std.@string(Reflect.field(e, "code")));
-			text = text + (text == "" ? "" : " ") + (item == null ? Std.@string(Reflect.field(e, "code")) : Std.@string(Reflect.field(item, "name"))) + "x" + Std.@string(Reflect.field(e, "amount"));
-		}
-		return text;
-	}
-
 	/// <summary>
 	/// [{Name, Contents, ContentText, Type, Data}]: a single pack's Data is {State, Id, Current,
 	/// Total}; the VIP packs make one entry whose Data is their rows [{Id, Request, Award, State}].
@@ -101,7 +90,7 @@ public class HxServicePacks : haxe.lang.HxObject
 				DynamicObject row = new DynamicObject();
 				Reflect.setField(row, "Id", Reflect.field(pack, "id"));
 				Reflect.setField(row, "Request", "VIP" + Std.@string(Reflect.field(pack, "need")));
-				Reflect.setField(row, "Award", award(Reflect.field(pack, "rewards")));
+				Reflect.setField(row, "Award", HxLimitActivity.rewardText(Reflect.field(pack, "rewards")));
 				Reflect.setField(row, "State", Std.@string(Reflect.field(pack, "state")));
 				vip.push(row);
 				continue;
@@ -111,7 +100,7 @@ public class HxServicePacks : haxe.lang.HxObject
 			Reflect.setField(data, "Id", Reflect.field(pack, "id"));
 			Reflect.setField(data, "Current", 0);
 			Reflect.setField(data, "Total", 0);
-			list.push(entry(Std.@string(Reflect.field(pack, "name")), award(Reflect.field(pack, "rewards")), "", data));
+			list.push(entry(Std.@string(Reflect.field(pack, "name")), HxLimitActivity.rewardText(Reflect.field(pack, "rewards")), "", data));
 		}
 		if (vip.length > 0)
 		{
@@ -160,7 +149,7 @@ public class HxServicePacks : haxe.lang.HxObject
 				int index = HxArraySort.GetArrayIndex(this.entries, param, "id");
 				if (index >= 0)
 				{
-					this.output("HxServicePacksInfo", "CheckInfo", "<s:0.042><c:ffffff>" + award(Reflect.field(this.entries.__get(index), "rewards")));
+					this.output("HxServicePacksInfo", "CheckInfo", "<s:0.042><c:ffffff>" + HxLimitActivity.rewardText(Reflect.field(this.entries.__get(index), "rewards")));
 				}
 				break;
 			case "Hide":

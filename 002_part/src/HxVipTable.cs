@@ -115,7 +115,7 @@ public class HxVipTable : haxe.lang.HxObject
 		Reflect.setField(item, "Map", map);
 		Reflect.setField(item, "SampleId", Std.@string(Reflect.field(reward, "code")));
 		Reflect.setField(item, "Index", Runtime.toInt(Reflect.field(reward, "index")));
-		Reflect.setField(item, "Name", proto == null ? Std.@string(Reflect.field(reward, "code")) : Std.@string(Reflect.field(proto, "name")));
+		Reflect.setField(item, "Name", HxLimitActivity.rewardName(Std.@string(Reflect.field(reward, "code"))));
 		Reflect.setField(item, "Num", Runtime.toInt(Reflect.field(reward, "amount")));
 		return item;
 	}
