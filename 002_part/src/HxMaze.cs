@@ -161,8 +161,7 @@ public class HxMaze : haxe.lang.HxObject
 		string text = "";
 		for (int i = 0; given != null && i < given.length; i++)
 		{
-			string code = Std.@string(Reflect.field(given[i], "code"));
-			text += (code == "gold" ? "钻石" : code == "copper" ? "贝里" : code == "geste" ? "功勋" : code) + "x" + Runtime.toInt(Reflect.field(given[i], "amount")) + " ";
+			text += HxLimitActivity.rewardName(Std.@string(Reflect.field(given[i], "code"))) + "x" + Runtime.toInt(Reflect.field(given[i], "amount")) + " ";
 		}
 		return text;
 	}
