@@ -427,7 +427,7 @@ namespace GameServer
 				bool earned = Earned(role, title);
 				if (earned)
 					mine.Add(new JsonObject { ["id"] = id, ["isactivated"] = role.activeTitles.Contains(id) ? 1 : 0 });
-				all.Add(new JsonObject { ["id"] = id, ["state"] = earned ? 1 : 0, ["conditionsVo"] = new JsonObject { [type] = Current(role, type) } });
+				all.Add(new JsonObject { ["id"] = id, ["state"] = earned ? "OPEN" : "CLOSE", ["conditionsVo"] = new JsonObject { [type] = Current(role, type) } });
 			}
 			return Ok(new JsonObject { ["userInfo"] = mine, ["allInfo"] = all });
 		}
