@@ -64,12 +64,12 @@ namespace UnityEngine
         public float characterSize = 1f;
 
         // Unscaled extent of the text: half a unit per narrow character, one per wide one, one unit per line;
-        // rich-text tags (<color=...>, </b>, ...) take no width, as rendered.
+        // rich-text tags (<color=...>, </b>, ...) take no width, as rendered, nor one still being written at its end.
         internal Vector3 Extent()
         {
             float w = 0f, line = 0f;
             int lines = 1;
-            foreach (char ch in System.Text.RegularExpressions.Regex.Replace(text ?? "", "</?(b|i|color|size|material)(=[^>]*)?>", ""))
+            foreach (char ch in System.Text.RegularExpressions.Regex.Replace(text ?? "", @"</?(b|i|color|size|material)(=[^<>]*)?>|</?[a-z]*(=[^<>]*)?$", ""))
             {
                 if (ch == '\n') { lines++; line = 0f; continue; }
                 line += ch < 0x2E80 ? 0.5f : 1f;
