@@ -10,10 +10,10 @@ public class HxBecomeStrong : haxe.lang.HxObject
 {
 	public static HxBecomeStrong m_instance;
 
-	/// <summary>Each way's screen: the Menu EventFrom that opens it.</summary>
+	/// <summary>Each way's screen: the Menu EventFrom that opens it, and its id in the menu table (the level it opens at).</summary>
 	static readonly string[][] Screens = {
-		new string[] { "BattleArray", "UIMenuLineUp" }, new string[] { "PeopleProperty", "UIMenuPeopleProperty" }, new string[] { "GatherHero", "UIMenuGatherHero" },
-		new string[] { "Tattoo", "UIMenuTattoo" }, new string[] { "GemInLaid", "UIGemPanel" },
+		new string[] { "BattleArray", "UIMenuLineUp", "4" }, new string[] { "PeopleProperty", "UIMenuPeopleProperty", "2" }, new string[] { "GatherHero", "UIMenuGatherHero", "3" },
+		new string[] { "Tattoo", "UIMenuTattoo", "14" }, new string[] { "GemInLaid", "UIGemPanel", "32" },
 	};
 
 	public HxMain root;
@@ -78,7 +78,7 @@ public class HxBecomeStrong : haxe.lang.HxObject
 		{
 			foreach (string[] screen in Screens)
 			{
-				if (screen[0] == Std.@string(param))
+				if (screen[0] == Std.@string(param) && (bool)HxMainMenu.CheckOpen(int.Parse(screen[2]), new Null<bool>(true, true), default(Null<int>)))
 				{
 					this.output("HxBecomeStrongShowClose", "Hide", null);
 					HxMain.root.event_in(HxMain.evt(screen[1], "Menu", "Show", null));

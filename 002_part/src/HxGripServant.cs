@@ -91,7 +91,8 @@ public class HxGripServant : haxe.lang.HxObject
 			Reflect.setField(servant, "playerId", Runtime.toInt(Reflect.field(s, "playerId")));
 			Reflect.setField(servant, "name", Std.@string(Reflect.field(s, "name")));
 			Reflect.setField(servant, "geste", Runtime.toInt(Reflect.field(s, "geste")));
-			Reflect.setField(servant, "endTime", HxDate.time_to_string_format(Runtime.toDouble(Reflect.field(s, "left")), "mm:ss"));
+			double left = Runtime.toDouble(Reflect.field(s, "left"));
+			Reflect.setField(servant, "endTime", HxDate.time_to_string_format(left, left >= 3600000 ? "HH:mm:ss" : "mm:ss"));
 			Reflect.setField(servant, "gender", Runtime.toInt(Reflect.field(s, "sex")));
 			servants.push(servant);
 		}

@@ -27,6 +27,10 @@ public class HxMainMenu : haxe.lang.HxObject
 	global::Array<object> next = new global::Array<object>(), reached = new global::Array<object>();
 	bool previewOpen, previewDue;
 
+	/// <summary>The left box's timers as the role read gave them, and the time on their clock: the read's, a second more each second of game time.</summary>
+	object timers;
+	double timersAt;
+
 	public HxMainMenu()
 	{
 	}
@@ -111,7 +115,10 @@ public class HxMainMenu : haxe.lang.HxObject
 		{
 			HxPointGift.instance().check();
 		}
-		this.sendTimers(Reflect.field(content, "timers"));
+		this.timers = Reflect.field(content, "timers");
+		this.timersAt = HxDate.timestamp_utc;
+		this.sendTimers();
+		HxTimer.Register(this);
 		this.sendMissions((global::Array)Reflect.field(content, "tasks"));
 		this.sendBuffs((global::Array)Reflect.field(content, "buffs"));
 		this.shownLevel = level;
@@ -146,23 +153,38 @@ public class HxMainMenu : haxe.lang.HxObject
 		this.output("HxGameNewMenuAccept", "Show", null);
 	}
 
-	static string left(object timers, string key)
+	string left(string key)
 	{
-		double rest = Runtime.toDouble(Reflect.field(timers, key)) - HxDate.timestamp_utc;
-		return rest > 0 ? HxDate.time_to_string_format(rest, "HH:mm:ss") : "";
+		object end = Reflect.field(this.timers, key);
+		double rest = Runtime.toDouble(end) - this.timersAt;
+		return rest > 0 ? HxDate.time_to_string_format(rest, "HH:mm:ss") : key == "Online" && end != null ? "00:00:00" : "";
+	}
+
+	/// <summary>Each second of game time: the timers count down.</summary>
+	public virtual void TimeRunning(int seconds)
+	{
+		this.timersAt += 1000;
+		this.sendTimers();
+	}
+
+	/// <summary>The online reward's seconds left (0: one to take; -1: the day's last is taken), from its window's read.</summary>
+	public virtual void onlineLeft(int seconds)
+	{
+		Reflect.setField(this.timers, "Online", seconds < 0 ? null : (object)(this.timersAt + seconds * 1000.0));
+		this.sendTimers();
 	}
 
 	/// <summary>
 	/// timers: the end times (ms) of Duel, Online, Strengthen, Experience, BlackStore; a past or
-	/// absent one shows no time.
+	/// absent one shows no time, but a past Online shows 00:00:00 (its reward is there to take).
 	/// </summary>
-	void sendTimers(object timers)
+	void sendTimers()
 	{
 		DynamicObject box = new DynamicObject();
 		foreach (string key in new string[] { "Duel", "Online", "Strengthen", "Experience", "BlackStore" })
 		{
 			DynamicObject one = new DynamicObject();
-			Reflect.setField(one, "Time", left(timers, key));
+			Reflect.setField(one, "Time", this.left(key));
 			Reflect.setField(box, key, one);
 		}
 		HxMain.output("HxMainScenceInit", "Main_Scence_Init", "Left_Info_Box_Init", box);
@@ -171,7 +193,7 @@ public class HxMainMenu : haxe.lang.HxObject
 		{
 			DynamicObject icon = new DynamicObject();
 			Reflect.setField(icon, "WinId", pair[0]);
-			Reflect.setField(icon, "Time", left(timers, (string)pair[1]));
+			Reflect.setField(icon, "Time", this.left((string)pair[1]));
 			Reflect.setField(icon, "IconType", 0);
 			icons.push(icon);
 		}

@@ -15,6 +15,9 @@ public class HxOnlineReward : haxe.lang.HxObject
 
 	public object info;
 
+	/// <summary>The seconds to the next online reward (-1: none left today), counted down while the window shows.</summary>
+	int next = -1;
+
 	public HxOnlineReward()
 	{
 	}
@@ -63,18 +66,35 @@ public class HxOnlineReward : haxe.lang.HxObject
 	{
 		this.init();
 		this.output("HxOnlineRewardShowClose", "Show", null);
+		HxTimer.Register(this);
+	}
+
+	/// <summary>Each second while open: the time left; at zero the server is asked again, and the reward shows as to take.</summary>
+	public virtual void TimeRunning(int seconds)
+	{
+		if (!this.isOpen)
+		{
+			HxTimer.Release(this);
+			return;
+		}
+		if (this.next > 0 && --this.next == 0)
+		{
+			HxMessageManager.send(HxMessageCode.ONLINE_INFO, null);
+		}
+		this.output("HxOnlineRewardInfo", "refreshTime", this.next < 0 ? "" : HxDate.time_to_string_format(this.next * 1000.0, "HH:mm:ss"));
 	}
 
 	/// <summary>
 	/// {OnlineDays, OnlineGift (by minutes online), FirstOnlineGift (by days)}, then the time to the
-	/// next online reward.
+	/// next online reward, which the menu shows too (zero while a reached one waits, none once the day's are taken).
 	/// </summary>
 	void init()
 	{
 		global::Array<object> online = new global::Array<object>();
 		global::Array<object> days = new global::Array<object>();
 		int onlineSeconds = Runtime.toInt(Reflect.field(this.info, "online"));
-		int next = -1;
+		this.next = -1;
+		bool due = false, left = false;
 		foreach (object gift in (global::Array)Reflect.field(this.info, "gifts"))
 		{
 			bool byDays = Runtime.eq(Reflect.field(gift, "kind"), "days");
@@ -85,17 +105,20 @@ public class HxOnlineReward : haxe.lang.HxObject
 			Reflect.setField(row, "Id", Reflect.field(gift, "id"));
 			Reflect.setField(row, "State", Std.@string(Reflect.field(gift, "state")));
 			(byDays ? days : online).push(row);
-			if (!byDays && need * 60 > onlineSeconds && next < 0)
+			if (!byDays && need * 60 > onlineSeconds && this.next < 0)
 			{
-				next = need * 60 - onlineSeconds;
+				this.next = need * 60 - onlineSeconds;
 			}
+			due = due || !byDays && Runtime.eq(Reflect.field(gift, "state"), "COMPLETED");
+			left = left || !byDays && !Runtime.eq(Reflect.field(gift, "state"), "TAKEN");
 		}
 		DynamicObject param = new DynamicObject();
 		Reflect.setField(param, "OnlineDays", Runtime.toInt(Reflect.field(this.info, "days")));
 		Reflect.setField(param, "OnlineGift", online);
 		Reflect.setField(param, "FirstOnlineGift", days);
 		this.output("HxOnlineRewardInfo", "Init", param);
-		this.output("HxOnlineRewardInfo", "refreshTime", next < 0 ? "" : HxDate.time_to_string_format(next * 1000.0, "HH:mm:ss"));
+		this.output("HxOnlineRewardInfo", "refreshTime", this.next < 0 ? "" : HxDate.time_to_string_format(this.next * 1000.0, "HH:mm:ss"));
+		HxMainMenu.instance().onlineLeft(!left ? -1 : due ? 0 : this.next);
 	}
 
 	/// <summary>UIOnlineReward: GainReward (its id) takes it; Hide.</summary>

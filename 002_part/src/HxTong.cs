@@ -209,6 +209,10 @@ public class HxTong : haxe.lang.HxObject
 		for (int i = 0; i < members.length; i++)
 		{
 			object m = members[i];
+			if (Std.@string(Reflect.field(m, "id")) == HxRoleUser.getUserId())
+			{
+				continue;
+			}
 			list.push(HxMain.obj("Id", Runtime.toInt(Reflect.field(m, "id")), "Name", Std.@string(Reflect.field(m, "name")), "Progress", Runtime.toInt(Reflect.field(m, "progress")),
 				"IsOnline", Runtime.eq(Reflect.field(m, "online"), true), "Status", Runtime.toInt(Reflect.field(m, "status"))));
 		}
