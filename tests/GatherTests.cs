@@ -104,6 +104,22 @@ public class GatherTests : GameTest
 	}
 
 	[Fact]
+	public void TheTopBarsPowerFollowsTheLineUp()
+	{
+		Role role = EnterMainScene();
+		Play("click Game_New_Close", "wait 0.1", "click UIMenuLineUp", "wait 0.3");
+		const string power = "V_MainSceneTopInfo(Clone)/Power";
+		int before = role.Power;
+		Assert.Equal(before.ToString(), Text(power));
+
+		// The companion leaves the line-up: the top bar shows the power of the rest, as the server counts it.
+		Drag(GameObject.Find("V_BattleArray(Clone)/Box1"), new Vector3(-4, 0, 0));
+		Play("click UnEquip_Confirm", "wait 0.3");
+		Assert.True(role.Power < before);
+		Assert.Equal(role.Power.ToString(), Text(power));
+	}
+
+	[Fact]
 	public void TheLineUpTakesHeroesInOutAndBetweenItsCells()
 	{
 		Role role = EnterMainScene();

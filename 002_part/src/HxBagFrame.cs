@@ -172,19 +172,45 @@ public class HxBagFrame : haxe.lang.HxObject
 		return slots;
 	}
 
-	/// <summary>A hero's properties with the equipment it wears.</summary>
+	/// <summary>
+	/// A hero's properties: its own (Hx_Hero_HeroModel.getOwnAttributes) with the equipment it wears, the
+	/// gems inlaid there (raised by destiny) and its runes; FightPower = Hp/10 + the other seven.
+	/// </summary>
 	public virtual object attributes(Hx_Hero_HeroModel model, object[] slots)
 	{
-		object a = model.getAttributes(default(Null<bool>));
+		object a = model.getOwnAttributes();
+		global::Array gems = (Reflect.field(HxGem.instance().state, "gems") as global::Array) ?? new global::Array<object>();
+		global::Array runes = (Reflect.field(HxTattoo.instance().state, "runes") as global::Array) ?? new global::Array<object>();
 		foreach (object e in slots)
 		{
 			if (e != null)
 			{
-				string key = Attrs[attrIndex(this.equipRow(str(e, "id")))];
-				Reflect.setField(a, key, num(a, key) + this.bonus(e));
+				add(a, Attrs[attrIndex(this.equipRow(str(e, "id")))], this.bonus(e));
+				for (int i = 0; i < gems.length; i++)
+				{
+					if (str(gems.__get(i), "equip") == str(e, "uid"))
+					{
+						add(a, str(HxGem.instance().gemRow(Reflect.field(gems.__get(i), "sampleId")), "prop"), HxGem.instance().bonus(gems.__get(i)));
+					}
+				}
 			}
 		}
+		for (int i = 0; i < runes.length; i++)
+		{
+			if (str(runes.__get(i), "hero") == model.id)
+			{
+				add(a, str(HxTattoo.instance().rune(Reflect.field(runes.__get(i), "sampleId")), "prop"), HxTattoo.instance().bonus(runes.__get(i)));
+			}
+		}
+		Reflect.setField(a, "FightPower", num(a, "Hp") / 10 + num(a, "Attack") + num(a, "Armor") + num(a, "Speed") + num(a, "Accuracy") + num(a, "Crit") + num(a, "Miss") + num(a, "Ignore"));
 		return a;
+	}
+
+	/// <summary>Adds to a property (the rune and gem tables call Hp "Health").</summary>
+	static void add(object a, string key, int n)
+	{
+		key = key == "Health" ? "Hp" : key;
+		Reflect.setField(a, key, num(a, key) + n);
 	}
 
 	/// <summary>The reel's goods [{id, num}] of an equipment, and whether the role holds them all.</summary>

@@ -134,6 +134,7 @@ public class HxGem : haxe.lang.HxObject
 			return;
 		}
 		this.state = c;
+		HxSystemConfigure.instance().refreshUserInfo(default(Null<int>));
 		if (this.open)
 		{
 			this.showAll();
@@ -156,6 +157,7 @@ public class HxGem : haxe.lang.HxObject
 		if (c != null)
 		{
 			this.state = c;
+			HxSystemConfigure.instance().refreshUserInfo(default(Null<int>));
 			this.washShow(true, (global::Array)Reflect.field(c, "values"));
 		}
 	}
@@ -259,6 +261,7 @@ public class HxGem : haxe.lang.HxObject
 		if (c != null)
 		{
 			this.state = c;
+			HxSystemConfigure.instance().refreshUserInfo(default(Null<int>));
 			this.showAll();
 		}
 	}
@@ -307,11 +310,17 @@ public class HxGem : haxe.lang.HxObject
 		return HxMain.obj("X", num(row, "x"), "Y", num(row, "y"));
 	}
 
+	/// <summary>A gem's property bonus: its value, raised by destiny.</summary>
+	public virtual int bonus(object g)
+	{
+		return num(g, "value") * (100 + HxTianMing.GEM_BONUS * num(this.state, "destiny")) / 100;
+	}
+
 	/// <summary>A gem as the panel shows it: picture, property text, level, perfect (refined to its top).</summary>
 	DynamicObject gemOut(object g)
 	{
 		object row = this.gemRow(Reflect.field(g, "sampleId"));
-		return HxMain.obj("Index", num(g, "id"), "HeadPoint", this.point(row), "Property", Std.@string(Reflect.field(row, "prop")) + "+" + num(g, "value") * (100 + HxTianMing.GEM_BONUS * num(this.state, "destiny")) / 100,
+		return HxMain.obj("Index", num(g, "id"), "HeadPoint", this.point(row), "Property", Std.@string(Reflect.field(row, "prop")) + "+" + this.bonus(g),
 			"IsPerfect", num(g, "value") >= 2 * num(row, "value"), "Level", num(row, "level"));
 	}
 

@@ -64,6 +64,7 @@ public class HxLineupControl : haxe.lang.HxObject
 		if (HxGatherHero.succeeded(v))
 		{
 			Hx_Hero_HeroManager.instance().setHeros(Reflect.field(Reflect.field(v, "content"), "heroes"));
+			HxSystemConfigure.instance().refreshUserInfo(default(Null<int>));
 			if (this.owner != null)
 			{
 				Runtime.callField(this.owner, "lineupChanged", Runtime.hash("lineupChanged"), new global::Array<object>());

@@ -2,7 +2,7 @@ using System;
 using haxe.lang;
 
 /// <summary>
-/// The player's role as the game server keeps it: profile (name, level, sex, vip, power, camp) and
+/// The player's role as the game server keeps it: profile (name, level, sex, vip, camp) and
 /// purse (gold, copper, geste, and hp, health and stamina with their maxima).
 /// </summary>
 public class HxRoleUser : haxe.lang.HxObject
@@ -15,7 +15,6 @@ public class HxRoleUser : haxe.lang.HxObject
 	public int sex;
 	public int level;
 	public int vip;
-	public int power;
 	/// <summary>0 none, 1 navy, 2 pirate.</summary>
 	public int camp;
 	public int gold;
@@ -66,8 +65,16 @@ public class HxRoleUser : haxe.lang.HxObject
 	/// <summary>The VIP bonus to upgrade rates: 1% a VIP level.</summary>
 	public virtual double getVipValue() { return this.vip * 0.01; }
 
-	/// <summary>The line-up's fight power, as the server sums it.</summary>
-	public virtual int getSumFightPower(Null<bool> unused) { return this.power; }
+	/// <summary>The line-up's fight power as it stands now: its heroes' FightPower (Hx_Hero_HeroModel.getAttributes).</summary>
+	public virtual int getSumFightPower(Null<bool> unused)
+	{
+		int sum = 0;
+		foreach (object h in Hx_Hero_HeroManager.instance().getLineUpHerosAll())
+		{
+			sum += Runtime.toInt(Reflect.field(((Hx_Hero_Hero) h).hmodel.getAttributes(default(Null<bool>)), "FightPower"));
+		}
+		return sum;
+	}
 
 	static int num(object o, string key, int old)
 	{
@@ -102,7 +109,6 @@ public class HxRoleUser : haxe.lang.HxObject
 		this.level = num(profile, "level", this.level);
 		this.sex = num(profile, "sex", this.sex);
 		this.vip = num(profile, "vip", this.vip);
-		this.power = num(profile, "power", this.power);
 		this.camp = num(profile, "camp", this.camp);
 	}
 

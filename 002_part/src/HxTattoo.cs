@@ -142,6 +142,7 @@ public class HxTattoo : haxe.lang.HxObject
 		if (c != null)
 		{
 			this.state = c;
+			HxSystemConfigure.instance().refreshUserInfo(default(Null<int>));
 			if (this.turnOpen)
 			{
 				this.turnInit();
@@ -158,6 +159,7 @@ public class HxTattoo : haxe.lang.HxObject
 		if (c != null)
 		{
 			this.state = c;
+			HxSystemConfigure.instance().refreshUserInfo(default(Null<int>));
 			this.bagShow();
 		}
 	}
@@ -310,7 +312,7 @@ public class HxTattoo : haxe.lang.HxObject
 	}
 
 	/// <summary>A rune's property bonus: its value a level.</summary>
-	int bonus(object rune)
+	public virtual int bonus(object rune)
 	{
 		return num(this.rune(Reflect.field(rune, "sampleId")), "value") * num(rune, "level");
 	}
@@ -326,7 +328,7 @@ public class HxTattoo : haxe.lang.HxObject
 		return HxMain.obj("Desc", "Lv." + num(rune, "level") + " " + Std.@string(Reflect.field(row, "prop")) + "+" + this.bonus(rune), "Color", quality(row), "name", Std.@string(Reflect.field(row, "name")));
 	}
 
-	/// <summary>The hero's properties with its runes, its eight slots, the rune power and the bag.</summary>
+	/// <summary>The hero's properties (with its runes, equipment and gems), its eight slots, the rune power and the bag.</summary>
 	void bagShow()
 	{
 		if (!this.bagOpen || this.state == null)
@@ -350,8 +352,6 @@ public class HxTattoo : haxe.lang.HxObject
 				continue;
 			}
 			object row = this.rune(Reflect.field(r, "sampleId"));
-			string prop = Std.@string(Reflect.field(row, "prop"));
-			Reflect.setField(p, prop, num(p, prop) + this.bonus(r));
 			slots.push(HxMain.obj("Id", Std.@string(Reflect.field(r, "id")), "SampleId", Reflect.field(r, "sampleId"), "Map", map(row), "Level", Std.@string(num(r, "level")), "Lock", false, "Arrow", this.upgradable(r)));
 		}
 		Reflect.setField(p, "Tattoos", slots);

@@ -24,11 +24,15 @@ public class Hx_Hero_HeroManager : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// Asks the server for the role's heroes (DheroList).
+	/// Asks the server for the role's heroes (DheroList), and the runes, gems and equipment they wear,
+	/// which their attributes count (HxBagFrame.attributes).
 	/// </summary>
 	public virtual void init()
 	{
 		HxMessageManager.post(HxMessageCode.HERO_LIST, null);
+		HxMessageManager.send(HxMessageCode.TATTOO_INIT, "{}");
+		HxMessageManager.send(HxMessageCode.GEM_INIT, "{}");
+		HxMessageManager.send(HxMessageCode.BAG_INFO, null);
 	}
 
 	/// <summary>

@@ -8,6 +8,11 @@ using haxe.lang;
 /// </summary>
 public class Hx_Hero_HeroModel : haxe.lang.HxObject
 {
+	/// <summary>
+	/// The hero's id (the id of its record), which what it wears names.
+	/// </summary>
+	public string id;
+
 	public string prototypeId;
 
 	public object proto;
@@ -30,6 +35,7 @@ public class Hx_Hero_HeroModel : haxe.lang.HxObject
 
 	public Hx_Hero_HeroModel(object record, object proto)
 	{
+		this.id = Runtime.toString(Reflect.field(record, "id"));
 		this.prototypeId = Runtime.toString(Reflect.field(record, "sampleId"));
 		this.proto = proto ?? new DynamicObject();
 		this.setRecord(record);
@@ -144,8 +150,7 @@ public class Hx_Hero_HeroModel : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// One of getAttributes' values, by an HxHeroAttributeKey (the hero has no equipment here, so
-	/// the sum is its own).
+	/// One of getAttributes' values, by an HxHeroAttributeKey.
 	/// </summary>
 	public virtual int getSumAttribute(string key)
 	{
@@ -158,11 +163,20 @@ public class Hx_Hero_HeroModel : haxe.lang.HxObject
 	}
 
 	/// <summary>
-	/// Each star adds 10% to the prototype's aptitudes and growth above 20 adds 1% a point; a stat is
-	/// its base plus its aptitude times the level (a tenth of it for attack, armor and speed); each
-	/// star adds 5 to accuracy, crit, miss and ignore. FightPower = Hp/10 + the other seven stats.
+	/// The hero's attributes with what it wears, as every screen shows them (HxBagFrame.attributes).
 	/// </summary>
 	public virtual object getAttributes(Null<bool> unused)
+	{
+		HxBagFrame bag = HxBagFrame.instance();
+		return bag.attributes(this, bag.worn(bag.equips(), this.id));
+	}
+
+	/// <summary>
+	/// Its own: each star adds 10% to the prototype's aptitudes and growth above 20 adds 1% a point; a
+	/// stat is its base plus its aptitude times the level (a tenth of it for attack, armor and speed);
+	/// each star adds 5 to accuracy, crit, miss and ignore.
+	/// </summary>
+	public virtual object getOwnAttributes()
 	{
 		double k = 1 + 0.1 * this.star + 0.01 * System.Math.Max(0, this.growth - 20);
 		int level = this.getLevel();
@@ -191,7 +205,6 @@ public class Hx_Hero_HeroModel : haxe.lang.HxObject
 		Reflect.setField(a, "Crit", crit);
 		Reflect.setField(a, "Miss", miss);
 		Reflect.setField(a, "Ignore", ignore);
-		Reflect.setField(a, "FightPower", hp / 10 + attack + armor + speed + accuracy + crit + miss + ignore);
 		return a;
 	}
 }

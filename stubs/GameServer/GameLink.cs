@@ -21,21 +21,50 @@ namespace GameServer
 		public int MaxHp { get { return 100 + 10 * level; } }
 		public int MaxHealth { get { return 100; } }
 		public int MaxStamina { get { return 100 + 2 * level; } }
-		/// <summary>The line-up's fight power, as the client's hero model counts it at the role's level (until the role has heroes, the
-		/// line-up it starts with).</summary>
+		/// <summary>The line-up's fight power, as the client's hero model counts it at the role's level with what each hero wears (until the
+		/// role has heroes, the line-up it starts with).</summary>
 		public int Power { get { return (heroes ?? new List<HeroRecord> { new HeroRecord { sampleId = "hero:role" + sex, qualityLevel = 20, lineupPos = 0 },
-			new HeroRecord { sampleId = "hero:101", lineupPos = 1 } }).Where(h => h.lineupPos >= 0).Sum(h => FightPower(h, level)); } }
+			new HeroRecord { sampleId = "hero:101", lineupPos = 1 } }).Where(h => h.lineupPos >= 0).Sum(h => FightPower(h, level, Worn(h.id))); } }
 
-		static readonly Lazy<JsonArray> HeroTable = new Lazy<JsonArray>(() => JsonNode.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(Server.DataDir, "hero.json"))) as JsonArray);
+		static readonly Dictionary<string, JsonArray> Tables = new Dictionary<string, JsonArray>();
 
-		/// <summary>A hero's FightPower (Hx_Hero_HeroModel.getAttributes): hp / 10 + attack, armor, speed, accuracy, crit, miss and ignore, the
-		/// aptitudes 10% more a star and 1% a growth point above 20, a level adding an aptitude to hp and a tenth of one to the others.</summary>
-		static int FightPower(HeroRecord h, int level)
+		static JsonObject Row(string table, string id)
 		{
-			JsonObject p = HeroTable.Value.OfType<JsonObject>().FirstOrDefault(r => (string)r["id"] == h.sampleId);
-			Func<string, int> n = key => p?[key] == null ? 0 : (int)p[key];
+			JsonArray rows;
+			lock (Tables)
+				if (!Tables.TryGetValue(table, out rows))
+					Tables[table] = rows = JsonNode.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(Server.DataDir, table + ".json"))) as JsonArray;
+			return rows.OfType<JsonObject>().FirstOrDefault(r => (string)r["id"] == id);
+		}
+
+		static int N(JsonObject row, string key) => row?[key] == null ? 0 : (int)row[key];
+
+		/// <summary>What a hero wears adds to its properties (HxBagFrame.attributes): each piece its value and its growth a strengthen level
+		/// and five a deify level, the gems in it their value, 5% more a destiny level, its runes their value a level.</summary>
+		Dictionary<string, int> Worn(string hero)
+		{
+			Dictionary<string, int> add = new Dictionary<string, int>();
+			Action<JsonObject, string, int> plus = (row, key, n) => { string p = (string)row[key] == "Health" ? "Hp" : (string)row[key]; add[p] = add.GetValueOrDefault(p) + n; };
+			foreach (EquipRecord e in (equips ?? new List<EquipRecord>()).Where(e => hero != null && e.hero == hero))
+			{
+				plus(Row("equip", e.id), "attr", N(Row("equip", e.id), "value") + N(Row("equip", e.id), "grow") * (e.level + 5 * e.deify));
+				foreach (GemRecord g in (gems ?? new List<GemRecord>()).Where(g => g.equip == e.uid))
+					plus(Row("gem", g.sampleId), "prop", g.value * (100 + 5 * destiny) / 100);
+			}
+			foreach (RuneRecord r in runes.Where(r => hero != null && r.hero == hero))
+				plus(Row("tattoo", r.sampleId), "prop", N(Row("tattoo", r.sampleId), "value") * r.level);
+			return add;
+		}
+
+		/// <summary>A hero's FightPower (Hx_Hero_HeroModel.getOwnAttributes and HxBagFrame.attributes): hp / 10 + attack, armor, speed, accuracy,
+		/// crit, miss and ignore, the aptitudes 10% more a star and 1% a growth point above 20, a level adding an aptitude to hp and a tenth of
+		/// one to the others, with what it wears.</summary>
+		static int FightPower(HeroRecord h, int level, Dictionary<string, int> worn)
+		{
+			JsonObject p = Row("hero", h.sampleId);
+			Func<string, int> n = key => N(p, key) + worn.GetValueOrDefault(char.ToUpper(key[0]) + key.Substring(1));
 			double k = 1 + 0.1 * h.star + 0.01 * Math.Max(0, h.qualityLevel - 20);
-			Func<string, int> multi = key => (int)Math.Floor(n(key + "Multi") * k + 0.5);
+			Func<string, int> multi = key => (int)Math.Floor(N(p, key + "Multi") * k + 0.5);
 			return (n("hp") + multi("hp") * level) / 10 + n("attack") + multi("attack") * level / 10 + n("armor") + multi("armor") * level / 10
 				+ n("speed") + multi("speed") * level / 10 + n("accuracy") + n("crit") + n("miss") + n("ignore") + 20 * h.star;
 		}
