@@ -280,7 +280,7 @@ public class ActivityTests : GameTest
 
 		// A prop shows its description, till its background closes it; a draw turns the wheel, then tells the animal and gives its prop.
 		Play("click Twelve_Animals_Prop1", "wait 0.1");
-		Assert.StartsWith("item:it:huobansp01", Colour("V_GameDesContainer(Clone)/LongTips/LongText"));
+		Assert.StartsWith("Raises the star of a quality 1 hero.", Colour("V_GameDesContainer(Clone)/LongTips/LongText"));
 		Play("click BgClick", "wait 0.2");
 		int items = role.bag.Values.Sum();
 		Play("click Twelve_Animals_Draw", "wait 2.5");

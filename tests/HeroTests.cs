@@ -56,7 +56,7 @@ public class HeroTests : GameTest
 
 		// The third star needs 16 stones: without the gold box ticked, the code's tip and no request.
 		Play("click ImproveBaqi", "wait 0.3", "click upgradeBtn", "wait 0.5");
-		Assert.Contains("text:220", Tip());
+		Assert.Contains("升星石不足", Tip());
 		Assert.Equal(2, hero.star);
 		Assert.Equal("（32钻石）", Text("starPrice"));
 		Play("click selectBoxBtn", "click upgradeBtn", "wait 0.5");
@@ -76,7 +76,7 @@ public class HeroTests : GameTest
 
 		// No pill and gold not chosen: the code's prompt, no request; with gold chosen, its price is paid.
 		Play("click UpgradeBtn", "wait 0.5");
-		Assert.Contains("text:211", ((ColorTextMain)Commands.Find("V_QU_SystemPrompt(Clone)/Text", TextWriter.Null).GetComponent("ColorTextMain")).Text);
+		Assert.Contains("没有资质丹", ((ColorTextMain)Commands.Find("V_QU_SystemPrompt(Clone)/Text", TextWriter.Null).GetComponent("ColorTextMain")).Text);
 		Assert.Equal(21, hero.qualityLevel);
 		Play("click DrugBtn", "click UpgradeBtn", "wait 0.5");
 		Assert.Equal(90, role.gold);
@@ -88,7 +88,7 @@ public class HeroTests : GameTest
 		Role role = EnterMainScene();
 		HeroRecord hero = role.heroes.First(h => h.role);
 		Play("click UIMenuPeopleProperty", "wait 0.3", "click ImproveProperty", "wait 0.3", "click ProtectPicObj", "wait 0.1");
-		Assert.Equal("item:it:zizhibaohufu\nfrom:shop", Colour("V_GameDesContainer(Clone)/LongTips/LongText"));
+		Assert.Equal("Keeps growth from falling when an upgrade fails.\nFrom the shop and chapter star boxes.", Colour("V_GameDesContainer(Clone)/LongTips/LongText"));
 
 		// The window under it answers only once the pop-up is closed.
 		Play("click UpgradeBtn", "wait 0.5");
@@ -107,7 +107,7 @@ public class HeroTests : GameTest
 		Assert.Equal("<color=#edbb5a>Rookie</color>", Text("V_TitleListObj(Clone)/TitleName"));
 		Play("click V_TitleListObj(Clone)/CheckBox", "click ConfirmBtn", "wait 0.5");
 		Assert.Equal(new[] { "title:1" }, role.activeTitles);
-		Assert.Contains("text:780", Tip());
+		Assert.Contains("称号设置成功", Tip());
 		Play("click V_TitleListObj(Clone)/CheckBox", "click ConfirmBtn", "wait 0.5");
 		Assert.Empty(role.activeTitles);
 

@@ -118,8 +118,7 @@ public class HxRechargePackage : haxe.lang.HxObject
 		}
 		else if (Runtime.eq(things, "Explain"))
 		{
-			object item = HxDataManager.instance().getItemSO(Std.@string(Reflect.field(param, "SampleId")));
-			HxMessageManager.Notice(item == null ? Std.@string(Reflect.field(param, "SampleId")) : Std.@string(Reflect.field(item, "name")), default(string));
+			HxMessageManager.Notice(HxLimitActivity.rewardName(Std.@string(Reflect.field(param, "SampleId"))), default(string));
 		}
 		else if (Runtime.eq(things, "Hide"))
 		{

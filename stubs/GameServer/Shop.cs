@@ -146,8 +146,7 @@ namespace GameServer
 				JsonArray given = Give(role, new JsonArray(item.DeepClone()));
 				if (!free)
 					given.Insert(0, new JsonObject { ["type"] = "CURRENCY", ["code"] = "gold", ["amount"] = -cost });
-				JsonObject row = Row("item", Text(item, "code"));
-				wheelLogs.Insert(0, role.nickname + ": " + (row == null ? Text(item, "code") : Text(row, "name")) + " x" + Num(item, "amount"));
+				wheelLogs.Insert(0, role.nickname + ": " + RewardName(Text(item, "code")) + " x" + Num(item, "amount"));
 				JsonObject table = DiamondTable(role);
 				table["index"] = Num(item, "index");
 				table["rewardsResult"] = given;
@@ -345,6 +344,13 @@ namespace GameServer
 			return Ok(new JsonObject { ["rewardsResult"] = given, ["packs"] = Packs(role) });
 		}
 
+		/// <summary>A reward's name as the client's HxLimitActivity.rewardName gives it: the currency's, else the item table's, else its code.</summary>
+		string RewardName(string code)
+		{
+			JsonObject row = Row("item", code);
+			return code == "gold" ? "钻石" : code == "copper" ? "贝里" : code == "geste" ? "功勋" : row == null ? code : Text(row, "name");
+		}
+
 		/// <summary>The wheel's recent wins, newest first.</summary>
 		readonly List<string> wheelLogs = new List<string>();
 
@@ -371,8 +377,7 @@ namespace GameServer
 			role.wheelTurns++;
 			JsonObject item = (JsonObject)Table("viptable")[luck.Next(Table("viptable").Count)];
 			JsonArray given = Give(role, new JsonArray(item.DeepClone()));
-			JsonObject row = Row("item", Text(item, "code"));
-			wheelLogs.Insert(0, role.nickname + ": " + (row == null ? Text(item, "code") : Text(row, "name")) + " x" + Num(item, "amount"));
+			wheelLogs.Insert(0, role.nickname + ": " + RewardName(Text(item, "code")) + " x" + Num(item, "amount"));
 			JsonObject wheel = Wheel(role);
 			wheel["index"] = Num(item, "index");
 			wheel["rewardsResult"] = given;
@@ -498,7 +503,7 @@ namespace GameServer
 			string code = Text(entry, "code");
 			JsonObject row = Row("item", code) ?? Row("hero", code);
 			entry["user_hero"] = new JsonObject { ["headPoint"] = row == null ? "{\"X\":0,\"Y\":0}" : Text(row, row.ContainsKey("goodPoint") ? "goodPoint" : "headPoint"),
-				["quality"] = row == null ? 1 : Num(row, "quality"), ["name"] = row == null ? code : Text(row, "name") };
+				["quality"] = row == null ? 1 : Num(row, "quality"), ["name"] = row == null ? RewardName(code) : Text(row, "name") };
 			return entry;
 		}
 
