@@ -4,8 +4,9 @@ using haxe.lang;
 /// <summary>
 /// Viewing another role's heroes and equipment (node "CheckEquip", opened by "GameContainer"/
 /// ViewEquip from the chat, friends or ranking with {WindId, Name}): the server sends that role's
-/// line-up with the equipment and runes each hero wears; the heroes' properties are computed here
-/// at that role's level. The ranking row menu's GameContainer/AddFriend asks the server to add that role as a friend, and its Chat talks to him in private.
+/// line-up with the equipment, runes and gems each hero wears, its destiny and the titles it wears;
+/// the heroes' properties are computed here at that role's level, their gems' properties with its
+/// destiny's bonus as the gem window shows them. The ranking row menu's GameContainer/AddFriend asks the server to add that role as a friend, and its Chat talks to him in private.
 /// </summary>
 public class HxCheckEquip : haxe.lang.HxObject
 {
@@ -115,7 +116,19 @@ public class HxCheckEquip : haxe.lang.HxObject
 		object[] slots = bag.worn((global::Array)Reflect.field(record, "equips"), Std.@string(Reflect.field(record, "id")));
 		object a = bag.attributes(m, slots);
 		int quality = m.isRole() ? HxConstant.getQualityByGrowth((int)m.getGrowth()) : m.getQuality();
-		this.output("HxCheckEquipAceept", "PropertyInit", HxMain.obj("Star", m.getStar(), "HeroTitleList", new global::Array<object>(), "GemBuffLevel", "0", "GemBuffTip", "",
+		int destiny = HxBagFrame.num(this.other, "destiny");
+		global::Array gems = (Reflect.field(record, "gems") as global::Array) ?? new global::Array<object>(), worn = (Reflect.field(this.other, "titles") as global::Array) ?? new global::Array<object>();
+		string gemTip = "";
+		for (int i = 0; i < gems.length; i++)
+		{
+			gemTip += (i > 0 ? " " : "") + Std.@string(Reflect.field(HxGem.instance().gemRow(Reflect.field(gems.__get(i), "sampleId")), "prop")) + "+" + HxBagFrame.num(gems.__get(i), "value") * (100 + HxTianMing.GEM_BONUS * destiny) / 100;
+		}
+		global::Array<object> titles = new global::Array<object>();
+		for (int i = 0; i < worn.length; i++)
+		{
+			titles.push(Reflect.field(worn.__get(i), "point"));
+		}
+		this.output("HxCheckEquipAceept", "PropertyInit", HxMain.obj("Star", m.getStar(), "HeroTitleList", titles, "GemBuffLevel", Std.@string(destiny), "GemBuffTip", gemTip,
 			"Quality", HxConstant.getEColorbyIndex(quality), "NickName", m.isRole() ? Reflect.field(this.other, "nickname") : m.getName(), "Color", HxConstant.getEColorbyIndex(quality),
 			"Level", m.getLevel(), "Career", Std.@string(m.getCareer()), "MultiLength", MultiLength, "HealthMulti", HxBagFrame.num(a, "HealthMulti"),
 			"AttackMulti", HxBagFrame.num(a, "AttackMulti"), "ArmorMulti", HxBagFrame.num(a, "ArmorMulti"), "SpeedMulti", HxBagFrame.num(a, "SpeedMulti"),

@@ -329,7 +329,7 @@ public class HxGatherHero : haxe.lang.HxObject
 		return page;
 	}
 
-	void refresh()
+	public virtual void refresh()
 	{
 		object proto = Hx_Hero_HeroManager.instance().getProto(this.selected);
 		this.Control.sendGatherbyCharter(new Null<int>(Runtime.toInt(Reflect.field(proto, "areaId")), true), new Null<int>(1, true), default(Null<bool>));

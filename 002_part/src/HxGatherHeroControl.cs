@@ -156,7 +156,8 @@ public class HxGatherHeroControl : haxe.lang.HxObject
 
 	/// <summary>
 	/// Sends the gather window a chapter's heroes (chapter: its areaId; -1: the chapter the role
-	/// is in): {ChapterNum (page index), MaxChapterNum (last page index), CurrentProgress (gathered
+	/// is in; with a legend open, as after a star-up from it: that legend and its chapter, as
+	/// HxGatherHero.refresh sends them): {ChapterNum (page index), MaxChapterNum (last page index), CurrentProgress (gathered
 	/// of the chapter), MaxProgress, PerfectLoyaltyInfo (by page: all its heroes gathered),
 	/// StageHeroPointList (by page: its first hero's head), GatherHeroAdd ([0, At, De, Hp, Sp] of
 	/// all gathered heroes), HeroInfo [{SampleId, IsGather, HeroStatus, Coordinate, Quality,
@@ -164,6 +165,11 @@ public class HxGatherHeroControl : haxe.lang.HxObject
 	/// </summary>
 	public virtual void sendGatherbyCharter(Null<int> chapter, Null<int> mark, Null<bool> unused)
 	{
+		if (chapter.hasValue && chapter.value == -1 && HxGatherHero.instance().selected != null)
+		{
+			HxGatherHero.instance().refresh();
+			return;
+		}
 		int area = ( chapter.hasValue && chapter.value > 0 ) ? chapter.value : this.chapter;
 		int pages = this.chapterCount();
 		global::Array<object> perfect = new global::Array<object>(), heads = new global::Array<object>(), heros = new global::Array<object>();

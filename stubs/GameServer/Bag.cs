@@ -294,7 +294,7 @@ namespace GameServer
 			return Ok(state);
 		}
 
-		/// <summary>Another role of the area, by nickname, with its heroes' equipment and runes.</summary>
+		/// <summary>Another role of the area, by nickname, with its heroes' equipment, runes and gems, its destiny and the titles it wears.</summary>
 		JsonNode CheckRole(Area area, string name)
 		{
 			Role other = Roles.FirstOrDefault(r => r.area == area.Id && r.nickname == name);
@@ -308,9 +308,10 @@ namespace GameServer
 				JsonObject hero = h.ToJson();
 				hero["equips"] = new JsonArray(other.equips.Where(e => e.hero == h.id).Select(e => (JsonNode)e.ToJson()).ToArray());
 				hero["runes"] = new JsonArray(other.runes.Where(r => r.hero == h.id).Select(r => (JsonNode)new JsonObject { ["sampleId"] = r.sampleId, ["level"] = r.level, ["slot"] = r.slot }).ToArray());
+				hero["gems"] = new JsonArray((other.gems ?? new List<GemRecord>()).Where(g => other.equips.Any(e => e.hero == h.id && e.uid == g.equip)).Select(g => (JsonNode)g.ToJson()).ToArray());
 				heroes.Add(hero);
 			}
-			return Ok(new JsonObject { ["nickname"] = other.nickname, ["level"] = other.level, ["sex"] = other.sex, ["heroes"] = heroes });
+			return Ok(new JsonObject { ["nickname"] = other.nickname, ["level"] = other.level, ["sex"] = other.sex, ["heroes"] = heroes, ["destiny"] = other.destiny, ["titles"] = Worn(other) });
 		}
 	}
 }
