@@ -129,17 +129,21 @@ public class BagTests : GameTest
 		Role bob = new Role { id = role.id + 100, user_id = role.user_id + 100, area = role.area, openid = "other", nickname = "Bob", sex = 1, level = 20 };
 		Program.Server.Roles.Add(bob);
 		bob.equips = new System.Collections.Generic.List<EquipRecord> { new EquipRecord { uid = "b1", id = "eq:wuqi01", level = 3, hero = bob.user_id + "hero:role1" } };
+		bob.gems = new System.Collections.Generic.List<GemRecord> { new GemRecord { id = 1, sampleId = "gem:2", value = 10, equip = "b1" } };
+		bob.runes.Add(new RuneRecord { id = 1, sampleId = "tattoo:2", level = 2, slot = 0, hero = bob.user_id + "hero:role1" });
+		bob.destiny = 1;
 		Program.Server.Chat.Add(new ChatLine { index = 1, channel = 1, area = role.area, from = bob, content = "Ahoy" });
 		Play("click Game_New_Close", "wait 0.1", "click ChatBtn", "wait 0.3");
 		Click(Host.Objects.First(o => o.name == "Chat_Item_Left(Clone)" && o.transform.Find("Chat_Name").GetComponent<TextMesh>().text == "Bob").transform.Find("Chat_Head").gameObject);
 		Click(Host.Objects.First(o => o.name.StartsWith("ClickMenuItem") && o.GetComponent<TextMesh>().text == "查看装备"));
 
-		// Bob's own hero, at Bob's level, with his sword; its tip.
+		// Bob's own hero, at Bob's level, with his sword, gem, rune and destiny; its tip.
 		Assert.Equal(2, ClickLayer.NowClickLayer);
 		Assert.Contains("Bob", Text("Check_NickName"));
 		Assert.Contains("20", Text("Check_Level"));
 		Assert.Contains("+3", Text("Equip0/Level"));
-		Assert.StartsWith("总战斗力:", Text("Check_FightPower"));
+		Assert.Equal(("<color=#ffff00>1</color>", "<color=#00ff00>5%</color>"), (Text("Tianming"), Text("GemBonus")));
+		Assert.EndsWith(":" + bob.Power, Text("Check_FightPower")); // with his gem, rune and destiny, as the server counts
 		Click("Check_Equip0");
 		Assert.Contains("Iron sword +3  攻击 +32", Tip());
 

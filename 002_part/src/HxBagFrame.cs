@@ -172,15 +172,21 @@ public class HxBagFrame : haxe.lang.HxObject
 		return slots;
 	}
 
+	/// <summary>A hero of the role's: its properties with the role's gems, runes and destiny.</summary>
+	public virtual object attributes(Hx_Hero_HeroModel model, object[] slots)
+	{
+		return this.attributes(model, slots, Reflect.field(HxGem.instance().state, "gems") as global::Array, Reflect.field(HxTattoo.instance().state, "runes") as global::Array, num(HxGem.instance().state, "destiny"));
+	}
+
 	/// <summary>
 	/// A hero's properties: its own (Hx_Hero_HeroModel.getOwnAttributes) with the equipment it wears, the
 	/// gems inlaid there (raised by destiny) and its runes; FightPower = Hp/10 + the other seven.
 	/// </summary>
-	public virtual object attributes(Hx_Hero_HeroModel model, object[] slots)
+	public virtual object attributes(Hx_Hero_HeroModel model, object[] slots, global::Array gems, global::Array runes, int destiny)
 	{
 		object a = model.getOwnAttributes();
-		global::Array gems = (Reflect.field(HxGem.instance().state, "gems") as global::Array) ?? new global::Array<object>();
-		global::Array runes = (Reflect.field(HxTattoo.instance().state, "runes") as global::Array) ?? new global::Array<object>();
+		gems = gems ?? new global::Array<object>();
+		runes = runes ?? new global::Array<object>();
 		foreach (object e in slots)
 		{
 			if (e != null)
@@ -190,7 +196,7 @@ public class HxBagFrame : haxe.lang.HxObject
 				{
 					if (str(gems.__get(i), "equip") == str(e, "uid"))
 					{
-						add(a, str(HxGem.instance().gemRow(Reflect.field(gems.__get(i), "sampleId")), "prop"), HxGem.instance().bonus(gems.__get(i)));
+						add(a, str(HxGem.instance().gemRow(Reflect.field(gems.__get(i), "sampleId")), "prop"), HxGem.bonus(gems.__get(i), destiny));
 					}
 				}
 			}

@@ -5,8 +5,8 @@ using haxe.lang;
 /// Viewing another role's heroes and equipment (node "CheckEquip", opened by "GameContainer"/
 /// ViewEquip from the chat, friends or ranking with {WindId, Name}): the server sends that role's
 /// line-up with the equipment, runes and gems each hero wears, its destiny and the titles it wears;
-/// the heroes' properties are computed here at that role's level, their gems' properties with its
-/// destiny's bonus as the gem window shows them. The ranking row menu's GameContainer/AddFriend asks the server to add that role as a friend, and its Chat talks to him in private.
+/// the heroes' properties are computed here at that role's level, with its gems raised by its destiny,
+/// whose gem bonus shows as the destiny window shows it. The ranking row menu's GameContainer/AddFriend asks the server to add that role as a friend, and its Chat talks to him in private.
 /// </summary>
 public class HxCheckEquip : haxe.lang.HxObject
 {
@@ -103,7 +103,7 @@ public class HxCheckEquip : haxe.lang.HxObject
 			info.push(HxMain.obj("IsUnlock", r != null, "IsBlank", false, "HeadMapX", HxBagFrame.num(head, "X"), "HeadMapY", HxBagFrame.num(head, "Y")));
 			if (r != null)
 			{
-				power += HxBagFrame.num(bag.attributes(this.model(r), bag.worn((global::Array)Reflect.field(r, "equips"), Std.@string(Reflect.field(r, "id")))), "FightPower");
+				power += HxBagFrame.num(this.attributes(r), "FightPower");
 			}
 		}
 		object record = heroes.__get(System.Math.Max(0, System.Math.Min(heroes.length - 1, this.hero - 1)));
@@ -114,21 +114,16 @@ public class HxCheckEquip : haxe.lang.HxObject
 		OtherHero m = this.model(record);
 		this.output("HxCheckEquipAceept", "SelectInit", HxMain.obj("SelectedIndex", this.hero, "Info", info, "ShowHero", true, "ModeName", m.getModel(), "ShowWing", false, "WingId", 0));
 		object[] slots = bag.worn((global::Array)Reflect.field(record, "equips"), Std.@string(Reflect.field(record, "id")));
-		object a = bag.attributes(m, slots);
+		object a = this.attributes(record);
 		int quality = m.isRole() ? HxConstant.getQualityByGrowth((int)m.getGrowth()) : m.getQuality();
 		int destiny = HxBagFrame.num(this.other, "destiny");
-		global::Array gems = (Reflect.field(record, "gems") as global::Array) ?? new global::Array<object>(), worn = (Reflect.field(this.other, "titles") as global::Array) ?? new global::Array<object>();
-		string gemTip = "";
-		for (int i = 0; i < gems.length; i++)
-		{
-			gemTip += (i > 0 ? " " : "") + Std.@string(Reflect.field(HxGem.instance().gemRow(Reflect.field(gems.__get(i), "sampleId")), "prop")) + "+" + HxBagFrame.num(gems.__get(i), "value") * (100 + HxTianMing.GEM_BONUS * destiny) / 100;
-		}
+		global::Array worn = (Reflect.field(this.other, "titles") as global::Array) ?? new global::Array<object>();
 		global::Array<object> titles = new global::Array<object>();
 		for (int i = 0; i < worn.length; i++)
 		{
 			titles.push(Reflect.field(worn.__get(i), "point"));
 		}
-		this.output("HxCheckEquipAceept", "PropertyInit", HxMain.obj("Star", m.getStar(), "HeroTitleList", titles, "GemBuffLevel", Std.@string(destiny), "GemBuffTip", gemTip,
+		this.output("HxCheckEquipAceept", "PropertyInit", HxMain.obj("Star", m.getStar(), "HeroTitleList", titles, "GemBuffLevel", Std.@string(destiny), "GemBuffTip", HxTianMing.GEM_BONUS * destiny + "%",
 			"Quality", HxConstant.getEColorbyIndex(quality), "NickName", m.isRole() ? Reflect.field(this.other, "nickname") : m.getName(), "Color", HxConstant.getEColorbyIndex(quality),
 			"Level", m.getLevel(), "Career", Std.@string(m.getCareer()), "MultiLength", MultiLength, "HealthMulti", HxBagFrame.num(a, "HealthMulti"),
 			"AttackMulti", HxBagFrame.num(a, "AttackMulti"), "ArmorMulti", HxBagFrame.num(a, "ArmorMulti"), "SpeedMulti", HxBagFrame.num(a, "SpeedMulti"),
@@ -153,6 +148,14 @@ public class HxCheckEquip : haxe.lang.HxObject
 		DynamicObject empty = HxMain.obj("X", 0, "Y", 0);
 		this.output("HxCheckEquipAceept", "TexEquipInit", HxMain.obj("Equips", HxMain.obj("equip", equip, "EmptyUV", empty), "Tatoos", HxMain.obj("tatoo", tatoo, "EmptyUV", empty)));
 		this.output("HxCheckEquipAceept", "GatherInit", HxMain.obj("Gather", new global::Array<object>(), "FightPower", power, "WindowId", HxMain.obj("WindId", this.winId)));
+	}
+
+	/// <summary>A hero of that role's: its properties with what it wears, the gems and runes in it and that role's destiny.</summary>
+	object attributes(object record)
+	{
+		HxBagFrame bag = HxBagFrame.instance();
+		return bag.attributes(this.model(record), bag.worn((global::Array)Reflect.field(record, "equips"), Std.@string(Reflect.field(record, "id"))),
+			Reflect.field(record, "gems") as global::Array, Reflect.field(record, "runes") as global::Array, HxBagFrame.num(this.other, "destiny"));
 	}
 
 	object head(object record)

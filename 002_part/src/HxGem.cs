@@ -311,16 +311,16 @@ public class HxGem : haxe.lang.HxObject
 	}
 
 	/// <summary>A gem's property bonus: its value, raised by destiny.</summary>
-	public virtual int bonus(object g)
+	public static int bonus(object g, int destiny)
 	{
-		return num(g, "value") * (100 + HxTianMing.GEM_BONUS * num(this.state, "destiny")) / 100;
+		return num(g, "value") * (100 + HxTianMing.GEM_BONUS * destiny) / 100;
 	}
 
 	/// <summary>A gem as the panel shows it: picture, property text, level, perfect (refined to its top).</summary>
 	DynamicObject gemOut(object g)
 	{
 		object row = this.gemRow(Reflect.field(g, "sampleId"));
-		return HxMain.obj("Index", num(g, "id"), "HeadPoint", this.point(row), "Property", Std.@string(Reflect.field(row, "prop")) + "+" + this.bonus(g),
+		return HxMain.obj("Index", num(g, "id"), "HeadPoint", this.point(row), "Property", Std.@string(Reflect.field(row, "prop")) + "+" + bonus(g, num(this.state, "destiny")),
 			"IsPerfect", num(g, "value") >= 2 * num(row, "value"), "Level", num(row, "level"));
 	}
 

@@ -307,7 +307,7 @@ namespace GameServer
 			{
 				JsonObject hero = h.ToJson();
 				hero["equips"] = new JsonArray(other.equips.Where(e => e.hero == h.id).Select(e => (JsonNode)e.ToJson()).ToArray());
-				hero["runes"] = new JsonArray(other.runes.Where(r => r.hero == h.id).Select(r => (JsonNode)new JsonObject { ["sampleId"] = r.sampleId, ["level"] = r.level, ["slot"] = r.slot }).ToArray());
+				hero["runes"] = new JsonArray(other.runes.Where(r => r.hero == h.id).Select(r => (JsonNode)new JsonObject { ["sampleId"] = r.sampleId, ["level"] = r.level, ["slot"] = r.slot, ["hero"] = r.hero }).ToArray());
 				hero["gems"] = new JsonArray((other.gems ?? new List<GemRecord>()).Where(g => other.equips.Any(e => e.hero == h.id && e.uid == g.equip)).Select(g => (JsonNode)g.ToJson()).ToArray());
 				heroes.Add(hero);
 			}
