@@ -246,13 +246,10 @@ public class HxGem : haxe.lang.HxObject
 		}
 	}
 
-	/// <summary>Shows the gems anew (destiny has changed their properties).</summary>
+	/// <summary>Reads the gems anew, and shows them if open (destiny has changed their properties, and the heroes' with them).</summary>
 	public virtual void refresh()
 	{
-		if (this.open)
-		{
-			HxMessageManager.send(HxMessageCode.GEM_INIT, "{}");
-		}
+		HxMessageManager.send(HxMessageCode.GEM_INIT, "{}");
 	}
 
 	public virtual void Dgems(object v)
