@@ -184,9 +184,9 @@ public class ActivityTests : GameTest
 		// The coming features, by the level each opens at, against the role's level.
 		Play("click UIBecomeStrong", "wait 0.3", "click BecomeStrong_Pages_2_Bg", "wait 0.7");
 		Assert.Contains("开放等级:1级<n><c:00ff00>已开启", Colour("Gongneng_Yugao_Intro_text"));
-		GameObject tattoo = Host.Objects.Single(o => o.activeInHierarchy && o.name == "Gongneng_Yugao_btn_text1" && o.GetComponent<TextMesh>().text == "Tattoo");
+		GameObject tattoo = Host.Objects.Single(o => o.activeInHierarchy && o.name == "Gongneng_Yugao_btn_text1" && o.GetComponent<TextMesh>().text == "Runes");
 		Click(tattoo.transform.parent.gameObject);
-		Assert.Contains("Tattoo<n>开放等级:10级<n><c:ff0000>未开启", Colour("Gongneng_Yugao_Intro_text"));
+		Assert.Contains("Runes<n>开放等级:10级<n><c:ff0000>未开启", Colour("Gongneng_Yugao_Intro_text"));
 		Play("click Hide_Btn", "wait 0.2");
 		Assert.Null(GameObject.Find("V_BecomeStrong(Clone)"));
 		Assert.Equal(0, ClickLayer.NowClickLayer);

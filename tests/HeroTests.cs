@@ -113,7 +113,7 @@ public class HeroTests : GameTest
 
 		// All titles, with how far the role is on each.
 		Play("click TotalTitleBtn", "wait 0.5");
-		Assert.Contains("<color=#563003>title:2(2/3)</color>", Host.Objects.Where(o => o.name == "Des" && o.activeInHierarchy).Select(o => o.GetComponent<TextMesh>().text));
+		Assert.Contains("<color=#563003>Have three heroes (2/3)</color>", Host.Objects.Where(o => o.name == "Des" && o.activeInHierarchy).Select(o => o.GetComponent<TextMesh>().text));
 		Assert.Single(Host.Objects, o => o.name == "AchievedTag" && o.activeInHierarchy); // the earned Rookie alone
 		Play("click CloseBtn", "wait 0.2");
 		Assert.Null(GameObject.Find("V_PeopleTitle(Clone)"));

@@ -72,7 +72,7 @@ public class WorldMapTests : GameTest
 		Click(Dot(gate), 0);
 		Host.Run(2);
 		if (gate == "guanqia:1")
-			Assert.Equal("guide:2", GuideText());
+			Assert.Equal("点击挑战，开始战斗", GuideText());
 		Play("click GameLevelsSelectItem_work_btn", "wait 0.5");
 	}
 
@@ -105,14 +105,14 @@ public class WorldMapTests : GameTest
 		Play("click WinPanel(Clone)/CloseBtn", "wait 1");
 
 		// The story before the clearing: the player, then the navigator; the stage is cleared when it ends.
-		Assert.Equal(role.nickname + "|【" + role.nickname + "】: story:1", Line());
+		Assert.Equal(role.nickname + "|【" + role.nickname + "】: 第一次出海，就从这一关开始吧！", Line());
 		Play("click DialogueSkip", "wait 0.3");
-		Assert.Equal(("Navigator|story:2", 1), (Line(), role.stages["guanqia:1"]));
+		Assert.Equal(("Navigator|前面的厨师挡住了去路，打倒他才能继续前进。", 1), (Line(), role.stages["guanqia:1"]));
 		Play("click DialogueSkip", "wait 1");
 		Assert.Equal(2, role.stages["guanqia:1"]);
 
 		// The story after it, then the rewards; the step reached is saved.
-		Assert.Equal(("Navigator|story:3", copper), (Line(), HxRoleUser.instance().getcopper()));
+		Assert.Equal(("Navigator|干得漂亮！这一关的敌人都倒下了。", copper), (Line(), HxRoleUser.instance().getcopper()));
 		Play("click DialogueSkip", "wait 0.3", "click DialogueSkip", "wait 0.3");
 		Assert.Null(GameObject.Find("V_SenceDialogue(Clone)"));
 		Assert.Equal((copper + 200, "story:5", 0), (HxRoleUser.instance().getcopper(), role.storyId, ClickLayer.NowClickLayer));
@@ -124,7 +124,7 @@ public class WorldMapTests : GameTest
 		Role role = OpenMap();
 		int copper = role.copper, stones = role.bag["it:huobansp01"];
 		// The new player's guide points at the map, then at the stage's window.
-		Assert.Equal("guide:1", GuideText());
+		Assert.Equal("点击第一关，打开关卡", GuideText());
 		EnterStage("guanqia:1");
 		Assert.Null(GameObject.Find("SeamapGameLevels(Clone)"));
 		Play("click Content3D/Hero_103(Clone)/VB", "wait 0.3", "click BeforeBattle_Fight", "wait 1");

@@ -264,7 +264,7 @@ public class HxBagFrame : haxe.lang.HxObject
 		this.selling = false;
 		this.marked = new global::Array<object>();
 		global::Array menus = HxDataManager.instance().getMenuConfig();
-		int tattooLevel = num(menus.__get(HxArraySort.GetArrayIndex(menus, "Tattoo", "name")), "level");
+		int tattooLevel = num(menus.__get(HxArraySort.GetArrayIndex(menus, 14, "id")), "level");
 		HxMain.output("HxBagFrameShowClose", "Bag", "Show", HxMain.obj("TattooState", HxRoleUser.instance().getLevel() >= tattooLevel));
 		HxMessageManager.send(HxMessageCode.BAG_INFO, null);
 		this.showHero();
