@@ -315,6 +315,7 @@ public class AnimaitonMain : MonoBehaviour {
                 NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_ChangeFightAnimationRate", ((System.Object) (false)));
             }
             else if (RuntimeServices.EqualityOperator(_thingsName, "HideStory")) {
+                baihuPos = -1;
                 NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_camera_onoff", ((System.Object) (false)));
                 init_fight_scence();
             }
