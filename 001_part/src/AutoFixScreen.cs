@@ -129,7 +129,7 @@ public class AutoFixScreen : MonoBehaviour {
 		if (this.cam == null) {
 			this.cam = Camera.main;
 		}
-		Vector3 position = this.cam.ScreenToWorldPoint( new Vector3( _scr_loc.x , _scr_loc.y , this.cam.transform.position.z - this.transform.position.z ) );
+		Vector3 position = this.cam.ScreenToWorldPoint( new Vector3( _scr_loc.x , _scr_loc.y , this.transform.position.z - this.cam.transform.position.z ) );
 		this.transform.position = position;
 	}
 
