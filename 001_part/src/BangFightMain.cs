@@ -278,8 +278,8 @@ public class BangFightMain : MonoBehaviour {
  				TextEffect _nameClip;
  				_nameClip= ((TextEffect)GateHpMc.Find( "GateNameTxt" ).GetComponent(typeof(TextEffect)) );
  				_nameClip.rebuild_text();
- 				// IsOutInited is reset only in Awake, so the outer layout is applied once for the
- 				// life of this component.
+ 				// IsOutInited is reset in Awake and init_all_child, so the outer layout is applied
+ 				// once per battle.
  				if (!( IsOutInited )) {
  					IsOutInited= true;
  					GateHpMc.position= HpOutLocation;
@@ -550,8 +550,9 @@ public class BangFightMain : MonoBehaviour {
 			SeaWarSceneMc= CreatePerfab.create_from_resource( SeaWarSceneMcOr );
 			SeaWarSceneMc.parent= this.transform;
 		}
-		// Resets the per-battle flags. IsOutInited is not reset here.
+		// Resets the per-battle flags.
 		IsBangFightStart= true;
+		IsOutInited= false;
 		IsOutHere= false;
 		IsInHere= false;
 		IsAnimated= false;
