@@ -207,6 +207,7 @@ public class ButtonMove : NotificationCenter
 		{
 			DragOverPos = DragObjectCenterPos.transform.position;
 			set_drag_camera_state(BtnOrginPosition, false);
+			PostNotification(this, "on_button_drag_over", set_on_drag_result());
 			SendMessage("on_button_drag_over", set_on_drag_result(), SendMessageOptions.DontRequireReceiver);
 		}
 		button_release_opt();
