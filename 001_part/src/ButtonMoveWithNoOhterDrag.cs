@@ -237,7 +237,7 @@ public class ButtonMoveWithNoOhterDrag : NotificationCenter
 		{
 			return;
 		}
-		if (!ButtonDrag && ButtonIsPress)
+		if (!ButtonDrag && ButtonIsPress && !JudgeBackDrag)
 		{
 			button_can_drag();
 		}
@@ -251,6 +251,7 @@ public class ButtonMoveWithNoOhterDrag : NotificationCenter
 				{
 					DragBackBtnState.IsCanDrag = false;
 					ButtonDrag = true;
+					button_can_drag();
 				}
 			}
 			else if (!(Time.time - DragStartTime < DragClickJudgeTime))
