@@ -185,7 +185,7 @@ public class Button_Move_New : MonoBehaviour {
 		
 		if(!BtnEnable||!BtnAllive)
 			return ;
-		if(!ButtonDrag && ButtonIsPress)
+		if(!ButtonDrag && ButtonIsPress && !JudgeBackDrag)
 			button_can_drag();
 		if(ButtonIsPress && !ButtonDrag){
 			//如果是子物体:那么只有当父物体不处于拖动状态才允许进入子物体的拖动状态
@@ -201,6 +201,7 @@ public class Button_Move_New : MonoBehaviour {
 						DragBackDragState.on_release();
 					//在子物体按键处于拖动且父物体和子物体不能同时拖动
 							DragBackBtnState.IsCanDrag = false;
+							button_can_drag();
 							
 						ButtonDrag = true;
 					}
