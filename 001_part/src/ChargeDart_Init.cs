@@ -180,6 +180,7 @@ public class ChargeDart_Init : MonoBehaviour
 		if (listNum > playerListNums)
 		{
 			this.Create_PlayerList_Ietm(listNum,-10);
+			this.Create_PlayerIetm(listNum);
 		}
 		else
 		{
@@ -249,6 +250,7 @@ public class ChargeDart_Init : MonoBehaviour
 		if (rankNum >= RankNums)
 		{
 			this.Create_Rank_Ietm(rankNum);
+			this.Create_RankIetm(rankNum);
 		}
 		else
 		{
@@ -338,7 +340,8 @@ public class ChargeDart_Init : MonoBehaviour
 		if (identifyNum == 1)
 		{
 			identifyText = "护船方";
-			myPointText = Reflect.field(_data, "repPoint") + string.Empty;
+			myPointNum = (int)Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(_data, "repPoint"));
+			myPointText = myPointNum + string.Empty;
 			this.set_gameobject_text_contents(usetocarPointsFixed_T.gameObject, "当前可用修理点数：");
 			this.set_gameobject_text_contents(needPointsFixed_T.gameObject, "修理一次需要消耗：");
 			this.set_gameobject_text_contents(usetocarBtn_Text, "修理");
