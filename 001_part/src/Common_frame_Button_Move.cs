@@ -116,13 +116,13 @@ public class Common_frame_Button_Move : MonoBehaviour
 		{
 			haxe.lang.DynamicObject temp_event = new haxe.lang.DynamicObject();
 			Reflect.setField(temp_event, "ReceivePage", this.MsgReceivePageName);
-			if (DragEndPos.x > DragStartPos.x)
+			if ((MoveDirection == "Y") ? (DragEndPos.y > DragStartPos.y) : (DragEndPos.x > DragStartPos.x))
 			{
 				Reflect.setField(temp_event, "DragDir", "Right");
 				NotificationCenter.DefaultCenter().PostNotification(this, "drag_opt_change_page", temp_event);
 			}
 			else
-					if (DragStartPos.x > DragEndPos.x)
+					if ((MoveDirection == "Y") ? (DragStartPos.y > DragEndPos.y) : (DragStartPos.x > DragEndPos.x))
 			{
 				Reflect.setField(temp_event, "DragDir", "Left");
 				NotificationCenter.DefaultCenter().PostNotification(this, "drag_opt_change_page", temp_event);
