@@ -392,7 +392,7 @@ public class GatherHero_HeadMap_Info_Come : GatherHero_Hero_Info_Base
     {
         UnityEngine.Vector3 position = new UnityEngine.Vector3(0.069859f, 1.968598f, 5);
         UnityEngine.Vector3 scale = new UnityEngine.Vector3(1.3f, 1.3f, 1.3f);
-        if (modelName != "hz-leishen" || !string.IsNullOrEmpty("hz-moliya"))
+        if (modelName != "hz-leishen" && modelName != "hz-moliya")
         {
             position = new UnityEngine.Vector3(-3.656279f, 1.968598f, 5);
             scale = new UnityEngine.Vector3(1.5f, 1.5f, 1.5f);
