@@ -89,6 +89,10 @@ public class Login_sign_Btn_Down_RT : UnityEngine.MonoBehaviour
             yield return w;
         }
         if (w.error != null) {
+            if (_login_type == "auto") {
+                auto_login_fail();
+                yield break;
+            }
             NotificationCenter.DefaultCenter().PostNotification(this, "reconnect_server_show_tip", null);
             yield break;
         }
