@@ -331,9 +331,10 @@ public class M_BagHeroModelPanel : MonoBehaviour
 	{
 		if(!RuntimeServices.EqualityOperator(null,c_PeopleDoll))
 		{
-			c_PeopleDollOld = c_PeopleDoll;
+			C_PeopleDoll oldDoll = c_PeopleDoll;
+			c_PeopleDollOld = oldDoll;
 			
-			M_PeopleDoll peopleDoll = c_PeopleDollOld.Modeler;
+			M_PeopleDoll peopleDoll = oldDoll.Modeler;
 			peopleDoll.Viewer.gameObject.AddComponent("Animation");
 			
 			if(!next)
@@ -348,7 +349,7 @@ public class M_BagHeroModelPanel : MonoBehaviour
 			peopleDoll.Viewer.gameObject.animation.Play("Out");
 			// The old doll is kept until its Out clip has played, then destroyed.
 			yield return new WaitForSeconds(peopleDoll.Viewer.gameObject.animation["Out"].clip.length);
-			c_PeopleDollOld.Destroy();
+			oldDoll.Destroy();
 		}
 	}
 }
