@@ -279,6 +279,7 @@ public class M_BecomeStrong : MonoBehaviour
 						}
 					}
 				}
+				this.Viewer.Zhanli_Up_Items_Content[this.zl_btn_num].active = true;
 				this.set_meshUV(this.Viewer.LimitActivity_left_Btn[this.zl_btn_num], 282);
 				this.Viewer.LimitActivity_left_btn_text[this.zl_btn_num].color = new Color((float) 1, (float) 1, (float) 1, (float) 1);
 			}
