@@ -128,6 +128,7 @@ public class M_BoatPlunder : MonoBehaviour
 				// keep the original start, so reopening the list does not restart the countdown.
 				// Only a Refresh restamps it.
 				if (PlunderTagTime == 0) { PlunderTagTime = HxDate.timestamp_utc; }
+				set_boatbottom_init_position();
 				plunder_set_init(e);
 				break;
 			case "PlunderOther":
