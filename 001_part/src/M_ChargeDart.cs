@@ -130,7 +130,8 @@ public V_ChargeDart Viewer;
 		// Only 1 selects the defender side. Every other value is treated as the raider side.
 		if (identifyNum == 1) {
 			identifyText = "护船方";
-			myPointText = Reflect.field(_data, "repPoint") + "";
+			myPointNum = RuntimeServices.UnboxInt32(Reflect.field(_data, "repPoint"));
+			myPointText = myPointNum + "";
 			this.Viewer.ChargeDart_Page_UserToCar_Point_Text.text = "当前可用修理点数：";
 			this.Viewer.ChargeDart_Page_Need_UserToCar_Point_Text.text = "修理一次需要消耗：";
 			this.Viewer.HashMap["UserBtn"].text.text = "修理";
@@ -174,10 +175,11 @@ public V_ChargeDart Viewer;
 	}
 	private IEnumerator  playerListInit (  object ev, int type ){
 		int listNum =  HxArray.getLength((Array)RuntimeServices.Coerce(ev, typeof(Array)));
-		// New rows are created only when the list is longer than the pool. Otherwise the first
-		// listNum rows are shown and the rest are hidden.
+		// New rows are created when the list is longer than the pool; then the first listNum rows
+		// are shown and the rest are hidden.
 		if (listNum > this.playerListNums) {
 			this.Create_PlayerList_Ietm(listNum, -10);
+			this.Create_PlayerIetm(listNum);
 		}else {
 			this.Create_PlayerIetm(listNum);
 		}
@@ -240,10 +242,11 @@ public V_ChargeDart Viewer;
 	}
 	private IEnumerator  rankInit (  object ev ){
 		int rankNum =  HxArray.getLength((Array)RuntimeServices.Coerce(ev, typeof(Array)));
-		// When rankNum equals RankNums, the loop in Create_Rank_Ietm adds nothing, and no rows are
-		// hidden.
+		// When rankNum equals RankNums, the loop in Create_Rank_Ietm adds nothing; Create_RankIetm
+		// then shows the rows.
 		if (rankNum >= this.RankNums) {
 			this.Create_Rank_Ietm(rankNum);
+			this.Create_RankIetm(rankNum);
 		}else {
 			this.Create_RankIetm(rankNum);
 		}
