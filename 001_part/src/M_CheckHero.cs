@@ -86,6 +86,8 @@ public class M_CheckHero : UnityEngine.MonoBehaviour
             object sytle = Reflect.field(EventIndex, "Type");
 			object residueTime = Reflect.field(EventIndex, "Residue");	
 			isChanged = false;
+			initClick(false);
+			BallEffectOnOff();
 			Viewer.CheckHero_righ_button_text_value.text = ColorFont.getColorTextByQuality("Yellow", RuntimeServices.op_Addition(residueTime, ""));
 			object obj1 = sytle;
 			// Type 1 is the not-yet-started state: only Start is shown and every reward field is
