@@ -79,8 +79,8 @@ public class M_Daily : UnityEngine.MonoBehaviour{
 			IteamArr = Reflect.field ( e.data , "EventParam" ) ;
 			object items = IteamArr;
 			if(!(items is Array)) items=RuntimeServices.Coerce(items, typeof(Array));
-			// HxArray.getLength counts the entries; num_old keeps this first count because rows
-			// are only built here, on "Init".
+			// HxArray.getLength counts the entries; num_old keeps the count of rows built so far,
+			// and set_init_data adds rows when a later count is larger.
 			num = HxArray.getLength((Array)items);
 			num_old = num;
 			Create_all_Ietm ( num ) ;
@@ -231,6 +231,26 @@ public class M_Daily : UnityEngine.MonoBehaviour{
 		}
 		Set_Drag_nums ( dragEnd ) ;
 		Set_Drag_Init ( ) ;
+		if ( num > num_old )
+		{
+			C_DailyContents[] grown = new C_DailyContents[num];
+			if ( AllItems != null )
+			{
+				System.Array.Copy ( AllItems , grown , num_old ) ;
+			}
+			for ( int i = num_old ; i < num ; i++ )
+			{
+				UnityEngine.Vector3 position = new UnityEngine.Vector3();
+				position.x =   Viewer.StartPoint.transform.position.x ;
+				position.y =   i * Y_start ;
+				position.z =   0 ;
+				C_DailyContents item = new  C_DailyContents ( ) ;
+				item.Build ( (NotificationCenter)null ,  Viewer.Daily_left_info_Content , position ) ;
+				grown[i] = item;
+			}
+			AllItems = grown;
+			num_old = num;
+		}
 		Create_Ietm ( num ) ;
 		for ( int index = 0 ; index < num ; index++ )
 		{
@@ -251,17 +271,20 @@ public class M_Daily : UnityEngine.MonoBehaviour{
 			if ( AllItems != null )
 			{
 				int hiddenZ = - 1000;
-				UnityEngine.Vector3 firstPos =  AllItems[0].viewer.transform.localPosition ;
-				firstPos.z = hiddenZ ;
-				AllItems[0].viewer.transform.localPosition = firstPos  ;
+				for ( index = 0 ; index < num_old ; index++ )
+				{
+					UnityEngine.Vector3 firstPos =  AllItems[index].viewer.transform.localPosition ;
+					firstPos.z = hiddenZ ;
+					AllItems[index].viewer.transform.localPosition = firstPos  ;
+				}
 			}
 		}
 		else
 		{
 			// Walks every row built at "Init": each is first shown at z 12, then rows at or past
 			// the new count are pushed back to z -1000. With 5 rows built and 3 tasks left, rows 3
-			// and 4 are hidden. The new count must not exceed num_old, since set_init_data indexes
-			// AllItems up to it.
+			// and 4 are hidden. set_init_data builds extra rows first when the new count exceeds
+			// num_old.
 			for ( index = 0 ; index < num_old ; index++ )
 			{
 				int shownZ = 12 ;
