@@ -127,7 +127,7 @@ public class M_GemMoveBtn : MonoBehaviour
 					v_3.y = n_3 = n_2;
 					Vector3 v_4;
 					this.m_moveImage.transform.position = v_4 = v_3;
-					float n_4 = v.z + ((float)0.3);
+					float n_4 = this.m_moveImage.transform.position.z;
 					Vector3 v_5 = this.m_moveImage.transform.position;
 					float n_5;
 					v_5.z = n_5 = n_4;
