@@ -52,7 +52,7 @@ if (_tag)
 	Viewer.BmpSpriteMeshUV.SpriteY = RuntimeServices.UnboxSingle(global::Reflect.field(HeadPoint, "Y"));
 	Viewer.BmpSpriteMeshUV.set_mesh_uv();
 	Vector3 bgPosition = Viewer.BonusesTextBgObj.localPosition;
-	bgPosition.y = 0.4595938f;
+	bgPosition.x = 0.4595938f;
 	Viewer.BonusesTextBgObj.localPosition = bgPosition;
 	
 	Viewer.BonusesText.text = ColorFont.getColorText("#ffffff", Property);
