@@ -95,6 +95,9 @@ public class M_NewTeach:MonoBehaviour {
 			Viewer.MainBg.localPosition = bgPos;
 			break;
 		case (int)2:
+			arrowAngles = Viewer.Arrow.localEulerAngles;
+			arrowAngles.z = (float)((int)(0));
+			Viewer.Arrow.localEulerAngles = arrowAngles;
 			arrowPos = Viewer.Arrow.localPosition;
 			arrowPos.x = (float)(_x - ((UnityEngine.Component)(Viewer.Arrow)).renderer.bounds.size.x * 0.5f);
 			Viewer.Arrow.localPosition = arrowPos;
