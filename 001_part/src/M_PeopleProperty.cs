@@ -182,8 +182,8 @@ public class M_PeopleProperty : MonoBehaviour {
 			}
 		}
 		else if (((UnityEngine.Object)eventType) == ((UnityEngine.Object)btn[1].GameObj)) {
-			// Star upgrade is offered only below 3 stars. curHeroStar stays 0 after Init until a
-			// select or refresh sets it.
+			// Star upgrade is offered only below 3 stars. curHeroStar is set by Init, a select or
+			// a refresh.
 			if (curHeroStar < 3) {
 				// A new C_UpgradeStar is built on every click.
 				c_upgradeStar = new C_UpgradeStar();
@@ -291,6 +291,7 @@ public class M_PeopleProperty : MonoBehaviour {
 		// selection posted below is whatever curHeroNum already holds.
 		var _x0 = (String) heroArr[0];
 		curHeroId = _x0;
+		curHeroStar = (int) heroArrStar[0];
 		// Scroll end edge is count * itemWidth. Four heroes give 20.
 		SlipBoard_V.GameObj.SendMessage("set_end_edge_pos_dis", new Vector3(heroArr.length * itemWidth, 0, 0));
 		NotificationCenter.DefaultCenter().PostNotification(this, "on_UIPeopleProperty_Select", heroArr[0]);
