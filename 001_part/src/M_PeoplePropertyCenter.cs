@@ -297,6 +297,7 @@ public class M_PeoplePropertyCenter : UnityEngine.MonoBehaviour {
 		skillTargetMap = Reflect.@field(data,"SkillTargetMap");
 		skillId = Reflect.@field(data,"SkillId");
 		var SkillMap = Reflect.@field(data,"SkillMap");
+		skillMap = SkillMap;
 		this._C_PeoplePropertyStarBar.Modeler.Refresh(StarLevel);
 		this._C_PeoplePropertySkill.Modeler.Refresh(SkillMap);
 		
