@@ -257,7 +257,7 @@ public class M_QU_LiziEffect : MonoBehaviour
 		}
 		if (_quality >= 130)
 		{
-			num = (int)Mathf.Floor((_quality - 70f) / (50f / 15));
+			num = (int)Mathf.Floor((_quality - 130f) / (50f / 15));
 			if (num > ((System.Array) Viewer.RedSmallBall).Length)
 			{
 				num = ((System.Array) Viewer.RedSmallBall).Length;
