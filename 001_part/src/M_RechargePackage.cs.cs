@@ -439,6 +439,9 @@ public class M_RechargePackage : UnityEngine.MonoBehaviour
 			DynamicObject gold = ((DynamicObject)(tempVar2));
 			The_2D_Tile_Sprite_MeshUV sprite = ((The_2D_Tile_Sprite_MeshUV)(((UnityEngine.Component)Viewer.GoldenLotusPackagePic[i]).GetComponent("The_2D_Tile_Sprite_MeshUV")));
 			self.set_page_drag_transform(Viewer.GoldenLotusPackagePic[i]);
+			sprite.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(gold, "X"));
+			sprite.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(gold, "Y"));
+			sprite.set_mesh_uv();
 			DynamicObject item = new DynamicObject();
 			Reflect.setField(item, "SampleId", Reflect.field(gold, "SampleId"));
 			Reflect.setField(item, "Index", Reflect.field(gold, "Index"));
