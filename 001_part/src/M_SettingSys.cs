@@ -50,8 +50,9 @@ public class M_SettingSys : MonoBehaviour
             BattleSoundEnable = !BattleSoundEnable;
             Viewer.HashMap["EffectCheck"].GameObj.renderer.enabled = BattleSoundEnable;
             float BgVolumn = 0;
-            // Switching the effect back on posts NowSoundVolumn. That is the last slider value, or
-            // 1 if the slider hasn't moved.
+            // Switching the effect back on posts NowSoundVolumn. That is the last slider value, or,
+            // if the slider hasn't moved, the saved volume when the page opened with the effect on,
+            // else 1.
             if (BattleSoundEnable) BgVolumn = NowSoundVolumn;else BgVolumn = 0;
             NotificationCenter.DefaultCenter().PostNotification(this, "on_audio_volume", BgVolumn);
         }
@@ -136,6 +137,7 @@ public class M_SettingSys : MonoBehaviour
     void set_start_position()
     {
         float start_pos = 0;
+        if (BattleSoundEnable) NowSoundVolumn = SHUserInfo.NowBgMusicVolumn;
         // This offsets from the knob's current x, so the knob must start at EndPos. For example,
         // start 0, end 4 and volume 0.75 give 4 + (-4)(0.25) = 3.
         start_pos = Viewer.HashMap["SlipBtn"].GameObj.transform.position.x + (Viewer.HashMap["StartPos"].GameObj.transform.position.x - Viewer.HashMap["EndPos"].GameObj.transform.position.x) * (1 - SHUserInfo.NowBgMusicVolumn);
