@@ -194,7 +194,7 @@ public class M_TattooTurntable : MonoBehaviour{
             System.Object param;
             if ( null!=Reflect.field(e.data,"EventParam")){
                 param = Reflect.field(e.data,"EventParam");
-                if (Boo.Lang.Runtime.RuntimeServices.ToBool(Reflect.field(param,"Index"))){
+                if (null != Reflect.field(param,"Index")){
                     trunLastNum = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(param,"Index"));
                 }
                 M_TattooTurntable me = this;
