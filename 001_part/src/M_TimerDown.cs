@@ -74,6 +74,7 @@ public class M_TimerDown : MonoBehaviour
 		if (CountdownTimer < 0)
 		{
 			starRefresh = false;
+			CancelInvoke("timer_down");
 			set_gameobject_show_hide(urlStrManagementEnd_T,true);
 			set_gameobject_show_hide(urlStrManagementIng_T,false);
 		}
