@@ -330,6 +330,7 @@ public class M_TongPage1 : MonoBehaviour
             Viewer.GetSalaryBtn.GetComponent<Renderer>().enabled = false;
         }
         // 最终联盟数据获得后 1、如果较长的时候 数据发送在相应位置  2、如果较长的时候 退出联盟按钮 消失 招录下属按钮出现 编辑公告按钮出现      
+        NowPlayerIsLeader = false;
         if (dutyInt < 4)
         {
             // Only OcupationInt 1 makes this player leader for the dissolve button.
