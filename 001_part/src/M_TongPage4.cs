@@ -471,12 +471,19 @@ public class M_TongPage4 : MonoBehaviour {
 		var doCount = 0;
 		
 		C_TongDojoMember _Dojo = null;
-		for (int i = 0; i < arrLen && i < _dataLen; i++) {
+		for (int i = 0; i < arrLen; i++) {
+			if (doCount >= _dataLen) {
+				var _hidePos = MemeberListShowPos;
+				_hidePos.z = -1100;
+				(MemeberListArr[i] as C_TongDojoMember).SetPosition(_hidePos);
+				continue;
+			}
 			var _info = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex((Array)RuntimeServices.Coerce(_obj, typeof(Array)), doCount), typeof(DynamicObject));
 			var _id = RuntimeServices.UnboxInt32(Reflect.field(_info, "Id"));
 			
 			if (_id == SHUserInfo.UserId) {
 				doCount ++;
+				i --;
 			}
 			else {
 				_Dojo = MemeberListArr[i] as C_TongDojoMember;
@@ -489,6 +496,7 @@ public class M_TongPage4 : MonoBehaviour {
 			}
 		}
 				
+		extLen = _dataLen - doCount;
 		for (int i = 0; i < extLen; i++) {
 			var _info = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex((Array)RuntimeServices.Coerce(_obj, typeof(Array)), doCount), typeof(DynamicObject));
 			var _id = RuntimeServices.UnboxInt32(Reflect.field(_info, "Id"));
