@@ -21,6 +21,8 @@ public class M_TongPage6 : MonoBehaviour
 
 	private ArrayList RequestJoinArr;
 
+	private Vector3 JoinBtnPos;
+
 	public virtual void Start()
 	{
 		this.init();
@@ -43,6 +45,7 @@ public class M_TongPage6 : MonoBehaviour
 
 	private void init()
 	{
+		this.JoinBtnPos = this.Viewer.JoinBtn.transform.localPosition;
 	}
 
 	private void on_release(Notification e)
@@ -166,6 +169,9 @@ public class M_TongPage6 : MonoBehaviour
 			}
 			this.Msger.PostNotification(this, (object)"GangEscortBoatShowHide", (object)true);
 			this.Viewer.StatuText.text = string.Empty;
+			Vector3 availablePosition = this.Viewer.JoinBtn.transform.localPosition;
+			availablePosition.y = this.JoinBtnPos.y;
+			this.Viewer.JoinBtn.transform.localPosition = availablePosition;
 		}
 		else
 		{
