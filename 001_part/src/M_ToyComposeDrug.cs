@@ -53,6 +53,7 @@ public class M_ToyComposeDrug : MonoBehaviour
 		this.percentage = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "percentage"));
 		isSellState = false;
 		isComposeState = false;
+		nowPage = 1;
 		// Page count rounds up. For example, 43 fragments at 21 per page gives 3 pages, and 0
 		// fragments gives 0.
 		totalPage = ((int)(Mathf.Ceil(UnityScript.Lang.UnityBuiltins.parseFloat((itemNum).ToString()) / UnityScript.Lang.UnityBuiltins.parseFloat((pageNum).ToString()))));
