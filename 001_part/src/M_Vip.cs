@@ -83,6 +83,10 @@ public class M_Vip : MonoBehaviour
 			NotificationCenter.DefaultCenter().PostNotification (this, "on_HxFailurePageHide_change", true);
 			break;
 		case "Hide":
+			if (m_setPageTranShow != null)
+			{
+				m_setPageTranShow.transform.position = new Vector3 (m_setPageTranShow.transform.position.x, m_SettingPagePostionY, m_setPageTranShow.transform.position.z);
+			}
 			NotificationCenter.DefaultCenter().PostNotification (this,"On_Destory_Control","C_Vip");//关闭组件时发送
 			ClickLayer.NowClickLayer = m_OldClickLayer;
 			NotificationCenter.DefaultCenter().PostNotification (this, "on_HxFailurePageHide_change", false);
