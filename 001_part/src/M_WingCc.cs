@@ -171,6 +171,7 @@ public class M_WingCc : MonoBehaviour
 		// pages and no visible slots.
 		TotalPage = (int)Mathf.Ceil(UnityBuiltins.parseFloat(item_l) / UnityBuiltins.parseFloat(max_wing_num_per_page));
 		pageDrag.init_page_info(TotalPage, 1, EachPageDis);
+		NowPage = 1;
 
 		// Page 1 has no previous page, so slots 0-4 stay parked and slots 5-14 take up to the
 		// first 10 wings.
