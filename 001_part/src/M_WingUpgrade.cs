@@ -248,9 +248,9 @@ public class M_WingUpgrade : global::UnityEngine.MonoBehaviour {
 			int _g = 11;
 			while (_g1 < _g) {
 				int i = _g1++;
-				// Star i is lit only when i < x, so x - 1 stars show. With x = 4, stars 1 to 3 are
-				// lit. At x = 10, stars 1 to 9 are lit. Stars needs 10 entries.
-				if (i < x) {
+				// Star i is lit only when i <= x, so x stars show. With x = 4, stars 1 to 4 are
+				// lit. At x = 10, stars 1 to 10 are lit. Stars needs 10 entries.
+				if (i <= x) {
 					float scaleIndex = 1.1f;
 					global::UnityEngine.Vector3 tmp_localPosition = this.Viewer.Stars[i - 1].localPosition;
 					// Shown stars use local z 1.1, while hidden stars use world z -1100.
