@@ -284,10 +284,9 @@ public class MyGuess_Init : MonoBehaviour
             count++;
         }
         tempTextMesh = (TextMesh)GameObject.Find("MyGuess_TotalMoney_Text").GetComponent(typeof(TextMesh));
-        // Uses the type of the last row built; "G" is tested here while rows test "M", so the
-        // total label may stay unchanged.
+        // Uses the type of the last row built, with the same codes the rows test.
         if (gameType == "A") tempTextMesh.text = RuntimeServices.op_Addition("大区赛总计领取贝里：", totalMoney);
-        else if (gameType == "G") tempTextMesh.text = RuntimeServices.op_Addition("全球赛总计领取贝里：", totalMoney);
+        else if (gameType == "M") tempTextMesh.text = RuntimeServices.op_Addition("全球赛总计领取贝里：", totalMoney);
 
         // Bounds are measured after all rows are parented so the scroll limit matches the list
         // height.
