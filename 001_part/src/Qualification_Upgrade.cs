@@ -136,12 +136,13 @@ public class Qualification_Upgrade : MonoBehaviour
         this.SetProgressBarNumPosX(attackBar, attackLabel);
         this.SetProgressBarNumPosX(defenseBar, defenseLabel);
         this.SetProgressBarNumPosX(speedBar, speedLabel);
-        // Gender 0 selects the female model and any other value selects the male one. Only the
-        // chosen model is switched on here; neither is switched off.
+        // Gender 0 selects the female model and any other value selects the male one. The
+        // chosen model is switched on here and the other is switched off.
         int gender = RuntimeServices.UnboxInt32(Reflect.field(eventParam, "Gender"));
         UnityEngine.Transform rolePoint = this.transform.Find("role/rolePoint");
         if (gender == 0)
         {
+            this.role_Male.active = false;
             this.role_Female.active = true;
             // The model keeps its x and z and takes its height from role/rolePoint.
             float femaleY = rolePoint.localPosition.y;
@@ -151,6 +152,7 @@ public class Qualification_Upgrade : MonoBehaviour
         }
         else
         {
+            this.role_Female.active = false;
             this.role_Male.active = true;
             float maleY = rolePoint.localPosition.y;
             Vector3 malePosition = role_Male.transform.localPosition;
