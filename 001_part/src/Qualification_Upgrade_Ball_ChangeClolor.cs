@@ -280,7 +280,7 @@ public class Qualification_Upgrade_Ball_ChangeClolor : MonoBehaviour
 
         if (_quality >= 130)
         {
-            count = (int)UnityEngine.Mathf.Floor((_quality - 70f) / 3.3333333f);
+            count = (int)UnityEngine.Mathf.Floor((_quality - 130f) / 3.3333333f);
             if (count > this.RedSmallBall.Length) count = this.RedSmallBall.Length;
             for (index = 0; index < count; index++)
             {
