@@ -26,6 +26,7 @@ public class Slip_Auto : MonoBehaviour
 	public float SlipSpeed = 8f;
 	//射线检测碰撞层
 	[HideInInspector]public int GUI2D = 8;
+	int GUI2DOrgin;
 
 	//左右滑动层
 	public GameObject groupObj;
@@ -91,6 +92,7 @@ public class Slip_Auto : MonoBehaviour
 	{
 		//初始化
 		MyClickLayerOrgin = MyClickLayer;
+		GUI2DOrgin = GUI2D;
 		IsSliping = false;
 		SlipStart = false;		
 		// Edges are cached in local space once. Later moves of the edge objects do not reach the
@@ -200,7 +202,7 @@ public class Slip_Auto : MonoBehaviour
 	public virtual void set_slip_back_drag_gui_clicklayer (bool _enable)
 	{
 		if(_enable)
-			GUI2D = 9;
+			GUI2D = GUI2DOrgin;
 		else
 			GUI2D = -1000;
 	}
