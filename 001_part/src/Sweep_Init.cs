@@ -51,8 +51,8 @@ public void Awake()
 public void Update()
 {
 	if(Und3WindowId.Get_WIN_id() == 10){
-		// TagTime is reset by every on_HxSweepInfo event, so the countdown restarts from CoolTime
-		// after any event. Example: CoolTime 5000, TagTime 100000, now 102000 gives 3000 left.
+		// TagTime is reset by the Init and ResultInit events that bring a coolTime, so the countdown
+		// restarts from CoolTime then. Example: CoolTime 5000, TagTime 100000, now 102000 gives 3000 left.
 		CountdownTimer = CoolTime+TagTime-HxDate.timestamp_utc;
 		nowTime = HxDate.timestamp_utc;
 		// Runs the rest at most once per 1000 timestamp units. CountdownTimer above is still
@@ -91,8 +91,8 @@ public void  on_HxSystemTipShow(Notification e){
 }
 public void  on_HxSweepInfo(Notification e)
 {
-	TagTime = HxDate.timestamp_utc;
 	object event_str = Reflect.field(e.data,"EventThingsName");
+	if(RuntimeServices.EqualityOperator(event_str,"ResultInit") || RuntimeServices.EqualityOperator(event_str,"Init")) TagTime = HxDate.timestamp_utc;
 	if(RuntimeServices.EqualityOperator(event_str,"SystemTipInit")){
 		TextMesh tag = null;
 		tag = ((TextMesh)(((TextMesh)(Sweep_system_tips_num_text_T.GetComponent(typeof(TextMesh)))))); 
@@ -619,6 +619,14 @@ public void Create_AllItem(object ev,double num)
 		set_gameobject_text_contents(name+"/Sweep_Level_text",(string)Reflect.field(dataitmes,"level"),string.Empty);
 		set_gameobject_text_contents("Sweep_middle/Sweep_page_num_text",currentPage+"/"+pages,string.Empty);
 		AllItems.Add(myLight);
+	}
+	for(int j = AllItems.Count; this.transform.Find("Sweep_middle/"+"newItem"+j) != null; j++)
+	{
+		Transform extra = this.transform.Find("Sweep_middle/"+"newItem"+j);
+		Vector3 posExtra = extra.localPosition;
+		posExtra.z = -50;
+		extra.localPosition = posExtra;
+		AllItems.Add(extra);
 	}
 }
 
