@@ -36,9 +36,9 @@ public class TextWarp : MonoBehaviour
 		if (!text_change_dynamic)
 		{
 			text_obj = (TextMesh)gameObject.GetComponentInChildren(typeof(TextMesh));
-			formatText(or_text, text_obj, warp_len);
+			Linescpacing = text_obj.lineSpacing;
 
-			Linescpacing = ((TextMesh)this.GetComponent(typeof(TextMesh))).lineSpacing;
+			formatText(or_text, text_obj, warp_len);
 		}
 	}
 
@@ -109,6 +109,7 @@ public class TextWarp : MonoBehaviour
 
 
 		if (colorStr == "#fffffffff") {
+			textObj.text = returnString;
 			return;
 		}
 		textObj.text = "<color=" + colorStr + ">" + returnString + "</color>";
