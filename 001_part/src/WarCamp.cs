@@ -383,9 +383,9 @@ public class WarCamp : MonoBehaviour
 			temColorTxt.Text = info2;
 		}
 		Transform temWarCamp_Center_Tick = this.transform.Find("WarCamp_Center/WarCamp_Tick");
-		// A false or missing PlayFight returns here, so the line below only runs with true.
+		// A missing PlayFight returns here, so the line below only runs when it is present.
 		// Otherwise the tick keeps its current state.
-		if (! Runtime.RuntimeServices.ToBool(Reflect.field(info, "PlayFight")))
+		if (Reflect.field(info, "PlayFight") == null)
 		{
 			return ;
 		}
