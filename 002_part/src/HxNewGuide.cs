@@ -360,7 +360,7 @@ public partial class HxNewGuide : haxe.lang.HxObject
 							return;
 						}
 						
-						if ((global::haxe.lang.Runtime.eq(this.Node.id, "guidTask:88")))
+						if ((global::haxe.lang.Runtime.eq(this.Node.id, "guidTask:88") && !(param1 == 23 && global::haxe.lang.Runtime.eq(global::Std.@string(param2), "1"))))
 						{
 							this.GuideView.RemoveFinger(null);
 							this.Lock = true;
