@@ -154,21 +154,21 @@ public partial class HxNewGuideView : haxe.lang.HxObject
 			
 			if ((global::haxe.lang.Runtime.eq(Node.id, "guidTask:50") || global::haxe.lang.Runtime.eq(Node.id, "guidTask:18")))
 			{
-				this.GuideOut(new haxe.lang.Null<int>(2, true), "Up");
+				if (!this.Hide) this.GuideOut(new haxe.lang.Null<int>(2, true), "Up");
 				global::haxe.lang.Runtime.setField(this.GuideVo, "Circle", 178382384, ((string) ("Up") ));
 			}
 			else
 			{
 				if ((global::haxe.lang.Runtime.eq(Node.id, "guidTask:42")))
 				{
-					this.GuideOut(new haxe.lang.Null<int>(2, true), "UpToMid");
+					if (!this.Hide) this.GuideOut(new haxe.lang.Null<int>(2, true), "UpToMid");
 					global::haxe.lang.Runtime.setField(this.GuideVo, "Circle", 178382384, ((string) ("UpToMid") ));
 				}
 				else
 				{
 					if ((global::haxe.lang.Runtime.eq(Node.id, "guidTask:70")))
 					{
-						this.GuideOut(new haxe.lang.Null<int>(2, true), "Down");
+						if (!this.Hide) this.GuideOut(new haxe.lang.Null<int>(2, true), "Down");
 						global::haxe.lang.Runtime.setField(this.GuideVo, "Circle", 178382384, ((string) ("Down") ));
 					}
 					else
@@ -216,7 +216,7 @@ public partial class HxNewGuideView : haxe.lang.HxObject
 				global::haxe.lang.Runtime.setField(this.GuideVo, "Move", 859442993, null);
 			}
 			
-			if (!global::haxe.lang.Runtime.eq(global::haxe.lang.Runtime.getField(this.GuideVo, "Move", 859442993, true), null))
+			if (!this.Hide && !global::haxe.lang.Runtime.eq(global::haxe.lang.Runtime.getField(this.GuideVo, "Move", 859442993, true), null))
 			{
 				this.GuideOut(new haxe.lang.Null<int>(5, true), global::haxe.lang.Runtime.getField(this.GuideVo, "Move", 859442993, true));
 			}
