@@ -305,6 +305,10 @@ public class HxWorldMapControl : haxe.lang.HxObject
 				// Within a slot, row j of chapterDatas is paired with stage position j of
 				// mapPosData for the same slot. This assumes that slot holds at least as many
 				// positions as rows.
+				if ((this.chapterDatas[i] == null)) {
+					return;
+				}
+				
 				tmparr = ((Array<object>) (((Array) (this.chapterDatas[i]) ).cast<object>()) );
 				if ((tmparr == null)) {
 					return;
