@@ -26,7 +26,7 @@ public class M_WingUpgradeStars : global::UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void setCurrentRate(int Exp, int NextExp) {
-		// Same rule as the upgrade panel: NextExp must be at least 10. Star i is lit when i < Exp
+		// Same rule as the upgrade panel: NextExp must be at least 10. Star i is lit when i <= Exp
 		// / (NextExp / 10). The HashMap must hold the keys "star1" to "star10".
 		int x = ((int)(Exp / (NextExp / 10)));
 		{
@@ -34,7 +34,7 @@ public class M_WingUpgradeStars : global::UnityEngine.MonoBehaviour {
 			int _g = 11;
 			while (_g1 < _g) {
 				int i = _g1++;
-				if (i < x) {
+				if (i <= x) {
 					float scaleIndex = 1.1f;
 					global::UnityEngine.Vector3 tmp_localPosition = this.Viewer.HashMap[Boo.Lang.Runtime.RuntimeServices.op_Addition("star", ((object)(i)))].GameObj.transform.localPosition;
 					tmp_localPosition.z = scaleIndex;
