@@ -168,13 +168,12 @@ public class Button_Move : MonoBehaviour
 		{
 			DynamicObject dynamicObject = new DynamicObject();
 			Reflect.setField(dynamicObject, "ReceivePage", MsgReceivePageName);
-			// Direction comes only from x, even when MoveDirection is "Y".
-			if (!(DragEndPos.x <= DragStartPos.x))
+			if ((MoveDirection == "Y") ? !(DragEndPos.y <= DragStartPos.y) : !(DragEndPos.x <= DragStartPos.x))
 			{
 				Reflect.setField(dynamicObject, "DragDir", "Right");
 				NotificationCenter.DefaultCenter().PostNotification(this, "drag_opt_change_page", dynamicObject);
 			}
-			else if (!(DragStartPos.x <= DragEndPos.x))
+			else if ((MoveDirection == "Y") ? !(DragStartPos.y <= DragEndPos.y) : !(DragStartPos.x <= DragEndPos.x))
 			{
 				Reflect.setField(dynamicObject, "DragDir", "Left");
 				NotificationCenter.DefaultCenter().PostNotification(this, "drag_opt_change_page", dynamicObject);
