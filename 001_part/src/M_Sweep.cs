@@ -282,7 +282,7 @@ public class M_Sweep : UnityEngine.MonoBehaviour
 		if (Und3WindowId.Get_WIN_id() == 10)
 		{
 			// Remaining cooldown is counted from TagTime, the moment of the last sweep-info
-			// message, not from when the cooldown began. For example, CoolTime 90000, TagTime
+			// message that brought a coolTime, not from when the cooldown began. For example, CoolTime 90000, TagTime
 			// 1000000 and a current timestamp of 1030000 leave 60000, which shows as 00:01:00.
 			CountdownTimer = CoolTime + TagTime - HxDate.timestamp_utc;
 			nowTime = HxDate.timestamp_utc;
@@ -335,10 +335,10 @@ public class M_Sweep : UnityEngine.MonoBehaviour
 
 	public virtual void on_HxSweepInfo(Notification e)
 	{
-		// Every sweep-info message restarts the countdown base, category switches included, so
-		// CoolTime is always measured from the latest message.
-		TagTime = HxDate.timestamp_utc;
+		// The Init and ResultInit messages, which bring a coolTime, restart the countdown base, so
+		// CoolTime is measured from the latest of them.
 		object thingsName = Reflect.field(e.data, "EventThingsName");
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(thingsName, "ResultInit") || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(thingsName, "Init")) TagTime = HxDate.timestamp_utc;
 		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(thingsName, "SystemTipInit"))
 		{
 			ClickLayer.NowClickLayer = 2;
