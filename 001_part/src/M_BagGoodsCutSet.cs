@@ -205,6 +205,7 @@ public class M_BagGoodsCutSet:MonoBehaviour
         // For example, 33 goods give ceil(33 / 16) = 3 pages, and 0 goods give 0 pages.
         this.totalPage = (int)(Mathf.Ceil(UnityScript.Lang.UnityBuiltins.parseFloat(this.SellNUmCan.ToString ())/UnityScript.Lang.UnityBuiltins.parseFloat(this.maxObjPerPage.ToString ())));
         Viewer.PageDrag.init_page_info(this.totalPage, 1, 3.617188f);
+        this.nowPage = 1;
     }
 
     public virtual void  SetALLGoodsSell(int num, string name_s, bool flag, string name_p)
