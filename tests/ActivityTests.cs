@@ -100,6 +100,21 @@ public class ActivityTests : GameTest
 	}
 
 	[Fact]
+	public void ADailyRefreshLongerThanTheOpenedListShowsEveryTask()
+	{
+		Role role = MainMenu();
+		role.dailyReceived["daily:2"] = Server.NowMs() / 86400000;
+		Play("click UIActivityCommon", "wait 0.5", "click Activity_Tab_Daily", "wait 0.5");
+		Assert.Null(Task("daily:2"));
+		role.dailyReceived.Remove("daily:2");
+		role.gold = 100;
+		Click(Task("daily:1").Daily_left_info_One_Key_Btn);
+		Play("click DailyTask_onekey_tip_sure", "wait 0.3");
+		Assert.NotNull(Task("daily:2"));
+		Assert.NotNull(Task("daily:1"));
+	}
+
+	[Fact]
 	public void TheMissionListLeadsToTheQuestsTargetAndGivesItsReward()
 	{
 		Role role = MainMenu();

@@ -77,6 +77,12 @@ public class GuildTests : GameTest
 		Play("click DeleteTongBtn", "wait 0.1", "click PopOk", "wait 0.3");
 		Assert.Contains("联盟还有其他成员", Tip());
 		Assert.Equal(wave, role.guild);
+
+		// Leadership handed to Carl: the dissolve button leaves this role's page.
+		Click(Host.Objects.Select(o => o.GetComponent<M_TongPageMemberInfo>()).First(m => m != null && m.Viewer.TongNameWarp.or_text == "Carl").Viewer.gameObject);
+		Play("click BtnLeaderGiven", "wait 0.1", "click PopOk", "wait 0.3");
+		Assert.Equal(carl, wave.owner);
+		Assert.Equal(-1100, GameObject.Find("DeleteTongBtn").transform.position.z);
 	}
 
 	[Fact]
@@ -108,8 +114,9 @@ public class GuildTests : GameTest
 	{
 		Role role = MainMenu(15);
 		GuildRecord wave = Program.Server.FoundGuild(role, "Wave");
-		Role bob = Other(role, "Bob");
+		Role bob = Other(role, "Bob"), carl = Other(role, "Carl");
 		Program.Server.Join(wave, bob);
+		Program.Server.Join(wave, carl);
 		bob.sid = "online";
 		role.dojoProgress = 8;
 		Menu(11);
@@ -133,6 +140,12 @@ public class GuildTests : GameTest
 		Assert.Contains("挑战成功", Tip());
 		Assert.Equal((9, copper + 8000, false), (role.dojoProgress, role.copper, role.dojoGeneral));
 		Assert.Contains("第9关守将", Text("EnemyNameText"));
+
+		// Bob out of the guild: the list shows Carl alone, the spare row hidden.
+		Play("click Page1Btn", "wait 0.3");
+		Click(Host.Objects.Select(o => o.GetComponent<M_TongPageMemberInfo>()).First(m => m != null && m.Viewer.TongNameWarp.or_text == "Bob").Viewer.gameObject);
+		Play("click BtnLeaderKickOut", "wait 0.1", "click PopOk", "wait 0.3", "click Page4Btn", "wait 0.3");
+		Assert.Equal(new[] { "Carl" }, Host.Objects.Select(o => o.GetComponent<M_TongDojoMember>()).Where(m => m != null && m.Viewer.transform.position.z > -1000).Select(m => m.Viewer.MemberNameText.text));
 	}
 
 	[Fact]

@@ -61,6 +61,10 @@ public class HeroTests : GameTest
 		Assert.Equal("（32钻石）", Text("starPrice"));
 		Play("click selectBoxBtn", "click upgradeBtn", "wait 0.5");
 		Assert.Equal((3, 68), (hero.star, role.gold));
+
+		// Reopened with the first hero at the most stars: the window's own tip, no upgrade window.
+		Play("click btn_close", "wait 0.2", "click Close", "wait 0.3", "click UIMenuPeopleProperty", "wait 0.3", "click ImproveBaqi", "wait 0.3");
+		Assert.Contains("霸气值已满", Tip());
 	}
 
 	[Fact]
@@ -133,6 +137,9 @@ public class HeroTests : GameTest
 		Play("click Experience_plus", "click Button_Upgrade", "wait 0.3");
 		Assert.Equal(new[] { 2, 200, 600 }, role.wings["wing:1"].Append(role.wingExp));
 		Assert.Equal("<color=#00ff00>200/400</color>", Text("rate_value"));
+		// Half way: five of the ten stars lit, on the upgrade panel and on the wing's own bar.
+		float Z(string star) => Commands.Find(star, TextWriter.Null).transform.localPosition.z;
+		Assert.Equal((1.1f, 1.1f, false), (Z("Stars/s5"), Z("wing_stars/star5"), Z("Stars/s6") == 1.1f));
 		Play("click Experience_plus", "click Experience_plus", "click Experience_plus", "click Experience_plus", "click Button_Upgrade", "wait 0.3");
 		Assert.Contains("经验不足", Tip());
 		Play("click WingItem1", "wait 0.2");
