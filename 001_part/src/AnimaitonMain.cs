@@ -214,13 +214,13 @@ public class AnimaitonMain : MonoBehaviour {
                 // Clears the scene and then asks for "init" again, so a replay rebuilds every
                 // fighter from scratch.
                 init_fight_scence();
-                DynamicObject _kun90714 = new DynamicObject();
-                Reflect.setField(_kun90714, "EventNode", "UIFighter");
-                Reflect.setField(_kun90714, "EventType", "animation");
-                Reflect.setField(_kun90714, "EventFrom", "UIFighter");
-                Reflect.setField(_kun90714, "EventThingsName", "init");
-                Reflect.setField(_kun90714, "EventParam", null);
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _kun90714);
+                DynamicObject _e_init = new DynamicObject();
+                Reflect.setField(_e_init, "EventNode", "UIFighter");
+                Reflect.setField(_e_init, "EventType", "animation");
+                Reflect.setField(_e_init, "EventFrom", "UIFighter");
+                Reflect.setField(_e_init, "EventThingsName", "init");
+                Reflect.setField(_e_init, "EventParam", null);
+                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _e_init);
             }
             else if (RuntimeServices.EqualityOperator(_thingsName, "play_animation")) {
                 // The 3D coroutine and the 2D icon updates start in the same frame. Icons change
@@ -240,13 +240,13 @@ public class AnimaitonMain : MonoBehaviour {
                 // Story battles always use scene 0 and start at once, with no rolling cover,
                 // opening banner or buttons.
                 change_scence_3d_modle(0);
-                DynamicObject _kun29300 = new DynamicObject();
-                Reflect.setField(_kun29300, "EventNode", "UIFighter");
-                Reflect.setField(_kun29300, "EventType", "animation");
-                Reflect.setField(_kun29300, "EventFrom", "UIFighter");
-                Reflect.setField(_kun29300, "EventThingsName", "start_animation");
-                Reflect.setField(_kun29300, "EventParam", null);
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _kun29300);
+                DynamicObject _e_start = new DynamicObject();
+                Reflect.setField(_e_start, "EventNode", "UIFighter");
+                Reflect.setField(_e_start, "EventType", "animation");
+                Reflect.setField(_e_start, "EventFrom", "UIFighter");
+                Reflect.setField(_e_start, "EventThingsName", "start_animation");
+                Reflect.setField(_e_start, "EventParam", null);
+                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _e_start);
             }
             else if (RuntimeServices.EqualityOperator(_thingsName, "add_people_to_scence_finish")) {
                 // EventParam is the index into FightScence3DModle and must be within that array.
@@ -303,13 +303,13 @@ public class AnimaitonMain : MonoBehaviour {
                 // Clears fighters, panels and icons before the task scene is told the battle has
                 // finished.
                 init_fight_scence();
-                DynamicObject _kun53104 = new DynamicObject();
-                Reflect.setField(_kun53104, "EventNode", "MainTaskScence");
-                Reflect.setField(_kun53104, "EventType", "click");
-                Reflect.setField(_kun53104, "EventFrom", "UIDuplicate");
-                Reflect.setField(_kun53104, "EventThingsName", "battle_finish");
-                Reflect.setField(_kun53104, "EventParam", null);
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _kun53104);
+                DynamicObject _e_finish = new DynamicObject();
+                Reflect.setField(_e_finish, "EventNode", "MainTaskScence");
+                Reflect.setField(_e_finish, "EventType", "click");
+                Reflect.setField(_e_finish, "EventFrom", "UIDuplicate");
+                Reflect.setField(_e_finish, "EventThingsName", "battle_finish");
+                Reflect.setField(_e_finish, "EventParam", null);
+                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _e_finish);
                 // Leaving the battle always drops the speed to 1 while keeping isSpeedAni for the
                 // next battle.
                 NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_ChangeFightAnimationRate", ((System.Object) (false)));
