@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Boo.Lang.Runtime;
-using StringMap = Boo.Lang.Runtime.StringMap;
 using HashMap = Boo.Lang.Hash;
 using Quaternion = UnityEngine.Quaternion;
 using Vector3 = UnityEngine.Vector3;

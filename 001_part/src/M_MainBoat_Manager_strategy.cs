@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang.Runtime;
-using StringMap = Boo.Lang.Runtime.StringMap;
 using HashMap = Boo.Lang.Hash;
 using Quaternion = UnityEngine.Quaternion;
 using Vector3 = UnityEngine.Vector3;

@@ -4,11 +4,6 @@ namespace Boo.Lang
 	public class Hash : System.Collections.Hashtable { }
 }
 
-namespace Boo.Lang.Runtime
-{
-	public class StringMap : System.Collections.Generic.Dictionary<string, object> { }
-}
-
 namespace Boo.Lang.Runtime.DynamicDispatching
 {
 	public delegate object Dispatcher(object target, object[] args);
