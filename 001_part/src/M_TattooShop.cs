@@ -193,11 +193,9 @@ public class M_TattooShop : MonoBehaviour{
 			{
 				if (RuntimeServices.EqualityOperator(EventThingsName, "Hide"))
 					{
-						int zChange770 = -1100;
-						
-						Vector3 zPosition769 = this.Viewer.transform.position;
-						zPosition769.z = zChange770;
-						this.Viewer.transform.position = zPosition769;
+						Vector3 viewPos = this.Viewer.transform.position;
+						viewPos.z = -1100;
+						this.Viewer.transform.position = viewPos;
 						Und3WindowId.SetId(Und3WindowId.Get_WIN_id(), 14);
 						NotificationCenter.DefaultCenter().PostNotification(this, "onTattooTurnShow", "m_tattooShop");
 						NotificationCenter.DefaultCenter().PostNotification(this, "On_Destory_Control", "c_tattooShop");
@@ -233,22 +231,18 @@ public class M_TattooShop : MonoBehaviour{
 			{
 				if (RuntimeServices.EqualityOperator(EventThingsName, "Hide"))
 					{
-						int zChange772 = -1100;
-						
-						Vector3 zPosition771 = this.Viewer.BuyTattooPopObj.position;
-						zPosition771.z = zChange772;
-						this.Viewer.BuyTattooPopObj.position = zPosition771;
+						Vector3 buyTattooPopObjPos = this.Viewer.BuyTattooPopObj.position;
+						buyTattooPopObjPos.z = -1100;
+						this.Viewer.BuyTattooPopObj.position = buyTattooPopObjPos;
 						ClickLayer.NowClickLayer = 1;
 					}
 				else
 					{
 						if (RuntimeServices.EqualityOperator(EventThingsName, "Show"))
 							{
-								int zChange774 = 12;
-								
-								Vector3 zPosition773 = this.Viewer.BuyTattooPopObj.position;
-								zPosition773.z = zChange774;
-								this.Viewer.BuyTattooPopObj.position = zPosition773;
+								Vector3 buyTattooPopObjPos = this.Viewer.BuyTattooPopObj.position;
+								buyTattooPopObjPos.z = 12;
+								this.Viewer.BuyTattooPopObj.position = buyTattooPopObjPos;
 								ClickLayer.NowClickLayer = 2;
 							}
 					}
@@ -288,19 +282,15 @@ public class M_TattooShop : MonoBehaviour{
 		// The activate marker is shown at local z 0.1 or moved away to -1100.
 		if (RuntimeServices.ToBool(Reflect.field(_v, "NeedActivate")))
 			{
-				float zChange776 = 0.1f;
-				
-				Vector3 zLocalPosition775 = this.Viewer.BuyTattooPopItemActivateObj.localPosition;
-				zLocalPosition775.z = zChange776;
-				this.Viewer.BuyTattooPopItemActivateObj.localPosition = zLocalPosition775;
+				Vector3 buyTattooPopItemActivateObjLocalPos = this.Viewer.BuyTattooPopItemActivateObj.localPosition;
+				buyTattooPopItemActivateObjLocalPos.z = 0.1f;
+				this.Viewer.BuyTattooPopItemActivateObj.localPosition = buyTattooPopItemActivateObjLocalPos;
 			}
 		else
 			{
-				int zChange778 = -1100;
-				
-				Vector3 zLocalPosition777 = this.Viewer.BuyTattooPopItemActivateObj.localPosition;
-				zLocalPosition777.z = zChange778;
-				this.Viewer.BuyTattooPopItemActivateObj.localPosition = zLocalPosition777;
+				Vector3 buyTattooPopItemActivateObjLocalPos = this.Viewer.BuyTattooPopItemActivateObj.localPosition;
+				buyTattooPopItemActivateObjLocalPos.z = -1100;
+				this.Viewer.BuyTattooPopItemActivateObj.localPosition = buyTattooPopItemActivateObjLocalPos;
 			}
 		
 		this.Shop_NUM = 1;
@@ -348,10 +338,10 @@ public class M_TattooShop : MonoBehaviour{
 	private void  setContents ( DynamicObject _v ){
 		this.IteamArr = Reflect.field(_v, "List");
 		
-		string zTagString749 = this.tagString((string) RuntimeServices.Coerce(Reflect.field(_v, "CurTag"), typeof(string)));
+		string curTag = this.tagString((string) RuntimeServices.Coerce(Reflect.field(_v, "CurTag"), typeof(string)));
 		
 		// The label is the tab prefix from tagString plus the points value.
-		this.Viewer.OwnGoldText.text = ColorFont.getColorText("#ffff00", RuntimeServices.op_Addition(zTagString749, Reflect.field(_v, "Points")));
+		this.Viewer.OwnGoldText.text = ColorFont.getColorText("#ffff00", RuntimeServices.op_Addition(curTag, Reflect.field(_v, "Points")));
 		
 		int Length = RuntimeServices.UnboxInt32(Reflect.field(_v, "Length"));
 		
@@ -362,36 +352,36 @@ public class M_TattooShop : MonoBehaviour{
 				this.isFirst = true;
 			}
 		
-		double zGetLength751 = HxArray.getLength((Array) RuntimeServices.Coerce(this.IteamArr, typeof(Array)));
+		double itemCount = HxArray.getLength((Array) RuntimeServices.Coerce(this.IteamArr, typeof(Array)));
 		
 		// Cells beyond the list count are hidden, so stale entries from a longer earlier list do
 		// not stay visible.
-		if (zGetLength751 <= Length)
+		if (itemCount <= Length)
 			{
 				this.Create_Ietm((int) HxArray.getLength((Array) RuntimeServices.Coerce(this.IteamArr, typeof(Array))));
 			}
 		
-		// zGetLength751 is a double, so the division is not truncated. For example, 13 items give
+		// itemCount is a double, so the division is not truncated. For example, 13 items give
 		// 13 / 6 = 2.17, which rounds up to 3 pages.
-		this.Viewer.PageDrag.init_page_info((int) System.Math.Ceiling(zGetLength751 / this.pageHasNum), 1, this.pageLength);
+		this.Viewer.PageDrag.init_page_info((int) System.Math.Ceiling(itemCount / this.pageHasNum), 1, this.pageLength);
 		
 		C_TattooShopItem item_obj = null;
 		
 		int i = default(int);
 		
 		// Cells past the list count keep their old data; they were hidden above.
-		for (i = 0; i < zGetLength751; i++)
+		for (i = 0; i < itemCount; i++)
 					{
 						item_obj = this.AllItems[i] as C_TattooShopItem;
 						
-						object zGetChildByIndex753 = HxArray.getChildByIndex((Array) RuntimeServices.Coerce(this.IteamArr, typeof(Array)), i);
+						object itemData = HxArray.getChildByIndex((Array) RuntimeServices.Coerce(this.IteamArr, typeof(Array)), i);
 						
-						item_obj.SetItemData((DynamicObject) RuntimeServices.Coerce(zGetChildByIndex753, typeof(DynamicObject)));
+						item_obj.SetItemData((DynamicObject) RuntimeServices.Coerce(itemData, typeof(DynamicObject)));
 					}
 		
 		// The scroll bar's total length is pages * pageLength; for 3 pages that is 3 * 3.658492 =
 		// 10.975.
-		this.Viewer.PageDragBar.scroll_bar_init(new object[]{ this.pageLength * System.Math.Ceiling(zGetLength751 / this.pageHasNum)
+		this.Viewer.PageDragBar.scroll_bar_init(new object[]{ this.pageLength * System.Math.Ceiling(itemCount / this.pageHasNum)
 					, this.pageLength
 					, 1 });
 		

@@ -40,19 +40,15 @@ public class M_TattooShopItem : MonoBehaviour{
 	/// Show restores local z -2. Hide sets world z to -1100.
 	/// </summary>
 	public virtual  void  Show (){
-		int zChange749 = -2;
-		
-		Vector3 zLocalPosition748 = this.Viewer.transform.localPosition;
-		zLocalPosition748.z = zChange749;
-		this.Viewer.transform.localPosition = zLocalPosition748;
+		Vector3 viewLocalPos = this.Viewer.transform.localPosition;
+		viewLocalPos.z = -2;
+		this.Viewer.transform.localPosition = viewLocalPos;
 	}
 	
 	public virtual  void  Hide (){
-		int zChange751 = -1100;
-		
-		Vector3 zPosition750 = this.Viewer.transform.position;
-		zPosition750.z = zChange751;
-		this.Viewer.transform.position = zPosition750;
+		Vector3 viewPos = this.Viewer.transform.position;
+		viewPos.z = -1100;
+		this.Viewer.transform.position = viewPos;
 	}
 	
 	/// <summary>
@@ -74,38 +70,30 @@ public class M_TattooShopItem : MonoBehaviour{
 		// Any other Level hides the tag and shows that text.
 		if (RuntimeServices.EqualityOperator(Reflect.field(_data, "Level"), "NoActive"))
 					{
-						float zChange753 = 0.5f;
-						
-						Vector3 zLocalPosition752 = this.Viewer.ActivateTag.localPosition;
-						zLocalPosition752.z = zChange753;
-						this.Viewer.ActivateTag.localPosition = zLocalPosition752;
-						int zChange755 = -1100;
-						
-						Vector3 zPosition754 = this.Viewer.LevelTextBg.position;
-						zPosition754.z = zChange755;
-						this.Viewer.LevelTextBg.position = zPosition754;
+						Vector3 activateTagLocalPos = this.Viewer.ActivateTag.localPosition;
+						activateTagLocalPos.z = 0.5f;
+						this.Viewer.ActivateTag.localPosition = activateTagLocalPos;
+						Vector3 levelTextBgPos = this.Viewer.LevelTextBg.position;
+						levelTextBgPos.z = -1100;
+						this.Viewer.LevelTextBg.position = levelTextBgPos;
 						this.Viewer.LevelText.text = string.Empty;
 					}
 				else
 					{
-						int zChange757 = -1100;
-						
-						Vector3 zPosition756 = this.Viewer.ActivateTag.transform.position;
-						zPosition756.z = zChange757;
-						this.Viewer.ActivateTag.transform.position = zPosition756;
-						float zChange759 = 0.5f;
-						
-						Vector3 zLocalPosition758 = this.Viewer.LevelTextBg.localPosition;
-						zLocalPosition758.z = zChange759;
-						this.Viewer.LevelTextBg.localPosition = zLocalPosition758;
+						Vector3 activateTagPos = this.Viewer.ActivateTag.transform.position;
+						activateTagPos.z = -1100;
+						this.Viewer.ActivateTag.transform.position = activateTagPos;
+						Vector3 levelTextBgLocalPos = this.Viewer.LevelTextBg.localPosition;
+						levelTextBgLocalPos.z = 0.5f;
+						this.Viewer.LevelTextBg.localPosition = levelTextBgLocalPos;
 						this.Viewer.LevelText.text = ColorFont.getColorText("#ffffff", (string) RuntimeServices.Coerce(Reflect.field(_data, "Level"), typeof(string)));
 					}
 		
-		object zField745 = Reflect.field(_data, "Map");
+		object map = Reflect.field(_data, "Map");
 		
-		this.Viewer.BmpObjSpriteMeshUV.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(zField745, "X"));
+		this.Viewer.BmpObjSpriteMeshUV.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(map, "X"));
 		
-		this.Viewer.BmpObjSpriteMeshUV.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(zField745, "Y"));
+		this.Viewer.BmpObjSpriteMeshUV.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(map, "Y"));
 		
 		this.Viewer.BmpObjSpriteMeshUV.set_mesh_uv();
 		
