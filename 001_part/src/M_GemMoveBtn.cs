@@ -115,24 +115,10 @@ public class M_GemMoveBtn : MonoBehaviour
 					Vector3 v = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.m_moveImage.transform.position.z));
 					// The 0.3 world-unit offsets keep the dragged copy slightly off the pointer
 					// rather than centred under it.
-					float n = v.x - ((float)0.3);
-					Vector3 v_1 = this.m_moveImage.transform.position;
-					float n_1;
-					v_1.x = n_1 = n;
-					Vector3 v_2;
-					this.m_moveImage.transform.position = v_2 = v_1;
-					float n_2 = v.y - ((float)0.3);
-					Vector3 v_3 = this.m_moveImage.transform.position;
-					float n_3;
-					v_3.y = n_3 = n_2;
-					Vector3 v_4;
-					this.m_moveImage.transform.position = v_4 = v_3;
-					float n_4 = this.m_moveImage.transform.position.z;
-					Vector3 v_5 = this.m_moveImage.transform.position;
-					float n_5;
-					v_5.z = n_5 = n_4;
-					Vector3 v_6;
-					this.m_moveImage.transform.position = v_6 = v_5;
+					Vector3 imagePos = this.m_moveImage.transform.position;
+					imagePos.x = v.x - 0.3f;
+					imagePos.y = v.y - 0.3f;
+					this.m_moveImage.transform.position = imagePos;
 				}
 			}
 			// This runs even if no drag started, so a release after a short tap still goes through
@@ -146,12 +132,9 @@ public class M_GemMoveBtn : MonoBehaviour
 				this.m_isButtonPress = false;
 				this.m_nowTime = 0;
 				// The copy is parked at x = -100 to hide it until the next drag.
-				float d = ((float)(- 100));
-				Vector3 v_7 = this.m_moveImage.position;
-				float n_6;
-				v_7.x = n_6 = d;
-				Vector3 v_8;
-				this.m_moveImage.position = v_8 = v_7;
+				Vector3 parkedPos = this.m_moveImage.position;
+				parkedPos.x = -100;
+				this.m_moveImage.position = parkedPos;
 			}
 		}
 	}
@@ -160,12 +143,6 @@ public class M_GemMoveBtn : MonoBehaviour
 	{
 		M_GemMoveBtn t1 = this;
 		Vector3 v = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z));
-		float n_1 = this.m_gemCenterPos.transform.position.x;
-		Vector2 v_1 = default(Vector2);
-		Vector3 v_2 = this.m_gemCenterPos.transform.position;
-		v_1 = new Vector2(n_1, v_2.y);
-		Vector2 v_3 = default(Vector2);
-		v_3 = new Vector2(v.x, v.y);
 		// Only a drop left of the centre mark, after a real hold, sends the equip event.
 		if (!(v.x >= this.m_gemCenterPos.transform.position.x) && !this.isClick)
 		{

@@ -111,18 +111,10 @@ public class M_GemMoveBtnEquip : MonoBehaviour
 				if (Input.GetMouseButton(0) && this.m_isTimeMoveGem)
 				{
 					Vector3 v = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.m_moveImage.transform.position.z));
-					float n = v.x - ((float)0.3);
-					Vector3 v_1 = this.m_moveImage.transform.position;
-					float n_1;
-					v_1.x = n_1 = n;
-					Vector3 v_2;
-					this.m_moveImage.transform.position = v_2 = v_1;
-					float n_2 = v.y - ((float)0.3);
-					Vector3 v_3 = this.m_moveImage.transform.position;
-					float n_3;
-					v_3.y = n_3 = n_2;
-					Vector3 v_4;
-					this.m_moveImage.transform.position = v_4 = v_3;
+					Vector3 imagePos = this.m_moveImage.transform.position;
+					imagePos.x = v.x - 0.3f;
+					imagePos.y = v.y - 0.3f;
+					this.m_moveImage.transform.position = imagePos;
 				}
 			}
 			// The drop is tested even after a plain tap; gemMoveCenter has no isClick check, so a
@@ -133,12 +125,9 @@ public class M_GemMoveBtnEquip : MonoBehaviour
 				this.m_isTimeMoveGem = false;
 				this.m_isButtonPress = false;
 				this.m_nowTime = 0;
-				float d = ((float)(- 100));
-				Vector3 v_5 = this.m_moveImage.position;
-				float n_4;
-				v_5.x = n_4 = d;
-				Vector3 v_6;
-				this.m_moveImage.position = v_6 = v_5;
+				Vector3 parkedPos = this.m_moveImage.position;
+				parkedPos.x = -100;
+				this.m_moveImage.position = parkedPos;
 			}
 		}
 	}
@@ -147,12 +136,6 @@ public class M_GemMoveBtnEquip : MonoBehaviour
 	{
 		M_GemMoveBtnEquip t1 = this;
 		Vector3 v = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z));
-		float n_1 = this.m_gemCenterPos.transform.position.x;
-		Vector2 v_1 = default(Vector2);
-		Vector3 v_2 = this.m_gemCenterPos.transform.position;
-		v_1 = new Vector2(n_1, v_2.y);
-		Vector2 v_3 = default(Vector2);
-		v_3 = new Vector2(v.x, v.y);
 		// A drop exactly on the mark's x does not count; it must be strictly to the right.
 		if (!(v.x <= this.m_gemCenterPos.transform.position.x))
 		{
