@@ -50,25 +50,25 @@ public class SeamapGameLevels_Init : MonoBehaviour
         // Only notifications whose EventThingsName is "Init" are handled; all others are ignored.
         if (!RuntimeServices.EqualityOperator(Reflect.field(e.data, "EventThingsName"), "Init"))
             return;
-        object obj = Reflect.field(e.data, "EventParam");
-        if (!(obj is DynamicObject))
-            obj = RuntimeServices.Coerce(obj, typeof(DynamicObject));
-        DynamicObject dynamicObject1 = (DynamicObject) obj;
-        int num1 = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject1, "CurrentChapter"));
-        currChapter = num1;
-        object field1 = Reflect.field(dynamicObject1, "TotalGate");
-        object field2 = Reflect.field(dynamicObject1, "LockGate");
-        object field3 = Reflect.field(dynamicObject1, "UserName");
-        object field4 = Reflect.field(dynamicObject1, "Color");
-        object obj1 = Reflect.field(dynamicObject1, "TotalGate");
-        if (!(obj1 is Array))
-            obj1 = RuntimeServices.Coerce(obj1, typeof(Array));
-        int length1 = HxArray.getLength((Array) obj1);
-        object obj2 = Reflect.field(dynamicObject1, "LockGate");
-        if (!(obj2 is Array))
-            obj2 = RuntimeServices.Coerce(obj2, typeof(Array));
-        int length2 = HxArray.getLength((Array) obj2);
-        object field5 = Reflect.field(dynamicObject1, "CurrentGate");
+        object rawParam = Reflect.field(e.data, "EventParam");
+        if (!(rawParam is DynamicObject))
+            rawParam = RuntimeServices.Coerce(rawParam, typeof(DynamicObject));
+        DynamicObject eventParam = (DynamicObject) rawParam;
+        int chapter = RuntimeServices.UnboxInt32(Reflect.field(eventParam, "CurrentChapter"));
+        currChapter = chapter;
+        object totalGates = Reflect.field(eventParam, "TotalGate");
+        object lockGates = Reflect.field(eventParam, "LockGate");
+        object playerName = Reflect.field(eventParam, "UserName");
+        object nameColor = Reflect.field(eventParam, "Color");
+        object totalGateArr = Reflect.field(eventParam, "TotalGate");
+        if (!(totalGateArr is Array))
+            totalGateArr = RuntimeServices.Coerce(totalGateArr, typeof(Array));
+        int totalGateCount = HxArray.getLength((Array) totalGateArr);
+        object lockGateArr = Reflect.field(eventParam, "LockGate");
+        if (!(lockGateArr is Array))
+            lockGateArr = RuntimeServices.Coerce(lockGateArr, typeof(Array));
+        int lockGateCount = HxArray.getLength((Array) lockGateArr);
+        object currentGate = Reflect.field(eventParam, "CurrentGate");
         float mapX = 0.0f;
         float mapY = 0.0f;
         float btnX = 0.0f;
@@ -76,314 +76,307 @@ public class SeamapGameLevels_Init : MonoBehaviour
         float posX = 0.0f;
         float posY = 0.0f;
         float posZ = 0.0f;
-        DynamicObject dynamicObject2 = (DynamicObject) null;
-        TextMesh textMesh = (TextMesh) null;
-        DynamicObject dynamicObject3 = (DynamicObject) null;
-        Transform transform1 = (Transform) null;
+        DynamicObject gate = (DynamicObject) null;
+        TextMesh nameMesh = (TextMesh) null;
+        DynamicObject btnSprite = (DynamicObject) null;
+        Transform gateBuilding = (Transform) null;
         BoxCollider boxCollider = (BoxCollider) null;
-        Transform transform2 = (Transform) null;
+        Transform titleBg = (Transform) null;
         DotClick dotClick = (DotClick) null;
-        object field6 = Reflect.field(dynamicObject1, "ChapterStar");
-        object field7 = Reflect.field(dynamicObject1, "ChapterStarReward");
-        SeamapGameLevels_Init levelsInit1 = this;
-        object obj3 = field6;
-        if (!(field6 is string))
-            obj3 = RuntimeServices.Coerce(obj3, typeof(string));
-        levelsInit1.setStarBar((string) obj3);
-        setChapterRewardBar(field7);
-        Vector3 vector3 = new Vector3();
-        object field8 = Reflect.field(dynamicObject1, "CurrentGateId");
-        setChapterTitle(num1);
-        setTurnPageBtn((object) num1);
-        TextMesh component1 = (TextMesh) userName.GetComponent("TextMesh");
-        TextEffect component2 = (TextEffect) userName.GetComponent("TextEffect");
-        TextMesh textMesh1 = component1;
-        object obj4 = field3;
-        if (!(field3 is string))
-            obj4 = RuntimeServices.Coerce(obj4, typeof(string));
-        textMesh1.text = (string) obj4;
-        component2.rebuild_text();
+        object chapterStar = Reflect.field(eventParam, "ChapterStar");
+        object chapterStarReward = Reflect.field(eventParam, "ChapterStarReward");
+        object starText = chapterStar;
+        if (!(chapterStar is string))
+            starText = RuntimeServices.Coerce(starText, typeof(string));
+        setStarBar((string) starText);
+        setChapterRewardBar(chapterStarReward);
+        Vector3 currentGatePos = new Vector3();
+        object currentGateId = Reflect.field(eventParam, "CurrentGateId");
+        setChapterTitle(chapter);
+        setTurnPageBtn((object) chapter);
+        TextMesh userNameMesh = (TextMesh) userName.GetComponent("TextMesh");
+        TextEffect userNameEffect = (TextEffect) userName.GetComponent("TextEffect");
+        object nameText = playerName;
+        if (!(playerName is string))
+            nameText = RuntimeServices.Coerce(nameText, typeof(string));
+        userNameMesh.text = (string) nameText;
+        userNameEffect.rebuild_text();
         Renderer renderer = userName.GetComponent(typeof(MeshRenderer)).renderer;
-        Common_Param_function commonParamFunction = CommonJS;
-        object obj5 = field4;
-        if (!(field4 is string))
-            obj5 = RuntimeServices.Coerce(obj5, typeof(string));
-        renderer.material = commonParamFunction.get_text_color((string) obj5);
-        object field9 = Reflect.field(dynamicObject1, "HeroTitleList");
-        object obj6 = field9;
-        if (!(field9 is Array))
-            obj6 = RuntimeServices.Coerce(obj6, typeof(Array));
-        int length3 = HxArray.getLength((Array) obj6);
+        object colorName = nameColor;
+        if (!(nameColor is string))
+            colorName = RuntimeServices.Coerce(colorName, typeof(string));
+        renderer.material = CommonJS.get_text_color((string) colorName);
+        object heroTitleList = Reflect.field(eventParam, "HeroTitleList");
+        object titleListArr = heroTitleList;
+        if (!(heroTitleList is Array))
+            titleListArr = RuntimeServices.Coerce(titleListArr, typeof(Array));
+        int titleCount = HxArray.getLength((Array) titleListArr);
         // Title icons are named from 1 upward, one per HeroTitleList entry. This only shows icons
         // and never hides ones left over from a longer earlier list.
-        for (int index2 = 0; index2 < length3; ++index2)
+        for (int titleIndex = 0; titleIndex < titleCount; ++titleIndex)
         {
-            object obj7 = field9;
-            if (!(field9 is Array))
-                obj7 = RuntimeServices.Coerce(obj7, typeof(Array));
-            object childByIndex = HxArray.getChildByIndex((Array) obj7, index2);
-            Transform transform3 = titleIconList.Find("Title_Icon" + (index2 + 1) + "/" + "Title_Icon_" + (index2 + 1));
-            The_2D_Tile_Sprite_MeshUV component3 = (The_2D_Tile_Sprite_MeshUV) transform3.GetComponent("The_2D_Tile_Sprite_MeshUV");
-            component3.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(childByIndex, "X"));
-            component3.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(childByIndex, "Y"));
-            component3.set_mesh_uv();
-            transform3.renderer.enabled = true;
+            object titleArr = heroTitleList;
+            if (!(heroTitleList is Array))
+                titleArr = RuntimeServices.Coerce(titleArr, typeof(Array));
+            object childByIndex = HxArray.getChildByIndex((Array) titleArr, titleIndex);
+            Transform titleIcon = titleIconList.Find("Title_Icon" + (titleIndex + 1) + "/" + "Title_Icon_" + (titleIndex + 1));
+            The_2D_Tile_Sprite_MeshUV iconSprite = (The_2D_Tile_Sprite_MeshUV) titleIcon.GetComponent("The_2D_Tile_Sprite_MeshUV");
+            iconSprite.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(childByIndex, "X"));
+            iconSprite.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(childByIndex, "Y"));
+            iconSprite.set_mesh_uv();
+            titleIcon.renderer.enabled = true;
         }
 
         // The page change is posted before the buildings are built or reused.
-        NotificationCenter.DefaultCenter().PostNotification(this, "on_HxGameLevelsSetCurrentPage", (object) num1);
+        NotificationCenter.DefaultCenter().PostNotification(this, "on_HxGameLevelsSetCurrentPage", (object) chapter);
         // itemBox has 13 slots, one per chapter, and chapter numbers start at 1. A chapter below 1
         // or above 13 indexes out of range. The first visit builds and caches buildings; later
         // visits reuse them.
-        if (!itemBox[num1 - 1])
+        if (!itemBox[chapter - 1])
         {
             ArrayList arrayList = new ArrayList();
-            for (int index2 = 0; index2 < length1; ++index2)
+            for (int gateIndex = 0; gateIndex < totalGateCount; ++gateIndex)
             {
-                object obj7 = field1;
-                if (!(field1 is Array))
-                    obj7 = RuntimeServices.Coerce(obj7, typeof(Array));
-                object childByIndex = HxArray.getChildByIndex((Array) obj7, index2);
+                object gateArr = totalGates;
+                if (!(totalGates is Array))
+                    gateArr = RuntimeServices.Coerce(gateArr, typeof(Array));
+                object childByIndex = HxArray.getChildByIndex((Array) gateArr, gateIndex);
                 if (!(childByIndex is DynamicObject))
                     childByIndex = RuntimeServices.Coerce(childByIndex, typeof(DynamicObject));
-                dynamicObject2 = (DynamicObject) childByIndex;
-                dynamicObject3 =
+                gate = (DynamicObject) childByIndex;
+                btnSprite =
                     byItemGetBtnType(
-                        RuntimeServices.UnboxBoolean(Reflect.field(dynamicObject2, "IsComplete")));
-                transform1 = (Transform) UnityEngine.Object.Instantiate(building);
-                arrayList.Add(transform1);
-                transform1.transform.parent = buildingList.transform;
-                (transform1.FindChild("Building").GetComponent(typeof(MeshRenderer))).renderer.material =
+                        RuntimeServices.UnboxBoolean(Reflect.field(gate, "IsComplete")));
+                gateBuilding = (Transform) UnityEngine.Object.Instantiate(building);
+                arrayList.Add(gateBuilding);
+                gateBuilding.transform.parent = buildingList.transform;
+                (gateBuilding.FindChild("Building").GetComponent(typeof(MeshRenderer))).renderer.material =
                     BuildingMaterial[0];
-                posX = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "PosX"));
-                posY = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "PosY"));
-                posZ = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "PosZ"));
-                mapX = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "X"));
-                mapY = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "Y"));
-                btnX = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject3, "X"));
-                btnY = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject3, "Y"));
-                int num3 = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject2, "MaxStar"));
-                int num4 = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject2, "CurrentStar"));
-                Transform transform3 = (Transform) null;
+                posX = RuntimeServices.UnboxSingle(Reflect.field(gate, "PosX"));
+                posY = RuntimeServices.UnboxSingle(Reflect.field(gate, "PosY"));
+                posZ = RuntimeServices.UnboxSingle(Reflect.field(gate, "PosZ"));
+                mapX = RuntimeServices.UnboxSingle(Reflect.field(gate, "X"));
+                mapY = RuntimeServices.UnboxSingle(Reflect.field(gate, "Y"));
+                btnX = RuntimeServices.UnboxSingle(Reflect.field(btnSprite, "X"));
+                btnY = RuntimeServices.UnboxSingle(Reflect.field(btnSprite, "Y"));
+                int maxStar = RuntimeServices.UnboxInt32(Reflect.field(gate, "MaxStar"));
+                int currentStar = RuntimeServices.UnboxInt32(Reflect.field(gate, "CurrentStar"));
+                Transform star = (Transform) null;
                 // A one-star level uses the middle slot, Star1, so it lights only that one. Levels
                 // with more stars fill the slots Star0 upwards, one per earned star.
-                if (num3 == 1)
+                if (maxStar == 1)
                 {
-                    if (num4 == 1)
+                    if (currentStar == 1)
                     {
-                        transform3 = transform1.Find("Star1");
-                        transform3.gameObject.SetActive(true);
-                        setBuildingStar(transform3);
+                        star = gateBuilding.Find("Star1");
+                        star.gameObject.SetActive(true);
+                        setBuildingStar(star);
                     }
                 }
                 else
                 {
-                    for (int index3 = 0; index3 < num4; ++index3)
+                    for (int starIndex = 0; starIndex < currentStar; ++starIndex)
                     {
-                        transform3 = transform1.Find("Star" + index3);
-                        transform3.gameObject.SetActive(true);
-                        setBuildingStar(transform3);
+                        star = gateBuilding.Find("Star" + starIndex);
+                        star.gameObject.SetActive(true);
+                        setBuildingStar(star);
                     }
                 }
 
                 // Unused star slots are hidden. A one-star level hides Star0 and Star2. A two-star
                 // level hides only Star2, because the loop runs from MaxStar up to 3.
-                if (num3 == 1)
+                if (maxStar == 1)
                 {
-                    transform3 = transform1.Find("Star0");
-                    transform3.gameObject.SetActive(false);
-                    transform3 = transform1.Find("Star2");
-                    transform3.gameObject.SetActive(false);
+                    star = gateBuilding.Find("Star0");
+                    star.gameObject.SetActive(false);
+                    star = gateBuilding.Find("Star2");
+                    star.gameObject.SetActive(false);
                 }
                 else
                 {
                     // MaxStar is expected to be at most 3. Only Star0 to Star2 are touched here,
                     // and CurrentStar above that would look up a missing Star3.
-                    for (int index3 = num3; index3 < 3; ++index3)
+                    for (int starIndex = maxStar; starIndex < 3; ++starIndex)
                     {
-                        transform3 = transform1.Find("Star" + index3);
-                        transform3.gameObject.SetActive(false);
+                        star = gateBuilding.Find("Star" + starIndex);
+                        star.gameObject.SetActive(false);
                     }
                 }
 
-                setBuilding(transform1, mapX, mapY, btnX, btnY, posX, posY, posZ);
-                textMesh = (TextMesh) transform1.transform.Find("Name").GetComponent("TextMesh");
-                TextMesh nameMesh = textMesh;
-                object obj8 = Reflect.field(dynamicObject2, "Name");
-                if (!(obj8 is string))
-                    obj8 = RuntimeServices.Coerce(obj8, typeof(string));
-                nameMesh.text = (string) obj8;
-                dotClick = (DotClick) transform1.transform.Find("BigDot").GetComponent("DotClick");
-                DotClick dotClick1 = dotClick;
-                object obj9 = Reflect.field(dynamicObject2, "GateId");
-                if (!(obj9 is string))
-                    obj9 = RuntimeServices.Coerce(obj9, typeof(string));
-                dotClick1.PointType = (string) obj9;
-                if (RuntimeServices.EqualityOperator(Reflect.field(dynamicObject2, "GateId"), field8))
-                    vector3 = dotClick.transform.position;
+                setBuilding(gateBuilding, mapX, mapY, btnX, btnY, posX, posY, posZ);
+                nameMesh = (TextMesh) gateBuilding.transform.Find("Name").GetComponent("TextMesh");
+                object gateName = Reflect.field(gate, "Name");
+                if (!(gateName is string))
+                    gateName = RuntimeServices.Coerce(gateName, typeof(string));
+                nameMesh.text = (string) gateName;
+                dotClick = (DotClick) gateBuilding.transform.Find("BigDot").GetComponent("DotClick");
+                object gateId = Reflect.field(gate, "GateId");
+                if (!(gateId is string))
+                    gateId = RuntimeServices.Coerce(gateId, typeof(string));
+                dotClick.PointType = (string) gateId;
+                if (RuntimeServices.EqualityOperator(Reflect.field(gate, "GateId"), currentGateId))
+                    currentGatePos = dotClick.transform.position;
 
                 // The ship is placed and its listeners told only on the first init after Awake.
                 // Turning pages later leaves the ship where it is. CurrentGate is compared to the
                 // loop index, so it is a zero-based position in TotalGate.
-                if (RuntimeServices.EqualityOperator(index2, field5) && isFirstInit)
+                if (RuntimeServices.EqualityOperator(gateIndex, currentGate) && isFirstInit)
                 {
                     ship_obj.position = new Vector3(posX, posY, posZ);
                     NotificationCenter.DefaultCenter().PostNotification(this, "setTargetAreaListener",
-                        (object) num1.ToString());
+                        (object) chapter.ToString());
                     NotificationCenter.DefaultCenter().PostNotification(this, "ship_setMoveStatus",
                         (object) true);
                     NotificationCenter.DefaultCenter().PostNotification(this, "ship_setNowPoint",
-                        Reflect.field(dynamicObject2, "GateId"));
+                        Reflect.field(gate, "GateId"));
                 }
             }
 
-            for (int index2 = 0; index2 < length2; ++index2)
+            for (int lockIndex = 0; lockIndex < lockGateCount; ++lockIndex)
             {
-                object obj7 = field2;
-                if (!(field2 is Array))
-                    obj7 = RuntimeServices.Coerce(obj7, typeof(Array));
-                object childByIndex = HxArray.getChildByIndex((Array) obj7, index2);
+                object lockArr = lockGates;
+                if (!(lockGates is Array))
+                    lockArr = RuntimeServices.Coerce(lockArr, typeof(Array));
+                object childByIndex = HxArray.getChildByIndex((Array) lockArr, lockIndex);
                 if (!(childByIndex is DynamicObject))
                     childByIndex = RuntimeServices.Coerce(childByIndex, typeof(DynamicObject));
-                dynamicObject2 = (DynamicObject) childByIndex;
-                transform1 = (Transform) UnityEngine.Object.Instantiate(building);
-                arrayList.Add(transform1);
-                transform1.transform.parent = buildingList.transform;
-                (transform1.FindChild("Building").GetComponent(typeof(MeshRenderer))).renderer.material =
+                gate = (DynamicObject) childByIndex;
+                gateBuilding = (Transform) UnityEngine.Object.Instantiate(building);
+                arrayList.Add(gateBuilding);
+                gateBuilding.transform.parent = buildingList.transform;
+                (gateBuilding.FindChild("Building").GetComponent(typeof(MeshRenderer))).renderer.material =
                     BuildingMaterial[1];
-                posX = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "PosX"));
-                posY = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "PosY"));
-                posZ = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "PosZ"));
-                mapX = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "X"));
-                mapY = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "Y"));
+                posX = RuntimeServices.UnboxSingle(Reflect.field(gate, "PosX"));
+                posY = RuntimeServices.UnboxSingle(Reflect.field(gate, "PosY"));
+                posZ = RuntimeServices.UnboxSingle(Reflect.field(gate, "PosZ"));
+                mapX = RuntimeServices.UnboxSingle(Reflect.field(gate, "X"));
+                mapY = RuntimeServices.UnboxSingle(Reflect.field(gate, "Y"));
                 // Locked buildings always use this fixed dot sprite offset, where unlocked ones
                 // pick theirs from byItemGetBtnType.
                 btnX = 364f;
                 btnY = 0.0f;
-                for (int index3 = 0; index3 < 3; ++index3)
+                for (int starIndex = 0; starIndex < 3; ++starIndex)
                 {
-                    Transform transform3 = transform1.Find("Star" + index3);
-                    transform3.gameObject.SetActive(false);
+                    Transform star = gateBuilding.Find("Star" + starIndex);
+                    star.gameObject.SetActive(false);
                 }
 
-                setBuilding(transform1, mapX, mapY, btnX, btnY, posX, posY, posZ);
-                boxCollider = (BoxCollider) transform1.transform.Find("BigDot").GetComponent("BoxCollider");
+                setBuilding(gateBuilding, mapX, mapY, btnX, btnY, posX, posY, posZ);
+                boxCollider = (BoxCollider) gateBuilding.transform.Find("BigDot").GetComponent("BoxCollider");
                 // A locked level's dot takes no clicks and its title background is hidden, so it
                 // cannot be selected.
                 boxCollider.collider.enabled = false;
-                transform2 = transform1.transform.Find("Title_Bg");
-                transform2.renderer.enabled = false;
+                titleBg = gateBuilding.transform.Find("Title_Bg");
+                titleBg.renderer.enabled = false;
             }
 
-            DynamicObject dynamicObject5 = new DynamicObject();
-            Reflect.setField(dynamicObject5, "Index", (num1 - 1));
-            Reflect.setField(dynamicObject5, "Array", arrayList);
+            DynamicObject chapterCache = new DynamicObject();
+            Reflect.setField(chapterCache, "Index", (chapter - 1));
+            Reflect.setField(chapterCache, "Array", arrayList);
             // Each cache entry pairs a zero-based chapter index with its buildings, and the else
             // branch looks entries up by that index. itemBox is set only after the list is stored.
-            groupList.Add(dynamicObject5);
-            itemBox[num1 - 1] = true;
+            groupList.Add(chapterCache);
+            itemBox[chapter - 1] = true;
         }
         else
         {
             ArrayList arrayList = (ArrayList) null;
             // This finds the cached list for this chapter by its zero-based Index. If no entry
             // matches, arrayList stays null and the loops below fail on their first access.
-            for (int index2 = 0; index2 < groupList.Count; ++index2)
+            for (int groupIndex = 0; groupIndex < groupList.Count; ++groupIndex)
             {
-                if (RuntimeServices.EqualityOperator(Reflect.field(groupList[index2], "Index"), (num1 - 1)))
+                if (RuntimeServices.EqualityOperator(Reflect.field(groupList[groupIndex], "Index"), (chapter - 1)))
                 {
-                    object obj7 = Reflect.field(groupList[index2], "Array");
-                    if (!(obj7 is ArrayList))
-                        obj7 = RuntimeServices.Coerce(obj7, typeof(ArrayList));
-                    arrayList = (ArrayList) obj7;
+                    object cachedList = Reflect.field(groupList[groupIndex], "Array");
+                    if (!(cachedList is ArrayList))
+                        cachedList = RuntimeServices.Coerce(cachedList, typeof(ArrayList));
+                    arrayList = (ArrayList) cachedList;
                 }
             }
 
-            for (int index2 = 0; index2 < length1; ++index2)
+            for (int gateIndex = 0; gateIndex < totalGateCount; ++gateIndex)
             {
-                object obj7 = field1;
-                if (!(field1 is Array))
-                    obj7 = RuntimeServices.Coerce(obj7, typeof(Array));
-                object childByIndex = HxArray.getChildByIndex((Array) obj7, index2);
+                object gateArr = totalGates;
+                if (!(totalGates is Array))
+                    gateArr = RuntimeServices.Coerce(gateArr, typeof(Array));
+                object childByIndex = HxArray.getChildByIndex((Array) gateArr, gateIndex);
                 if (!(childByIndex is DynamicObject))
                     childByIndex = RuntimeServices.Coerce(childByIndex, typeof(DynamicObject));
-                dynamicObject2 = (DynamicObject) childByIndex;
-                dynamicObject3 =
+                gate = (DynamicObject) childByIndex;
+                btnSprite =
                     byItemGetBtnType(
-                        RuntimeServices.UnboxBoolean(Reflect.field(dynamicObject2, "IsComplete")));
+                        RuntimeServices.UnboxBoolean(Reflect.field(gate, "IsComplete")));
                 // Cached buildings are stored in creation order: unlocked levels first, then
                 // locked ones. Index i of TotalGate maps to slot i here, so the level counts must
                 // match the first build of this chapter.
-                object obj10 = arrayList[index2];
-                if (!(obj10 is Transform))
-                    obj10 = RuntimeServices.Coerce(obj10, typeof(Transform));
-                transform1 = (Transform) obj10;
-                (transform1.FindChild("Building").GetComponent(typeof(MeshRenderer))).renderer.material =
+                object cachedBuilding = arrayList[gateIndex];
+                if (!(cachedBuilding is Transform))
+                    cachedBuilding = RuntimeServices.Coerce(cachedBuilding, typeof(Transform));
+                gateBuilding = (Transform) cachedBuilding;
+                (gateBuilding.FindChild("Building").GetComponent(typeof(MeshRenderer))).renderer.material =
                     BuildingMaterial[0];
-                posX = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "PosX"));
-                posY = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "PosY"));
-                posZ = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "PosZ"));
-                mapX = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "X"));
-                mapY = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "Y"));
-                btnX = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject3, "X"));
-                btnY = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject3, "Y"));
-                setBuilding(transform1, mapX, mapY, btnX, btnY, posX, posY, posZ);
-                textMesh = (TextMesh) transform1.transform.Find("Name").GetComponent("TextMesh");
-                TextMesh nameMesh = textMesh;
-                object obj8 = Reflect.field(dynamicObject2, "Name");
-                if (!(obj8 is string))
-                    obj8 = RuntimeServices.Coerce(obj8, typeof(string));
-                nameMesh.text = (string) obj8;
-                dotClick = (DotClick) transform1.transform.Find("BigDot").GetComponent("DotClick");
-                DotClick dotClick1 = dotClick;
-                object obj11 = Reflect.field(dynamicObject2, "GateId");
-                if (!(obj11 is string))
-                    obj11 = RuntimeServices.Coerce(obj11, typeof(string));
-                dotClick1.PointType = (string) obj11;
-                if (RuntimeServices.EqualityOperator(Reflect.field(dynamicObject2, "GateId"), field8))
-                    vector3 = dotClick.transform.position;
+                posX = RuntimeServices.UnboxSingle(Reflect.field(gate, "PosX"));
+                posY = RuntimeServices.UnboxSingle(Reflect.field(gate, "PosY"));
+                posZ = RuntimeServices.UnboxSingle(Reflect.field(gate, "PosZ"));
+                mapX = RuntimeServices.UnboxSingle(Reflect.field(gate, "X"));
+                mapY = RuntimeServices.UnboxSingle(Reflect.field(gate, "Y"));
+                btnX = RuntimeServices.UnboxSingle(Reflect.field(btnSprite, "X"));
+                btnY = RuntimeServices.UnboxSingle(Reflect.field(btnSprite, "Y"));
+                setBuilding(gateBuilding, mapX, mapY, btnX, btnY, posX, posY, posZ);
+                nameMesh = (TextMesh) gateBuilding.transform.Find("Name").GetComponent("TextMesh");
+                object gateName = Reflect.field(gate, "Name");
+                if (!(gateName is string))
+                    gateName = RuntimeServices.Coerce(gateName, typeof(string));
+                nameMesh.text = (string) gateName;
+                dotClick = (DotClick) gateBuilding.transform.Find("BigDot").GetComponent("DotClick");
+                object gateId = Reflect.field(gate, "GateId");
+                if (!(gateId is string))
+                    gateId = RuntimeServices.Coerce(gateId, typeof(string));
+                dotClick.PointType = (string) gateId;
+                if (RuntimeServices.EqualityOperator(Reflect.field(gate, "GateId"), currentGateId))
+                    currentGatePos = dotClick.transform.position;
 
-                if (RuntimeServices.EqualityOperator(index2, field5) && isFirstInit)
+                if (RuntimeServices.EqualityOperator(gateIndex, currentGate) && isFirstInit)
                 {
                     ship_obj.position = new Vector3(posX, posY, posZ);
                     NotificationCenter.DefaultCenter().PostNotification(this, "setTargetAreaListener",
-                        (object) num1.ToString());
+                        (object) chapter.ToString());
                     NotificationCenter.DefaultCenter().PostNotification(this, "ship_setMoveStatus",
                         (object) true);
                     NotificationCenter.DefaultCenter().PostNotification(this, "ship_setNowPoint",
-                        Reflect.field(dynamicObject2, "GateId"));
+                        Reflect.field(gate, "GateId"));
                 }
             }
 
-            for (int index2 = 0; index2 < length2; ++index2)
+            for (int lockIndex = 0; lockIndex < lockGateCount; ++lockIndex)
             {
-                object obj7 = field2;
-                if (!(field2 is Array))
-                    obj7 = RuntimeServices.Coerce(obj7, typeof(Array));
-                object childByIndex = HxArray.getChildByIndex((Array) obj7, index2);
+                object lockArr = lockGates;
+                if (!(lockGates is Array))
+                    lockArr = RuntimeServices.Coerce(lockArr, typeof(Array));
+                object childByIndex = HxArray.getChildByIndex((Array) lockArr, lockIndex);
                 if (!(childByIndex is DynamicObject))
                     childByIndex = RuntimeServices.Coerce(childByIndex, typeof(DynamicObject));
-                dynamicObject2 = (DynamicObject) childByIndex;
+                gate = (DynamicObject) childByIndex;
                 // Locked buildings sit after the TotalGate entries in the cached list, so the
-                // offset is length1. With 5 unlocked and 3 locked, locked entry 0 is slot 5.
-                object obj10 = arrayList[index2 + length1];
-                if (!(obj10 is Transform))
-                    obj10 = RuntimeServices.Coerce(obj10, typeof(Transform));
-                transform1 = (Transform) obj10;
-                (transform1.FindChild("Building").GetComponent(typeof(MeshRenderer))).renderer.material =
+                // offset is totalGateCount. With 5 unlocked and 3 locked, locked entry 0 is slot 5.
+                object cachedBuilding = arrayList[lockIndex + totalGateCount];
+                if (!(cachedBuilding is Transform))
+                    cachedBuilding = RuntimeServices.Coerce(cachedBuilding, typeof(Transform));
+                gateBuilding = (Transform) cachedBuilding;
+                (gateBuilding.FindChild("Building").GetComponent(typeof(MeshRenderer))).renderer.material =
                     BuildingMaterial[1];
-                posX = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "PosX"));
-                posY = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "PosY"));
-                posZ = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "PosZ"));
-                mapX = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "X"));
-                mapY = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject2, "Y"));
+                posX = RuntimeServices.UnboxSingle(Reflect.field(gate, "PosX"));
+                posY = RuntimeServices.UnboxSingle(Reflect.field(gate, "PosY"));
+                posZ = RuntimeServices.UnboxSingle(Reflect.field(gate, "PosZ"));
+                mapX = RuntimeServices.UnboxSingle(Reflect.field(gate, "X"));
+                mapY = RuntimeServices.UnboxSingle(Reflect.field(gate, "Y"));
                 btnX = 364f;
                 btnY = 0.0f;
-                setBuilding(transform1, mapX, mapY, btnX, btnY, posX, posY, posZ);
-                boxCollider = (BoxCollider) transform1.transform.Find("BigDot").GetComponent("BoxCollider");
+                setBuilding(gateBuilding, mapX, mapY, btnX, btnY, posX, posY, posZ);
+                boxCollider = (BoxCollider) gateBuilding.transform.Find("BigDot").GetComponent("BoxCollider");
                 boxCollider.collider.enabled = false;
-                transform2 = transform1.transform.Find("Title_Bg");
-                transform2.renderer.enabled = false;
+                titleBg = gateBuilding.transform.Find("Title_Bg");
+                titleBg.renderer.enabled = false;
             }
         }
 
@@ -391,7 +384,7 @@ public class SeamapGameLevels_Init : MonoBehaviour
         // because they also test isFirstInit.
         if (isFirstInit)
         {
-            camera_obj.position = SetCameraPosition(num1);
+            camera_obj.position = SetCameraPosition(chapter);
             isFirstInit = false;
         }
     }
@@ -450,16 +443,16 @@ public class SeamapGameLevels_Init : MonoBehaviour
     public virtual void setBuilding(Transform gameObj, float mapX, float mapY, float btnX, float btnY, float PosX,
         float PosY, float PosZ)
     {
-        The_2D_Tile_Sprite_MeshUV component3 = (The_2D_Tile_Sprite_MeshUV) gameObj.transform.FindChild("Building")
+        The_2D_Tile_Sprite_MeshUV buildingSprite = (The_2D_Tile_Sprite_MeshUV) gameObj.transform.FindChild("Building")
             .GetComponent("The_2D_Tile_Sprite_MeshUV");
-        component3.SpriteX = mapX;
-        component3.SpriteY = mapY;
-        component3.set_mesh_uv();
-        The_2D_Tile_Sprite_MeshUV component4 = (The_2D_Tile_Sprite_MeshUV) gameObj.transform.FindChild("BigDot")
+        buildingSprite.SpriteX = mapX;
+        buildingSprite.SpriteY = mapY;
+        buildingSprite.set_mesh_uv();
+        The_2D_Tile_Sprite_MeshUV dotSprite = (The_2D_Tile_Sprite_MeshUV) gameObj.transform.FindChild("BigDot")
             .GetComponent("The_2D_Tile_Sprite_MeshUV");
-        component4.SpriteX = btnX;
-        component4.SpriteY = btnY;
-        component4.set_mesh_uv();
+        dotSprite.SpriteX = btnX;
+        dotSprite.SpriteY = btnY;
+        dotSprite.set_mesh_uv();
         // Each axis is written back in turn through a copy, because Transform.position returns a
         // struct copy.
         Vector3 position = gameObj.transform.position;
@@ -497,10 +490,10 @@ public class SeamapGameLevels_Init : MonoBehaviour
 
     public virtual void setChapterRewardBar(object rewardArr)
     {
-        object obj1 = rewardArr;
+        object rewardArray = rewardArr;
         if (!(rewardArr is Array))
-            obj1 = RuntimeServices.Coerce(obj1, typeof(Array));
-        int length = HxArray.getLength((Array) obj1);
+            rewardArray = RuntimeServices.Coerce(rewardArray, typeof(Array));
+        int length = HxArray.getLength((Array) rewardArray);
         // Reward boxes are filled from the last slot backwards. The last reward goes into
         // GiftBox2, and num ends one below the lowest slot used. With 2 rewards, GiftBox2 and
         // GiftBox1 are filled and num ends at 0.
@@ -510,27 +503,26 @@ public class SeamapGameLevels_Init : MonoBehaviour
         {
             parent = GiftBoxObj.Find("GiftBox" + num);
             parent.gameObject.SetActive(true);
-            Transform transform1 = parent.Find("Box");
+            Transform boxIcon = parent.Find("Box");
             // The icon is picked by the reward's index in the array, not by its slot. Indices
             // above 2 keep whatever sprite the box had before.
-            setRewardIcon(transform1, index);
-            object obj2 = rewardArr;
+            setRewardIcon(boxIcon, index);
+            object rewards = rewardArr;
             if (!(rewardArr is Array))
-                obj2 = RuntimeServices.Coerce(obj2, typeof(Array));
-            object childByIndex = HxArray.getChildByIndex((Array) obj2, index);
-            object field1 = Reflect.field(childByIndex, "Level");
-            object field2 = Reflect.field(childByIndex, "State");
-            Transform transform2 = parent.Find("Blink");
-            object obj3 = field2;
+                rewards = RuntimeServices.Coerce(rewards, typeof(Array));
+            object childByIndex = HxArray.getChildByIndex((Array) rewards, index);
+            object rewardLevel = Reflect.field(childByIndex, "Level");
+            object rewardState = Reflect.field(childByIndex, "State");
+            Transform blink = parent.Find("Blink");
             // The blink shows only for rewards whose State is "Complete".
-            if (RuntimeServices.EqualityOperator(obj3, "Complete"))
-                transform2.gameObject.SetActive(true);
+            if (RuntimeServices.EqualityOperator(rewardState, "Complete"))
+                blink.gameObject.SetActive(true);
             else
-                transform2.gameObject.SetActive(false);
-            Transform transform3 = parent.Find("Num");
+                blink.gameObject.SetActive(false);
+            Transform levelText = parent.Find("Num");
             TinyUI.Instance()
-                .SetObjText(transform3,
-                    Boo.Lang.Runtime.RuntimeServices.op_Addition((object) field1, (object) string.Empty));
+                .SetObjText(levelText,
+                    Boo.Lang.Runtime.RuntimeServices.op_Addition(rewardLevel, (object) string.Empty));
             --num;
         }
 
@@ -568,11 +560,11 @@ public class SeamapGameLevels_Init : MonoBehaviour
 
     public virtual void on_SeamapStarRewardRefresh(Notification e)
     {
-        object obj1 = e.data;
+        object dataArray = e.data;
         if (!(e.data is Array))
-            obj1 = RuntimeServices.Coerce(obj1, typeof(Array));
+            dataArray = RuntimeServices.Coerce(dataArray, typeof(Array));
         // Only the first element of the notification array is read.
-        object childByIndex = HxArray.getChildByIndex((Array) obj1, 0);
+        object childByIndex = HxArray.getChildByIndex((Array) dataArray, 0);
         int num = RuntimeServices.UnboxInt32(Reflect.field(childByIndex, "Level"));
         Transform transform = (Transform) null;
         switch (num)
