@@ -32,8 +32,7 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Destroy()
 	{
-		bool flag = null != this.c_heroModel;
-		if (flag)
+		if (null != this.c_heroModel)
 		{
 			this.c_heroModel.Destroy();
 		}
@@ -67,13 +66,13 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 	{
 		this.c_heroModel = new C_BagHeroModelPanel();
 		this.c_heroModel.Build(this.Msger, 2);
-		int length = this.Viewer.EquipsObj.Length;
-		for (int i = 0; i < length; i++)
+		int equipCount = this.Viewer.EquipsObj.Length;
+		for (int i = 0; i < equipCount; i++)
 		{
 			this.Viewer.EquipsObj[i].Btn.AddObserver(this, "on_release");
 		}
-		int length2 = this.Viewer.TattoosObj.Length;
-		for (int j = 0; j < length2; j++)
+		int tattooCount = this.Viewer.TattoosObj.Length;
+		for (int j = 0; j < tattooCount; j++)
 		{
 			this.Viewer.TattoosObj[j].Btn.AddObserver(this, "on_release");
 		}
@@ -81,46 +80,37 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 	private void on_release(Notification e)
 	{
 		M_CheckEquip @do = this;
-		bool flag = RuntimeServices.EqualityOperator(this.Viewer.HideBtn.gameObject, e.data);
-		if (flag)
+		if (RuntimeServices.EqualityOperator(this.Viewer.HideBtn.gameObject, e.data))
 		{
 			@do.sendMessage(null, "UICheckEquipPeople", "Hide");
 		}
 		else
 		{
-			bool flag2 = RuntimeServices.EqualityOperator(this.Viewer.MagicFruitBtn.gameObject, e.data);
-			if (flag2)
+			if (RuntimeServices.EqualityOperator(this.Viewer.MagicFruitBtn.gameObject, e.data))
 			{
 				@do.sendMessage(null, "UICheckDrugsoul", "Hide");
 			}
 			else
 			{
-				bool flag3 = RuntimeServices.EqualityOperator(this.Viewer.DanSoulDesPopHideBtn.gameObject, e.data);
-				if (flag3)
+				if (RuntimeServices.EqualityOperator(this.Viewer.DanSoulDesPopHideBtn.gameObject, e.data))
 				{
-					Vector3 localPosition;
-					float x;
-					Vector3 val = (localPosition = this.Viewer.DanSoulDesPopObj.localPosition);
-					val.x = x = -20f;
-					this.Viewer.DanSoulDesPopObj.localPosition = (localPosition = val);
+					Vector3 popLocalPos = this.Viewer.DanSoulDesPopObj.localPosition;
+					popLocalPos.x = -20f;
+					this.Viewer.DanSoulDesPopObj.localPosition = popLocalPos;
 					ClickLayer.NowClickLayer = 2;
 				}
 				else
 				{
 					DynamicObject args = null;
-					int length = this.Viewer.EquipsObj.Length;
-					for (int i = 0; i < length; i++)
+					int equipCount = this.Viewer.EquipsObj.Length;
+					for (int i = 0; i < equipCount; i++)
 					{
-						bool flag4 = RuntimeServices.EqualityOperator(this.Viewer.EquipsObj[i].Btn.gameObject, e.data);
-						if (flag4)
+						if (RuntimeServices.EqualityOperator(this.Viewer.EquipsObj[i].Btn.gameObject, e.data))
 						{
 							// A slot holding -1 is empty, so clicking it sends nothing.
-							bool flag5 = -1 != this.EquipIds[i];
-							if (flag5)
+							if (-1 != this.EquipIds[i])
 							{
 								args = new DynamicObject();
-								DynamicObject expr_15B = args;
-								string name = "Id";
 								object equip = this.Equip;
 								if (!(equip is Array))
 								{
@@ -129,7 +119,7 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 								// The Id comes from the Equip array at the same index as the
 								// clicked slot, so that array's order must match the order of
 								// Viewer.EquipsObj.
-								Reflect.setField(expr_15B, name, Reflect.field(HxArray.getChildByIndex((Array)equip, i), "Id"));
+								Reflect.setField(args, "Id", Reflect.field(HxArray.getChildByIndex((Array)equip, i), "Id"));
 								Reflect.setField(args, "Index", this.EquipIds[i]);
 								@do.sendMessage(args, "UICheckEquip", "Equip");
 							}
@@ -138,25 +128,21 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 							return;
 						}
 					}
-					int length2 = this.Viewer.TattoosObj.Length;
-					for (int j = 0; j < length2; j++)
+					int tattooCount = this.Viewer.TattoosObj.Length;
+					for (int j = 0; j < tattooCount; j++)
 					{
-						bool flag6 = RuntimeServices.EqualityOperator(this.Viewer.TattoosObj[j].Btn.gameObject, e.data);
-						if (flag6)
+						if (RuntimeServices.EqualityOperator(this.Viewer.TattoosObj[j].Btn.gameObject, e.data))
 						{
-							bool flag7 = -1 != this.tattooIds[j];
-							if (flag7)
+							if (-1 != this.tattooIds[j])
 							{
 								args = new DynamicObject();
-								DynamicObject expr_35E = args;
-								string name = "Id";
 								object obj = this.tattoo;
 								if (!(obj is Array))
 								{
 									obj = RuntimeServices.Coerce(obj, typeof(Array));
 								}
 								// Tattoo details are requested by their SampleId, not by Id.
-								Reflect.setField(expr_35E, name, Reflect.field(HxArray.getChildByIndex((Array)obj, j), "SampleId"));
+								Reflect.setField(args, "Id", Reflect.field(HxArray.getChildByIndex((Array)obj, j), "SampleId"));
 								Reflect.setField(args, "Index", this.tattooIds[j]);
 								@do.sendMessage(args, "UICheckEquip", "Tattoo");
 							}
@@ -169,64 +155,55 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 	}
 	private void on_HxCheckEquipAceept(Notification e)
 	{
-		object obj = Reflect.field(e.data, "EventThingsName");
-		bool flag = RuntimeServices.EqualityOperator(obj, "SelectInit");
-		if (flag)
+		object thingsName = Reflect.field(e.data, "EventThingsName");
+		if (RuntimeServices.EqualityOperator(thingsName, "SelectInit"))
 		{
 			// SelectInit is forwarded unchanged on Msger rather than handled here.
 			this.Msger.PostNotification(this, "on_HxPeoplePropertyPeople", e.data);
 		}
 		else
 		{
-			bool flag2 = RuntimeServices.EqualityOperator(obj, "PropertyInit");
-			if (flag2)
+			if (RuntimeServices.EqualityOperator(thingsName, "PropertyInit"))
 			{
-				M_CheckEquip expr_41 = this;
-				object obj2 = Reflect.field(e.data, "EventParam");
-				if (!(obj2 is DynamicObject))
+				object propertyParam = Reflect.field(e.data, "EventParam");
+				if (!(propertyParam is DynamicObject))
 				{
-					obj2 = RuntimeServices.Coerce(obj2, typeof(DynamicObject));
+					propertyParam = RuntimeServices.Coerce(propertyParam, typeof(DynamicObject));
 				}
-				expr_41.HxPeopleCenterPropertyAccept((DynamicObject)obj2, 2);
+				this.HxPeopleCenterPropertyAccept((DynamicObject)propertyParam, 2);
 			}
 			else
 			{
-				bool flag3 = RuntimeServices.EqualityOperator(obj, "TexEquipInit");
-				if (flag3)
+				if (RuntimeServices.EqualityOperator(thingsName, "TexEquipInit"))
 				{
-					M_CheckEquip expr_75 = this;
-					object obj3 = Reflect.field(e.data, "EventParam");
-					if (!(obj3 is DynamicObject))
+					object texEquipParam = Reflect.field(e.data, "EventParam");
+					if (!(texEquipParam is DynamicObject))
 					{
-						obj3 = RuntimeServices.Coerce(obj3, typeof(DynamicObject));
+						texEquipParam = RuntimeServices.Coerce(texEquipParam, typeof(DynamicObject));
 					}
-					expr_75.HxCheckEquipTexEquipInit((DynamicObject)obj3);
+					this.HxCheckEquipTexEquipInit((DynamicObject)texEquipParam);
 				}
 				else
 				{
-					bool flag4 = RuntimeServices.EqualityOperator(obj, "GatherInit");
-					if (flag4)
+					if (RuntimeServices.EqualityOperator(thingsName, "GatherInit"))
 					{
-						M_CheckEquip expr_A5 = this;
-						object obj4 = Reflect.field(e.data, "EventParam");
-						if (!(obj4 is DynamicObject))
+						object gatherParam = Reflect.field(e.data, "EventParam");
+						if (!(gatherParam is DynamicObject))
 						{
-							obj4 = RuntimeServices.Coerce(obj4, typeof(DynamicObject));
+							gatherParam = RuntimeServices.Coerce(gatherParam, typeof(DynamicObject));
 						}
-						expr_A5.HxCheckEquipGatherInit((DynamicObject)obj4);
+						this.HxCheckEquipGatherInit((DynamicObject)gatherParam);
 					}
 					else
 					{
-						bool flag5 = RuntimeServices.EqualityOperator(obj, "CheckDrugsoul");
-						if (flag5)
+						if (RuntimeServices.EqualityOperator(thingsName, "CheckDrugsoul"))
 						{
-							ColorTextMain expr_E0 = this.Viewer.DanSoulDesPopColorFont;
-							object obj5 = Reflect.field(e.data, "EventParam");
-							if (!(obj5 is string))
+							object danSoulDes = Reflect.field(e.data, "EventParam");
+							if (!(danSoulDes is string))
 							{
-								obj5 = RuntimeServices.Coerce(obj5, typeof(string));
+								danSoulDes = RuntimeServices.Coerce(danSoulDes, typeof(string));
 							}
-							expr_E0.change_text((string)obj5);
+							this.Viewer.DanSoulDesPopColorFont.change_text((string)danSoulDes);
 							this.Viewer.DanSoulDesPopObj.position = this.Viewer.DanSoulPoint.position;
 							// The drug-soul popup raises the click layer to 3 while it is shown.
 							// Hiding it in on_release moves it to x = -20 and drops the layer back
@@ -243,31 +220,25 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 	private void on_HxCheckEquipShowClose(Notification e)
 	{
 		object a = Reflect.field(e.data, "EventThingsName");
-		bool flag = RuntimeServices.EqualityOperator(a, "Show");
-		if (flag)
+		if (RuntimeServices.EqualityOperator(a, "Show"))
 		{
 			ClickLayer.NowClickLayer = 2;
 			// Show calls SetId(ex_WinId, 31) and Hide calls SetId(31, ex_WinId), so the two steps
 			// mirror each other.
 			Und3WindowId.SetId(this.ex_WinId, 31);
-			int num = 0;
-			Vector3 localPosition;
-			float z;
-			Vector3 val = (localPosition = this.Viewer.transform.localPosition);
+			Vector3 viewLocalPos = this.Viewer.transform.localPosition;
 			// Moves the view to depth 0 when shown.
-			val.z = z = (float)num;
-			this.Viewer.transform.localPosition = (localPosition = val);
+			viewLocalPos.z = 0;
+			this.Viewer.transform.localPosition = viewLocalPos;
 		}
 		else
 		{
-			bool flag2 = RuntimeServices.EqualityOperator(a, "Hide");
-			if (flag2)
+			if (RuntimeServices.EqualityOperator(a, "Hide"))
 			{
 				ClickLayer.NowClickLayer = 1;
 				// On Hide, the window id is restored and the destroy notifications are posted only
 				// when ex_WinId is not -1. ex_WinId is only assigned in HxCheckEquipGatherInit.
-				bool flag3 = -1 != this.ex_WinId;
-				if (flag3)
+				if (-1 != this.ex_WinId)
 				{
 					Und3WindowId.SetId(31, this.ex_WinId);
 					NotificationCenter.DefaultCenter().PostNotification(this, "On_CheckEquip_Destroy", this.ex_WinId);
@@ -282,22 +253,19 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 	private void HxPeopleCenterPropertyAccept(DynamicObject _v, int menu_f)
 	{
 		M_CheckEquip @this = this;
-		bool flag = null != _v;
-		if (flag)
+		if (null != _v)
 		{
 			// Stars and titles are only updated for menu_f 2. The text fields below are written
 			// for any menu_f.
-			bool flag2 = 2 == menu_f;
-			if (flag2)
+			if (2 == menu_f)
 			{
 				// Three star sprites are drawn. A star uses tile x 235 when its index is below
 				// Star, otherwise 297. Example: Star 2 fills the first two and leaves the third at
 				// 297.
 				for (int i = 0; i < 3; i++)
 				{
-					int num = RuntimeServices.UnboxInt32(Reflect.field(_v, "Star"));
-					bool flag3 = i < num;
-					if (flag3)
+					int star = RuntimeServices.UnboxInt32(Reflect.field(_v, "Star"));
+					if (i < star)
 					{
 						this.Viewer.BaqiLevelSpriteMeshUV[i].SpriteX = 235;
 						this.Viewer.BaqiLevelSpriteMeshUV[i].SpriteY = 0;
@@ -309,96 +277,82 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 					}
 					this.Viewer.BaqiLevelSpriteMeshUV[i].set_mesh_uv();
 				}
-				object obj = Reflect.field(_v, "HeroTitleList");
-				@this.set_title_info(obj);
+				object titleList = Reflect.field(_v, "HeroTitleList");
+				@this.set_title_info(titleList);
 			}
-			TextMesh arg_A7_0 = this.Viewer.TianmingBonusText;
-			string arg_A7_1 = "#ffff00";
-			object obj2 = Reflect.field(_v, "GemBuffLevel");
-			if (!(obj2 is string))
+			object gemBuffLevel = Reflect.field(_v, "GemBuffLevel");
+			if (!(gemBuffLevel is string))
 			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(string));
+				gemBuffLevel = RuntimeServices.Coerce(gemBuffLevel, typeof(string));
 			}
-			arg_A7_0.text = ColorFont.getColorText(arg_A7_1, (string)obj2);
-			TextMesh arg_E3_0 = this.Viewer.GemBonusText;
-			string arg_E3_1 = "#00ff00";
-			object obj3 = Reflect.field(_v, "GemBuffTip");
-			if (!(obj3 is string))
+			this.Viewer.TianmingBonusText.text = ColorFont.getColorText("#ffff00", (string)gemBuffLevel);
+			object gemBuffTip = Reflect.field(_v, "GemBuffTip");
+			if (!(gemBuffTip is string))
 			{
-				obj3 = RuntimeServices.Coerce(obj3, typeof(string));
+				gemBuffTip = RuntimeServices.Coerce(gemBuffTip, typeof(string));
 			}
-			arg_E3_0.text = ColorFont.getColorText(arg_E3_1, (string)obj3);
-			TextMesh arg_171_0 = this.Viewer.NickNameText;
-			object obj4 = Reflect.field(_v, "Quality");
-			if (!(obj4 is string))
+			this.Viewer.GemBonusText.text = ColorFont.getColorText("#00ff00", (string)gemBuffTip);
+			object nickNameQuality = Reflect.field(_v, "Quality");
+			if (!(nickNameQuality is string))
 			{
-				obj4 = RuntimeServices.Coerce(obj4, typeof(string));
+				nickNameQuality = RuntimeServices.Coerce(nickNameQuality, typeof(string));
 			}
-			string arg_151_0 = (string)obj4;
-			object obj5 = Reflect.field(_v, "NickName");
-			if (!(obj5 is string))
+			object nickName = Reflect.field(_v, "NickName");
+			if (!(nickName is string))
 			{
-				obj5 = RuntimeServices.Coerce(obj5, typeof(string));
+				nickName = RuntimeServices.Coerce(nickName, typeof(string));
 			}
-			arg_171_0.text = ColorFont.getColorTextByQuality(arg_151_0, (string)obj5);
-			TextMesh arg_1FF_0 = this.Viewer.QualificationText;
-			object obj6 = Reflect.field(_v, "Quality");
-			if (!(obj6 is string))
+			this.Viewer.NickNameText.text = ColorFont.getColorTextByQuality((string)nickNameQuality, (string)nickName);
+			object colorQuality = Reflect.field(_v, "Quality");
+			if (!(colorQuality is string))
 			{
-				obj6 = RuntimeServices.Coerce(obj6, typeof(string));
+				colorQuality = RuntimeServices.Coerce(colorQuality, typeof(string));
 			}
-			string arg_1DF_0 = (string)obj6;
-			object obj7 = Reflect.field(_v, "Color");
-			if (!(obj7 is string))
+			object color = Reflect.field(_v, "Color");
+			if (!(color is string))
 			{
-				obj7 = RuntimeServices.Coerce(obj7, typeof(string));
+				color = RuntimeServices.Coerce(color, typeof(string));
 			}
-			arg_1FF_0.text = ColorFont.getColorTextByQuality(arg_1DF_0, (string)obj7);
+			this.Viewer.QualificationText.text = ColorFont.getColorTextByQuality((string)colorQuality, (string)color);
 			this.Viewer.LevelText.text = ColorFont.getColorText("#ffffff", Reflect.field(_v, "Level").ToString());
-			TextMesh arg_25E_0 = this.Viewer.CareerText;
-			string arg_25E_1 = "#ffffff";
-			object obj8 = Reflect.field(_v, "Career");
-			if (!(obj8 is string))
+			object career = Reflect.field(_v, "Career");
+			if (!(career is string))
 			{
-				obj8 = RuntimeServices.Coerce(obj8, typeof(string));
+				career = RuntimeServices.Coerce(career, typeof(string));
 			}
-			arg_25E_0.text = ColorFont.getColorText(arg_25E_1, (string)obj8);
+			this.Viewer.CareerText.text = ColorFont.getColorText("#ffffff", (string)career);
 			// Each aptitude is clamped to MultiLength before display, so the bar ratio never
 			// exceeds 1. Example: HealthMulti 700 with MultiLength 600 shows 600 and a full bar.
-			int num2 = UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "MultiLength")));
-			float num3 = 1.49218750f;
-			int num4 = UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "HealthMulti")));
-			bool flag4 = num2 < num4;
-			if (flag4)
+			int multiLength = UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "MultiLength")));
+			float fullBarScale = 1.49218750f;
+			int multi = UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "HealthMulti")));
+			if (multiLength < multi)
 			{
-				num4 = num2;
+				multi = multiLength;
 			}
-			this.Viewer.LifeQualificationsText.text = ColorFont.getColorText("#ffffff", num4.ToString());
-			@this.setScaleX(this.Viewer.LifeQualificationsPressObj, num4, num2, num3);
-			num4 = UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "AttackMulti")));
-			bool flag5 = num2 < num4;
-			if (flag5)
+			this.Viewer.LifeQualificationsText.text = ColorFont.getColorText("#ffffff", multi.ToString());
+			@this.setScaleX(this.Viewer.LifeQualificationsPressObj, multi, multiLength, fullBarScale);
+			multi = UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "AttackMulti")));
+			if (multiLength < multi)
 			{
-				num4 = num2;
+				multi = multiLength;
 			}
-			this.Viewer.AttackQualificationsText.text = ColorFont.getColorText("#ffffff", num4.ToString());
-			@this.setScaleX(this.Viewer.AttackQualificationsPressObj, num4, num2, num3);
-			num4 = UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "ArmorMulti")));
-			bool flag6 = num2 < num4;
-			if (flag6)
+			this.Viewer.AttackQualificationsText.text = ColorFont.getColorText("#ffffff", multi.ToString());
+			@this.setScaleX(this.Viewer.AttackQualificationsPressObj, multi, multiLength, fullBarScale);
+			multi = UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "ArmorMulti")));
+			if (multiLength < multi)
 			{
-				num4 = num2;
+				multi = multiLength;
 			}
-			this.Viewer.ArmorQualificationsText.text = ColorFont.getColorText("#ffffff", num4.ToString());
-			@this.setScaleX(this.Viewer.ArmorQualificationsPressObj, num4, num2, num3);
-			num4 = UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "SpeedMulti")));
-			bool flag7 = num2 < num4;
-			if (flag7)
+			this.Viewer.ArmorQualificationsText.text = ColorFont.getColorText("#ffffff", multi.ToString());
+			@this.setScaleX(this.Viewer.ArmorQualificationsPressObj, multi, multiLength, fullBarScale);
+			multi = UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "SpeedMulti")));
+			if (multiLength < multi)
 			{
-				num4 = num2;
+				multi = multiLength;
 			}
-			this.Viewer.SpeedQualificationsText.text = ColorFont.getColorText("#ffffff", num4.ToString());
-			@this.setScaleX(this.Viewer.SpeedQualificationsPressObj, num4, num2, num3);
+			this.Viewer.SpeedQualificationsText.text = ColorFont.getColorText("#ffffff", multi.ToString());
+			@this.setScaleX(this.Viewer.SpeedQualificationsPressObj, multi, multiLength, fullBarScale);
 			this.Viewer.LifeQualificationsBonusText.text = ColorFont.getColorText("#ffffff", Reflect.field(_v, "Health").ToString());
 			this.Viewer.AttackQualificationsBonusText.text = ColorFont.getColorText("#ffffff", Reflect.field(_v, "Attack").ToString());
 			this.Viewer.DefenseQualificationsBonusText.text = ColorFont.getColorText("#ffffff", Reflect.field(_v, "Armor").ToString());
@@ -417,15 +371,12 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 	private void setScaleX(Transform _trans, int press_value, int totalValue, float totalScalse)
 	{
 		The_2D_Tile_Sprite_MeshUV the_2D_Tile_Sprite_MeshUV = (The_2D_Tile_Sprite_MeshUV)_trans.GetComponent(typeof(The_2D_Tile_Sprite_MeshUV));
-		float num = (float)press_value * 1f / (float)totalValue;
-		the_2D_Tile_Sprite_MeshUV.SpriteWidth = num * 191f;
+		float ratio = (float)press_value * 1f / (float)totalValue;
+		the_2D_Tile_Sprite_MeshUV.SpriteWidth = ratio * 191f;
 		the_2D_Tile_Sprite_MeshUV.set_mesh_uv();
-		float num3 = num * totalScalse;
-		Vector3 localScale;
-		float x;
-		Vector3 val = (localScale = _trans.localScale);
-		val.x = x = num3;
-		_trans.localScale = (localScale = val);
+		Vector3 barScale = _trans.localScale;
+		barScale.x = ratio * totalScalse;
+		_trans.localScale = barScale;
 	}
 	/// <summary>
 	/// HeroTitleArrObj[0] is the placeholder, shown only when the list is empty. Slots 1 to 3 show
@@ -433,14 +384,13 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 	/// </summary>
 	private void set_title_info(object title_list)
 	{
-		object obj = title_list;
+		object titleListForCount = title_list;
 		if (!(title_list is Array))
 		{
-			obj = RuntimeServices.Coerce(obj, typeof(Array));
+			titleListForCount = RuntimeServices.Coerce(titleListForCount, typeof(Array));
 		}
-		int length = HxArray.getLength((Array)obj);
-		bool flag = 0 == length;
-		if (flag)
+		int length = HxArray.getLength((Array)titleListForCount);
+		if (0 == length)
 		{
 			this.Viewer.HeroTitleArrObj[0].renderer.enabled = true;
 		}
@@ -450,20 +400,19 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 		}
 		for (int i = 0; i < 3; i++)
 		{
-			bool flag2 = i < length;
-			if (flag2)
+			if (i < length)
 			{
-				object obj2 = title_list;
+				object titleListForEntry = title_list;
 				if (!(title_list is Array))
 				{
-					obj2 = RuntimeServices.Coerce(obj2, typeof(Array));
+					titleListForEntry = RuntimeServices.Coerce(titleListForEntry, typeof(Array));
 				}
-				object obj3 = HxArray.getChildByIndex((Array)obj2, i);
-				if (!(obj3 is DynamicObject))
+				object titleEntry = HxArray.getChildByIndex((Array)titleListForEntry, i);
+				if (!(titleEntry is DynamicObject))
 				{
-					obj3 = RuntimeServices.Coerce(obj3, typeof(DynamicObject));
+					titleEntry = RuntimeServices.Coerce(titleEntry, typeof(DynamicObject));
 				}
-				DynamicObject _v = (DynamicObject)obj3;
+				DynamicObject _v = (DynamicObject)titleEntry;
 				The_2D_Tile_Sprite_MeshUV.set_mesh_uv_by_xy(this.Viewer.HeroTitleArrObj[i + 1].gameObject, RuntimeServices.UnboxSingle(Reflect.field(_v, "X")), RuntimeServices.UnboxSingle(Reflect.field(_v, "Y")));
 				this.Viewer.HeroTitleArrObj[i + 1].renderer.enabled = true;
 			}
@@ -479,98 +428,86 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 	/// </summary>
 	private void HxCheckEquipTexEquipInit(DynamicObject _v)
 	{
-		object obj = Reflect.field(_v, "Equips");
-		if (!(obj is DynamicObject))
+		object equipsObj = Reflect.field(_v, "Equips");
+		if (!(equipsObj is DynamicObject))
 		{
-			obj = RuntimeServices.Coerce(obj, typeof(DynamicObject));
+			equipsObj = RuntimeServices.Coerce(equipsObj, typeof(DynamicObject));
 		}
-		DynamicObject _v2 = (DynamicObject)obj;
-		this.Equip = Reflect.field(_v2, "equip");
+		DynamicObject equips = (DynamicObject)equipsObj;
+		this.Equip = Reflect.field(equips, "equip");
 		for (int i = 0; i < 6; i++)
 		{
-			M_CheckEquip arg_3B_0 = this;
-			int num = i;
 			object equip = this.Equip;
 			if (!(equip is Array))
 			{
 				equip = RuntimeServices.Coerce(equip, typeof(Array));
 			}
-			object obj2 = HxArray.getChildByIndex((Array)equip, i);
-			if (!(obj2 is DynamicObject))
+			object equipEntry = HxArray.getChildByIndex((Array)equip, i);
+			if (!(equipEntry is DynamicObject))
 			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(DynamicObject));
+				equipEntry = RuntimeServices.Coerce(equipEntry, typeof(DynamicObject));
 			}
-			DynamicObject _v3 = (DynamicObject)obj2;
-			object obj3 = Reflect.field(_v2, "EmptyUV");
-			if (!(obj3 is DynamicObject))
+			DynamicObject equipItem = (DynamicObject)equipEntry;
+			object equipEmptyUV = Reflect.field(equips, "EmptyUV");
+			if (!(equipEmptyUV is DynamicObject))
 			{
-				obj3 = RuntimeServices.Coerce(obj3, typeof(DynamicObject));
+				equipEmptyUV = RuntimeServices.Coerce(equipEmptyUV, typeof(DynamicObject));
 			}
-			arg_3B_0.HxCheckEquip_set_equip(num, _v3, (DynamicObject)obj3);
+			this.HxCheckEquip_set_equip(i, equipItem, (DynamicObject)equipEmptyUV);
 		}
-		object obj4 = Reflect.field(_v, "Tatoos");
-		if (!(obj4 is DynamicObject))
+		object tatoosObj = Reflect.field(_v, "Tatoos");
+		if (!(tatoosObj is DynamicObject))
 		{
-			obj4 = RuntimeServices.Coerce(obj4, typeof(DynamicObject));
+			tatoosObj = RuntimeServices.Coerce(tatoosObj, typeof(DynamicObject));
 		}
-		DynamicObject _v4 = (DynamicObject)obj4;
-		this.tattoo = Reflect.field(_v4, "tatoo");
+		DynamicObject tatoos = (DynamicObject)tatoosObj;
+		this.tattoo = Reflect.field(tatoos, "tatoo");
 		for (int j = 0; j < 8; j++)
 		{
-			M_CheckEquip arg_121_0 = this;
-			int num2 = j;
-			object obj5 = this.tattoo;
-			if (!(obj5 is Array))
+			object tattooList = this.tattoo;
+			if (!(tattooList is Array))
 			{
-				obj5 = RuntimeServices.Coerce(obj5, typeof(Array));
+				tattooList = RuntimeServices.Coerce(tattooList, typeof(Array));
 			}
-			object obj6 = HxArray.getChildByIndex((Array)obj5, j);
-			if (!(obj6 is DynamicObject))
+			object tattooEntry = HxArray.getChildByIndex((Array)tattooList, j);
+			if (!(tattooEntry is DynamicObject))
 			{
-				obj6 = RuntimeServices.Coerce(obj6, typeof(DynamicObject));
+				tattooEntry = RuntimeServices.Coerce(tattooEntry, typeof(DynamicObject));
 			}
-			DynamicObject _v5 = (DynamicObject)obj6;
-			object obj7 = Reflect.field(_v4, "EmptyUV");
-			if (!(obj7 is DynamicObject))
+			DynamicObject tattooItem = (DynamicObject)tattooEntry;
+			object tattooEmptyUV = Reflect.field(tatoos, "EmptyUV");
+			if (!(tattooEmptyUV is DynamicObject))
 			{
-				obj7 = RuntimeServices.Coerce(obj7, typeof(DynamicObject));
+				tattooEmptyUV = RuntimeServices.Coerce(tattooEmptyUV, typeof(DynamicObject));
 			}
-			arg_121_0.HxCheckEquip_set_tatoo(num2, _v5, (DynamicObject)obj7);
+			this.HxCheckEquip_set_tatoo(j, tattooItem, (DynamicObject)tattooEmptyUV);
 		}
 	}
 	private void HxCheckEquip_set_equip(int num, DynamicObject _v, DynamicObject n_v)
 	{
 		// A null entry leaves the slot's sprite and stored id unchanged from the last update.
-		bool flag = null != _v;
-		if (flag)
+		if (null != _v)
 		{
 			// ToBool treats a missing or zero Id as an empty slot.
-			bool flag2 = RuntimeServices.ToBool(Reflect.field(_v, "Id"));
-			if (flag2)
+			if (RuntimeServices.ToBool(Reflect.field(_v, "Id")))
 			{
 				// A nonzero Combine puts the slot's arrow in view. Otherwise the arrow is moved to
 				// y -30.
-				bool flag3 = !RuntimeServices.EqualityOperator(0, Reflect.field(_v, "Combine"));
-				Vector3 localPosition;
-				float y;
-				if (flag3)
+				if (!RuntimeServices.EqualityOperator(0, Reflect.field(_v, "Combine")))
 				{
-					Vector3 val = (localPosition = this.Viewer.EquipsObj[num].ArrowObj.localPosition);
-					val.y = y = 0.6819438f;
-					this.Viewer.EquipsObj[num].ArrowObj.localPosition = (localPosition = val);
+					Vector3 arrowPos = this.Viewer.EquipsObj[num].ArrowObj.localPosition;
+					arrowPos.y = 0.6819438f;
+					this.Viewer.EquipsObj[num].ArrowObj.localPosition = arrowPos;
 				}
 				else
 				{
-					Vector3 val2 = (localPosition = this.Viewer.EquipsObj[num].ArrowObj.localPosition);
-					float y2;
-					val2.y = y2 = (float)-30;
-					this.Viewer.EquipsObj[num].ArrowObj.localPosition = (localPosition = val2);
+					Vector3 arrowPos = this.Viewer.EquipsObj[num].ArrowObj.localPosition;
+					arrowPos.y = -30;
+					this.Viewer.EquipsObj[num].ArrowObj.localPosition = arrowPos;
 				}
-				Vector3 localPosition2;
-				float z;
-				Vector3 val3 = (localPosition2 = this.Viewer.EquipsObj[num].LevelText.transform.localPosition);
-				val3.y = z = 0f;
-				this.Viewer.EquipsObj[num].LevelText.transform.localPosition = (localPosition2 = val3);
+				Vector3 levelTextPos = this.Viewer.EquipsObj[num].LevelText.transform.localPosition;
+				levelTextPos.y = 0f;
+				this.Viewer.EquipsObj[num].LevelText.transform.localPosition = levelTextPos;
 				this.Viewer.EquipsObj[num].LevelText.text = ColorFont.getColorText("#ffff00", RuntimeServices.op_Addition("+", Reflect.field(_v, "Level")));
 				object obj = Reflect.field(_v, "HeadPoint");
 				if (!(obj is DynamicObject))
@@ -584,15 +521,12 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				Vector3 localPosition;
-				Vector3 val4 = (localPosition = this.Viewer.EquipsObj[num].ArrowObj.localPosition);
-				float y3;
-				val4.y = y3 = (float)-30;
-				this.Viewer.EquipsObj[num].ArrowObj.localPosition = (localPosition = val4);
-				Vector3 val5 = (localPosition = this.Viewer.EquipsObj[num].LevelText.transform.localPosition);
-				float y4;
-				val5.y = y4 = -30f;
-				this.Viewer.EquipsObj[num].LevelText.transform.localPosition = (localPosition = val5);
+				Vector3 arrowPos = this.Viewer.EquipsObj[num].ArrowObj.localPosition;
+				arrowPos.y = -30;
+				this.Viewer.EquipsObj[num].ArrowObj.localPosition = arrowPos;
+				Vector3 levelTextPos = this.Viewer.EquipsObj[num].LevelText.transform.localPosition;
+				levelTextPos.y = -30f;
+				this.Viewer.EquipsObj[num].LevelText.transform.localPosition = levelTextPos;
 				this.Viewer.EquipsObj[num].BmpSpriteMeshUV.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(n_v, "X"));
 				this.Viewer.EquipsObj[num].BmpSpriteMeshUV.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(n_v, "Y"));
 				this.EquipIds[num] = -1;
@@ -602,11 +536,9 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 	}
 	private void HxCheckEquip_set_tatoo(int num, DynamicObject _v, DynamicObject n_v)
 	{
-		bool flag = null != _v;
-		if (flag)
+		if (null != _v)
 		{
-			bool flag2 = RuntimeServices.ToBool(Reflect.field(_v, "SampleId"));
-			if (flag2)
+			if (RuntimeServices.ToBool(Reflect.field(_v, "SampleId")))
 			{
 				// Tattoo levels show the bare number, while equipment levels get a leading "+".
 				this.Viewer.TattoosObj[num].LevelText.text = ColorFont.getColorText("#ffff00", RuntimeServices.op_Addition(string.Empty, Reflect.field(_v, "Level")));
@@ -636,23 +568,21 @@ public class M_CheckEquip : UnityEngine.MonoBehaviour
 	/// </summary>
 	private void HxCheckEquipGatherInit(DynamicObject _v)
 	{
-		object obj = Reflect.field(_v, "Gather");
-		object obj2 = obj;
-		if (!(obj is Array))
+		object gather = Reflect.field(_v, "Gather");
+		object gatherForCount = gather;
+		if (!(gather is Array))
 		{
-			obj2 = RuntimeServices.Coerce(obj2, typeof(Array));
+			gatherForCount = RuntimeServices.Coerce(gatherForCount, typeof(Array));
 		}
-		int length = HxArray.getLength((Array)obj2);
+		int length = HxArray.getLength((Array)gatherForCount);
 		for (int i = 0; i < length; i++)
 		{
-			TextMesh arg_8C_0 = this.Viewer.GatherBonusText[i];
-			string arg_8C_1 = "#ffffff";
-			object obj3 = obj;
-			if (!(obj is Array))
+			object gatherForText = gather;
+			if (!(gather is Array))
 			{
-				obj3 = RuntimeServices.Coerce(obj3, typeof(Array));
+				gatherForText = RuntimeServices.Coerce(gatherForText, typeof(Array));
 			}
-			arg_8C_0.text = ColorFont.getColorText(arg_8C_1, HxArray.getChildByIndex((Array)obj3, i).ToString());
+			this.Viewer.GatherBonusText[i].text = ColorFont.getColorText("#ffffff", HxArray.getChildByIndex((Array)gatherForText, i).ToString());
 		}
 		this.Viewer.FightPowerText.text = RuntimeServices.op_Addition("总战斗力:", Reflect.field(_v, "FightPower"));
 		this.ex_WinId = RuntimeServices.UnboxInt32(Reflect.field(Reflect.field(_v, "WindowId"), "WindId"));
