@@ -79,76 +79,62 @@ using haxe.lang;
                     // Each case moves the earlier window's root back to x = 0, keeping y and z,
                     // and sets the click layer it needs. For an id not listed here, only the
                     // window id swap happens.
-                    if (((int)i) == 12) {
+                    if (i == 12) {
                         ClickLayer.NowClickLayer = 1;
-                        float x = 0;
                         // The named object must exist whenever w_id is 12. Find returns null when
                         // it does not, and reading .transform from null throws.
-                        Vector3 vector = GameObject.Find("Ranking(Clone)").transform.position;
-                        float y;
-                        vector.x = y = x;
-                        GameObject.Find("Ranking(Clone)").transform.position = vector;
+                        Vector3 rankingPos = GameObject.Find("Ranking(Clone)").transform.position;
+                        rankingPos.x = 0;
+                        GameObject.Find("Ranking(Clone)").transform.position = rankingPos;
                     }
                     else 
-                    if (((int)i) == 18) {
+                    if (i == 18) {
                         ClickLayer.NowClickLayer = 1;
-                        float x2 = 0;
-                        Vector3 vector2 = GameObject.Find("WarCamp(Clone)").transform.position;
-                        float y2;
-                        vector2.x = y2 = x2;
-                        GameObject.Find("WarCamp(Clone)").transform.position = vector2;
+                        Vector3 warCampPos = GameObject.Find("WarCamp(Clone)").transform.position;
+                        warCampPos.x = 0;
+                        GameObject.Find("WarCamp(Clone)").transform.position = warCampPos;
                     }
                     else 
-                    if (((int)i) == 11) {
+                    if (i == 11) {
                         ClickLayer.NowClickLayer = 1;
-                        float x3 = 0;
-                        Vector3 vector3 = GameObject.Find("Tong_Main_Page").transform.position;
-                        float y3;
-                        vector3.x = y3 = x3;
-                        GameObject.Find("Tong_Main_Page").transform.position = vector3;
+                        Vector3 tongMainPagePos = GameObject.Find("Tong_Main_Page").transform.position;
+                        tongMainPagePos.x = 0;
+                        GameObject.Find("Tong_Main_Page").transform.position = tongMainPagePos;
                     }
                     else 
-                    if (((int)i) == 6) {
+                    if (i == 6) {
                         ClickLayer.NowClickLayer = 1;
-                        float x4 = 0;
-                        Vector3 vector4 = GameObject.Find("FireFighting(Clone)").transform.position;
-                        float y4;
-                        vector4.x = y4 = x4;
-                        GameObject.Find("FireFighting(Clone)").transform.position = vector4;
+                        Vector3 fireFightingPos = GameObject.Find("FireFighting(Clone)").transform.position;
+                        fireFightingPos.x = 0;
+                        GameObject.Find("FireFighting(Clone)").transform.position = fireFightingPos;
                     }
                     else 
-                    if (((int)i) == 1) {
+                    if (i == 1) {
                         // Window 1 only resets the click layer to 0. No object is moved.
                         ClickLayer.NowClickLayer = 0;
                     }
                     else 
-                    if (((int)i) == 46) {
+                    if (i == 46) {
                         ClickLayer.NowClickLayer = 1;
-                        float x5 = 0;
-                        Vector3 vector5 = GameObject.Find("ChatPage(Clone)").transform.position;
-                        float y5;
-                        vector5.x = y5 = x5;
-                        GameObject.Find("ChatPage(Clone)").transform.position = vector5;
+                        Vector3 chatPagePos = GameObject.Find("ChatPage(Clone)").transform.position;
+                        chatPagePos.x = 0;
+                        GameObject.Find("ChatPage(Clone)").transform.position = chatPagePos;
                     }
                     else 
-                    if (((int)i) == 63) {
+                    if (i == 63) {
                         // Window 63 moves the same ChatPage as 46 but restores click layer 2
                         // instead of 1.
                         ClickLayer.NowClickLayer = 2;
-                        float x6 = 0;
-                        Vector3 vector6 = GameObject.Find("ChatPage(Clone)").transform.position;
-                        float y6;
-                        vector6.x = y6 = x6;
-                        GameObject.Find("ChatPage(Clone)").transform.position = vector6;
+                        Vector3 chatPagePos = GameObject.Find("ChatPage(Clone)").transform.position;
+                        chatPagePos.x = 0;
+                        GameObject.Find("ChatPage(Clone)").transform.position = chatPagePos;
                     }
                     else 
-                    if (((int)i) == 33) {
+                    if (i == 33) {
                         ClickLayer.NowClickLayer = 1;
-                        float x7 = 0;
-                        Vector3 vector7 = GameObject.Find("BossBattle(Clone)").transform.position;
-                        float y7;
-                        vector7.x = y7 = x7;
-                        GameObject.Find("BossBattle(Clone)").transform.position = vector7;
+                        Vector3 bossBattlePos = GameObject.Find("BossBattle(Clone)").transform.position;
+                        bossBattlePos.x = 0;
+                        GameObject.Find("BossBattle(Clone)").transform.position = bossBattlePos;
                     } 
                 }
             }
@@ -172,24 +158,18 @@ using haxe.lang;
                     if ((!RuntimeServices.EqualityOperator(Reflect.field(_v, "Combine"), 0))) {
                         // A non-zero Combine raises the arrow into view. Otherwise it goes to -30,
                         // the parked y this class uses for every hidden element.
-                        float x_1 = 0.6819438f;
-                        Vector3 vector = arrow.localPosition;
-                        float y;
-                        vector.y = y=x_1;
-                        arrow.localPosition = vector;
+                        Vector3 arrowPos = arrow.localPosition;
+                        arrowPos.y = 0.6819438f;
+                        arrow.localPosition = arrowPos;
                     }
                     else {
-                        int x_2 = -30;
-                        Vector3 vector_1 = arrow.localPosition;
-                        float y_1;
-                        vector_1.y = y_1=x_2;
-                        arrow.localPosition = vector_1;
+                        Vector3 arrowPos = arrow.localPosition;
+                        arrowPos.y = -30;
+                        arrow.localPosition = arrowPos;
                     }
-                    float x_3 = 0;
-                    Vector3 vector_2 = level_text.localPosition;
-                    float y_2;
-                    vector_2.y = y_2=x_3;
-                    level_text.localPosition = vector_2;
+                    Vector3 levelTextPos = level_text.localPosition;
+                    levelTextPos.y = 0;
+                    level_text.localPosition = levelTextPos;
                     ((UnityEngine.TextMesh)level_text.GetComponent(typeof(UnityEngine.TextMesh))).text = RuntimeServices.op_Addition("+", Reflect.field(_v, "Level"));
                     meshUV=(DynamicObject)Reflect.field(_v, "HeadPoint");
                     UV.SpriteX=RuntimeServices.UnboxSingle(Reflect.field(meshUV, "X"));
@@ -197,16 +177,12 @@ using haxe.lang;
                     infoRT.set_Prop_param((string)Reflect.field(_v, "Id"), RuntimeServices.UnboxInt32(Reflect.field(_v, "Index")), "Equip");
                 }
                 else {
-                    int x_4 = -30;
-                    Vector3 vector_3 = arrow.localPosition;
-                    float y_3;
-                    vector_3.y = y_3=x_4;
-                    arrow.localPosition = vector_3;
-                    float x_5 = -30f;
-                    Vector3 vector_4 = level_text.localPosition;
-                    float y_4;
-                    vector_4.y = y_4=x_5;
-                    level_text.localPosition = vector_4;
+                    Vector3 arrowPos = arrow.localPosition;
+                    arrowPos.y = -30;
+                    arrow.localPosition = arrowPos;
+                    Vector3 levelTextPos = level_text.localPosition;
+                    levelTextPos.y = -30f;
+                    level_text.localPosition = levelTextPos;
                     UV.SpriteX=RuntimeServices.UnboxSingle(Reflect.field(n_v, "X"));
                     UV.SpriteY=RuntimeServices.UnboxSingle(Reflect.field(n_v, "Y"));
                     infoRT.set_Prop_param(string.Empty, -1, "Equip");
@@ -227,11 +203,9 @@ using haxe.lang;
                 DynamicObject meshUV = new DynamicObject();
                 Check_equip_Down_Button_RT infoRT = (Check_equip_Down_Button_RT)check_equip_tattoo[num].GetComponent("Check_equip_Down_Button_RT");
                 if (RuntimeServices.ToBool(Reflect.field(_v, "SampleId"))) {
-                    float x = 0.7608962f;
-                    Vector3 vector = level_text.localPosition;
-                    float y;
-                    vector.y = y=x;
-                    level_text.localPosition = vector;
+                    Vector3 levelTextPos = level_text.localPosition;
+                    levelTextPos.y = 0.7608962f;
+                    level_text.localPosition = levelTextPos;
                     ((UnityEngine.TextMesh)level_text.GetComponent(typeof(UnityEngine.TextMesh))).text = RuntimeServices.op_Addition("", Reflect.field(_v, "Level"));
                     meshUV=(DynamicObject)Reflect.field(_v, "Map");
                     UV.SpriteX=RuntimeServices.UnboxSingle(Reflect.field(meshUV, "X"));
@@ -239,11 +213,9 @@ using haxe.lang;
                     infoRT.set_Prop_param((string)Reflect.field(_v, "SampleId"), RuntimeServices.UnboxInt32(Reflect.field(_v, "Index")), "Tattoo");
                 }
                 else {
-                    float x_1 = -30f;
-                    Vector3 vector = level_text.localPosition;
-                    float y_1;
-                    vector.y = y_1=x_1;
-                    level_text.localPosition = vector;
+                    Vector3 levelTextPos = level_text.localPosition;
+                    levelTextPos.y = -30f;
+                    level_text.localPosition = levelTextPos;
                     UV.SpriteX=RuntimeServices.UnboxSingle(Reflect.field(n_v, "X"));
 
                     UV.SpriteY=RuntimeServices.UnboxSingle(Reflect.field(n_v, "Y"));
@@ -257,19 +229,17 @@ using haxe.lang;
         /// entry comes back null keep their previous contents.
         /// </summary>
         public virtual void HxCheckEquipTexEquipInit(DynamicObject _v){
-            DynamicObject meshUV = (DynamicObject)Reflect.field(_v, "Equips");
-            DynamicObject equips = meshUV;
-            object infos = Reflect.field(equips, "equip");
+            DynamicObject equips = (DynamicObject)Reflect.field(_v, "Equips");
+            object equipInfos = Reflect.field(equips, "equip");
             int j = 0;
             for (j = 0; j < 6; j++) {
-                this.HxCheckEquip_set_equip(j, (DynamicObject)HxArray.getChildByIndex((Boo.Lang.Runtime.RuntimeServices.Coerce(infos, typeof(Array)) as Array), j), (DynamicObject)Reflect.field(equips, "EmptyUV"));
+                this.HxCheckEquip_set_equip(j, (DynamicObject)HxArray.getChildByIndex((Boo.Lang.Runtime.RuntimeServices.Coerce(equipInfos, typeof(Array)) as Array), j), (DynamicObject)Reflect.field(equips, "EmptyUV"));
             }
-            DynamicObject meshUV_1 = (DynamicObject)Reflect.field(_v, "Tatoos");
-            DynamicObject tatoos = meshUV_1;
-            object infos_1 = Reflect.field(tatoos, "tatoo");
+            DynamicObject tatoos = (DynamicObject)Reflect.field(_v, "Tatoos");
+            object tatooInfos = Reflect.field(tatoos, "tatoo");
             j = 0;
             for (j = 0; j < 8; j++) {
-                this.HxCheckEquip_set_tatoo(j, (DynamicObject)HxArray.getChildByIndex((Boo.Lang.Runtime.RuntimeServices.Coerce(infos_1, typeof(Array)) as Array), j), (DynamicObject)Reflect.field(tatoos, "EmptyUV"));
+                this.HxCheckEquip_set_tatoo(j, (DynamicObject)HxArray.getChildByIndex((Boo.Lang.Runtime.RuntimeServices.Coerce(tatooInfos, typeof(Array)) as Array), j), (DynamicObject)Reflect.field(tatoos, "EmptyUV"));
             }
             
                 
@@ -377,20 +347,20 @@ using haxe.lang;
                     set_title_info(titleInfos, Title_T);
                 }
 
-                    UnityEngine.TextMesh textM1=this.Tianming_T.GetComponent("TextMesh") as UnityEngine.TextMesh;
-                    textM1.text=(string)Reflect.field(_v, "GemBuffLevel");
+                    UnityEngine.TextMesh tianmingText=this.Tianming_T.GetComponent("TextMesh") as UnityEngine.TextMesh;
+                    tianmingText.text=(string)Reflect.field(_v, "GemBuffLevel");
 
 
-                    UnityEngine.TextMesh textM2=this.Gem_T.GetComponent("TextMesh") as UnityEngine.TextMesh;
-                    textM2.text=(string)Reflect.field(_v, "GemBuffTip");
+                    UnityEngine.TextMesh gemText=this.Gem_T.GetComponent("TextMesh") as UnityEngine.TextMesh;
+                    gemText.text=(string)Reflect.field(_v, "GemBuffTip");
 
 
 
                 tempT=this.transform.Find("Right/Check_equip/Check_equip_Right/Check_equip_Name");
-                DynamicObject args=new DynamicObject();
-                Reflect.setField(args, "name", "Check_equip_Name");
-                Reflect.setField(args, "num", Reflect.field(_v, "NickName"));
-                tempT.SendMessage("set_TextMesh_gameobject",args);
+                DynamicObject textArgs=new DynamicObject();
+                Reflect.setField(textArgs, "name", "Check_equip_Name");
+                Reflect.setField(textArgs, "num", Reflect.field(_v, "NickName"));
+                tempT.SendMessage("set_TextMesh_gameobject",textArgs);
                 UnityEngine.Renderer renderer= tempT.renderer;
                 Common_Param_function com_param = Common_Param_function.Instance();
                 // The name uses the mask material and the qualification line below uses the plain
@@ -398,111 +368,111 @@ using haxe.lang;
                 renderer.material=com_param.get_text_color_mask((string)Reflect.field(_v,"Quality"));
             
                 tempT=this.transform.Find("LeftDown/Game_people_center_Property/Game_people_center_up/Game_people_Center_up_qualification_Text");
-                Reflect.setField(args, "name", "Game_people_Center_up_qualification_Text");
-                Reflect.setField(args, "num", Reflect.field(_v, "Color"));
-                tempT.SendMessage("set_TextMesh_gameobject",args);
+                Reflect.setField(textArgs, "name", "Game_people_Center_up_qualification_Text");
+                Reflect.setField(textArgs, "num", Reflect.field(_v, "Color"));
+                tempT.SendMessage("set_TextMesh_gameobject",textArgs);
                 renderer= tempT.renderer;
                 com_param = Common_Param_function.Instance();
                 renderer.material=com_param.get_text_color((string)Reflect.field(_v,"Quality"));
                                     
                 tempT=this.transform.Find("LeftDown/Game_people_center_Property/Game_people_center_up/Game_people_Center_up_level_Text");
-                Reflect.setField(args, "name", "Game_people_Center_up_level_Text");
-                Reflect.setField(args, "num", Reflect.field(_v, "Level"));
-                tempT.SendMessage("set_TextMesh_gameobject",args);
+                Reflect.setField(textArgs, "name", "Game_people_Center_up_level_Text");
+                Reflect.setField(textArgs, "num", Reflect.field(_v, "Level"));
+                tempT.SendMessage("set_TextMesh_gameobject",textArgs);
                 
                 tempT=this.transform.Find("LeftDown/Game_people_center_Property/Game_people_center_up/Game_people_Center_up_Career_Text");
-                Reflect.setField(args, "name", "Game_people_Center_up_Career_Text");
-                Reflect.setField(args, "num", Reflect.field(_v, "Career"));
-                tempT.SendMessage("set_TextMesh_gameobject",args);
+                Reflect.setField(textArgs, "name", "Game_people_Center_up_Career_Text");
+                Reflect.setField(textArgs, "num", Reflect.field(_v, "Career"));
+                tempT.SendMessage("set_TextMesh_gameobject",textArgs);
 
                 // MultiLength is the maximum for all four bars. Each Multi value above it is
                 // capped to it, and lower values are passed through unchanged. Example:
                 // MultiLength 100 and HealthMulti 150 give the text 100 and a press_value of 100.
-                int num_3=UnityScript.Lang.UnityBuiltins.parseInt(Std.@string(((object)Reflect.field(_v, "MultiLength"))));
+                int multiLength=UnityScript.Lang.UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "MultiLength")));
                 float scale=1.435f;
 
                 tempT=this.transform.Find("Right/Check_equip/Check_equip_Right/Game_people_center_people_property");
-                Reflect.setField(args, "name", "Game_people_center_ce_life_num");
-                int num_4=UnityScript.Lang.UnityBuiltins.parseInt(Std.@string(((object)Reflect.field(_v, "HealthMulti"))));
-                if(num_4 > num_3)
-                    num_4=num_3;
-                Reflect.setField(args, "num", num_4);
-                // BroadcastMessage reaches every child under the node. The same args object is
+                Reflect.setField(textArgs, "name", "Game_people_center_ce_life_num");
+                int multi=UnityScript.Lang.UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "HealthMulti")));
+                if(multi > multiLength)
+                    multi=multiLength;
+                Reflect.setField(textArgs, "num", multi);
+                // BroadcastMessage reaches every child under the node. The same textArgs object is
                 // reused for each stat, with only name and num changed between calls.
-                tempT.BroadcastMessage("set_TextMesh_gameobject",args);
-                DynamicObject args1=new DynamicObject();
-                Reflect.setField(args1, "name", "Game_people_center_ce_life_press");
-                Reflect.setField(args1, "press_value", num_4);
-                Reflect.setField(args1, "totalValue", num_3);
+                tempT.BroadcastMessage("set_TextMesh_gameobject",textArgs);
+                DynamicObject barArgs=new DynamicObject();
+                Reflect.setField(barArgs, "name", "Game_people_center_ce_life_press");
+                Reflect.setField(barArgs, "press_value", multi);
+                Reflect.setField(barArgs, "totalValue", multiLength);
                 // 1.435 is sent as the full-scale value together with press_value and totalValue.
                 // The bar receivers get all three on every call.
-                Reflect.setField(args1, "totalScalse", scale);
-                tempT.BroadcastMessage("set_ScaleX",args1);
+                Reflect.setField(barArgs, "totalScalse", scale);
+                tempT.BroadcastMessage("set_ScaleX",barArgs);
 
-                Reflect.setField(args, "name", "Game_people_center_ce_attack_num");
-                num_4=UnityScript.Lang.UnityBuiltins.parseInt(Std.@string(((object)Reflect.field(_v, "AttackMulti"))));
-                if(num_4 > num_3)
-                    num_4=num_3;
-                Reflect.setField(args, "num", num_4);
-                tempT.BroadcastMessage("set_TextMesh_gameobject",args);
-                Reflect.setField(args1, "name", "Game_people_center_ce_attack_press");
-                Reflect.setField(args1, "press_value", num_4);
-                Reflect.setField(args1, "totalValue", num_3);
-                Reflect.setField(args1, "totalScalse", scale);
-                tempT.BroadcastMessage("set_ScaleX",args1);
+                Reflect.setField(textArgs, "name", "Game_people_center_ce_attack_num");
+                multi=UnityScript.Lang.UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "AttackMulti")));
+                if(multi > multiLength)
+                    multi=multiLength;
+                Reflect.setField(textArgs, "num", multi);
+                tempT.BroadcastMessage("set_TextMesh_gameobject",textArgs);
+                Reflect.setField(barArgs, "name", "Game_people_center_ce_attack_press");
+                Reflect.setField(barArgs, "press_value", multi);
+                Reflect.setField(barArgs, "totalValue", multiLength);
+                Reflect.setField(barArgs, "totalScalse", scale);
+                tempT.BroadcastMessage("set_ScaleX",barArgs);
 
-                Reflect.setField(args, "name", "Game_people_center_ce_defense_num");
-                num_4=UnityScript.Lang.UnityBuiltins.parseInt(Std.@string(((object)Reflect.field(_v, "ArmorMulti"))));
-                if(num_4 > num_3)
-                    num_4=num_3;
-                Reflect.setField(args, "num", num_4);
-                tempT.BroadcastMessage("set_TextMesh_gameobject",args);
-                Reflect.setField(args1, "name", "Game_people_center_ce_defense_press");
-                Reflect.setField(args1, "press_value", num_4);
-                Reflect.setField(args1, "totalValue", num_3);
-                Reflect.setField(args1, "totalScalse", scale);
-                tempT.BroadcastMessage("set_ScaleX",args1);
+                Reflect.setField(textArgs, "name", "Game_people_center_ce_defense_num");
+                multi=UnityScript.Lang.UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "ArmorMulti")));
+                if(multi > multiLength)
+                    multi=multiLength;
+                Reflect.setField(textArgs, "num", multi);
+                tempT.BroadcastMessage("set_TextMesh_gameobject",textArgs);
+                Reflect.setField(barArgs, "name", "Game_people_center_ce_defense_press");
+                Reflect.setField(barArgs, "press_value", multi);
+                Reflect.setField(barArgs, "totalValue", multiLength);
+                Reflect.setField(barArgs, "totalScalse", scale);
+                tempT.BroadcastMessage("set_ScaleX",barArgs);
 
-                Reflect.setField(args, "name", "Game_people_center_ce_speed_num");
-                num_4=UnityScript.Lang.UnityBuiltins.parseInt(Std.@string(((object)Reflect.field(_v, "SpeedMulti"))));
-                if(num_4 > num_3)
-                    num_4=num_3;
-                Reflect.setField(args, "num", num_4);
-                tempT.BroadcastMessage("set_TextMesh_gameobject",args);
-                Reflect.setField(args1, "name", "Game_people_center_ce_speed_press");
-                Reflect.setField(args1, "press_value", num_4);
-                Reflect.setField(args1, "totalValue", num_3);
-                Reflect.setField(args1, "totalScalse", scale);
-                tempT.BroadcastMessage("set_ScaleX",args1);
+                Reflect.setField(textArgs, "name", "Game_people_center_ce_speed_num");
+                multi=UnityScript.Lang.UnityBuiltins.parseInt(Std.@string(Reflect.field(_v, "SpeedMulti")));
+                if(multi > multiLength)
+                    multi=multiLength;
+                Reflect.setField(textArgs, "num", multi);
+                tempT.BroadcastMessage("set_TextMesh_gameobject",textArgs);
+                Reflect.setField(barArgs, "name", "Game_people_center_ce_speed_press");
+                Reflect.setField(barArgs, "press_value", multi);
+                Reflect.setField(barArgs, "totalValue", multiLength);
+                Reflect.setField(barArgs, "totalScalse", scale);
+                tempT.BroadcastMessage("set_ScaleX",barArgs);
 
 
                 tempT=this.transform.Find("Right/Check_equip/Check_equip_Right/Game_people_center_people_property/Game_people_center_down");
-                Reflect.setField(args, "name", "Game_people_center_down_life_num");
-                Reflect.setField(args, "num", Reflect.field(_v, "Health"));
-                tempT.BroadcastMessage("set_TextMesh_gameobject",args);
-                Reflect.setField(args, "name", "Game_people_center_down_attack_Num");
-                Reflect.setField(args, "num", Reflect.field(_v, "Attack"));
-                tempT.BroadcastMessage("set_TextMesh_gameobject",args);
-                Reflect.setField(args, "name", "Game_people_center_down_defense_num");
+                Reflect.setField(textArgs, "name", "Game_people_center_down_life_num");
+                Reflect.setField(textArgs, "num", Reflect.field(_v, "Health"));
+                tempT.BroadcastMessage("set_TextMesh_gameobject",textArgs);
+                Reflect.setField(textArgs, "name", "Game_people_center_down_attack_Num");
+                Reflect.setField(textArgs, "num", Reflect.field(_v, "Attack"));
+                tempT.BroadcastMessage("set_TextMesh_gameobject",textArgs);
+                Reflect.setField(textArgs, "name", "Game_people_center_down_defense_num");
                 // Only Armor is converted to a string first. The other stats are passed as they
                 // arrive.
-                Reflect.setField(args, "num", Std.@string(((object)Reflect.field(_v, "Armor"))));
-                tempT.BroadcastMessage("set_TextMesh_gameobject",args);
-                Reflect.setField(args, "name", "Game_people_center_down_speed_num");
-                Reflect.setField(args, "num", Reflect.field(_v, "Speed"));
-                tempT.BroadcastMessage("set_TextMesh_gameobject",args);
-                Reflect.setField(args, "name", "Game_people_center_down_hit_num");
-                Reflect.setField(args, "num", Reflect.field(_v, "Accuracy"));
-                tempT.BroadcastMessage("set_TextMesh_gameobject",args);
-                Reflect.setField(args, "name", "Game_people_center_down_miss_num");
-                Reflect.setField(args, "num", Reflect.field(_v, "Miss"));
-                tempT.BroadcastMessage("set_TextMesh_gameobject",args);
-                Reflect.setField(args, "name", "Game_people_center_down_crit_num");
-                Reflect.setField(args, "num", Reflect.field(_v, "Crit"));
-                tempT.BroadcastMessage("set_TextMesh_gameobject",args);
-                Reflect.setField(args, "name", "Game_people_center_down_wreck_num");
-                Reflect.setField(args, "num", Reflect.field(_v, "Ignore"));
-                tempT.BroadcastMessage("set_TextMesh_gameobject",args);
+                Reflect.setField(textArgs, "num", Std.@string(Reflect.field(_v, "Armor")));
+                tempT.BroadcastMessage("set_TextMesh_gameobject",textArgs);
+                Reflect.setField(textArgs, "name", "Game_people_center_down_speed_num");
+                Reflect.setField(textArgs, "num", Reflect.field(_v, "Speed"));
+                tempT.BroadcastMessage("set_TextMesh_gameobject",textArgs);
+                Reflect.setField(textArgs, "name", "Game_people_center_down_hit_num");
+                Reflect.setField(textArgs, "num", Reflect.field(_v, "Accuracy"));
+                tempT.BroadcastMessage("set_TextMesh_gameobject",textArgs);
+                Reflect.setField(textArgs, "name", "Game_people_center_down_miss_num");
+                Reflect.setField(textArgs, "num", Reflect.field(_v, "Miss"));
+                tempT.BroadcastMessage("set_TextMesh_gameobject",textArgs);
+                Reflect.setField(textArgs, "name", "Game_people_center_down_crit_num");
+                Reflect.setField(textArgs, "num", Reflect.field(_v, "Crit"));
+                tempT.BroadcastMessage("set_TextMesh_gameobject",textArgs);
+                Reflect.setField(textArgs, "name", "Game_people_center_down_wreck_num");
+                Reflect.setField(textArgs, "num", Reflect.field(_v, "Ignore"));
+                tempT.BroadcastMessage("set_TextMesh_gameobject",textArgs);
                 
             }
         }
