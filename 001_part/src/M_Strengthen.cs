@@ -77,13 +77,10 @@ public class M_Strengthen : MonoBehaviour
 		// setStrengthenBtnStatus reads both entries, so each array needs two.
 		deify_arr = new string[2] { "魔   化", "魔化10次" };
 		strength_arr = new string[2] { "强   化", "强化10次" };
-		int num = 4;
-		Vector3 localPosition = Viewer.transform.localPosition;
-		float n;
+		Vector3 viewLocalPos = Viewer.transform.localPosition;
 		// Local z 4 matches Show. Hide moves the panel to world z -1100 instead.
-		localPosition.z = (n = num);
-		Vector3 val;
-		Viewer.transform.localPosition = (val = localPosition);
+		viewLocalPos.z = 4;
+		Viewer.transform.localPosition = viewLocalPos;
 		// Layer 2 belongs to this panel. Popups raise it to 3 and the Hide handler drops it to 1.
 		ClickLayer.NowClickLayer = 2;
 	}
@@ -126,36 +123,36 @@ public class M_Strengthen : MonoBehaviour
 
 	private void on_HxStrengthenInstructShowClose(Notification e)
 	{
-		object obj = Reflect.field((object)e.data, "EventParam");
-		if (!(obj is DynamicObject))
+		object eventParam = Reflect.field((object)e.data, "EventParam");
+		if (!(eventParam is DynamicObject))
 		{
-			obj = Runtime.RuntimeServices.Coerce(obj, typeof(DynamicObject));
+			eventParam = Runtime.RuntimeServices.Coerce(eventParam, typeof(DynamicObject));
 		}
-		DynamicObject dynamicObject = (DynamicObject)obj;
-		object obj2 = Reflect.field((object)dynamicObject, "Type");
+		DynamicObject dynamicObject = (DynamicObject)eventParam;
+		object popType = Reflect.field((object)dynamicObject, "Type");
 		// Type selects the popup, and unknown types are ignored. Each popup is built on first use
 		// and reused afterwards.
-		if (Runtime.RuntimeServices.EqualityOperator(obj2, "Deify"))
+		if (Runtime.RuntimeServices.EqualityOperator(popType, "Deify"))
 		{
 			ClickLayer.NowClickLayer = 3;
 			if (null == c_Deifypop)
 			{
-				Transform val = (Transform)UnityEngine.Object.Instantiate(Viewer.DeifyTipPop);
+				Transform deifyTipPop = (Transform)UnityEngine.Object.Instantiate(Viewer.DeifyTipPop);
 				// Parenting under Viewer keeps the popup positioned relative to the panel.
-				val.parent = Viewer.transform;
+				deifyTipPop.parent = Viewer.transform;
 				c_Deifypop = new C_StrengthenPop();
-				c_Deifypop.Build(Msger, ((Component)val).gameObject, ((Component)this).transform);
+				c_Deifypop.Build(Msger, ((Component)deifyTipPop).gameObject, ((Component)this).transform);
 			}
 			c_Deifypop.Show(1);
 		}
-		else if (Runtime.RuntimeServices.EqualityOperator(obj2, "StrengthenShow") || Runtime.RuntimeServices.EqualityOperator(obj2, "CopperShow"))
+		else if (Runtime.RuntimeServices.EqualityOperator(popType, "StrengthenShow") || Runtime.RuntimeServices.EqualityOperator(popType, "CopperShow"))
 		{
 			if (null == c_instructionPop)
 			{
-				Transform val2 = (Transform)UnityEngine.Object.Instantiate(Viewer.InstructionTipPop);
-				val2.parent = Viewer.transform;
+				Transform instructionTipPop = (Transform)UnityEngine.Object.Instantiate(Viewer.InstructionTipPop);
+				instructionTipPop.parent = Viewer.transform;
 				c_instructionPop = new C_StrengthenInstructionPop();
-				c_instructionPop.Build(Msger, ((Component)val2).gameObject, ((Component)this).transform);
+				c_instructionPop.Build(Msger, ((Component)instructionTipPop).gameObject, ((Component)this).transform);
 			}
 			// StrengthenShow opens page 1 of the instruction popup and CopperShow opens page 2.
 			if (Runtime.RuntimeServices.EqualityOperator("StrengthenShow", Reflect.field((object)dynamicObject, "Type")))
@@ -167,17 +164,17 @@ public class M_Strengthen : MonoBehaviour
 				c_instructionPop.Show(2);
 			}
 		}
-		else if (Runtime.RuntimeServices.EqualityOperator(obj2, "Coolingshow"))
+		else if (Runtime.RuntimeServices.EqualityOperator(popType, "Coolingshow"))
 		{
 			// This branch raises the layer itself. For the instruction popups, the button handlers
 			// raise it before sending.
 			ClickLayer.NowClickLayer = 3;
 			if (null == c_strengthenCoolingPop)
 			{
-				Transform val3 = (Transform)UnityEngine.Object.Instantiate(Viewer.StrengthenCoolingPop);
-				val3.parent = Viewer.transform;
+				Transform coolingPop = (Transform)UnityEngine.Object.Instantiate(Viewer.StrengthenCoolingPop);
+				coolingPop.parent = Viewer.transform;
 				c_strengthenCoolingPop = new C_StrengthenCoolingPop();
-				c_strengthenCoolingPop.Build(Msger, ((Component)val3).gameObject, ((Component)this).transform);
+				c_strengthenCoolingPop.Build(Msger, ((Component)coolingPop).gameObject, ((Component)this).transform);
 			}
 			c_strengthenCoolingPop.Show(1);
 			// SetContents gets the whole EventParam and reads its "Des" field.
@@ -243,35 +240,33 @@ public class M_Strengthen : MonoBehaviour
 
 	private void on_HxStrengthenAccept(Notification e)
 	{
-		object obj = Reflect.field((object)e.data, "EventThingsName");
+		object thingsName = Reflect.field((object)e.data, "EventThingsName");
 		// PropInit and PropRefresh both rebuild the panel, but only PropInit resets the click
 		// layer to 2.
-		if (Runtime.RuntimeServices.EqualityOperator(obj, "PropInit"))
+		if (Runtime.RuntimeServices.EqualityOperator(thingsName, "PropInit"))
 		{
 			ClickLayer.NowClickLayer = 2;
-			M_Strengthen m_Strengthen = this;
-			object obj2 = Reflect.field((object)e.data, "EventParam");
-			if (!(obj2 is DynamicObject))
+			object initParam = Reflect.field((object)e.data, "EventParam");
+			if (!(initParam is DynamicObject))
 			{
-				obj2 = Runtime.RuntimeServices.Coerce(obj2, typeof(DynamicObject));
+				initParam = Runtime.RuntimeServices.Coerce(initParam, typeof(DynamicObject));
 			}
-			m_Strengthen.strengthenInit((DynamicObject)obj2);
+			strengthenInit((DynamicObject)initParam);
 		}
-		else if (Runtime.RuntimeServices.EqualityOperator(obj, "PropRefresh"))
+		else if (Runtime.RuntimeServices.EqualityOperator(thingsName, "PropRefresh"))
 		{
-			M_Strengthen m_Strengthen2 = this;
-			object obj3 = Reflect.field((object)e.data, "EventParam");
-			if (!(obj3 is DynamicObject))
+			object refreshParam = Reflect.field((object)e.data, "EventParam");
+			if (!(refreshParam is DynamicObject))
 			{
-				obj3 = Runtime.RuntimeServices.Coerce(obj3, typeof(DynamicObject));
+				refreshParam = Runtime.RuntimeServices.Coerce(refreshParam, typeof(DynamicObject));
 			}
-			m_Strengthen2.strengthenInit((DynamicObject)obj3);
+			strengthenInit((DynamicObject)refreshParam);
 		}
-		else if (Runtime.RuntimeServices.EqualityOperator(obj, "CoolingTime"))
+		else if (Runtime.RuntimeServices.EqualityOperator(thingsName, "CoolingTime"))
 		{
 			strengthenRefeshCoolingTime(Reflect.field((object)e.data, "EventParam"));
 		}
-		else if (Runtime.RuntimeServices.EqualityOperator(obj, "RefineResult"))
+		else if (Runtime.RuntimeServices.EqualityOperator(thingsName, "RefineResult"))
 		{
 			refineResult(Reflect.field((object)e.data, "EventParam"));
 		}
@@ -388,36 +383,32 @@ public class M_Strengthen : MonoBehaviour
 				Viewer.UseGoldSelectedObj.renderer.enabled = false;
 			}
 		}
-		object obj2 = Reflect.field(v, "HeadPoint");
-		if (!(obj2 is DynamicObject))
+		object headPoint = Reflect.field(v, "HeadPoint");
+		if (!(headPoint is DynamicObject))
 		{
-			obj2 = Runtime.RuntimeServices.Coerce(obj2, typeof(DynamicObject));
+			headPoint = Runtime.RuntimeServices.Coerce(headPoint, typeof(DynamicObject));
 		}
-		DynamicObject dynamicObject = (DynamicObject)obj2;
+		DynamicObject dynamicObject = (DynamicObject)headPoint;
 		Viewer.BmpSpriteMeshUV.SpriteX = Runtime.RuntimeServices.UnboxSingle(Reflect.field((object)dynamicObject, "X"));
 		Viewer.BmpSpriteMeshUV.SpriteY = Runtime.RuntimeServices.UnboxSingle(Reflect.field((object)dynamicObject, "Y"));
 		Viewer.BmpSpriteMeshUV.set_mesh_uv();
-		bool flag;
-		int num;
+		bool btnsEnabled;
+		int btnLabelSet;
 		// Level 0 shows no badge text and moves the badge to world z -1100. Any other level places
 		// it at local z 2.
 		if (Runtime.RuntimeServices.ToBool(Reflect.field(v, "StrengthenLevel")))
 		{
 			Viewer.StrengthenLevelText.text = ColorFont.getColorText("#ffff00", Runtime.RuntimeServices.op_Addition("+", Reflect.field(v, "StrengthenLevel")));
-			int num2 = 2;
-			Vector3 localPosition = Viewer.StrengthenLevelObj.localPosition;
-			float z;
-			localPosition.z = (z = num2);
-			Viewer.StrengthenLevelObj.localPosition = localPosition;
+			Vector3 levelObjLocalPos = Viewer.StrengthenLevelObj.localPosition;
+			levelObjLocalPos.z = 2;
+			Viewer.StrengthenLevelObj.localPosition = levelObjLocalPos;
 		}
 		else
 		{
 			Viewer.StrengthenLevelText.text = string.Empty;
-			int num3 = -1100;
-			Vector3 position = Viewer.StrengthenLevelObj.position;
-			float z2;
-			position.z = (z2 = num3);
-			Viewer.StrengthenLevelObj.position = position;
+			Vector3 levelObjPos = Viewer.StrengthenLevelObj.position;
+			levelObjPos.z = -1100;
+			Viewer.StrengthenLevelObj.position = levelObjPos;
 		}
 		// The level turns red when StrengthenLevel exceeds MaxLevel, overriding the yellow. Both
 		// values are truncated first, so 10.7 against a max of 10 compares 10 to 10 and stays
@@ -428,94 +419,91 @@ public class M_Strengthen : MonoBehaviour
 		}
 		Viewer.EquipTypeText.text = ColorFont.getColorText("#ffffff", Runtime.RuntimeServices.op_Addition(string.Empty, Reflect.field(v, "EType")));
 		Viewer.EquipLevelText.text = ColorFont.getColorText("#f2f1a7", Runtime.RuntimeServices.op_Addition(string.Empty, Reflect.field(v, "EquipLevel")));
-		TextMesh equipNameText = Viewer.EquipNameText;
-		object obj3 = Reflect.field(v, "Color");
-		if (!(obj3 is string))
+		object nameColor = Reflect.field(v, "Color");
+		if (!(nameColor is string))
 		{
-			obj3 = Runtime.RuntimeServices.Coerce(obj3, typeof(string));
+			nameColor = Runtime.RuntimeServices.Coerce(nameColor, typeof(string));
 		}
-		equipNameText.text = ColorFont.getColorTextByQuality((string)obj3, Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Reflect.field(v, "Name"), "(+"), Reflect.field(v, "StrengthenLevel")), ")"));
-		TextMesh equipQualutyText = Viewer.EquipQualutyText;
-		object obj4 = Reflect.field(v, "Color");
-		if (!(obj4 is string))
+		Viewer.EquipNameText.text = ColorFont.getColorTextByQuality((string)nameColor, Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Reflect.field(v, "Name"), "(+"), Reflect.field(v, "StrengthenLevel")), ")"));
+		object qualityColor = Reflect.field(v, "Color");
+		if (!(qualityColor is string))
 		{
-			obj4 = Runtime.RuntimeServices.Coerce(obj4, typeof(string));
+			qualityColor = Runtime.RuntimeServices.Coerce(qualityColor, typeof(string));
 		}
-		equipQualutyText.text = ColorFont.getColorTextByQuality((string)obj4, Runtime.RuntimeServices.op_Addition(string.Empty, Reflect.field(v, "Quality")));
+		Viewer.EquipQualutyText.text = ColorFont.getColorTextByQuality((string)qualityColor, Runtime.RuntimeServices.op_Addition(string.Empty, Reflect.field(v, "Quality")));
 		Viewer.EquipMaxLevelText.text = ColorFont.getColorText("#f2f1a7", Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("最多可强化到", Reflect.field(v, "MaxLevel")), "级"));
-		string text3 = Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("<s:0.042><c:ffffff>", Reflect.field(v, "StrengthenLevel")), "级");
+		string colorText = Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("<s:0.042><c:ffffff>", Reflect.field(v, "StrengthenLevel")), "级");
 		if (Runtime.RuntimeServices.EqualityOperator(Reflect.field(v, "maxflag"), true))
 		{
-			text3 = Runtime.RuntimeServices.op_Addition(text3, "<c:ff0000>(已经最大强化等级)");
+			colorText = Runtime.RuntimeServices.op_Addition(colorText, "<c:ff0000>(已经最大强化等级)");
 		}
-		Viewer.EquipStrengthenLevelColorFont.change_text(text3);
-		text3 = Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("<s:0.042><c:ffffff>", Reflect.field(v, "deifyLevel")), "级");
+		Viewer.EquipStrengthenLevelColorFont.change_text(colorText);
+		colorText = Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("<s:0.042><c:ffffff>", Reflect.field(v, "deifyLevel")), "级");
 		if (Runtime.RuntimeServices.EqualityOperator(Reflect.field(v, "maxmyth"), true))
 		{
-			text3 = Runtime.RuntimeServices.op_Addition(text3, "<c:ff0000>(已经最大魔化等级)");
+			colorText = Runtime.RuntimeServices.op_Addition(colorText, "<c:ff0000>(已经最大魔化等级)");
 		}
-		Viewer.EquipDeifyLevelColorFont.change_text(text3);
-		text3 = Runtime.RuntimeServices.op_Addition("<s:0.048><c:ffffff>", Reflect.field(v, "Property"));
-		Viewer.EquipPropertyColorFont.change_text(text3);
-		text3 = Runtime.RuntimeServices.op_Addition("<s:0.048><c:ffffff>", Reflect.field(v, "StrengthenProperty"));
-		Viewer.EquipStrengthenPropertyColorFont.change_text(text3);
+		Viewer.EquipDeifyLevelColorFont.change_text(colorText);
+		colorText = Runtime.RuntimeServices.op_Addition("<s:0.048><c:ffffff>", Reflect.field(v, "Property"));
+		Viewer.EquipPropertyColorFont.change_text(colorText);
+		colorText = Runtime.RuntimeServices.op_Addition("<s:0.048><c:ffffff>", Reflect.field(v, "StrengthenProperty"));
+		Viewer.EquipStrengthenPropertyColorFont.change_text(colorText);
 		Viewer.SellPriceText.text = ColorFont.getColorText("#ffffff", Runtime.RuntimeServices.op_Addition(string.Empty, Reflect.field(v, "SellPrice")));
 		// The price icon sits at the right edge of the text (text x plus rendered width). This
 		// must run after the text is set so the bounds measure the new string.
-		float x = ((Component)Viewer.SellPriceText).transform.position.x + ((Component)((Component)Viewer.SellPriceText).transform).renderer.bounds.size.x;
-		Vector3 position2 = Viewer.SellPriceBmp.position;
-		float x2;
-		position2.x = (x2 = x);
-		Viewer.SellPriceBmp.position = position2;
+		float priceTextRight = ((Component)Viewer.SellPriceText).transform.position.x + ((Component)((Component)Viewer.SellPriceText).transform).renderer.bounds.size.x;
+		Vector3 priceIconPos = Viewer.SellPriceBmp.position;
+		priceIconPos.x = priceTextRight;
+		Viewer.SellPriceBmp.position = priceIconPos;
 		Viewer.SuccessRateText.text = ColorFont.getColorText("#ffff00", Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(string.Empty, Reflect.field(v, "Successrate")), "%"));
 		Reflect.setField((object)HxStrengthen_p, "IsCanDeify", Reflect.field(v, "IsCanDeify"));
 		Reflect.setField((object)HxStrengthen_p, "Id", Reflect.field(v, "Id"));
 		// Default cost line. It is replaced only when maxflag is true and IsCanDeify holds.
-		text3 = "<s:0.048><c:ffffff>花费<c:ffffff>1<c:f3cd6b>钻石<c:ffffff>100%<c:f3cd6b>强化成功";
-		flag = false;
-		num = 1;
+		colorText = "<s:0.048><c:ffffff>花费<c:ffffff>1<c:f3cd6b>钻石<c:ffffff>100%<c:f3cd6b>强化成功";
+		btnsEnabled = false;
+		btnLabelSet = 1;
 		// Not max gives enabled strengthen buttons. Max without IsCanDeify gives disabled
 		// strengthen labels. Max with maxmyth gives disabled deify labels. Otherwise the deify
 		// buttons are enabled and isDeify is set true.
 		if (Runtime.RuntimeServices.EqualityOperator(Reflect.field(v, "maxflag"), true))
 		{
-			flag = false;
-			num = 2;
+			btnsEnabled = false;
+			btnLabelSet = 2;
 			if (!Runtime.RuntimeServices.ToBool(Reflect.field(v, "IsCanDeify")))
 			{
-				flag = false;
-				num = 1;
+				btnsEnabled = false;
+				btnLabelSet = 1;
 			}
 			else
 			{
 				if (Runtime.RuntimeServices.EqualityOperator(Reflect.field(v, "maxmyth"), true))
 				{
-					flag = false;
-					num = 2;
+					btnsEnabled = false;
+					btnLabelSet = 2;
 				}
 				else
 				{
 					isDeify = true;
-					flag = true;
-					num = 2;
+					btnsEnabled = true;
+					btnLabelSet = 2;
 				}
-				text3 = "<s:0.048><c:ffffff>花费<c:ffffff>10<c:f3cd6b>钻石<c:ffffff>100%<c:f3cd6b>魔化成功";
+				colorText = "<s:0.048><c:ffffff>花费<c:ffffff>10<c:f3cd6b>钻石<c:ffffff>100%<c:f3cd6b>魔化成功";
 			}
 		}
 		else
 		{
-			flag = true;
-			num = 1;
+			btnsEnabled = true;
+			btnLabelSet = 1;
 			isDeify = false;
 		}
-		Viewer.UseGoldColorFont.change_text(text3);
-		if (1 == num)
+		Viewer.UseGoldColorFont.change_text(colorText);
+		if (1 == btnLabelSet)
 		{
-			setStrengthenBtnStatus(flag, strength_arr);
+			setStrengthenBtnStatus(btnsEnabled, strength_arr);
 		}
 		else
 		{
-			setStrengthenBtnStatus(flag, deify_arr);
+			setStrengthenBtnStatus(btnsEnabled, deify_arr);
 		}
 	}
 
@@ -554,20 +542,16 @@ public class M_Strengthen : MonoBehaviour
 		if (Runtime.RuntimeServices.EqualityOperator("00:00:00", _param))
 		{
 			Viewer.CoolingText.text = string.Empty;
-			float num = -1100f;
-			Vector3 position = Viewer.ClearCoolingTimeBtn.transform.position;
-			float z;
-			position.z = (z = num);
-			Viewer.ClearCoolingTimeBtn.transform.position = position;
+			Vector3 clearBtnPos = Viewer.ClearCoolingTimeBtn.transform.position;
+			clearBtnPos.z = -1100f;
+			Viewer.ClearCoolingTimeBtn.transform.position = clearBtnPos;
 		}
 		else
 		{
 			Viewer.CoolingText.text = ColorFont.getColorText("#ffffff", Runtime.RuntimeServices.op_Addition("冷却时间：", _param));
-			int num2 = 1;
-			Vector3 localPosition = Viewer.ClearCoolingTimeBtn.transform.localPosition;
-			float z2;
-			localPosition.z = (z2 = num2);
-			Viewer.ClearCoolingTimeBtn.transform.localPosition = localPosition;
+			Vector3 clearBtnLocalPos = Viewer.ClearCoolingTimeBtn.transform.localPosition;
+			clearBtnLocalPos.z = 1;
+			Viewer.ClearCoolingTimeBtn.transform.localPosition = clearBtnLocalPos;
 		}
 	}
 
@@ -594,24 +578,18 @@ public class M_Strengthen : MonoBehaviour
 		if (Runtime.RuntimeServices.EqualityOperator(obj, "Hide"))
 		{
 			ClickLayer.NowClickLayer = 1;
-			int num = -1100;
-			Vector3 position = Viewer.transform.position;
-			float n;
-			position.z = (n = num);
-			Vector3 val;
-			Viewer.transform.position = (val = position);
+			Vector3 viewPos = Viewer.transform.position;
+			viewPos.z = -1100;
+			Viewer.transform.position = viewPos;
 			Msger.PostNotification(this, "bagStrengthenPopHide", null);
 		}
 	}
 
 	public virtual void Show()
 	{
-		int num = 4;
-		Vector3 localPosition = Viewer.transform.localPosition;
-		float num2;
-		localPosition.z = (num2 = num);
-		Vector3 val;
-		Viewer.transform.localPosition = (val = localPosition);
+		Vector3 viewLocalPos = Viewer.transform.localPosition;
+		viewLocalPos.z = 4;
+		Viewer.transform.localPosition = viewLocalPos;
 		ClickLayer.NowClickLayer = 2;
 	}
 }
