@@ -28,55 +28,46 @@ public class SeaMapInfoPanel : MonoBehaviour {
         if (((bool)cam2d && (bool)cam3d)) {
             // Each anchor goes 3D world to screen through cam3d, then screen back to world through
             // cam2d, so the 2D element sits over the 3D point.
-            Vector3 vector = cam3d.WorldToScreenPoint(PanelPoint.transform.position);
-            Vector3 vector2 = cam3d.WorldToScreenPoint(new Vector3(((TitleIcon1Point) as Transform).transform.position.x, ((TitleIcon1Point) as Transform).transform.position.y, ((TitleIcon1Point) as Transform).transform.position.z));
-            Vector3 vector3 = cam3d.WorldToScreenPoint(new Vector3(((TitleIcon2Point) as Transform).transform.position.x, ((TitleIcon2Point) as Transform).transform.position.y, ((TitleIcon2Point) as Transform).transform.position.z));
-            Vector3 vector4 = cam3d.WorldToScreenPoint(new Vector3(((TitleIcon3Point) as Transform).transform.position.x, ((TitleIcon3Point) as Transform).transform.position.y, ((TitleIcon3Point) as Transform).transform.position.z));
+            Vector3 panelScreenPos = cam3d.WorldToScreenPoint(PanelPoint.transform.position);
+            Vector3 icon1ScreenPos = cam3d.WorldToScreenPoint(new Vector3(TitleIcon1Point.transform.position.x, TitleIcon1Point.transform.position.y, TitleIcon1Point.transform.position.z));
+            Vector3 icon2ScreenPos = cam3d.WorldToScreenPoint(new Vector3(TitleIcon2Point.transform.position.x, TitleIcon2Point.transform.position.y, TitleIcon2Point.transform.position.z));
+            Vector3 icon3ScreenPos = cam3d.WorldToScreenPoint(new Vector3(TitleIcon3Point.transform.position.x, TitleIcon3Point.transform.position.y, TitleIcon3Point.transform.position.z));
             // The fixed depth 50 sets how far in front of cam2d the point is rebuilt; with a
             // perspective cam2d a different depth shifts x and y.
-            Vector3 vector5 = cam2d.ScreenToWorldPoint(new Vector3(vector.x, vector.y, 50f));
-            Vector3 vector6 = cam2d.ScreenToWorldPoint(new Vector3(vector2.x, vector2.y, 50f));
-            Vector3 vector7 = cam2d.ScreenToWorldPoint(new Vector3(vector3.x, vector3.y, 50f));
-            Vector3 vector8 = cam2d.ScreenToWorldPoint(new Vector3(vector4.x, vector4.y, 50f));
-            float num = vector5.x;
+            Vector3 panelWorldPos = cam2d.ScreenToWorldPoint(new Vector3(panelScreenPos.x, panelScreenPos.y, 50f));
+            Vector3 icon1WorldPos = cam2d.ScreenToWorldPoint(new Vector3(icon1ScreenPos.x, icon1ScreenPos.y, 50f));
+            Vector3 icon2WorldPos = cam2d.ScreenToWorldPoint(new Vector3(icon2ScreenPos.x, icon2ScreenPos.y, 50f));
+            Vector3 icon3WorldPos = cam2d.ScreenToWorldPoint(new Vector3(icon3ScreenPos.x, icon3ScreenPos.y, 50f));
             // Transform.position returns a copy, so each axis is changed on the local copy and
             // written back, otherwise nothing moves.
             Vector3 position = Panel.transform.position;
-            float num2 = (position.x = num);
-            position = (Panel.transform.position = position);
-            num2 = vector5.y;
+            position.x = panelWorldPos.x;
+            Panel.transform.position = position;
             position = Panel.transform.position;
-            num2 = (position.y = num2);
-            position = (Panel.transform.position = position);
+            position.y = panelWorldPos.y;
+            Panel.transform.position = position;
             // The panel alone gets z fixed at 1; the title icons keep their own z.
-            int num3 = 1;
             position = Panel.transform.position;
-            num2 = (position.z = num3);
-            position = (Panel.transform.position = position);
-            num2 = vector6.x;
+            position.z = 1;
+            Panel.transform.position = position;
             position = TitleIcon1.transform.position;
-            num2 = (position.x = num2);
-            position = (TitleIcon1.transform.position = position);
-            num2 = vector6.y;
+            position.x = icon1WorldPos.x;
+            TitleIcon1.transform.position = position;
             position = TitleIcon1.transform.position;
-            num2 = (position.y = num2);
-            position = (TitleIcon1.transform.position = position);
-            num2 = vector7.x;
+            position.y = icon1WorldPos.y;
+            TitleIcon1.transform.position = position;
             position = TitleIcon2.transform.position;
-            num2 = (position.x = num2);
-            position = (TitleIcon2.transform.position = position);
-            num2 = vector7.y;
+            position.x = icon2WorldPos.x;
+            TitleIcon2.transform.position = position;
             position = TitleIcon2.transform.position;
-            num2 = (position.y = num2);
-            position = (TitleIcon2.transform.position = position);
-            num2 = vector8.x;
+            position.y = icon2WorldPos.y;
+            TitleIcon2.transform.position = position;
             position = TitleIcon3.transform.position;
-            num2 = (position.x = num2);
-            position = (TitleIcon3.transform.position = position);
-            num2 = vector8.y;
+            position.x = icon3WorldPos.x;
+            TitleIcon3.transform.position = position;
             position = TitleIcon3.transform.position;
-            num2 = (position.y = num2);
-            position = (TitleIcon3.transform.position = position);
+            position.y = icon3WorldPos.y;
+            TitleIcon3.transform.position = position;
         }
     }
     /// <summary>
