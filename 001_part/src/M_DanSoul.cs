@@ -87,135 +87,135 @@ public class M_DanSoul : MonoBehaviour
 		{
 			return;
 		}
-		object obj;
-		obj = Reflect.field(e.data, "EventParam");
-		if (!(obj is DynamicObject))
+		object eventParam;
+		eventParam = Reflect.field(e.data, "EventParam");
+		if (!(eventParam is DynamicObject))
 		{
-			obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(DynamicObject));
+			eventParam = Boo.Lang.Runtime.RuntimeServices.Coerce(eventParam, typeof(DynamicObject));
 		}
 		DynamicObject dynamicObject;
-		dynamicObject = (DynamicObject)obj;
-		string text;
+		dynamicObject = (DynamicObject)eventParam;
+		string attackLevelText;
 		// The four blocks repeat the same layout per attribute; the fields use the Att, Def, Qixue
 		// and Spd prefixes.
-		text = (string)(DANHUNDENGJI + Reflect.field(dynamicObject, "AttLv"));
-		int num;
-		num = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "AttCurExp"));
-		int num2;
-		num2 = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "AttMaxExp"));
-		string obj2;
-		obj2 = (string)(num + " / " + num2);
-		tinyUI.SetObjText(Viewer.HashMap["attackLevel"].GameObj, text);
-		tinyUI.SetObjText(Viewer.HashMap["attackNum"].GameObj, obj2);
+		attackLevelText = DANHUNDENGJI + Reflect.field(dynamicObject, "AttLv");
+		int attackCurExp;
+		attackCurExp = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "AttCurExp"));
+		int attackMaxExp;
+		attackMaxExp = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "AttMaxExp"));
+		string attackExpText;
+		attackExpText = attackCurExp + " / " + attackMaxExp;
+		tinyUI.SetObjText(Viewer.HashMap["attackLevel"].GameObj, attackLevelText);
+		tinyUI.SetObjText(Viewer.HashMap["attackNum"].GameObj, attackExpText);
 		// Passes max before current; a max of 0 reaches SetProgress unchecked.
-		tinyUI.SetProgress(Viewer.HashMap["attackBar"].GameObj, num2, num, TOTALSCALEX);
-		string text2;
-		text2 = (string)(DANHUNDENGJI + Reflect.field(dynamicObject, "DefLv"));
-		int num3;
-		num3 = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "DefCurExp"));
-		int num4;
-		num4 = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "DefMaxExp"));
-		string obj3;
-		obj3 = (string)(num3 + " / " + num4);
-		tinyUI.SetObjText(Viewer.HashMap["defenceLevel"].GameObj, text2);
-		tinyUI.SetObjText(Viewer.HashMap["defenceNum"].GameObj, obj3);
-		tinyUI.SetProgress(Viewer.HashMap["defenceBar"].GameObj, num4, num3, TOTALSCALEX);
-		string text3;
-		text3 = (string)(DANHUNDENGJI + Reflect.field(dynamicObject, "QixueLv"));
-		int num5;
-		num5 = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "QixueCurExp"));
-		int num6;
-		num6 = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "QixueMaxExp"));
-		string obj4;
-		obj4 = (string)(num5 + " / " + num6);
-		tinyUI.SetObjText(Viewer.HashMap["healthLevel"].GameObj, text3);
-		tinyUI.SetObjText(Viewer.HashMap["healthNum"].GameObj, obj4);
-		tinyUI.SetProgress(Viewer.HashMap["healthBar"].GameObj, num6, num5, TOTALSCALEX);
-		string text4;
-		text4 = (string)(DANHUNDENGJI + Reflect.field(dynamicObject, "SpdLv"));
-		int num7;
-		num7 = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "SpdCurExp"));
-		int num8;
-		num8 = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "SpdMaxExp"));
-		string obj5;
-		obj5 = (string)(num7 + " / " + num8);
-		tinyUI.SetObjText(Viewer.HashMap["speedLevel"].GameObj, text4);
-		tinyUI.SetObjText(Viewer.HashMap["speedNum"].GameObj, obj5);
-		tinyUI.SetProgress(Viewer.HashMap["speedBar"].GameObj, num8, num7, TOTALSCALEX);
+		tinyUI.SetProgress(Viewer.HashMap["attackBar"].GameObj, attackMaxExp, attackCurExp, TOTALSCALEX);
+		string defenceLevelText;
+		defenceLevelText = DANHUNDENGJI + Reflect.field(dynamicObject, "DefLv");
+		int defenceCurExp;
+		defenceCurExp = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "DefCurExp"));
+		int defenceMaxExp;
+		defenceMaxExp = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "DefMaxExp"));
+		string defenceExpText;
+		defenceExpText = defenceCurExp + " / " + defenceMaxExp;
+		tinyUI.SetObjText(Viewer.HashMap["defenceLevel"].GameObj, defenceLevelText);
+		tinyUI.SetObjText(Viewer.HashMap["defenceNum"].GameObj, defenceExpText);
+		tinyUI.SetProgress(Viewer.HashMap["defenceBar"].GameObj, defenceMaxExp, defenceCurExp, TOTALSCALEX);
+		string healthLevelText;
+		healthLevelText = DANHUNDENGJI + Reflect.field(dynamicObject, "QixueLv");
+		int healthCurExp;
+		healthCurExp = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "QixueCurExp"));
+		int healthMaxExp;
+		healthMaxExp = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "QixueMaxExp"));
+		string healthExpText;
+		healthExpText = healthCurExp + " / " + healthMaxExp;
+		tinyUI.SetObjText(Viewer.HashMap["healthLevel"].GameObj, healthLevelText);
+		tinyUI.SetObjText(Viewer.HashMap["healthNum"].GameObj, healthExpText);
+		tinyUI.SetProgress(Viewer.HashMap["healthBar"].GameObj, healthMaxExp, healthCurExp, TOTALSCALEX);
+		string speedLevelText;
+		speedLevelText = DANHUNDENGJI + Reflect.field(dynamicObject, "SpdLv");
+		int speedCurExp;
+		speedCurExp = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "SpdCurExp"));
+		int speedMaxExp;
+		speedMaxExp = RuntimeServices.UnboxInt32(Reflect.field(dynamicObject, "SpdMaxExp"));
+		string speedExpText;
+		speedExpText = speedCurExp + " / " + speedMaxExp;
+		tinyUI.SetObjText(Viewer.HashMap["speedLevel"].GameObj, speedLevelText);
+		tinyUI.SetObjText(Viewer.HashMap["speedNum"].GameObj, speedExpText);
+		tinyUI.SetProgress(Viewer.HashMap["speedBar"].GameObj, speedMaxExp, speedCurExp, TOTALSCALEX);
 	}
 
 	public virtual void on_release(Notification e)
 	{
 		object data;
 		data = e.data;
-		DynamicObject dynamicObject;
-		dynamicObject = new DynamicObject();
-		Reflect.setField(dynamicObject, "EventType", "click");
+		DynamicObject clickEvent;
+		clickEvent = new DynamicObject();
+		Reflect.setField(clickEvent, "EventType", "click");
 		if (RuntimeServices.EqualityOperator(data, Viewer.HashMap["attackViewBtn"].GameObj))
 		{
-			Reflect.setField(dynamicObject, "EventNode", "DanSoul");
-			Reflect.setField(dynamicObject, "EventFrom", "UIDanSoul");
+			Reflect.setField(clickEvent, "EventNode", "DanSoul");
+			Reflect.setField(clickEvent, "EventFrom", "UIDanSoul");
 			// The view buttons send attribute codes 2, 3, 1 and 4, which do not follow the button
 			// order on screen.
-			Reflect.setField(dynamicObject, "EventParam", 2);
-			Reflect.setField(dynamicObject, "EventThingsName", "View");
-			NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", dynamicObject);
+			Reflect.setField(clickEvent, "EventParam", 2);
+			Reflect.setField(clickEvent, "EventThingsName", "View");
+			NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", clickEvent);
 			// Raises the click layer to 3 while the tip is up; onDestroyChildObj sets it back to
 			// 2.
 			ClickLayer.NowClickLayer = 3;
 		}
 		else if (RuntimeServices.EqualityOperator(data, Viewer.HashMap["defenceViewBtn"].GameObj))
 		{
-			Reflect.setField(dynamicObject, "EventNode", "DanSoul");
-			Reflect.setField(dynamicObject, "EventFrom", "UIDanSoul");
-			Reflect.setField(dynamicObject, "EventParam", 3);
-			Reflect.setField(dynamicObject, "EventThingsName", "View");
-			NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", dynamicObject);
+			Reflect.setField(clickEvent, "EventNode", "DanSoul");
+			Reflect.setField(clickEvent, "EventFrom", "UIDanSoul");
+			Reflect.setField(clickEvent, "EventParam", 3);
+			Reflect.setField(clickEvent, "EventThingsName", "View");
+			NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", clickEvent);
 			ClickLayer.NowClickLayer = 3;
 		}
 		else if (RuntimeServices.EqualityOperator(data, Viewer.HashMap["healthViewBtn"].GameObj))
 		{
-			Reflect.setField(dynamicObject, "EventNode", "DanSoul");
-			Reflect.setField(dynamicObject, "EventFrom", "UIDanSoul");
-			Reflect.setField(dynamicObject, "EventParam", 1);
-			Reflect.setField(dynamicObject, "EventThingsName", "View");
-			NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", dynamicObject);
+			Reflect.setField(clickEvent, "EventNode", "DanSoul");
+			Reflect.setField(clickEvent, "EventFrom", "UIDanSoul");
+			Reflect.setField(clickEvent, "EventParam", 1);
+			Reflect.setField(clickEvent, "EventThingsName", "View");
+			NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", clickEvent);
 			ClickLayer.NowClickLayer = 3;
 		}
 		else if (RuntimeServices.EqualityOperator(data, Viewer.HashMap["speedViewBtn"].GameObj))
 		{
-			Reflect.setField(dynamicObject, "EventNode", "DanSoul");
-			Reflect.setField(dynamicObject, "EventFrom", "UIDanSoul");
-			Reflect.setField(dynamicObject, "EventParam", 4);
-			Reflect.setField(dynamicObject, "EventThingsName", "View");
-			NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", dynamicObject);
+			Reflect.setField(clickEvent, "EventNode", "DanSoul");
+			Reflect.setField(clickEvent, "EventFrom", "UIDanSoul");
+			Reflect.setField(clickEvent, "EventParam", 4);
+			Reflect.setField(clickEvent, "EventThingsName", "View");
+			NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", clickEvent);
 			ClickLayer.NowClickLayer = 3;
 		}
 		else if (RuntimeServices.EqualityOperator(data, Viewer.HashMap["strengthMoliBtn"].GameObj))
 		{
-			DynamicObject dynamicObject2;
-			dynamicObject2 = new DynamicObject();
-			Reflect.setField(dynamicObject2, "EventType", "click");
-			Reflect.setField(dynamicObject2, "EventNode", "DanSoul");
-			Reflect.setField(dynamicObject2, "EventFrom", "UIDanSoul");
-			Reflect.setField(dynamicObject2, "EventThingsName", "Hide");
-			Reflect.setField(dynamicObject2, "EventParam", null);
+			DynamicObject hideEvent;
+			hideEvent = new DynamicObject();
+			Reflect.setField(hideEvent, "EventType", "click");
+			Reflect.setField(hideEvent, "EventNode", "DanSoul");
+			Reflect.setField(hideEvent, "EventFrom", "UIDanSoul");
+			Reflect.setField(hideEvent, "EventThingsName", "Hide");
+			Reflect.setField(hideEvent, "EventParam", null);
 			// The Hide for this screen is posted asynchronously through a coroutine while the menu
 			// Show is posted at once, so the menu opens before this screen is torn down.
-			this.StartCoroutine_Auto(NotificationCenter.DefaultCenter().AsynPostNotification(this, "main_on_event", dynamicObject2));
-			Reflect.setField(dynamicObject, "EventNode", "Menu");
-			Reflect.setField(dynamicObject, "EventFrom", "UIMenuLoyalty");
-			Reflect.setField(dynamicObject, "EventThingsName", "Show");
-			Reflect.setField(dynamicObject, "EventParam", null);
-			NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", dynamicObject);
+			this.StartCoroutine_Auto(NotificationCenter.DefaultCenter().AsynPostNotification(this, "main_on_event", hideEvent));
+			Reflect.setField(clickEvent, "EventNode", "Menu");
+			Reflect.setField(clickEvent, "EventFrom", "UIMenuLoyalty");
+			Reflect.setField(clickEvent, "EventThingsName", "Show");
+			Reflect.setField(clickEvent, "EventParam", null);
+			NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", clickEvent);
 		}
 		else if (RuntimeServices.EqualityOperator(data, Viewer.HashMap["closeBtn"].GameObj))
 		{
-			Reflect.setField(dynamicObject, "EventNode", "DanSoul");
-			Reflect.setField(dynamicObject, "EventFrom", "UIDanSoul");
-			Reflect.setField(dynamicObject, "EventThingsName", "Hide");
-			Reflect.setField(dynamicObject, "EventParam", null);
-			NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", dynamicObject);
+			Reflect.setField(clickEvent, "EventNode", "DanSoul");
+			Reflect.setField(clickEvent, "EventFrom", "UIDanSoul");
+			Reflect.setField(clickEvent, "EventThingsName", "Hide");
+			Reflect.setField(clickEvent, "EventParam", null);
+			NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", clickEvent);
 		}
 	}
 
