@@ -38,11 +38,10 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 
 	public virtual void Start()
 	{
-		M_TattooHeroPropertiesPanel m_TattooHeroPropertiesPanel = this;
 		// Observers must be registered before init and before childrenModelCreateDone is posted,
 		// or early replies would be missed.
 		this.AddEventListeners();
-		m_TattooHeroPropertiesPanel.init();
+		this.init();
 	}
 
 	public virtual void Destroy()
@@ -88,52 +87,48 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 
 	private void RightItemWeared(Notification e)
 	{
-		M_TattooHeroPropertiesPanel m_TattooHeroPropertiesPanel = this;
 		object data = e.data;
 		if (!(data is DynamicObject))
 		{
 			data = RuntimeServices.Coerce(data, typeof(DynamicObject));
 		}
-		m_TattooHeroPropertiesPanel.p = (DynamicObject)data;
+		this.p = (DynamicObject)data;
 	}
 
 	private void on_HxTattooFrameTattooInit(Notification e)
 	{
-		M_TattooHeroPropertiesPanel m_TattooHeroPropertiesPanel = this;
-		object obj = Reflect.field(e.data, "Tattoos");
+		object tattoos = Reflect.field(e.data, "Tattoos");
 		bool flag = false;
 		for (int i = 0; i < 8; i++)
 		{
-			M_TattooHeroPropertiesPanel m_TattooHeroPropertiesPanel2 = this;
-			int num = i;
-			object obj2 = obj;
-			if (!(obj is Array))
+			object tattooArray = tattoos;
+			if (!(tattoos is Array))
 			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(Array));
+				tattooArray = RuntimeServices.Coerce(tattooArray, typeof(Array));
 			}
-			object childByIndex = HxArray.getChildByIndex((Array)obj2, i);
+			object childByIndex = HxArray.getChildByIndex((Array)tattooArray, i);
 			if (!(childByIndex is DynamicObject))
 			{
 				childByIndex = RuntimeServices.Coerce(childByIndex, typeof(DynamicObject));
 			}
 			DynamicObject v = (DynamicObject)childByIndex;
-			object obj3 = Reflect.field(e.data, "EmptyUV");
-			if (!(obj3 is DynamicObject))
+			object emptyUV = Reflect.field(e.data, "EmptyUV");
+			if (!(emptyUV is DynamicObject))
 			{
-				obj3 = RuntimeServices.Coerce(obj3, typeof(DynamicObject));
+				emptyUV = RuntimeServices.Coerce(emptyUV, typeof(DynamicObject));
 			}
-			m_TattooHeroPropertiesPanel2.HxTattooFrameTattooSet(num, v, (DynamicObject)obj3);
+			this.HxTattooFrameTattooSet(i, v, (DynamicObject)emptyUV);
 			// p holds the last worn or clicked tattoo. If its Id matches a slot's SampleId, that
 			// slot becomes the selection and p gets its Index.
 			if (!RuntimeServices.EqualityOperator(null, this.p))
 			{
-				object obj4 = Reflect.field(this.p, "Id");
-				object obj5 = obj;
-				if (!(obj is Array))
+				object selectedId = Reflect.field(this.p, "Id");
+				object matchArray = tattoos;
+				if (!(tattoos is Array))
 				{
-					obj5 = RuntimeServices.Coerce(obj5, typeof(Array));
+					matchArray = RuntimeServices.Coerce(matchArray, typeof(Array));
 				}
-				if (RuntimeServices.EqualityOperator(obj4, Reflect.field(HxArray.getChildByIndex((Array)obj5, i), "SampleId")))
+				if (RuntimeServices.EqualityOperator(selectedId, Reflect.field(HxArray.getChildByIndex((Array)matchArray, i), "SampleId")))
 				{
 					this.selectItemPos = this.Viewer.AllTattooItem[i].BgObj.position;
 					this.selectBtn = ((Component)this.Viewer.AllTattooItem[i].ButtonMove).gameObject;
@@ -142,16 +137,15 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 				}
 			}
 		}
-		M_TattooHeroPropertiesPanel m_TattooHeroPropertiesPanel3 = this;
 		object data = e.data;
 		if (!(data is DynamicObject))
 		{
 			data = RuntimeServices.Coerce(data, typeof(DynamicObject));
 		}
-		m_TattooHeroPropertiesPanel3.HxTattooFrameTattooInit_TXT((DynamicObject)data);
+		this.HxTattooFrameTattooInit_TXT((DynamicObject)data);
 		// Overwrites any earlier flag: with no matching slot the highlight is parked off view.
 		this.itemSelectedBgShow = flag;
-		m_TattooHeroPropertiesPanel.itemselectedSendMessage();
+		this.itemselectedSendMessage();
 	}
 
 	private void itemselectedSendMessage()
@@ -161,23 +155,15 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 			this.sendMessage(this.p, "UITattooFrameCenter", "Center_Click");
 			// Highlight sits slightly left of, below and behind the slot's background. A slot at
 			// (1.0, 2.0, 0.5) gives (0.9, 1.89, 0.6).
-			float x = this.selectItemPos.x - 0.1f;
-			Vector3 position = this.Viewer.ItemSelectedBg.position;
-			float num;
-			Vector3 vector;
-			Vector3 position2;
-			position.x = ((float)(num = x));
-			this.Viewer.ItemSelectedBg.position = position;
-			float y = this.selectItemPos.y - 0.11f;
-			vector = this.Viewer.ItemSelectedBg.position;
-			float num2;
-			vector.y = ((float)(num2 = y));
-			this.Viewer.ItemSelectedBg.position = vector;
-			float z = this.selectItemPos.z + 0.1f;
-			position2 = this.Viewer.ItemSelectedBg.position;
-			float num3;
-			position2.z = (float)(num3 = z);
-			this.Viewer.ItemSelectedBg.position = position2;
+			Vector3 highlightPos = this.Viewer.ItemSelectedBg.position;
+			highlightPos.x = this.selectItemPos.x - 0.1f;
+			this.Viewer.ItemSelectedBg.position = highlightPos;
+			highlightPos = this.Viewer.ItemSelectedBg.position;
+			highlightPos.y = this.selectItemPos.y - 0.11f;
+			this.Viewer.ItemSelectedBg.position = highlightPos;
+			highlightPos = this.Viewer.ItemSelectedBg.position;
+			highlightPos.z = this.selectItemPos.z + 0.1f;
+			this.Viewer.ItemSelectedBg.position = highlightPos;
 			this.Msger.PostNotification(this, "LeftitemSelected", true);
 		}
 		else
@@ -214,8 +200,8 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 		// int.Parse throws if the data is not a whole number. The highlight is allowed only when
 		// the hero model matches the index last reported through recallForModelIndex (1 until
 		// then).
-		int num = int.Parse((string)data);
-		if (num == this.tattooSelectModelIndex)
+		int modelIndex = int.Parse((string)data);
+		if (modelIndex == this.tattooSelectModelIndex)
 		{
 			this.itemSelectedBgShow = true;
 		}
@@ -236,24 +222,23 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 		// again.
 		this.RightItemSelectedShow = RuntimeServices.UnboxBoolean(e.data);
 		this.itemSelectedBgShow = !this.RightItemSelectedShow;
-		Vector3 vector = new Vector3
+		Vector3 parkedPos = new Vector3
 		{
 			x = -20f,
 			y = -20f,
 			z = -20f
 		};
-		this.Viewer.ItemSelectedBg.position = vector;
+		this.Viewer.ItemSelectedBg.position = parkedPos;
 	}
 
 	private void recallForModelIndex(Notification e)
 	{
-		M_TattooHeroPropertiesPanel m_TattooHeroPropertiesPanel = this;
 		object data = e.data;
 		if (!(data is string))
 		{
 			data = RuntimeServices.Coerce(data, typeof(string));
 		}
-		m_TattooHeroPropertiesPanel.tattooSelectModelIndex = int.Parse((string)data);
+		this.tattooSelectModelIndex = int.Parse((string)data);
 	}
 
 	private void HxTattooFrameTattooSet(int num, DynamicObject _v, DynamicObject n_v)
@@ -267,22 +252,18 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 			{
 				// Arrow and lock are shown or hidden by moving them on y; -30 puts them out of
 				// view.
-				float y = 0.6230679f;
-				Vector3 localPosition = this.Viewer.AllTattooItem[num].ArrowObj.localPosition;
-				float num2;
-				localPosition.y = (float)(num2 = y);
-				this.Viewer.AllTattooItem[num].ArrowObj.localPosition = localPosition;
+				Vector3 arrowPos = this.Viewer.AllTattooItem[num].ArrowObj.localPosition;
+				arrowPos.y = 0.6230679f;
+				this.Viewer.AllTattooItem[num].ArrowObj.localPosition = arrowPos;
 				// upgradeBoos decides whether a click on this slot opens the upgrade popup instead
 				// of the plain center click.
 				this.upgradeBoos[num] = true;
 			}
 			else
 			{
-				float num3 = -30f;
-				Vector3 localPosition2 = this.Viewer.AllTattooItem[num].ArrowObj.localPosition;
-				float num4;
-				localPosition2.y = (float)(num4 = num3);
-				this.Viewer.AllTattooItem[num].ArrowObj.localPosition = localPosition2;
+				Vector3 arrowPos = this.Viewer.AllTattooItem[num].ArrowObj.localPosition;
+				arrowPos.y = -30f;
+				this.Viewer.AllTattooItem[num].ArrowObj.localPosition = arrowPos;
 				this.upgradeBoos[num] = false;
 			}
 			// A missing or zero level shows no text.
@@ -294,81 +275,67 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 			{
 				this.Viewer.AllTattooItem[num].LevelText.text = string.Empty;
 			}
-			object obj = Reflect.field(_v, "Map");
-			if (!(obj is DynamicObject))
+			object map = Reflect.field(_v, "Map");
+			if (!(map is DynamicObject))
 			{
-				obj = RuntimeServices.Coerce(obj, typeof(DynamicObject));
+				map = RuntimeServices.Coerce(map, typeof(DynamicObject));
 			}
-			DynamicObject dynamicObject = (DynamicObject)obj;
+			DynamicObject dynamicObject = (DynamicObject)map;
 			this.Viewer.AllTattooItem[num].BmpSpriteMeshUV.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject, "X"));
 			this.Viewer.AllTattooItem[num].BmpSpriteMeshUV.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(dynamicObject, "Y"));
 			this.Viewer.AllTattooItem[num].BmpSpriteMeshUV.set_mesh_uv();
 			if (RuntimeServices.ToBool(Reflect.field(_v, "Lock")))
 			{
 				// Filled and empty slots use different lock heights.
-				float y2 = -0.05050182f;
-				Vector3 localPosition4 = this.Viewer.AllTattooItem[num].LockObj.localPosition;
-				float num5;
-				localPosition4.y = (float)(num5 = y2);
-				this.Viewer.AllTattooItem[num].LockObj.localPosition = localPosition4;
+				Vector3 lockPos = this.Viewer.AllTattooItem[num].LockObj.localPosition;
+				lockPos.y = -0.05050182f;
+				this.Viewer.AllTattooItem[num].LockObj.localPosition = lockPos;
 			}
 			else
 			{
-				float num6 = -30f;
-				Vector3 localPosition6 = this.Viewer.AllTattooItem[num].LockObj.localPosition;
-				float num7;
-				localPosition6.y = (float)(num7 = num6);
-				this.Viewer.AllTattooItem[num].LockObj.localPosition = localPosition6;
+				Vector3 lockPos = this.Viewer.AllTattooItem[num].LockObj.localPosition;
+				lockPos.y = -30f;
+				this.Viewer.AllTattooItem[num].LockObj.localPosition = lockPos;
 			}
 			// ids is written only for filled slots; clicks and drags send ids[i] as the Id.
-			string[] array = this.ids;
-			int num8 = num;
-			object obj2 = Reflect.field(_v, "SampleId");
-			if (!(obj2 is string))
+			object sampleId = Reflect.field(_v, "SampleId");
+			if (!(sampleId is string))
 			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(string));
+				sampleId = RuntimeServices.Coerce(sampleId, typeof(string));
 			}
-			array[num8] = (string)obj2;
+			this.ids[num] = (string)sampleId;
 		}
 		else
 		{
 			this.Viewer.AllTattooItem[num].ButtonMove.BtnAllive = false;
-			int num9 = -30;
-			Vector3 localPosition8 = this.Viewer.AllTattooItem[num].ArrowObj.localPosition;
-			float num10;
-			localPosition8.y = (float)(num10 = num9);
-			this.Viewer.AllTattooItem[num].ArrowObj.localPosition = localPosition8;
+			Vector3 arrowPos = this.Viewer.AllTattooItem[num].ArrowObj.localPosition;
+			arrowPos.y = -30;
+			this.Viewer.AllTattooItem[num].ArrowObj.localPosition = arrowPos;
 			this.Viewer.AllTattooItem[num].LevelText.text = string.Empty;
 			this.Viewer.AllTattooItem[num].BmpSpriteMeshUV.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(n_v, "X"));
 			this.Viewer.AllTattooItem[num].BmpSpriteMeshUV.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(n_v, "Y"));
 			this.Viewer.AllTattooItem[num].BmpSpriteMeshUV.set_mesh_uv();
 			if (RuntimeServices.ToBool(Reflect.field(_v, "Lock")))
 			{
-				float y3 = -0.01614297f;
-				Vector3 localPosition10 = this.Viewer.AllTattooItem[num].LockObj.localPosition;
-				float num11;
-				localPosition10.y = (float)(num11 = y3);
-				this.Viewer.AllTattooItem[num].LockObj.localPosition = localPosition10;
+				Vector3 lockPos = this.Viewer.AllTattooItem[num].LockObj.localPosition;
+				lockPos.y = -0.01614297f;
+				this.Viewer.AllTattooItem[num].LockObj.localPosition = lockPos;
 			}
 			else
 			{
-				float num12 = -30f;
-				Vector3 localPosition12 = this.Viewer.AllTattooItem[num].LockObj.localPosition;
-				float num13;
-				localPosition12.y = (float)(num13 = num12);
-				this.Viewer.AllTattooItem[num].LockObj.localPosition = localPosition12;
+				Vector3 lockPos = this.Viewer.AllTattooItem[num].LockObj.localPosition;
+				lockPos.y = -30f;
+				this.Viewer.AllTattooItem[num].LockObj.localPosition = lockPos;
 			}
 		}
 	}
 
 	private void on_button_click(Notification e)
 	{
-		M_TattooHeroPropertiesPanel m_TattooHeroPropertiesPanel = this;
 		for (int i = 0; i < 8; i++)
 		{
 			if (RuntimeServices.EqualityOperator(this.Viewer.AllTattooItem[i].ButtonMove.gameObject, e.data))
 			{
-				M_TattooHeroPropertiesPanel m_TattooHeroPropertiesPanel2 = this;
 				object data = e.data;
 				if (!(data is GameObject))
 				{
@@ -376,7 +343,7 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 				}
 				// selectBtn is compared with dragBtn in on_button_drag_over to detect dragging off
 				// the selected slot.
-				m_TattooHeroPropertiesPanel2.selectBtn = (GameObject)data;
+				this.selectBtn = (GameObject)data;
 				// A fresh p per click, so the payload sent earlier is not changed afterwards.
 				this.p = (new DynamicObject());
 				Reflect.setField(this.p, "Id", this.ids[i]);
@@ -394,35 +361,27 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 					}
 					else
 					{
-						m_TattooHeroPropertiesPanel.sendMessage(this.p, "UITattooFrame", "Upgrade");
+						this.sendMessage(this.p, "UITattooFrame", "Upgrade");
 					}
 				}
 				else
 				{
-					m_TattooHeroPropertiesPanel.sendMessage(this.p, "UITattooFrameCenter", "Center_Click");
+					this.sendMessage(this.p, "UITattooFrameCenter", "Center_Click");
 				}
 				// The reply arrives through recallForModelIndex and updates
 				// tattooSelectModelIndex.
 				this.Msger.PostNotification(this, "callForModelIndex", null);
 				this.RightItemSelectedShow = false;
 				this.selectItemPos = this.Viewer.AllTattooItem[i].BgObj.position;
-				float x = this.Viewer.AllTattooItem[i].BgObj.position.x - 0.1f;
-				Vector3 position = this.Viewer.ItemSelectedBg.position;
-				float num;
-				Vector3 vector;
-				Vector3 position2;
-				position.x = ((float)(num = x));
-				this.Viewer.ItemSelectedBg.position = position;
-				float y = this.Viewer.AllTattooItem[i].BgObj.position.y - 0.11f;
-				vector = this.Viewer.ItemSelectedBg.position;
-				float num2;
-				vector.y = ((float)(num2 = y));
-				this.Viewer.ItemSelectedBg.position = vector;
-				float z = this.Viewer.AllTattooItem[i].BgObj.position.z + 0.1f;
-				position2 = this.Viewer.ItemSelectedBg.position;
-				float num3;
-				position2.z = (float)(num3 = z);
-				this.Viewer.ItemSelectedBg.position = position2;
+				Vector3 highlightPos = this.Viewer.ItemSelectedBg.position;
+				highlightPos.x = this.Viewer.AllTattooItem[i].BgObj.position.x - 0.1f;
+				this.Viewer.ItemSelectedBg.position = highlightPos;
+				highlightPos = this.Viewer.ItemSelectedBg.position;
+				highlightPos.y = this.Viewer.AllTattooItem[i].BgObj.position.y - 0.11f;
+				this.Viewer.ItemSelectedBg.position = highlightPos;
+				highlightPos = this.Viewer.ItemSelectedBg.position;
+				highlightPos.z = this.Viewer.AllTattooItem[i].BgObj.position.z + 0.1f;
+				this.Viewer.ItemSelectedBg.position = highlightPos;
 				this.Msger.PostNotification(this, "LeftitemSelected", true);
 				this.itemSelectedBgShow = true;
 			}
@@ -435,8 +394,7 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 	/// </summary>
 	private void tattooUpgradePopCreateDone(Notification e)
 	{
-		M_TattooHeroPropertiesPanel m_TattooHeroPropertiesPanel = this;
-		m_TattooHeroPropertiesPanel.sendMessage(this.p, "UITattooFrame", "Upgrade");
+		this.sendMessage(this.p, "UITattooFrame", "Upgrade");
 	}
 
 	/// <summary>
@@ -448,7 +406,6 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 		{
 			if (RuntimeServices.EqualityOperator(this.Viewer.AllTattooItem[i].Btn.gameObject, e.data))
 			{
-				M_TattooHeroPropertiesPanel m_TattooHeroPropertiesPanel2 = this;
 				object data = e.data;
 				if (!(data is GameObject))
 				{
@@ -456,17 +413,16 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 				}
 				// dragBtn is the pressed Btn object, while the drag handler compares it with
 				// ButtonMove objects.
-				m_TattooHeroPropertiesPanel2.dragBtn = (GameObject)data;
+				this.dragBtn = (GameObject)data;
 			}
 		}
 	}
 
 	private void on_button_drag_over(Notification e)
 	{
-		M_TattooHeroPropertiesPanel m_TattooHeroPropertiesPanel = this;
 		// Only drags ending right of x = 3.2 count as a drag-off; shorter drags are ignored.
-		Vector3 vector = (Vector3)Reflect.field(e.data, "EndPos");
-		if (!(3.2f >= vector.x))
+		Vector3 endPos = (Vector3)Reflect.field(e.data, "EndPos");
+		if (!(3.2f >= endPos.x))
 		{
 			for (int i = 0; i < 8; i++)
 			{
@@ -475,18 +431,18 @@ public class M_TattooHeroPropertiesPanel : MonoBehaviour
 					this.dragP = (new DynamicObject());
 					Reflect.setField(this.dragP, "Id", this.ids[i]);
 					Reflect.setField(this.dragP, "Index", i);
-					m_TattooHeroPropertiesPanel.sendMessage(this.dragP, "UITattooFrameCenter", "Center_Drag");
+					this.sendMessage(this.dragP, "UITattooFrameCenter", "Center_Drag");
 					// Dragging off the selected slot also clears the highlight and reports it as
 					// unworn, with the same Id/Index payload.
 					if (this.dragBtn == this.selectBtn)
 					{
-						Vector3 vector2 = new Vector3
+						Vector3 parkedPos = new Vector3
 						{
 							x = -20f,
 							y = -20f,
 							z = -20f
 						};
-						this.Viewer.ItemSelectedBg.position = vector2;
+						this.Viewer.ItemSelectedBg.position = parkedPos;
 						this.Msger.PostNotification(this, "LeftitemSelected", false);
 						this.Msger.PostNotification(this, "leftUnWeared", this.dragP);
 						this.itemSelectedBgShow = false;
