@@ -86,11 +86,10 @@ public class M_ToyCallHero : MonoBehaviour
 	/// </summary>
 	public virtual void on_drag_over_page_change(Notification e)
 	{
-		string text = (string)RuntimeServices.Coerce(e.data, typeof(string));
-		int num = int.Parse(text);
-		if (nowPage != num)
+		int targetPage = int.Parse((string)RuntimeServices.Coerce(e.data, typeof(string)));
+		if (nowPage != targetPage)
 		{
-			nowPage = num;
+			nowPage = targetPage;
 			setPageCut();
 		}
 		else
@@ -106,37 +105,37 @@ public class M_ToyCallHero : MonoBehaviour
 	private void setPageCut()
 	{
 		C_ToyItem item = null;
-		int num = default(int);
+		int slotIndex = default(int);
 		if (nowPage <= 1)
 		{
 			setAllPageCut(pageNum, 3 * pageNum, 0);
-			num = 0;
-			while (num < pageNum)
+			slotIndex = 0;
+			while (slotIndex < pageNum)
 			{
-				item = (C_ToyItem)RuntimeServices.Coerce(ItemList[num], typeof(C_ToyItem));
+				item = (C_ToyItem)RuntimeServices.Coerce(ItemList[slotIndex], typeof(C_ToyItem));
 				item.SetItemBg(true);
 				item.SetEmptyMap();
 				if (isSellState)
 				{
 					item.setSellBg(false, false);
 				}
-				num++;
+				slotIndex++;
 			}
 		}
 		else if (nowPage == totalPage)
 		{
 			setAllPageCut(0, 2 * pageNum, (nowPage - 2) * pageNum);
-			num = 2 * pageNum;
-			while (num < 3 * pageNum)
+			slotIndex = 2 * pageNum;
+			while (slotIndex < 3 * pageNum)
 			{
-				item = (C_ToyItem)RuntimeServices.Coerce(ItemList[num], typeof(C_ToyItem));
+				item = (C_ToyItem)RuntimeServices.Coerce(ItemList[slotIndex], typeof(C_ToyItem));
 				item.SetItemBg(false);
 				item.SetEmptyMap();
 				if (isSellState)
 				{
 					item.setSellBg(false, false);
 				}
-				num++;
+				slotIndex++;
 			}
 		}
 		else
@@ -161,46 +160,46 @@ public class M_ToyCallHero : MonoBehaviour
 	/// </summary>
 	private void setAllPageCut(int startNum, int endNum, int itemStartNum)
 	{
-		DynamicObject val = null;
-		int item;
-		item = default(int);
-		C_ToyItem item2 = null;
-		DynamicObject val2 = null;
+		DynamicObject entry = null;
+		int dataIndex;
+		dataIndex = default(int);
+		C_ToyItem slotItem = null;
+		DynamicObject spInfo = null;
 		
 		for (int i = startNum; i < endNum; i++)
 		{
-			item = itemStartNum + (i - startNum);
-			item2 = (C_ToyItem)RuntimeServices.Coerce(ItemList[i], typeof(C_ToyItem));
-			if (item < itemNum)
+			dataIndex = itemStartNum + (i - startNum);
+			slotItem = (C_ToyItem)RuntimeServices.Coerce(ItemList[i], typeof(C_ToyItem));
+			if (dataIndex < itemNum)
 			{
-				val = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex((Array)data, item), typeof(DynamicObject));
-				int num = RuntimeServices.UnboxInt32(Reflect.field(val, "count"));
-				val2 = (DynamicObject)RuntimeServices.Coerce(Reflect.field(val, "spInfo"), typeof(DynamicObject));
-				int num2 = RuntimeServices.UnboxInt32(Reflect.field(val2, "srcCount"));
+				entry = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex((Array)data, dataIndex), typeof(DynamicObject));
+				int ownedCount = RuntimeServices.UnboxInt32(Reflect.field(entry, "count"));
+				spInfo = (DynamicObject)RuntimeServices.Coerce(Reflect.field(entry, "spInfo"), typeof(DynamicObject));
+				int neededCount = RuntimeServices.UnboxInt32(Reflect.field(spInfo, "srcCount"));
 				// The last argument marks whether the owned count has reached the count needed to
 				// combine.
-				item2.SetItemData(haxe.Json.parse((string)RuntimeServices.Coerce(Reflect.field(val2, "headPoint"), typeof(string))), num.ToString(), item, num >= num2);
+				slotItem.SetItemData(haxe.Json.parse((string)RuntimeServices.Coerce(Reflect.field(spInfo, "headPoint"), typeof(string))), ownedCount.ToString(), dataIndex, ownedCount >= neededCount);
 				if (isSellState)
 				{
 					// Sell marks are kept by data index, so a marked fragment stays marked after
 					// paging.
-					if (findIndex(item) != -1)
+					if (findIndex(dataIndex) != -1)
 					{
-						item2.setSellBg(true, true);
+						slotItem.setSellBg(true, true);
 					}
 					else
 					{
-						item2.setSellBg(true, false);
+						slotItem.setSellBg(true, false);
 					}
 				}
 			}
 			else
 			{
-				item2.SetItemBg(false);
-				item2.SetEmptyMap();
+				slotItem.SetItemBg(false);
+				slotItem.SetEmptyMap();
 				if (isSellState)
 				{
-					item2.setSellBg(false, false);
+					slotItem.setSellBg(false, false);
 				}
 			}	
 		}
@@ -286,11 +285,11 @@ public class M_ToyCallHero : MonoBehaviour
 
 	public virtual void popSellIndex(Notification e)
 	{
-		int num = RuntimeServices.UnboxInt32(e.data);
-		int num2 = findIndex(num);
-		if (num2 != -1)
+		int dataIndex = RuntimeServices.UnboxInt32(e.data);
+		int listPos = findIndex(dataIndex);
+		if (listPos != -1)
 		{
-			itemSellIndexList.splice(num2, 1);
+			itemSellIndexList.splice(listPos, 1);
 		}
 	}
 
@@ -302,8 +301,8 @@ public class M_ToyCallHero : MonoBehaviour
 	{
 		if (selectIndex >= 0 && selectIndex >= (nowPage - 2) * pageNum && selectIndex < (nowPage - 2) * pageNum + 3 * pageNum)
 		{
-			int num = selectIndex - (nowPage - 2) * pageNum;
-			C_ToyItem item = (C_ToyItem)RuntimeServices.Coerce(ItemList[num], typeof(C_ToyItem));
+			int slotIndex = selectIndex - (nowPage - 2) * pageNum;
+			C_ToyItem item = (C_ToyItem)RuntimeServices.Coerce(ItemList[slotIndex], typeof(C_ToyItem));
 			Viewer.ToyItemSelect.localPosition = item.viewer.transform.localPosition + new Vector3(2.8E-05f, -0.02271964f, 0.5f);
 		}
 		else
@@ -314,28 +313,28 @@ public class M_ToyCallHero : MonoBehaviour
 
 	/// <summary>
 	/// Toggles the sell backgrounds for the window. On page 1 the first third is skipped, and data
-	/// index 0 maps to slot pageNum, which i + num - num2 accounts for. Slots past itemNum always
-	/// get the sell background off.
+	/// index 0 maps to slot pageNum, which i + firstDataIndex - firstSlot accounts for. Slots past
+	/// itemNum always get the sell background off.
 	/// </summary>
 	private void setSellActive(bool _active)
 	{
 		C_ToyItem item = null;
-		int num = default(int);
-		int num2 = default(int);
+		int firstDataIndex = default(int);
+		int firstSlot = default(int);
 		if (nowPage == 1)
 		{
-			num = 0;
-			num2 = pageNum;
+			firstDataIndex = 0;
+			firstSlot = pageNum;
 		}
 		else
 		{
-			num = (nowPage - 2) * pageNum;
-			num2 = ((nowPage != 1) ? 0 : pageNum);
+			firstDataIndex = (nowPage - 2) * pageNum;
+			firstSlot = ((nowPage != 1) ? 0 : pageNum);
 		}
-		for (int i = num2; i < 3 * pageNum; i++)
+		for (int i = firstSlot; i < 3 * pageNum; i++)
 		{
 			item = (C_ToyItem)RuntimeServices.Coerce(ItemList[i], typeof(C_ToyItem));
-			if (i + num - num2 < itemNum)
+			if (i + firstDataIndex - firstSlot < itemNum)
 			{
 				item.setSellBg(_active, false);
 			}
@@ -377,21 +376,21 @@ public class M_ToyCallHero : MonoBehaviour
 				Viewer.HashMap["GreenBtn"].text.text = "碎片出售";
 				// Builds JSON-like arrays by hand, e.g. ["3","5"]. The trailing comma is cut
 				// before the closing bracket is added.
-				string text = "[";
-				string text2 = "[";
+				string numsText = "[";
+				string idsText = "[";
 				for (int i = 0; i < itemSellIndexList.length; i++)
 				{
 					val = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex((Array)data, RuntimeServices.UnboxInt32(itemSellIndexList[i])), typeof(DynamicObject));
-					text += "\"" + Reflect.field(val, "count") + "\",";
-					text2 += "\"" + Reflect.field(val, "sp_id") + "\",";
+					numsText += "\"" + Reflect.field(val, "count") + "\",";
+					idsText += "\"" + Reflect.field(val, "sp_id") + "\",";
 				}
-				text = text.Substring(0, text.Length - 1);
-				text2 = text2.Substring(0, text2.Length - 1);
-				text += "]";
-				text2 += "]";
+				numsText = numsText.Substring(0, numsText.Length - 1);
+				idsText = idsText.Substring(0, idsText.Length - 1);
+				numsText += "]";
+				idsText += "]";
 				val = new DynamicObject();
-				Reflect.setField(val, "Nums", text);
-				Reflect.setField(val, "Ids", text2);
+				Reflect.setField(val, "Nums", numsText);
+				Reflect.setField(val, "Ids", idsText);
 				// Both lists are built in the same loop, so Nums and Ids stay aligned entry for
 				// entry.
 				Reflect.setField(val, "Type", string.Empty);
@@ -406,19 +405,19 @@ public class M_ToyCallHero : MonoBehaviour
 		{
 			Viewer.ComposeTips.SetActive(true);
 			val = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex((Array)data, selectIndex), typeof(DynamicObject));
-			int num = RuntimeServices.UnboxInt32(Reflect.field(val, "count"));
-			DynamicObject val2 = (DynamicObject)RuntimeServices.Coerce(Reflect.field(val, "spInfo"), typeof(DynamicObject));
-			int num2 = RuntimeServices.UnboxInt32(Reflect.field(val2, "srcCount"));
-			Viewer.ComposeNumText.text = num + "/" + num2;
+			int ownedCount = RuntimeServices.UnboxInt32(Reflect.field(val, "count"));
+			DynamicObject spInfo = (DynamicObject)RuntimeServices.Coerce(Reflect.field(val, "spInfo"), typeof(DynamicObject));
+			int neededCount = RuntimeServices.UnboxInt32(Reflect.field(spInfo, "srcCount"));
+			Viewer.ComposeNumText.text = ownedCount + "/" + neededCount;
 			Viewer.GoldText.text = Reflect.field(Reflect.field(val, "spInfo"), "cose").ToString();
-			Viewer.HeroName.text = ColorFont.getColorTextByQualityNum(RuntimeServices.UnboxInt32(Reflect.field(val2, "quality")), (string)RuntimeServices.Coerce(Reflect.field(val2, "hero_name"), typeof(string)));
-			object val3 = haxe.Json.parse((string)RuntimeServices.Coerce(Reflect.field(val2, "headPoint"), typeof(string)));
-			val3 = (DynamicObject)RuntimeServices.Coerce(val3, typeof(DynamicObject));
-			Viewer.SpIcon.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(val3, "X"));
-			Viewer.SpIcon.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(val3, "Y"));
+			Viewer.HeroName.text = ColorFont.getColorTextByQualityNum(RuntimeServices.UnboxInt32(Reflect.field(spInfo, "quality")), (string)RuntimeServices.Coerce(Reflect.field(spInfo, "hero_name"), typeof(string)));
+			object headPoint = haxe.Json.parse((string)RuntimeServices.Coerce(Reflect.field(spInfo, "headPoint"), typeof(string)));
+			headPoint = (DynamicObject)RuntimeServices.Coerce(headPoint, typeof(DynamicObject));
+			Viewer.SpIcon.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(headPoint, "X"));
+			Viewer.SpIcon.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(headPoint, "Y"));
 			Viewer.SpIcon.set_mesh_uv();
-			Viewer.Icon.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(val3, "X"));
-			Viewer.Icon.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(val3, "Y"));
+			Viewer.Icon.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(headPoint, "X"));
+			Viewer.Icon.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(headPoint, "Y"));
 			Viewer.Icon.set_mesh_uv();
 			// Raises the click layer while the combine dialog is open. Closing or confirming sets
 			// it back to 1.
@@ -459,11 +458,11 @@ public class M_ToyCallHero : MonoBehaviour
 		else if (RuntimeServices.EqualityOperator(e.data, Viewer.ComposeTipsCofirmBtn.transform.gameObject))
 		{
 			DynamicObject val = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex((Array)data, selectIndex), typeof(DynamicObject));
-			int num = RuntimeServices.UnboxInt32(Reflect.field(val, "count"));
-			int num2 = RuntimeServices.UnboxInt32(Reflect.field(Reflect.field(val, "spInfo"), "srcCount"));
+			int ownedCount = RuntimeServices.UnboxInt32(Reflect.field(val, "count"));
+			int neededCount = RuntimeServices.UnboxInt32(Reflect.field(Reflect.field(val, "spInfo"), "srcCount"));
 			// The count is checked again on confirm, since the dialog opens even when there are
 			// too few fragments.
-			if (num >= num2)
+			if (ownedCount >= neededCount)
 			{
 				ClickLayer.NowClickLayer = 1;
 				Viewer.ComposeTips.SetActive(false);
