@@ -54,9 +54,7 @@ public class M_GatherChapter : MonoBehaviour
 		this.title_t = this.Viewer.HashMap["TitleTxt"].text;
 		this.collect_t = this.Viewer.HashMap["CollectTxt"].text;
 		this.title_t.text = _str;
-		TextMesh textMesh = this.collect_t;
-		string text = (this.CollectTextStr = _colectTxt);
-		textMesh.text = text;
+		this.collect_t.text = this.CollectTextStr = _colectTxt;
 		mGatherChapter.setMesh_UV(((Component)this.Viewer.GatherHero_HeroHead).transform, _hero_point);
 		object perfectLoyaltyInfo = this.PerfectLoyaltyInfo;
 		if (!(perfectLoyaltyInfo is UnityScript.Lang.Array))
@@ -66,12 +64,9 @@ public class M_GatherChapter : MonoBehaviour
 		if (RuntimeServices.ToBool(HxArray.getChildByIndex((UnityScript.Lang.Array)perfectLoyaltyInfo, _chapter)))
 		{
 			((Component)this.Viewer.GatherHero_Pages_Bg_Gather).renderer.enabled = true;
-			int num = -1000;
-			Vector3 localPosition = this.Viewer.GatherHero_Pages_Text_Con.localPosition;
-			float num2 = (localPosition.y = num);
-			Vector3 vector2;
-			Vector3 vector3 = (vector2 = localPosition);
-			Vector3 vector5 = (this.Viewer.GatherHero_Pages_Text_Con.localPosition = vector2);
+			Vector3 perfectPos = this.Viewer.GatherHero_Pages_Text_Con.localPosition;
+			perfectPos.y = -1000;
+			this.Viewer.GatherHero_Pages_Text_Con.localPosition = perfectPos;
 		}
 		// IsSameClick is left false only when this tab is the current chapter, so a first tap on
 		// it closes it.
@@ -97,8 +92,7 @@ public class M_GatherChapter : MonoBehaviour
 	{
 		M_GatherChapter mGatherChapter = this;
 		// The notification data must be a boxed int.
-		int num = RuntimeServices.UnboxInt32(e.data);
-		mGatherChapter.chaper_btn_statu(num);
+		mGatherChapter.chaper_btn_statu(RuntimeServices.UnboxInt32(e.data));
 	}
 
 	/// <summary>
@@ -111,12 +105,9 @@ public class M_GatherChapter : MonoBehaviour
 		{
 			((Component)this.Viewer.GatherHero_Pages_Arrow90).renderer.enabled = true;
 			((Component)this.Viewer.GatherHero_Pages_Arrow1).renderer.enabled = false;
-			int num = 0;
-			Vector3 localPosition = this.Viewer.GatherHero_Pages_Text_Con.localPosition;
-			float num2 = (localPosition.y = num);
-			Vector3 vector2;
-			Vector3 vector3 = (vector2 = localPosition);
-			Vector3 vector5 = (this.Viewer.GatherHero_Pages_Text_Con.localPosition = vector2);
+			Vector3 openPos = this.Viewer.GatherHero_Pages_Text_Con.localPosition;
+			openPos.y = 0;
+			this.Viewer.GatherHero_Pages_Text_Con.localPosition = openPos;
 			object perfectLoyaltyInfo = this.PerfectLoyaltyInfo;
 			if (!(perfectLoyaltyInfo is UnityScript.Lang.Array))
 			{
@@ -127,22 +118,16 @@ public class M_GatherChapter : MonoBehaviour
 			if (RuntimeServices.ToBool(HxArray.getChildByIndex((UnityScript.Lang.Array)perfectLoyaltyInfo, RuntimeServices.UnboxInt32(selected_chapter))))
 			{
 				((Component)this.Viewer.GatherHero_Pages_Bg_Gather).renderer.enabled = true;
-				int num3 = -1000;
-				Vector3 localPosition2 = this.Viewer.GatherHero_Pages_Text_Con.localPosition;
-				float num4 = (localPosition2.y = num3);
-				Vector3 vector6;
-				Vector3 vector7 = (vector6 = localPosition2);
-				Vector3 vector9 = (this.Viewer.GatherHero_Pages_Text_Con.localPosition = vector6);
+				Vector3 perfectPos = this.Viewer.GatherHero_Pages_Text_Con.localPosition;
+				perfectPos.y = -1000;
+				this.Viewer.GatherHero_Pages_Text_Con.localPosition = perfectPos;
 			}
 		}
 		else
 		{
-			int num5 = -1000;
-			Vector3 localPosition3 = this.Viewer.GatherHero_Pages_Text_Con.localPosition;
-			float num6 = (localPosition3.y = num5);
-			Vector3 vector10;
-			Vector3 vector11 = (vector10 = localPosition3);
-			Vector3 vector13 = (this.Viewer.GatherHero_Pages_Text_Con.localPosition = vector10);
+			Vector3 closedPos = this.Viewer.GatherHero_Pages_Text_Con.localPosition;
+			closedPos.y = -1000;
+			this.Viewer.GatherHero_Pages_Text_Con.localPosition = closedPos;
 			((Component)this.Viewer.GatherHero_Pages_Arrow90).renderer.enabled = false;
 			((Component)this.Viewer.GatherHero_Pages_Arrow1).renderer.enabled = true;
 			this.IsSameClick = true;
