@@ -102,21 +102,20 @@ public class Common_People_Center_UI : MonoBehaviour
 	{
 		if (num != -1)
 		{
-			float num2 = AllCenterEq_Btn[num].position.x - 0.03885f;
-			Vector3 vector = select_p_center.position;
-			vector.x = num2;
-			select_p_center.position = vector;
-			float num5 = AllCenterEq_Btn[num].position.y - 0.033023f;
-			Vector3 vector2 = select_p_center.position;
-			vector2.y = num5;
-			select_p_center.position = vector2;
+			float frame_x = AllCenterEq_Btn[num].position.x - 0.03885f;
+			Vector3 pos_for_x = select_p_center.position;
+			pos_for_x.x = frame_x;
+			select_p_center.position = pos_for_x;
+			float frame_y = AllCenterEq_Btn[num].position.y - 0.033023f;
+			Vector3 pos_for_y = select_p_center.position;
+			pos_for_y.y = frame_y;
+			select_p_center.position = pos_for_y;
 		}
 		else
 		{
-			float num8 = -30f;
-			Vector3 vector9 = select_p_center.position;
-			vector9.y = num8;
-			select_p_center.position = vector9;
+			Vector3 parked_pos = select_p_center.position;
+			parked_pos.y = -30f;
+			select_p_center.position = parked_pos;
 		}
 	}
 
@@ -203,18 +202,16 @@ public class Common_People_Center_UI : MonoBehaviour
 			if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Reflect.field(_v, "Level"), 0))
 			{
 				textMesh.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("+", Reflect.field(_v, "Level"));
-				float num2 = 0.1209023f;
-				Vector3 vector = transform.localPosition;
-				vector.y = num2;
-				transform.localPosition = vector;
+				Vector3 label_pos = transform.localPosition;
+				label_pos.y = 0.1209023f;
+				transform.localPosition = label_pos;
 			}
 			else
 			{
 				textMesh.text = string.Empty;
-				float num5 = -30f;
-				Vector3 vector8 = transform.localPosition;
-				vector8.y = num5;
-				transform.localPosition = vector8;
+				Vector3 label_pos = transform.localPosition;
+				label_pos.y = -30f;
+				transform.localPosition = label_pos;
 			}
 			// IsDeify picks the red text material; anything else gets yellow.
 			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Reflect.field(_v, "IsDeify")))
@@ -225,11 +222,10 @@ public class Common_People_Center_UI : MonoBehaviour
 			{
 				((MeshRenderer)transform.GetComponent(typeof(MeshRenderer))).renderer.material = my_Common.get_text_color("Yellow");
 			}
-			Common_People_Center_Button_Down_RT common_People_Center_Button_Down_RT2 = common_People_Center_Button_Down_RT;
 			object emp;
 			// Id is coerced to a string when it is not one already. The slot index and menu go
 			// with it.
-			common_People_Center_Button_Down_RT2.set_Prop_param((string)(((emp = Reflect.field(_v, "Id")) is string) ? emp : Boo.Lang.Runtime.RuntimeServices.Coerce(emp, typeof(string))), num, menu_f);
+			common_People_Center_Button_Down_RT.set_Prop_param((string)(((emp = Reflect.field(_v, "Id")) is string) ? emp : Boo.Lang.Runtime.RuntimeServices.Coerce(emp, typeof(string))), num, menu_f);
 		}
 		else
 		{
@@ -239,10 +235,9 @@ public class Common_People_Center_UI : MonoBehaviour
 			the_2D_Tile_Sprite_MeshUV.SpriteY = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(_emp, "Y"));
 			the_2D_Tile_Sprite_MeshUV.set_mesh_uv();
 			common_arrow_Combine.set_commbine_flag(0);
-			float num8 = -30f;
-			Vector3 vector13 = transform.localPosition;
-			vector13.y = num8;
-			transform.localPosition = vector13;
+			Vector3 label_pos = transform.localPosition;
+			label_pos.y = -30f;
+			transform.localPosition = label_pos;
 			textMesh.text = string.Empty;
 			common_People_Center_Button_Down_RT.set_Prop_param("0", -1, menu_f);
 		}
@@ -255,44 +250,44 @@ public class Common_People_Center_UI : MonoBehaviour
 	/// </summary>
 	public virtual void HxBagFrameAccept_Equip_TXT(DynamicObject _v)
 	{
-		DynamicObject dynamicObject = new DynamicObject();
-		Reflect.setField(dynamicObject, "name", "People_Property_Center_name");
-		Reflect.setField(dynamicObject, "num", Reflect.field(_v, "Name"));
-		BroadcastMessage("set_TextMesh_gameobject", dynamicObject);
-		DynamicObject dynamicObject2 = new DynamicObject();
-		Reflect.setField(dynamicObject2, "name", "People_Property_Center_name");
-		Reflect.setField(dynamicObject2, "Quality", Reflect.field(_v, "Color"));
-		BroadcastMessage("set_MeshRenderer_gameobject", dynamicObject2);
-		Reflect.setField(dynamicObject, "name", "People_Property_Center_level");
+		DynamicObject text_args = new DynamicObject();
+		Reflect.setField(text_args, "name", "People_Property_Center_name");
+		Reflect.setField(text_args, "num", Reflect.field(_v, "Name"));
+		BroadcastMessage("set_TextMesh_gameobject", text_args);
+		DynamicObject quality_args = new DynamicObject();
+		Reflect.setField(quality_args, "name", "People_Property_Center_name");
+		Reflect.setField(quality_args, "Quality", Reflect.field(_v, "Color"));
+		BroadcastMessage("set_MeshRenderer_gameobject", quality_args);
+		Reflect.setField(text_args, "name", "People_Property_Center_level");
 		// The level gets the suffix 级, e.g. 12 becomes "12级".
-		Reflect.setField(dynamicObject, "num", Boo.Lang.Runtime.RuntimeServices.op_Addition(Reflect.field(_v, "Level"), "级"));
-		BroadcastMessage("set_TextMesh_gameobject", dynamicObject);
+		Reflect.setField(text_args, "num", Boo.Lang.Runtime.RuntimeServices.op_Addition(Reflect.field(_v, "Level"), "级"));
+		BroadcastMessage("set_TextMesh_gameobject", text_args);
 		// Stat labels 1 to 8 map in order to Health, Attack, Armor, Speed, Accuracy, Miss, Crit
 		// and Ignore.
-		Reflect.setField(dynamicObject, "name", "People_Property_Center_property_num_1");
-		Reflect.setField(dynamicObject, "num", Reflect.field(_v, "Health"));
-		BroadcastMessage("set_TextMesh_gameobject", dynamicObject);
-		Reflect.setField(dynamicObject, "name", "People_Property_Center_property_num_2");
-		Reflect.setField(dynamicObject, "num", Reflect.field(_v, "Attack"));
-		BroadcastMessage("set_TextMesh_gameobject", dynamicObject);
-		Reflect.setField(dynamicObject, "name", "People_Property_Center_property_num_3");
-		Reflect.setField(dynamicObject, "num", Reflect.field(_v, "Armor"));
-		BroadcastMessage("set_TextMesh_gameobject", dynamicObject);
-		Reflect.setField(dynamicObject, "name", "People_Property_Center_property_num_4");
-		Reflect.setField(dynamicObject, "num", Reflect.field(_v, "Speed"));
-		BroadcastMessage("set_TextMesh_gameobject", dynamicObject);
-		Reflect.setField(dynamicObject, "name", "People_Property_Center_property_num_5");
-		Reflect.setField(dynamicObject, "num", Reflect.field(_v, "Accuracy"));
-		BroadcastMessage("set_TextMesh_gameobject", dynamicObject);
-		Reflect.setField(dynamicObject, "name", "People_Property_Center_property_num_6");
-		Reflect.setField(dynamicObject, "num", Reflect.field(_v, "Miss"));
-		BroadcastMessage("set_TextMesh_gameobject", dynamicObject);
-		Reflect.setField(dynamicObject, "name", "People_Property_Center_property_num_7");
-		Reflect.setField(dynamicObject, "num", Reflect.field(_v, "Crit"));
-		BroadcastMessage("set_TextMesh_gameobject", dynamicObject);
-		Reflect.setField(dynamicObject, "name", "People_Property_Center_property_num_8");
-		Reflect.setField(dynamicObject, "num", Reflect.field(_v, "Ignore"));
-		BroadcastMessage("set_TextMesh_gameobject", dynamicObject);
+		Reflect.setField(text_args, "name", "People_Property_Center_property_num_1");
+		Reflect.setField(text_args, "num", Reflect.field(_v, "Health"));
+		BroadcastMessage("set_TextMesh_gameobject", text_args);
+		Reflect.setField(text_args, "name", "People_Property_Center_property_num_2");
+		Reflect.setField(text_args, "num", Reflect.field(_v, "Attack"));
+		BroadcastMessage("set_TextMesh_gameobject", text_args);
+		Reflect.setField(text_args, "name", "People_Property_Center_property_num_3");
+		Reflect.setField(text_args, "num", Reflect.field(_v, "Armor"));
+		BroadcastMessage("set_TextMesh_gameobject", text_args);
+		Reflect.setField(text_args, "name", "People_Property_Center_property_num_4");
+		Reflect.setField(text_args, "num", Reflect.field(_v, "Speed"));
+		BroadcastMessage("set_TextMesh_gameobject", text_args);
+		Reflect.setField(text_args, "name", "People_Property_Center_property_num_5");
+		Reflect.setField(text_args, "num", Reflect.field(_v, "Accuracy"));
+		BroadcastMessage("set_TextMesh_gameobject", text_args);
+		Reflect.setField(text_args, "name", "People_Property_Center_property_num_6");
+		Reflect.setField(text_args, "num", Reflect.field(_v, "Miss"));
+		BroadcastMessage("set_TextMesh_gameobject", text_args);
+		Reflect.setField(text_args, "name", "People_Property_Center_property_num_7");
+		Reflect.setField(text_args, "num", Reflect.field(_v, "Crit"));
+		BroadcastMessage("set_TextMesh_gameobject", text_args);
+		Reflect.setField(text_args, "name", "People_Property_Center_property_num_8");
+		Reflect.setField(text_args, "num", Reflect.field(_v, "Ignore"));
+		BroadcastMessage("set_TextMesh_gameobject", text_args);
 	}
 
 	public virtual void Main()
