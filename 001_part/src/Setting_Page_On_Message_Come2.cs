@@ -259,50 +259,49 @@ public class Setting_Page_On_Message_Come2 : MonoBehaviour
 	public virtual void order_server_list(ArrayList ServerList)
 	{
 		server_list_clear();
-		int num = 9;
-		int num2 = 3;
-		float num3 = 1f;
-		float num4 = 1.9f;
-		float num5 = 0.53f;
-		int num6 = ServerList.Count;
+		int perPage = 9;
+		int perRow = 3;
+		float pageStep = 1f;
+		float columnGap = 1.9f;
+		float rowGap = 0.53f;
+		int serverCount = ServerList.Count;
 		// The page count uses every server, including the full ones skipped below.
-		int num7 = (int)Mathf.Ceil((float)UnityBuiltins.parseFloat(num6.ToString()) / (float)UnityBuiltins.parseFloat(num.ToString()));
-		int num8 = 0;
+		int pageCount = (int)Mathf.Ceil(UnityBuiltins.parseFloat(serverCount.ToString()) / UnityBuiltins.parseFloat(perPage.ToString()));
+		int index = 0;
 		PageDrag page_Drag_New = (PageDrag)SlipObj.gameObject.GetComponent("PageDrag");
-		page_Drag_New.init_page_info(num7, 1, num3);
-		// position is the origin of the current page and position2 the next free slot.
-		Vector3 position = StartPoint.gameObject.transform.position;
-		Vector3 position2 = StartPoint.gameObject.transform.position;
-		while (num8 < num6)
+		page_Drag_New.init_page_info(pageCount, 1, pageStep);
+		// pageOrigin is the origin of the current page and slotPos the next free slot.
+		Vector3 pageOrigin = StartPoint.gameObject.transform.position;
+		Vector3 slotPos = StartPoint.gameObject.transform.position;
+		while (index < serverCount)
 		{
-			object obj = ServerList[num8];
-			DynamicObject dynamicObject = (DynamicObject)RuntimeServices.Coerce(obj, typeof(DynamicObject));
+			DynamicObject dynamicObject = (DynamicObject)RuntimeServices.Coerce(ServerList[index], typeof(DynamicObject));
 			// A full server gets no button and the slot position does not move. It still advances
 			// the index that decides row and page breaks.
 			if (RuntimeServices.EqualityOperator(Reflect.field(dynamicObject, "State"), "full"))
 			{
-				num8++;
+				index++;
 				continue;
 			}
 			// btn_num is the index in the full list, and selection notifications compare against
 			// it.
-			create_server_info(position2, dynamicObject, num8);
-			if ((num8 + 1) % num == 0)
+			create_server_info(slotPos, dynamicObject, index);
+			if ((index + 1) % perPage == 0)
 			{
-				position.y += num3;
-				position2.x = position.x;
-				position2.y = position.y;
+				pageOrigin.y += pageStep;
+				slotPos.x = pageOrigin.x;
+				slotPos.y = pageOrigin.y;
 			}
-			else if ((num8 + 1) % num2 == 0)
+			else if ((index + 1) % perRow == 0)
 			{
-				position2.x = position.x;
-				position2.y += num5;
+				slotPos.x = pageOrigin.x;
+				slotPos.y += rowGap;
 			}
 			else
 			{
-				position2.x += num4;
+				slotPos.x += columnGap;
 			}
-			num8++;
+			index++;
 		}
 		NotificationCenter.DefaultCenter().PostNotification(this, "mask_screen_set_all_shield_open", "Server_Info_Show_Area");
 	}
