@@ -52,12 +52,12 @@ public class M_DailyContents : MonoBehaviour
 	/// </summary>
 	private void init()
 	{
-		GuiButtonWithEvent guiButtonWithEvent;
-		guiButtonWithEvent = (GuiButtonWithEvent)Viewer.Daily_left_info_Get_Praise_Btn.GetComponent("GuiButtonWithEvent");
-		guiButtonWithEvent.AddObserver(this, "on_release");
-		GuiButtonWithEvent guiButtonWithEvent2;
-		guiButtonWithEvent2 = (GuiButtonWithEvent)Viewer.Daily_left_info_One_Key_Btn.GetComponent("GuiButtonWithEvent");
-		guiButtonWithEvent2.AddObserver(this, "on_release");
+		GuiButtonWithEvent praiseButton;
+		praiseButton = (GuiButtonWithEvent)Viewer.Daily_left_info_Get_Praise_Btn.GetComponent("GuiButtonWithEvent");
+		praiseButton.AddObserver(this, "on_release");
+		GuiButtonWithEvent oneKeyButton;
+		oneKeyButton = (GuiButtonWithEvent)Viewer.Daily_left_info_One_Key_Btn.GetComponent("GuiButtonWithEvent");
+		oneKeyButton.AddObserver(this, "on_release");
 	}
 
 	/// <summary>
@@ -67,27 +67,23 @@ public class M_DailyContents : MonoBehaviour
 	/// </summary>
 	public virtual void Set_Item_Data(Slip drag_back_obj, int num, DynamicObject e)
 	{
-		object obj;
-		obj = Reflect.field(e, "rewards");
+		object rewards;
+		rewards = Reflect.field(e, "rewards");
 		Transform transform;
 		transform = Viewer.DailyContents_label.transform;
 		this._slip = drag_back_obj;
-		TextMesh textMesh;
-		textMesh = (TextMesh)transform.GetComponent(typeof(TextMesh));
+		TextMesh labelMesh;
+		labelMesh = (TextMesh)transform.GetComponent(typeof(TextMesh));
 		string str;
 		str = "#f9b055";
-		object obj2;
-		obj2 = Reflect.field(e, "taskName");
-		if (!(obj2 is String))
+		object taskName;
+		taskName = Reflect.field(e, "taskName");
+		if (!(taskName is String))
 		{
-			obj2 = Boo.Lang.Runtime.RuntimeServices.Coerce(obj2, typeof(String));
+			taskName = Boo.Lang.Runtime.RuntimeServices.Coerce(taskName, typeof(String));
 		}
-		string text;
-		text = ColorFont.getColorText(str, (string)obj2);
-		textMesh.text = text;
-		GameObject obj3;
-		obj3 = Viewer.Daily_huodong_money_huodong_tip;
-		this.set_gameobject_text_contents(obj3, (string)(Reflect.field(e, "taskContent") + string.Empty), string.Empty);
+		labelMesh.text = ColorFont.getColorText(str, (string)taskName);
+		this.set_gameobject_text_contents(Viewer.Daily_huodong_money_huodong_tip, Reflect.field(e, "taskContent") + string.Empty, string.Empty);
 		Transform trans_sp;
 		trans_sp = Viewer.DailyContents_pic.transform;
 		object point;
@@ -97,16 +93,16 @@ public class M_DailyContents : MonoBehaviour
 			point = Boo.Lang.Runtime.RuntimeServices.Coerce(point, typeof(DynamicObject));
 		}
 		this.pic_position_set(trans_sp, (DynamicObject)point);
-		object obj4;
-		obj4 = obj;
-		if (!(obj is Array))
+		object rewardsForCount;
+		rewardsForCount = rewards;
+		if (!(rewards is Array))
 		{
-			obj4 = Boo.Lang.Runtime.RuntimeServices.Coerce(obj4, typeof(Array));
+			rewardsForCount = Boo.Lang.Runtime.RuntimeServices.Coerce(rewardsForCount, typeof(Array));
 		}
 		int length;
 		// The reward slots are indexed by j, so a rewards array longer than the viewer arrays
 		// (three entries here) goes out of range.
-		length = HxArray.getLength((Array)obj4);
+		length = HxArray.getLength((Array)rewardsForCount);
 		int i;
 		// Hide every reward icon first so a row reused for a task with fewer rewards shows no
 		// icons left over from the previous one.
@@ -120,197 +116,163 @@ public class M_DailyContents : MonoBehaviour
 		int j;
 		for (j = 0; j < length; j++)
 		{
-			object obj5;
-			obj5 = obj;
-			if (!(obj is Array))
+			object rewardsForChild;
+			rewardsForChild = rewards;
+			if (!(rewards is Array))
 			{
-				obj5 = Boo.Lang.Runtime.RuntimeServices.Coerce(obj5, typeof(Array));
+				rewardsForChild = Boo.Lang.Runtime.RuntimeServices.Coerce(rewardsForChild, typeof(Array));
 			}
 			object childByIndex;
-			childByIndex = HxArray.getChildByIndex((Array)obj5, j);
-			object obj6;
-			obj6 = Reflect.field(childByIndex, "type");
-			if (!(obj6 is String))
+			childByIndex = HxArray.getChildByIndex((Array)rewardsForChild, j);
+			object typeField;
+			typeField = Reflect.field(childByIndex, "type");
+			if (!(typeField is String))
 			{
-				obj6 = Boo.Lang.Runtime.RuntimeServices.Coerce(obj6, typeof(String));
+				typeField = Boo.Lang.Runtime.RuntimeServices.Coerce(typeField, typeof(String));
 			}
-			string text2;
-			text2 = (string)obj6;
-			string text3;
-			text3 = text2;
+			string rewardType;
+			rewardType = (string)typeField;
 			// Each reward type shares the same text and name slot j and differs only in which icon
 			// array is shown next to it.
-			if (text3 == "geste")
+			if (rewardType == "geste")
 			{
-				TextMesh textMesh2;
-				textMesh2 = (TextMesh)Viewer.Daily_huodong_reward_text[j].GetComponent(typeof(TextMesh));
-				textMesh2.text = (string)(Reflect.field(childByIndex, "content") + string.Empty);
-				TextMesh textMesh3;
-				textMesh3 = (TextMesh)Viewer.Daily_huodong_reward_name[j].GetComponent(typeof(TextMesh));
-				textMesh3.text = (string)(Reflect.field(childByIndex, "name") + ":");
+				TextMesh amountMesh;
+				amountMesh = (TextMesh)Viewer.Daily_huodong_reward_text[j].GetComponent(typeof(TextMesh));
+				amountMesh.text = Reflect.field(childByIndex, "content") + string.Empty;
+				TextMesh nameMesh;
+				nameMesh = (TextMesh)Viewer.Daily_huodong_reward_name[j].GetComponent(typeof(TextMesh));
+				nameMesh.text = Reflect.field(childByIndex, "name") + ":";
 				Viewer.HeroExploitBmp[j].renderer.enabled = true;
-				float x;
+				float iconX;
 				// Places the icon right after the rendered amount text; bounds.size.x is the
 				// text's current rendered width, so the icon tracks the length of the number.
-				x = textMesh2.transform.localPosition.x + textMesh2.renderer.bounds.size.x;
-				Vector3 localPosition;
-				localPosition = Viewer.HeroExploitBmp[j].transform.localPosition;
-				float x2;
-				localPosition.x = x2 = x;
-				Vector3 localPosition2;
-				Viewer.HeroExploitBmp[j].transform.localPosition = localPosition2 = localPosition;
+				iconX = amountMesh.transform.localPosition.x + amountMesh.renderer.bounds.size.x;
+				Vector3 iconPos;
+				iconPos = Viewer.HeroExploitBmp[j].transform.localPosition;
+				iconPos.x = iconX;
+				Viewer.HeroExploitBmp[j].transform.localPosition = iconPos;
 			}
-			else if (text3 == "exp")
+			else if (rewardType == "exp")
 			{
-				TextMesh textMesh4;
-				textMesh4 = (TextMesh)Viewer.Daily_huodong_reward_text[j].GetComponent(typeof(TextMesh));
-				textMesh4.text = (string)(Reflect.field(childByIndex, "content") + string.Empty);
-				TextMesh textMesh5;
-				textMesh5 = (TextMesh)Viewer.Daily_huodong_reward_name[j].GetComponent(typeof(TextMesh));
-				textMesh5.text = (string)(Reflect.field(childByIndex, "name") + ":");
+				TextMesh amountMesh;
+				amountMesh = (TextMesh)Viewer.Daily_huodong_reward_text[j].GetComponent(typeof(TextMesh));
+				amountMesh.text = Reflect.field(childByIndex, "content") + string.Empty;
+				TextMesh nameMesh;
+				nameMesh = (TextMesh)Viewer.Daily_huodong_reward_name[j].GetComponent(typeof(TextMesh));
+				nameMesh.text = Reflect.field(childByIndex, "name") + ":";
 				Viewer.HeroExpBmp[j].renderer.enabled = true;
-				float x3;
-				x3 = textMesh4.transform.localPosition.x + textMesh4.renderer.bounds.size.x;
-				Vector3 localPosition3;
-				localPosition3 = Viewer.HeroExpBmp[j].transform.localPosition;
-				float x4;
-				localPosition3.x = x4 = x3;
-				Vector3 localPosition4;
-				Viewer.HeroExpBmp[j].transform.localPosition = localPosition4 = localPosition3;
+				float iconX;
+				iconX = amountMesh.transform.localPosition.x + amountMesh.renderer.bounds.size.x;
+				Vector3 iconPos;
+				iconPos = Viewer.HeroExpBmp[j].transform.localPosition;
+				iconPos.x = iconX;
+				Viewer.HeroExpBmp[j].transform.localPosition = iconPos;
 			}
-			else if (text3 == "gold")
+			else if (rewardType == "gold")
 			{
-				TextMesh textMesh6;
-				textMesh6 = (TextMesh)Viewer.Daily_huodong_reward_text[j].GetComponent(typeof(TextMesh));
-				textMesh6.text = (string)(Reflect.field(childByIndex, "content") + string.Empty);
-				TextMesh textMesh7;
-				textMesh7 = (TextMesh)Viewer.Daily_huodong_reward_name[j].GetComponent(typeof(TextMesh));
-				textMesh7.text = (string)(Reflect.field(childByIndex, "name") + ":");
+				TextMesh amountMesh;
+				amountMesh = (TextMesh)Viewer.Daily_huodong_reward_text[j].GetComponent(typeof(TextMesh));
+				amountMesh.text = Reflect.field(childByIndex, "content") + string.Empty;
+				TextMesh nameMesh;
+				nameMesh = (TextMesh)Viewer.Daily_huodong_reward_name[j].GetComponent(typeof(TextMesh));
+				nameMesh.text = Reflect.field(childByIndex, "name") + ":";
 				Viewer.HeroGoldBmp[j].renderer.enabled = true;
-				float x5;
-				x5 = textMesh6.transform.localPosition.x + textMesh6.renderer.bounds.size.x;
-				Vector3 localPosition5;
-				localPosition5 = Viewer.HeroGoldBmp[j].transform.localPosition;
-				float x6;
-				localPosition5.x = x6 = x5;
-				Vector3 localPosition6;
-				Viewer.HeroGoldBmp[j].transform.localPosition = localPosition6 = localPosition5;
+				float iconX;
+				iconX = amountMesh.transform.localPosition.x + amountMesh.renderer.bounds.size.x;
+				Vector3 iconPos;
+				iconPos = Viewer.HeroGoldBmp[j].transform.localPosition;
+				iconPos.x = iconX;
+				Viewer.HeroGoldBmp[j].transform.localPosition = iconPos;
 			}
-			else if (text3 == "item")
+			else if (rewardType == "item")
 			{
 				ColorTextMain colorTextMain;
 				colorTextMain = (ColorTextMain)Viewer.Daily_huodong_money_tool_text.GetComponent("ColorTextMain");
 				// Prefixes a "<s:0.055>" markup tag plus the reward's own colour field before the
 				// content; the ColorTextMain component interprets this string.
-				colorTextMain.change_text((string)("<s:0.055>" + Reflect.field(childByIndex, "color") + Reflect.field(childByIndex, "content")));
+				colorTextMain.change_text("<s:0.055>" + Reflect.field(childByIndex, "color") + Reflect.field(childByIndex, "content"));
 				Viewer.Daily_huodong_money_tool.renderer.enabled = true;
 			}
-			else if (text3 == "copper")
+			else if (rewardType == "copper")
 			{
-				TextMesh textMesh8;
-				textMesh8 = (TextMesh)Viewer.Daily_huodong_reward_text[j].GetComponent(typeof(TextMesh));
-				textMesh8.text = (string)(Reflect.field(childByIndex, "content") + string.Empty);
-				TextMesh textMesh9;
-				textMesh9 = (TextMesh)Viewer.Daily_huodong_reward_name[j].GetComponent(typeof(TextMesh));
-				textMesh9.text = (string)(Reflect.field(childByIndex, "name") + ":");
+				TextMesh amountMesh;
+				amountMesh = (TextMesh)Viewer.Daily_huodong_reward_text[j].GetComponent(typeof(TextMesh));
+				amountMesh.text = Reflect.field(childByIndex, "content") + string.Empty;
+				TextMesh nameMesh;
+				nameMesh = (TextMesh)Viewer.Daily_huodong_reward_name[j].GetComponent(typeof(TextMesh));
+				nameMesh.text = Reflect.field(childByIndex, "name") + ":";
 				Viewer.HeroMoneyBmp[j].renderer.enabled = true;
-				float x7;
-				x7 = textMesh8.transform.localPosition.x + textMesh8.renderer.bounds.size.x;
-				Vector3 localPosition7;
-				localPosition7 = Viewer.HeroMoneyBmp[j].transform.localPosition;
-				float x8;
-				localPosition7.x = x8 = x7;
-				Vector3 localPosition8;
-				Viewer.HeroMoneyBmp[j].transform.localPosition = localPosition8 = localPosition7;
+				float iconX;
+				iconX = amountMesh.transform.localPosition.x + amountMesh.renderer.bounds.size.x;
+				Vector3 iconPos;
+				iconPos = Viewer.HeroMoneyBmp[j].transform.localPosition;
+				iconPos.x = iconX;
+				Viewer.HeroMoneyBmp[j].transform.localPosition = iconPos;
 			}
 		}
-		string text4;
-		text4 = (string)(Reflect.field(e, "contents") + string.Empty);
 		GameObject dailyLeftInfoOneKeyBtn;
 		dailyLeftInfoOneKeyBtn = Viewer.Daily_left_info_One_Key_Btn;
 		GuiButton guiButton;
 		guiButton = (GuiButton)dailyLeftInfoOneKeyBtn.GetComponent("GuiButton");
 		Viewer.sortNum = num;
-		Viewer.DailyName = (string)(Reflect.field(e, "taskName") + string.Empty);
-		object obj7;
-		obj7 = Reflect.field(e, "id");
-		if (!(obj7 is String))
+		Viewer.DailyName = Reflect.field(e, "taskName") + string.Empty;
+		object dailyId;
+		dailyId = Reflect.field(e, "id");
+		if (!(dailyId is String))
 		{
-			obj7 = Boo.Lang.Runtime.RuntimeServices.Coerce(obj7, typeof(String));
+			dailyId = Boo.Lang.Runtime.RuntimeServices.Coerce(dailyId, typeof(String));
 		}
-		Viewer.DailyId = (string)obj7;
+		Viewer.DailyId = (string)dailyId;
 		GameObject dailyLeftInfoGetPraiseBtn;
 		dailyLeftInfoGetPraiseBtn = Viewer.Daily_left_info_Get_Praise_Btn;
-		GameObject dailyLeftInfoOneKeyBtn2;
-		dailyLeftInfoOneKeyBtn2 = Viewer.Daily_left_info_One_Key_Btn;
 		GameObject dailyLeftInfoGetPraiseBtnText;
 		dailyLeftInfoGetPraiseBtnText = Viewer.Daily_left_info_Get_Praise_Btn_text;
-		object obj8;
-		obj8 = Reflect.field(e, "state");
+		object state;
+		state = Reflect.field(e, "state");
 		GameObject dailyContentsDone;
 		dailyContentsDone = Viewer.DailyContents_done;
 		// States other than IN_PROGRESS and COMPLETE leave the buttons and the done marker where
 		// the previous data put them.
-		if (RuntimeServices.EqualityOperator(obj8, "IN_PROGRESS"))
+		if (RuntimeServices.EqualityOperator(state, "IN_PROGRESS"))
 		{
 			this.Gain_Button_Statu(dailyLeftInfoGetPraiseBtn, dailyLeftInfoGetPraiseBtnText, false);
-			float y;
-			y = 0.206483f;
-			Vector3 localPosition9;
-			localPosition9 = dailyLeftInfoGetPraiseBtn.transform.localPosition;
-			float y2;
-			localPosition9.y = y2 = y;
-			Vector3 localPosition10;
-			dailyLeftInfoGetPraiseBtn.transform.localPosition = localPosition10 = localPosition9;
-			int num2;
+			Vector3 praiseBtnPos;
+			praiseBtnPos = dailyLeftInfoGetPraiseBtn.transform.localPosition;
+			praiseBtnPos.y = 0.206483f;
+			dailyLeftInfoGetPraiseBtn.transform.localPosition = praiseBtnPos;
 			// Moving the done marker to y = -1000 and pushing a button to z = -1000 takes them out
 			// of view without disabling them, so their observers stay attached.
-			num2 = -1000;
-			Vector3 localPosition11;
-			localPosition11 = dailyContentsDone.transform.localPosition;
-			float y3;
-			localPosition11.y = y3 = num2;
-			Vector3 localPosition12;
-			dailyContentsDone.transform.localPosition = localPosition12 = localPosition11;
-			int num3;
-			num3 = 2;
-			Vector3 localPosition13;
-			localPosition13 = dailyLeftInfoOneKeyBtn2.transform.localPosition;
-			float z;
+			Vector3 donePos;
+			donePos = dailyContentsDone.transform.localPosition;
+			donePos.y = -1000;
+			dailyContentsDone.transform.localPosition = donePos;
+			Vector3 oneKeyPos;
+			oneKeyPos = dailyLeftInfoOneKeyBtn.transform.localPosition;
 			// z = 2 puts the one-key button back in its visible depth after a COMPLETE row had
 			// pushed it to -1000.
-			localPosition13.z = z = num3;
-			Vector3 localPosition14;
-			dailyLeftInfoOneKeyBtn2.transform.localPosition = localPosition14 = localPosition13;
+			oneKeyPos.z = 2;
+			dailyLeftInfoOneKeyBtn.transform.localPosition = oneKeyPos;
 		}
-		else if (RuntimeServices.EqualityOperator(obj8, "COMPLETE"))
+		else if (RuntimeServices.EqualityOperator(state, "COMPLETE"))
 		{
 			this.Gain_Button_Statu(dailyLeftInfoGetPraiseBtn, dailyLeftInfoGetPraiseBtnText, true);
-			float y4;
-			y4 = 0.5139793f;
-			Vector3 localPosition15;
-			localPosition15 = dailyContentsDone.transform.localPosition;
-			float y5;
-			localPosition15.y = y5 = y4;
-			Vector3 localPosition16;
-			dailyContentsDone.transform.localPosition = localPosition16 = localPosition15;
-			int num4;
-			num4 = -1000;
-			Vector3 localPosition17;
-			localPosition17 = dailyLeftInfoOneKeyBtn2.transform.localPosition;
-			float z2;
-			localPosition17.z = z2 = num4;
-			Vector3 localPosition18;
-			dailyLeftInfoOneKeyBtn2.transform.localPosition = localPosition18 = localPosition17;
+			Vector3 donePos;
+			donePos = dailyContentsDone.transform.localPosition;
+			donePos.y = 0.5139793f;
+			dailyContentsDone.transform.localPosition = donePos;
+			Vector3 oneKeyPos;
+			oneKeyPos = dailyLeftInfoOneKeyBtn.transform.localPosition;
+			oneKeyPos.z = -1000;
+			dailyLeftInfoOneKeyBtn.transform.localPosition = oneKeyPos;
 		}
 		Viewer.sortNum = num;
-		object obj9;
-		obj9 = Reflect.field(e, "id");
-		if (!(obj9 is String))
+		object dailyIdAgain;
+		dailyIdAgain = Reflect.field(e, "id");
+		if (!(dailyIdAgain is String))
 		{
-			obj9 = Boo.Lang.Runtime.RuntimeServices.Coerce(obj9, typeof(String));
+			dailyIdAgain = Boo.Lang.Runtime.RuntimeServices.Coerce(dailyIdAgain, typeof(String));
 		}
-		Viewer.DailyId = (string)obj9;
+		Viewer.DailyId = (string)dailyIdAgain;
 	}
 
 	/// <summary>
@@ -341,22 +303,22 @@ public class M_DailyContents : MonoBehaviour
 		{
 			text = "GainReward";
 			this.sendSelect();
-			DynamicObject obj;
-			obj = new DynamicObject();
-			Reflect.setField(obj, "DailyId", Viewer.DailyId);
-			Reflect.setField(obj, "SortNum", Viewer.sortNum);
-			Reflect.setField(ev, "EventParam", obj);
+			DynamicObject gainParam;
+			gainParam = new DynamicObject();
+			Reflect.setField(gainParam, "DailyId", Viewer.DailyId);
+			Reflect.setField(gainParam, "SortNum", Viewer.sortNum);
+			Reflect.setField(ev, "EventParam", gainParam);
 		}
 		else if (((UnityEngine.Object)(e.data as GameObject)).name == "Daily_left_info_One_Key_Btn")
 		{
 			text = "QuickCompleteTips";
 			this.sendSelect();
-			DynamicObject obj2;
-			obj2 = new DynamicObject();
-			Reflect.setField(obj2, "index", Viewer.sortNum);
-			Reflect.setField(obj2, "id", Viewer.DailyId);
-			Reflect.setField(obj2, "name", Viewer.DailyName);
-			Reflect.setField(ev, "EventParam", obj2);
+			DynamicObject quickParam;
+			quickParam = new DynamicObject();
+			Reflect.setField(quickParam, "index", Viewer.sortNum);
+			Reflect.setField(quickParam, "id", Viewer.DailyId);
+			Reflect.setField(quickParam, "name", Viewer.DailyName);
+			Reflect.setField(ev, "EventParam", quickParam);
 		}
 		Reflect.setField(ev, "EventThingsName", text);
 		NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", ev);
@@ -422,25 +384,17 @@ public class M_DailyContents : MonoBehaviour
 	{
 		if (flag_s)
 		{
-			float y;
-			y = 0.4922678f;
-			Vector3 localPosition;
-			localPosition = obj.transform.localPosition;
-			float y2;
-			localPosition.y = y2 = y;
-			Vector3 localPosition2;
-			obj.transform.localPosition = localPosition2 = localPosition;
+			Vector3 shownPos;
+			shownPos = obj.transform.localPosition;
+			shownPos.y = 0.4922678f;
+			obj.transform.localPosition = shownPos;
 		}
 		else
 		{
-			int num;
-			num = -20;
-			Vector3 localPosition3;
-			localPosition3 = obj.transform.localPosition;
-			float y3;
-			localPosition3.y = y3 = num;
-			Vector3 localPosition4;
-			obj.transform.localPosition = localPosition4 = localPosition3;
+			Vector3 hiddenPos;
+			hiddenPos = obj.transform.localPosition;
+			hiddenPos.y = -20;
+			obj.transform.localPosition = hiddenPos;
 		}
 	}
 
@@ -479,22 +433,14 @@ public class M_DailyContents : MonoBehaviour
 		dailyLeftInfoOneKeyBtn = Viewer.Daily_left_info_One_Key_Btn;
 		this.Gain_Button_Statu(dailyLeftInfoGetPraiseBtn, dailyLeftInfoGetPraiseBtnText, true);
 		GameObject dailyContentsDone;
-		int num;
-		num = -1000;
-		Vector3 localPosition;
-		localPosition = dailyLeftInfoOneKeyBtn.transform.localPosition;
-		float z;
-		localPosition.z = z = num;
-		Vector3 localPosition2;
-		dailyLeftInfoOneKeyBtn.transform.localPosition = localPosition2 = localPosition;
+		Vector3 oneKeyPos;
+		oneKeyPos = dailyLeftInfoOneKeyBtn.transform.localPosition;
+		oneKeyPos.z = -1000;
+		dailyLeftInfoOneKeyBtn.transform.localPosition = oneKeyPos;
 		dailyContentsDone = Viewer.DailyContents_done;
-		float y;
-		y = 0.4922678f;
-		Vector3 localPosition3;
-		localPosition3 = dailyContentsDone.transform.localPosition;
-		float y2;
-		localPosition3.y = y2 = y;
-		Vector3 localPosition4;
-		dailyContentsDone.transform.localPosition = localPosition4 = localPosition3;
+		Vector3 donePos;
+		donePos = dailyContentsDone.transform.localPosition;
+		donePos.y = 0.4922678f;
+		dailyContentsDone.transform.localPosition = donePos;
 	}
 }
