@@ -89,8 +89,7 @@ public class M_LimitActivity : MonoBehaviour
 	private void RightBmpItemSelected(Notification e)
 	{
 		M_LimitActivity mm = this;
-		int num = RuntimeServices.UnboxInt32(e.data);
-		mm.tip_contents_set(num);
+		mm.tip_contents_set(RuntimeServices.UnboxInt32(e.data));
 	}
 
 	/// <summary>
@@ -98,15 +97,14 @@ public class M_LimitActivity : MonoBehaviour
 	/// </summary>
 	private void tip_contents_set(int num)
 	{
-		object arrayContainer = this.RewardInfoData;
-		Array arrayContainer2;
-		if ((arrayContainer2 = (arrayContainer as Array)) == null)
+		object rewardInfo = this.RewardInfoData;
+		Array rewardInfoArray;
+		if ((rewardInfoArray = (rewardInfo as Array)) == null)
 		{
-			arrayContainer2 = (Array)RuntimeServices.Coerce(arrayContainer, typeof(Array));
+			rewardInfoArray = (Array)RuntimeServices.Coerce(rewardInfo, typeof(Array));
 		}
-		object mod = HxArray.getChildByIndex(arrayContainer2, num - 1);
-		string text = Boo.Lang.Runtime.RuntimeServices.op_Addition("<s:0.042><c:FFFFFF>", Reflect.field(mod, "rewardInfo"));
-		this.Viewer.RewardItemInfoColorFont.change_text(text);
+		object mod = HxArray.getChildByIndex(rewardInfoArray, num - 1);
+		this.Viewer.RewardItemInfoColorFont.change_text(Boo.Lang.Runtime.RuntimeServices.op_Addition("<s:0.042><c:FFFFFF>", Reflect.field(mod, "rewardInfo")));
 		// Setting this position shows the tip; on_release hides it by moving it to (-20, -20,
 		// -20).
 		this.Viewer.RewardItemInfoObj.localPosition = new Vector3(-1.63f, 0.04f, 5f);
@@ -142,13 +140,13 @@ public class M_LimitActivity : MonoBehaviour
 
 	private void leftBtnContentSet()
 	{
-		object arrayContainer = this.data;
-		Array arrayContainer2;
-		if ((arrayContainer2 = (arrayContainer as Array)) == null)
+		object eventsForCount = this.data;
+		Array eventsArrayForCount;
+		if ((eventsArrayForCount = (eventsForCount as Array)) == null)
 		{
-			arrayContainer2 = (Array)RuntimeServices.Coerce(arrayContainer, typeof(Array));
+			eventsArrayForCount = (Array)RuntimeServices.Coerce(eventsForCount, typeof(Array));
 		}
-		int length = HxArray.getLength(arrayContainer2);
+		int length = HxArray.getLength(eventsArrayForCount);
 		// The scroll length covers every button at 0.42 each plus a 0.4 margin. For example, 5
 		// events give 2.5.
 		this.Viewer.LeftBtnsSlip.set_end_edge_pos_dis(new Vector3(0f, 0.42f * length + 0.4f, 0f));
@@ -156,18 +154,17 @@ public class M_LimitActivity : MonoBehaviour
 		Vector3 pos = default(Vector3);
 		for (int i = 0; i < length; i++)
 		{
-			object arrayContainer3 = this.data;
-			Array arrayContainer4;
-			if ((arrayContainer4 = (arrayContainer3 as Array)) == null)
+			object eventsForChild = this.data;
+			Array eventsArrayForChild;
+			if ((eventsArrayForChild = (eventsForChild as Array)) == null)
 			{
-				arrayContainer4 = (Array)RuntimeServices.Coerce(arrayContainer3, typeof(Array));
+				eventsArrayForChild = (Array)RuntimeServices.Coerce(eventsForChild, typeof(Array));
 			}
-			DynamicObject dynamicObject;
-			if ((dynamicObject = (HxArray.getChildByIndex(arrayContainer4, i) as DynamicObject)) == null)
+			DynamicObject mod;
+			if ((mod = (HxArray.getChildByIndex(eventsArrayForChild, i) as DynamicObject)) == null)
 			{
-				dynamicObject = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex(arrayContainer4, i), typeof(DynamicObject));
+				mod = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex(eventsArrayForChild, i), typeof(DynamicObject));
 			}
-			DynamicObject mod = dynamicObject;
 			pos.x = this.Viewer.LeftBtnStartPoint.position.x;
 			pos.y = this.Viewer.LeftBtnStartPoint.position.y + (float)i * 0.42f;
 			pos.z = this.Viewer.LeftBtnStartPoint.position.z;
@@ -175,15 +172,15 @@ public class M_LimitActivity : MonoBehaviour
 			// instantiated and appended, so leftBtns only grows.
 			if (i < count)
 			{
-				C_LimitActivityLeftBtnItem cLimitActivityLeftBtnItem = this.leftBtns[i] as C_LimitActivityLeftBtnItem;
+				C_LimitActivityLeftBtnItem reusedBtn = this.leftBtns[i] as C_LimitActivityLeftBtnItem;
 				object activityName = Reflect.field(mod, "activityName");
-				string text;
-				if ((text = (activityName as string)) == null)
+				string nameText;
+				if ((nameText = (activityName as string)) == null)
 				{
-					text = (string)RuntimeServices.Coerce(activityName, typeof(string));
+					nameText = (string)RuntimeServices.Coerce(activityName, typeof(string));
 				}
-				cLimitActivityLeftBtnItem.SetInfo(text, i, this.Viewer.LeftBtnsSlip);
-				cLimitActivityLeftBtnItem.SetPosition(pos);
+				reusedBtn.SetInfo(nameText, i, this.Viewer.LeftBtnsSlip);
+				reusedBtn.SetPosition(pos);
 			}
 			else
 			{
@@ -192,16 +189,16 @@ public class M_LimitActivity : MonoBehaviour
 				pos.z = this.Viewer.LeftBtnStartPoint.position.z;
 				Transform transform = UnityEngine.Object.Instantiate(this.Viewer.LeftBtnItem, pos, Quaternion.identity) as Transform;
 				transform.parent = this.Viewer.LeftBtnsParentObj;
-				C_LimitActivityLeftBtnItem cLimitActivityLeftBtnItem2 = new C_LimitActivityLeftBtnItem();
-				cLimitActivityLeftBtnItem2.Build(this.Msger, transform.gameObject, this.transform);
-				object activityName2 = Reflect.field(mod, "activityName");
-				string text2;
-				if ((text2 = (activityName2 as string)) == null)
+				C_LimitActivityLeftBtnItem newBtn = new C_LimitActivityLeftBtnItem();
+				newBtn.Build(this.Msger, transform.gameObject, this.transform);
+				object activityName = Reflect.field(mod, "activityName");
+				string nameText;
+				if ((nameText = (activityName as string)) == null)
 				{
-					text2 = (string)RuntimeServices.Coerce(activityName2, typeof(string));
+					nameText = (string)RuntimeServices.Coerce(activityName, typeof(string));
 				}
-				cLimitActivityLeftBtnItem2.SetInfo(text2, i, this.Viewer.LeftBtnsSlip);
-				this.leftBtns.Add(cLimitActivityLeftBtnItem2);
+				newBtn.SetInfo(nameText, i, this.Viewer.LeftBtnsSlip);
+				this.leftBtns.Add(newBtn);
 			}
 		}
 		// Leftover buttons from a longer earlier list are parked far off-screen at -1100 rather
@@ -211,8 +208,8 @@ public class M_LimitActivity : MonoBehaviour
 			pos = new Vector3(-1100f, -1100f, -1100f);
 			for (int j = length; j < count; j++)
 			{
-				C_LimitActivityLeftBtnItem cLimitActivityLeftBtnItem = this.leftBtns[j] as C_LimitActivityLeftBtnItem;
-				cLimitActivityLeftBtnItem.SetPosition(pos);
+				C_LimitActivityLeftBtnItem leftoverBtn = this.leftBtns[j] as C_LimitActivityLeftBtnItem;
+				leftoverBtn.SetPosition(pos);
 			}
 		}
 		NotificationCenter.DefaultCenter().PostNotification(this, "mask_screen_set_all_shield_open", "LimitActivityLeftBtnsSlipBar_set_Show_Area");
@@ -223,54 +220,49 @@ public class M_LimitActivity : MonoBehaviour
 		M_LimitActivity mm = this;
 		// tagNum stores the 1-based selection.
 		this.tagNum = num;
-		object arrayContainer = this.data;
-		Array arrayContainer2;
-		if ((arrayContainer2 = (arrayContainer as Array)) == null)
+		object events = this.data;
+		Array eventsArray;
+		if ((eventsArray = (events as Array)) == null)
 		{
-			arrayContainer2 = (Array)RuntimeServices.Coerce(arrayContainer, typeof(Array));
+			eventsArray = (Array)RuntimeServices.Coerce(events, typeof(Array));
 		}
-		DynamicObject dynamicObject;
-		if ((dynamicObject = (HxArray.getChildByIndex(arrayContainer2, num - 1) as DynamicObject)) == null)
+		DynamicObject selectedEvent;
+		if ((selectedEvent = (HxArray.getChildByIndex(eventsArray, num - 1) as DynamicObject)) == null)
 		{
-			dynamicObject = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex(arrayContainer2, num - 1), typeof(DynamicObject));
+			selectedEvent = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex(eventsArray, num - 1), typeof(DynamicObject));
 		}
-		DynamicObject dynamicObject2 = dynamicObject;
-		string text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Reflect.field(dynamicObject2, "activityTitle"), string.Empty);
-		string text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Reflect.field(dynamicObject2, "activityName"), string.Empty);
-		object obj = Reflect.field(dynamicObject2, "activity");
-		Array arrayContainer3;
-		if ((arrayContainer3 = (obj as Array)) == null)
+		string title = Boo.Lang.Runtime.RuntimeServices.op_Addition(Reflect.field(selectedEvent, "activityTitle"), string.Empty);
+		object rewards = Reflect.field(selectedEvent, "activity");
+		Array rewardsArray;
+		if ((rewardsArray = (rewards as Array)) == null)
 		{
-			arrayContainer3 = (Array)RuntimeServices.Coerce(obj, typeof(Array));
+			rewardsArray = (Array)RuntimeServices.Coerce(rewards, typeof(Array));
 		}
-		int length = HxArray.getLength(arrayContainer3);
+		int length = HxArray.getLength(rewardsArray);
 		// Kept so that tip_contents_set can look up a reward's info text by index.
-		this.RewardInfoData = obj;
-		string changeText = Boo.Lang.Runtime.RuntimeServices.op_Addition("<n>", Reflect.field(dynamicObject2, "activityIntro"));
+		this.RewardInfoData = rewards;
+		string changeText = Boo.Lang.Runtime.RuntimeServices.op_Addition("<n>", Reflect.field(selectedEvent, "activityIntro"));
 		this.Viewer.RightContentColorFont.change_text(changeText);
 		// Only "ACTIVITY" events show the reward list. Any other type hides it at y = -1100 and
 		// scrolls the intro text alone.
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Reflect.field(dynamicObject2, "activityType"), "ACTIVITY"))
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Reflect.field(selectedEvent, "activityType"), "ACTIVITY"))
 		{
-			int num2 = 0;
-			Vector3 rightContentRewardInfo = this.Viewer.RightContentRewardInfo.localPosition;
-			rightContentRewardInfo.y = (float)num2;
-			this.Viewer.RightContentRewardInfo.localPosition = rightContentRewardInfo;
+			Vector3 rewardInfoPos = this.Viewer.RightContentRewardInfo.localPosition;
+			rewardInfoPos.y = 0f;
+			this.Viewer.RightContentRewardInfo.localPosition = rewardInfoPos;
 			// The reward block starts below the intro, so the intro has to be set first for
 			// FontTotalHeight to be current.
-			mm.setButtonReward(this.Viewer.RightContentColorFont.FontTotalHeight, obj);
+			mm.setButtonReward(this.Viewer.RightContentColorFont.FontTotalHeight, rewards);
 		}
 		else
 		{
-			int num3 = -1100;
-			Vector3 rightContentRewardInfo2 = this.Viewer.RightContentRewardInfo.localPosition;
-			rightContentRewardInfo2.y = (float)num3;
-			this.Viewer.RightContentRewardInfo.localPosition = rightContentRewardInfo2;
-			Vector3 v = new Vector3(0f, this.Viewer.RightContentColorFont.FontTotalHeight, 0f);
-			mm.Set_Drag_nums(v);
+			Vector3 rewardInfoPos = this.Viewer.RightContentRewardInfo.localPosition;
+			rewardInfoPos.y = -1100f;
+			this.Viewer.RightContentRewardInfo.localPosition = rewardInfoPos;
+			mm.Set_Drag_nums(new Vector3(0f, this.Viewer.RightContentColorFont.FontTotalHeight, 0f));
 		}
 		NotificationCenter.DefaultCenter().PostNotification(this, "mask_screen_set_all_shield_open", "LimitActivityContent_set_Show_Area");
-		this.Viewer.RightContentTitileNameText.text = ColorFont.getColorText("#ff0000", text);
+		this.Viewer.RightContentTitileNameText.text = ColorFont.getColorText("#ff0000", title);
 	}
 
 	private void Set_Drag_nums(Vector3 _v)
@@ -289,34 +281,29 @@ public class M_LimitActivity : MonoBehaviour
 		Vector3 rightContentRewardInfo = this.Viewer.RightContentRewardInfo.position;
 		rightContentRewardInfo.y = (float)num;
 		this.Viewer.RightContentRewardInfo.position = rightContentRewardInfo;
-		object arrayContainer = rewardcontentArray;
-		Array arrayContainer2;
-		if ((arrayContainer2 = (rewardcontentArray as Array)) == null)
+		Array rewardsForCount;
+		if ((rewardsForCount = (rewardcontentArray as Array)) == null)
 		{
-			arrayContainer2 = (Array)RuntimeServices.Coerce(arrayContainer, typeof(Array));
+			rewardsForCount = (Array)RuntimeServices.Coerce(rewardcontentArray, typeof(Array));
 		}
-		int length = HxArray.getLength(arrayContainer2);
-		Vector3 v = default(Vector3);
+		int length = HxArray.getLength(rewardsForCount);
 		// The scroll length is the intro height plus 0.8 per reward. For example, a height of 1.2
 		// with 3 rewards gives 3.6.
-		v = new Vector3(0f, (float)(fontHeight + 0.8f * length), 0f);
-		mm.Set_Drag_nums(v);
+		mm.Set_Drag_nums(new Vector3(0f, (float)(fontHeight + 0.8f * length), 0f));
 		int count = this.rewardsList.Count;
 		Vector3 pos = default(Vector3);
 		for (int i = 0; i < length; i++)
 		{
-			object arrayContainer3 = rewardcontentArray;
-			Array arrayContainer4;
-			if ((arrayContainer4 = (rewardcontentArray as Array)) == null)
+			Array rewardsForChild;
+			if ((rewardsForChild = (rewardcontentArray as Array)) == null)
 			{
-				arrayContainer4 = (Array)RuntimeServices.Coerce(arrayContainer3, typeof(Array));
+				rewardsForChild = (Array)RuntimeServices.Coerce(rewardcontentArray, typeof(Array));
 			}
-			DynamicObject dynamicObject;
-			if ((dynamicObject = (HxArray.getChildByIndex(arrayContainer4, i) as DynamicObject)) == null)
+			DynamicObject rewardcontentData;
+			if ((rewardcontentData = (HxArray.getChildByIndex(rewardsForChild, i) as DynamicObject)) == null)
 			{
-				dynamicObject = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex(arrayContainer4, i), typeof(DynamicObject));
+				rewardcontentData = (DynamicObject)RuntimeServices.Coerce(HxArray.getChildByIndex(rewardsForChild, i), typeof(DynamicObject));
 			}
-			DynamicObject rewardcontentData = dynamicObject;
 			pos.x = this.Viewer.RewardItemStartPoints.position.x;
 			pos.y = this.Viewer.RewardItemStartPoints.position.y + (float)i * 0.8f;
 			pos.z = this.Viewer.RewardItemStartPoints.position.z;
@@ -324,18 +311,18 @@ public class M_LimitActivity : MonoBehaviour
 			// missing ones are created.
 			if (i < count)
 			{
-				C_LimitActivityRewardItem cLimitActivityRewardItem = this.rewardsList[i] as C_LimitActivityRewardItem;
-				cLimitActivityRewardItem.SetInfo(rewardcontentData, i, this.Viewer.RightSlip);
-				cLimitActivityRewardItem.SetPosition(pos);
+				C_LimitActivityRewardItem reusedItem = this.rewardsList[i] as C_LimitActivityRewardItem;
+				reusedItem.SetInfo(rewardcontentData, i, this.Viewer.RightSlip);
+				reusedItem.SetPosition(pos);
 			}
 			else
 			{
 				Transform transform = UnityEngine.Object.Instantiate(this.Viewer.RewardItem, pos, Quaternion.identity) as Transform;
 				transform.parent = this.Viewer.RightContentRewardInfo;
-				C_LimitActivityRewardItem cLimitActivityRewardItem2 = new C_LimitActivityRewardItem();
-				cLimitActivityRewardItem2.Build(this.Msger, transform.gameObject, this.transform);
-				cLimitActivityRewardItem2.SetInfo(rewardcontentData, i, this.Viewer.RightSlip);
-				this.rewardsList.Add(cLimitActivityRewardItem2);
+				C_LimitActivityRewardItem newItem = new C_LimitActivityRewardItem();
+				newItem.Build(this.Msger, transform.gameObject, this.transform);
+				newItem.SetInfo(rewardcontentData, i, this.Viewer.RightSlip);
+				this.rewardsList.Add(newItem);
 			}
 		}
 		// Surplus reward items are parked off-screen at -1100 and kept for reuse.
@@ -344,8 +331,8 @@ public class M_LimitActivity : MonoBehaviour
 			pos = new Vector3(-1100f, -1100f, -1100f);
 			for (int j = length; j < count; j++)
 			{
-				C_LimitActivityRewardItem cLimitActivityRewardItem = this.rewardsList[j] as C_LimitActivityRewardItem;
-				cLimitActivityRewardItem.SetPosition(pos);
+				C_LimitActivityRewardItem leftoverItem = this.rewardsList[j] as C_LimitActivityRewardItem;
+				leftoverItem.SetPosition(pos);
 			}
 		}
 	}
