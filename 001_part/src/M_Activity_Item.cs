@@ -38,97 +38,97 @@ public class M_Activity_Item : UnityEngine.MonoBehaviour {
             activityInfo = Boo.Lang.Runtime.RuntimeServices.Coerce(activityInfo, typeof(haxe.lang.DynamicObject));
         }
         Viewer.ActivityInfo = (haxe.lang.DynamicObject)activityInfo;
-        ((UnityEngine.Component)Viewer).transform.localPosition = pos;
-        The_2D_Tile_Sprite_MeshUV the_2D_Tile_Sprite_MeshUV2 = (The_2D_Tile_Sprite_MeshUV)((UnityEngine.Component)Viewer.Activity_HeroHead).GetComponent("The_2D_Tile_Sprite_MeshUV");
+        Viewer.transform.localPosition = pos;
+        The_2D_Tile_Sprite_MeshUV headSprite = (The_2D_Tile_Sprite_MeshUV)Viewer.Activity_HeroHead.GetComponent("The_2D_Tile_Sprite_MeshUV");
         // Head.X and Head.Y pick the icon cell on the sprite sheet, so both must unbox to float.
-        the_2D_Tile_Sprite_MeshUV2.SpriteX = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(Reflect.field(ItemInfo, "Head"), "X"));
-        the_2D_Tile_Sprite_MeshUV2.SpriteY = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(Reflect.field(ItemInfo, "Head"), "Y"));
-        the_2D_Tile_Sprite_MeshUV2.set_mesh_uv();
-        UnityEngine.TextMesh textMesh = (UnityEngine.TextMesh)activity_huodong_fate_text.GetComponent(typeof(UnityEngine.TextMesh));
+        headSprite.SpriteX = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(Reflect.field(ItemInfo, "Head"), "X"));
+        headSprite.SpriteY = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(Reflect.field(ItemInfo, "Head"), "Y"));
+        headSprite.set_mesh_uv();
+        UnityEngine.TextMesh rewardIntroText = (UnityEngine.TextMesh)activity_huodong_fate_text.GetComponent(typeof(UnityEngine.TextMesh));
         // Appending an empty string turns non-string values into text for the TextMesh.
-        textMesh.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Reflect.field(ItemInfo, "RewardIntro"), string.Empty);
-        UnityEngine.TextMesh textMesh2 = (UnityEngine.TextMesh)activity_huodong_money_text.GetComponent(typeof(UnityEngine.TextMesh));
-        textMesh2.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Reflect.field(ItemInfo, "Time"), string.Empty);
-        ColorTextMain colorTextMain = (ColorTextMain)activity_huodong_label.GetComponent("ColorTextMain");
-        colorTextMain.change_text(Boo.Lang.Runtime.RuntimeServices.op_Addition("<s:0.058><c:f9b055>", Reflect.field(ItemInfo, "Name")));
-        ColorTextMain colorTextMain2 = (ColorTextMain)activity_Text_ButtonTf.GetComponent("ColorTextMain");
-        UnityEngine.TextMesh textMesh3 = (UnityEngine.TextMesh)activity_Item_Text.GetComponent(typeof(UnityEngine.TextMesh));
+        rewardIntroText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Reflect.field(ItemInfo, "RewardIntro"), string.Empty);
+        UnityEngine.TextMesh timeText = (UnityEngine.TextMesh)activity_huodong_money_text.GetComponent(typeof(UnityEngine.TextMesh));
+        timeText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Reflect.field(ItemInfo, "Time"), string.Empty);
+        ColorTextMain nameLabel = (ColorTextMain)activity_huodong_label.GetComponent("ColorTextMain");
+        nameLabel.change_text(Boo.Lang.Runtime.RuntimeServices.op_Addition("<s:0.058><c:f9b055>", Reflect.field(ItemInfo, "Name")));
+        ColorTextMain buttonLabel = (ColorTextMain)activity_Text_ButtonTf.GetComponent("ColorTextMain");
+        UnityEngine.TextMesh itemText = (UnityEngine.TextMesh)activity_Item_Text.GetComponent(typeof(UnityEngine.TextMesh));
         // Status is compared as a boxed int. A status that arrives as a string or a long matches
         // none of the branches and falls into the hide-everything case.
         if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Reflect.field(ItemInfo, "Status"), (object)(1))) {
-            UnityEngine.Vector3 localPosition = ((UnityEngine.Component)Viewer.Activity_Button).transform.localPosition;
-            localPosition.x = 40;
-            ((UnityEngine.Component)Viewer.Activity_Button).transform.localPosition = localPosition;
+            UnityEngine.Vector3 buttonPos = Viewer.Activity_Button.transform.localPosition;
+            buttonPos.x = 40;
+            Viewer.Activity_Button.transform.localPosition = buttonPos;
             activity_Text_ButtonTf.active = false;
-            textMesh3.text = string.Empty;
-            UnityEngine.Vector3 localPosition2 = activity_Item_Button.transform.localPosition;
-            localPosition2.y = -1000;
-            activity_Item_Button.transform.localPosition = localPosition2;
-            UnityEngine.Vector3 localPosition3 = activity_done.transform.localPosition;
-            localPosition3.y = 0.2453127f;
-            activity_done.transform.localPosition = localPosition3;
+            itemText.text = string.Empty;
+            UnityEngine.Vector3 itemButtonPos = activity_Item_Button.transform.localPosition;
+            itemButtonPos.y = -1000;
+            activity_Item_Button.transform.localPosition = itemButtonPos;
+            UnityEngine.Vector3 donePos = activity_done.transform.localPosition;
+            donePos.y = 0.2453127f;
+            activity_done.transform.localPosition = donePos;
         }
         else {
             if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Reflect.field(ItemInfo, "Status"), (object)(0))) {
-                UnityEngine.Vector3 localPosition4 = ((UnityEngine.Component)Viewer.Activity_Button).transform.localPosition;
-                localPosition4.x = 4.472519f;
-                ((UnityEngine.Component)Viewer.Activity_Button).transform.localPosition = localPosition4;
+                UnityEngine.Vector3 buttonPos = Viewer.Activity_Button.transform.localPosition;
+                buttonPos.x = 4.472519f;
+                Viewer.Activity_Button.transform.localPosition = buttonPos;
                 // getButtonText runs before the Auto check and has the side effect of setting
                 // isReward for type 1. That flag stays set even when the auto-join branch then
                 // blanks the label.
-                colorTextMain2.change_text(Boo.Lang.Runtime.RuntimeServices.op_Addition("<s:0.058><c:ffffff>", getButtonText(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(ItemInfo, "Type")))));
+                buttonLabel.change_text(Boo.Lang.Runtime.RuntimeServices.op_Addition("<s:0.058><c:ffffff>", getButtonText(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(ItemInfo, "Type")))));
                 // Auto-joined rows show the "already auto-joined" text instead of a button label.
                 // Rows that are not auto-joined push the text off screen.
                 if (Boo.Lang.Runtime.RuntimeServices.ToBool(Reflect.field(ItemInfo, "Auto"))) {
-                    colorTextMain2.change_text("<s:0.058><c:ffffff>");
-                    textMesh3.text = "已自动参加";
-                    UnityEngine.Vector3 localPosition5 = activity_done.transform.localPosition;
-                    localPosition5.y = -1000;
-                    activity_done.transform.localPosition = localPosition5;
-                    UnityEngine.Vector3 localPosition6 = activity_Item_Button.transform.localPosition;
-                    localPosition6.y = -1000;
-                    activity_Item_Button.transform.localPosition = localPosition6;
+                    buttonLabel.change_text("<s:0.058><c:ffffff>");
+                    itemText.text = "已自动参加";
+                    UnityEngine.Vector3 donePos = activity_done.transform.localPosition;
+                    donePos.y = -1000;
+                    activity_done.transform.localPosition = donePos;
+                    UnityEngine.Vector3 itemButtonPos = activity_Item_Button.transform.localPosition;
+                    itemButtonPos.y = -1000;
+                    activity_Item_Button.transform.localPosition = itemButtonPos;
                 }
                 else {
-                    UnityEngine.Vector3 localPosition7 = activity_Item_Text.transform.localPosition;
-                    localPosition7.x = -1000;
-                    activity_Item_Text.transform.localPosition = localPosition7;
-                    UnityEngine.Vector3 localPosition8 = activity_done.transform.localPosition;
-                    localPosition8.y = -1000;
-                    activity_done.transform.localPosition = localPosition8;
-                    UnityEngine.Vector3 localPosition9 = activity_Item_Button.transform.localPosition;
-                    localPosition9.y = -1000;
-                    activity_Item_Button.transform.localPosition = localPosition9;
+                    UnityEngine.Vector3 itemTextPos = activity_Item_Text.transform.localPosition;
+                    itemTextPos.x = -1000;
+                    activity_Item_Text.transform.localPosition = itemTextPos;
+                    UnityEngine.Vector3 donePos = activity_done.transform.localPosition;
+                    donePos.y = -1000;
+                    activity_done.transform.localPosition = donePos;
+                    UnityEngine.Vector3 itemButtonPos = activity_Item_Button.transform.localPosition;
+                    itemButtonPos.y = -1000;
+                    activity_Item_Button.transform.localPosition = itemButtonPos;
                 }
             }
             else {
                 if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Reflect.field(ItemInfo, "Status"), (object)(-1))) {
-                    UnityEngine.Vector3 localPosition10 = ((UnityEngine.Component)Viewer.Activity_Button).transform.localPosition;
-                    localPosition10.x = 40;
-                    ((UnityEngine.Component)Viewer.Activity_Button).transform.localPosition = localPosition10;
+                    UnityEngine.Vector3 buttonPos = Viewer.Activity_Button.transform.localPosition;
+                    buttonPos.x = 40;
+                    Viewer.Activity_Button.transform.localPosition = buttonPos;
                     activity_Text_ButtonTf.active = false;
-                    UnityEngine.Vector3 localPosition11 = activity_Item_Text.transform.localPosition;
-                    localPosition11.y = 0.571955f;
-                    activity_Item_Text.transform.localPosition = localPosition11;
-                    textMesh3 = (UnityEngine.TextMesh)activity_Item_Text.GetComponent(typeof(UnityEngine.TextMesh));
-                    textMesh3.text = string.Empty;
-                    UnityEngine.Vector3 localPosition12 = activity_Item_Button.transform.localPosition;
-                    localPosition12.y = 0.3009052f;
-                    activity_Item_Button.transform.localPosition = localPosition12;
-                    UnityEngine.Vector3 localPosition13 = activity_done.transform.localPosition;
-                    localPosition13.y = -1000;
-                    activity_done.transform.localPosition = localPosition13;
+                    UnityEngine.Vector3 itemTextPos = activity_Item_Text.transform.localPosition;
+                    itemTextPos.y = 0.571955f;
+                    activity_Item_Text.transform.localPosition = itemTextPos;
+                    itemText = (UnityEngine.TextMesh)activity_Item_Text.GetComponent(typeof(UnityEngine.TextMesh));
+                    itemText.text = string.Empty;
+                    UnityEngine.Vector3 itemButtonPos = activity_Item_Button.transform.localPosition;
+                    itemButtonPos.y = 0.3009052f;
+                    activity_Item_Button.transform.localPosition = itemButtonPos;
+                    UnityEngine.Vector3 donePos = activity_done.transform.localPosition;
+                    donePos.y = -1000;
+                    activity_done.transform.localPosition = donePos;
                 }
                 else {
-                    UnityEngine.Vector3 localPosition14 = ((UnityEngine.Component)Viewer.Activity_Button).transform.localPosition;
-                    localPosition14.x = 40;
-                    ((UnityEngine.Component)Viewer.Activity_Button).transform.localPosition = localPosition14;
-                    UnityEngine.Vector3 localPosition15 = activity_done.transform.localPosition;
-                    localPosition15.y = -1000;
-                    activity_done.transform.localPosition = localPosition15;
-                    UnityEngine.Vector3 localPosition16 = activity_Item_Button.transform.localPosition;
-                    localPosition16.y = -1000;
-                    activity_Item_Button.transform.localPosition = localPosition16;
+                    UnityEngine.Vector3 buttonPos = Viewer.Activity_Button.transform.localPosition;
+                    buttonPos.x = 40;
+                    Viewer.Activity_Button.transform.localPosition = buttonPos;
+                    UnityEngine.Vector3 donePos = activity_done.transform.localPosition;
+                    donePos.y = -1000;
+                    activity_done.transform.localPosition = donePos;
+                    UnityEngine.Vector3 itemButtonPos = activity_Item_Button.transform.localPosition;
+                    itemButtonPos.y = -1000;
+                    activity_Item_Button.transform.localPosition = itemButtonPos;
                 }
             }
         }
@@ -141,14 +141,14 @@ public class M_Activity_Item : UnityEngine.MonoBehaviour {
             return;
         }
         C_AutoJoinActivity c_AutoJoinActivity = new C_AutoJoinActivity();
-        haxe.lang.DynamicObject dynamicObject = new haxe.lang.DynamicObject();
-        Reflect.setField(dynamicObject, "EventType", "click");
-        Reflect.setField(dynamicObject, "EventNode", "Activity");
-        Reflect.setField(dynamicObject, "EventFrom", "UIActivity");
+        haxe.lang.DynamicObject clickEvent = new haxe.lang.DynamicObject();
+        Reflect.setField(clickEvent, "EventType", "click");
+        Reflect.setField(clickEvent, "EventNode", "Activity");
+        Reflect.setField(clickEvent, "EventFrom", "UIActivity");
         bool flag = Boo.Lang.Runtime.RuntimeServices.UnboxBoolean(Reflect.field(Viewer.ActivityInfo, "Auto"));
         // The clicked object is identified by its GameObject name, so renaming either child in the
         // scene would break this routing.
-        if (((UnityEngine.GameObject)(e.data as UnityEngine.GameObject)).name == "Activity_HeroHead") {
+        if ((e.data as UnityEngine.GameObject).name == "Activity_HeroHead") {
             // A tip that is a single space means the row has no tip, so no popup opens.
             if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Reflect.field(Viewer.ActivityInfo, "Tip"), " ")) {
                 return;
@@ -159,19 +159,19 @@ public class M_Activity_Item : UnityEngine.MonoBehaviour {
             ClickLayer.NowClickLayer = 2;
             C_ActivityoExplain c_ActivityoExplain = new C_ActivityoExplain();
             c_ActivityoExplain.Build(null);
-            Reflect.setField(dynamicObject, "EventThingsName", "Explain");
-            Reflect.setField(dynamicObject, "EventParam", Viewer.ActivityInfo);
-            NotificationCenter.DefaultCenter().PostNotification(this, "on_showActivity", dynamicObject);
-            haxe.lang.DynamicObject dynamicObject2 = new haxe.lang.DynamicObject();
-            Reflect.setField(dynamicObject2, "EventType", "click");
-            Reflect.setField(dynamicObject2, "EventNode", "Activity");
-            Reflect.setField(dynamicObject2, "EventFrom", "UIActivity");
-            Reflect.setField(dynamicObject2, "EventThingsName", "Show");
-            Reflect.setField(dynamicObject2, "EventParam", null);
-            NotificationCenter.DefaultCenter().PostNotification(this, "on_HxActivityoExplainShowClose", dynamicObject2);
+            Reflect.setField(clickEvent, "EventThingsName", "Explain");
+            Reflect.setField(clickEvent, "EventParam", Viewer.ActivityInfo);
+            NotificationCenter.DefaultCenter().PostNotification(this, "on_showActivity", clickEvent);
+            haxe.lang.DynamicObject showEvent = new haxe.lang.DynamicObject();
+            Reflect.setField(showEvent, "EventType", "click");
+            Reflect.setField(showEvent, "EventNode", "Activity");
+            Reflect.setField(showEvent, "EventFrom", "UIActivity");
+            Reflect.setField(showEvent, "EventThingsName", "Show");
+            Reflect.setField(showEvent, "EventParam", null);
+            NotificationCenter.DefaultCenter().PostNotification(this, "on_HxActivityoExplainShowClose", showEvent);
             return;
         }
-        if (((UnityEngine.GameObject)(e.data as UnityEngine.GameObject)).name == "Activity_Button") {
+        if ((e.data as UnityEngine.GameObject).name == "Activity_Button") {
             // Auto rows open the auto-join controller with this event's Id. Id is coerced to a
             // string.
             if (flag) {
@@ -181,9 +181,9 @@ public class M_Activity_Item : UnityEngine.MonoBehaviour {
                 c_AutoJoinActivity._model.get_huodong_id((string)Boo.Lang.Runtime.RuntimeServices.Coerce(value, typeof(string)));
             }
             else {
-                Reflect.setField(dynamicObject, "EventThingsName", "Join");
-                Reflect.setField(dynamicObject, "EventParam", Reflect.field(Viewer.ActivityInfo, "Id"));
-                NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", dynamicObject);
+                Reflect.setField(clickEvent, "EventThingsName", "Join");
+                Reflect.setField(clickEvent, "EventParam", Reflect.field(Viewer.ActivityInfo, "Id"));
+                NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", clickEvent);
                 // The hub stays open after a claim (isReward), but closes after any other join.
                 if (!(isReward)) NotificationCenter.DefaultCenter().PostNotification(this, "On_Destory_Control", "C_ActivityCommon");
             }
