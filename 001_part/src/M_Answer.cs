@@ -72,12 +72,12 @@ public class M_Answer : MonoBehaviour
 	///=========================这里是接受大菜单发送的数据保存
 	public virtual void on_HxAnswerShowClose(Notification e)
 	{
-		object obj2 = Reflect.field(e.data, "EventThingsName");
-		if (RuntimeServices.EqualityOperator(obj2, "Show"))
+		object thingsName = Reflect.field(e.data, "EventThingsName");
+		if (RuntimeServices.EqualityOperator(thingsName, "Show"))
 		{
 			//显示
 			ClickLayer.NowClickLayer = 2;
-		} else if (RuntimeServices.EqualityOperator(obj2, "Hide"))
+		} else if (RuntimeServices.EqualityOperator(thingsName, "Hide"))
 		{
 			//关闭 
 			if(this.transform.localPosition.x == 0)
@@ -108,12 +108,12 @@ public class M_Answer : MonoBehaviour
 			//初始化
 			object data = Reflect.field(e.data, "EventParam");
 				
-			object obj3 = Reflect.field(data, "Question");
-			if (!(obj3 is string))
+			object questionValue = Reflect.field(data, "Question");
+			if (!(questionValue is string))
 			{
-				obj3 = RuntimeServices.Coerce(obj3, typeof(string));
+				questionValue = RuntimeServices.Coerce(questionValue, typeof(string));
 			}
-			string Question = (string)obj3;
+			string Question = (string)questionValue;
 				
 			//设置问题
 			TextWarp Problem_Contents_Text = this.Viewer.AnswerPart_Problem_Contents_Text;
@@ -124,12 +124,12 @@ public class M_Answer : MonoBehaviour
 			CoolTime = RuntimeServices.UnboxDouble(Reflect.field(data, "Time"));
 				
 			//设置答案
-			object obj4 = Reflect.field(data, "Answers");
+			object answers = Reflect.field(data, "Answers");
 			// Exactly four answers are read by index; the array is coerced again for each entry.
-			this.Viewer.AnswerPart_Answer_text[0].text = RuntimeServices.op_Addition(HxArray.getChildByIndex((Array)RuntimeServices.Coerce(obj4, typeof(Array)), 0), string.Empty);
-			this.Viewer.AnswerPart_Answer_text[1].text = RuntimeServices.op_Addition(HxArray.getChildByIndex((Array)RuntimeServices.Coerce(obj4, typeof(Array)), 1), string.Empty);
-			this.Viewer.AnswerPart_Answer_text[2].text = RuntimeServices.op_Addition(HxArray.getChildByIndex((Array)RuntimeServices.Coerce(obj4, typeof(Array)), 2), string.Empty);
-			this.Viewer.AnswerPart_Answer_text[3].text = RuntimeServices.op_Addition(HxArray.getChildByIndex((Array)RuntimeServices.Coerce(obj4, typeof(Array)), 3), string.Empty);
+			this.Viewer.AnswerPart_Answer_text[0].text = RuntimeServices.op_Addition(HxArray.getChildByIndex((Array)RuntimeServices.Coerce(answers, typeof(Array)), 0), string.Empty);
+			this.Viewer.AnswerPart_Answer_text[1].text = RuntimeServices.op_Addition(HxArray.getChildByIndex((Array)RuntimeServices.Coerce(answers, typeof(Array)), 1), string.Empty);
+			this.Viewer.AnswerPart_Answer_text[2].text = RuntimeServices.op_Addition(HxArray.getChildByIndex((Array)RuntimeServices.Coerce(answers, typeof(Array)), 2), string.Empty);
+			this.Viewer.AnswerPart_Answer_text[3].text = RuntimeServices.op_Addition(HxArray.getChildByIndex((Array)RuntimeServices.Coerce(answers, typeof(Array)), 3), string.Empty);
 		}
 	}
 		
@@ -232,22 +232,21 @@ public class M_Answer : MonoBehaviour
 	public virtual void selectAnswer(int num)
 	{
 		Transform objAnswer = this.Viewer.AnswerPart_hook;
-		Vector3 localPosition;
+		Vector3 hookPos;
 		if (num == 0)
 		{
-			int value = -10;
-			localPosition = objAnswer.localPosition;
-			float num3 = localPosition.y = value;
+			hookPos = objAnswer.localPosition;
+			hookPos.y = -10;
 			// localPosition returns a copy, so the changed y only applies once it is assigned
 			// back.
-			Vector3 vector3 = objAnswer.localPosition = localPosition;
+			objAnswer.localPosition = hookPos;
 		} else
 		{
 				//2.163035 - 1.58201
-			float num2 = 2.163035f + ((num - 1) * 0.319081f);
-			localPosition = objAnswer.localPosition;
-			float num4 = localPosition.y = num2;
-			Vector3 vector4 = objAnswer.localPosition = localPosition;
+			float hookY = 2.163035f + ((num - 1) * 0.319081f);
+			hookPos = objAnswer.localPosition;
+			hookPos.y = hookY;
+			objAnswer.localPosition = hookPos;
 		}
 	}
 
