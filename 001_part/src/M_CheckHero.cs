@@ -89,10 +89,9 @@ public class M_CheckHero : UnityEngine.MonoBehaviour
 			initClick(false);
 			BallEffectOnOff();
 			Viewer.CheckHero_righ_button_text_value.text = ColorFont.getColorTextByQuality("Yellow", RuntimeServices.op_Addition(residueTime, ""));
-			object obj1 = sytle;
 			// Type 1 is the not-yet-started state: only Start is shown and every reward field is
 			// cleared.
-			if (RuntimeServices.EqualityOperator(obj1, 1))
+			if (RuntimeServices.EqualityOperator(sytle, 1))
 			{
 				Viewer.StartBtn.gameObject.SetActive(true);
 				Viewer.RewardBtn.gameObject.SetActive(false);
@@ -107,7 +106,7 @@ public class M_CheckHero : UnityEngine.MonoBehaviour
 				Viewer.CheckHero_reward_geste_value.text = "";
 				Viewer.CheckHero_reward_copper_value.text = "";
 			}
-			else if (RuntimeServices.EqualityOperator(obj1, 2))
+			else if (RuntimeServices.EqualityOperator(sytle, 2))
 			{
 				object CostGold = Reflect.field(EventIndex, "CostGold");
 				object RewardName = Reflect.field(EventIndex, "RewardName");
@@ -184,9 +183,9 @@ public class M_CheckHero : UnityEngine.MonoBehaviour
 		for (int i = 0; i < num; i++)
 		{
 			
-			object obj1 = HxArray.getChildByIndex((Array)RuntimeServices.Coerce(_a, typeof(Array)), i);
-			object x = Reflect.field(obj1, "X");
-			object y = Reflect.field(obj1, "Y");
+			object ballPoint = HxArray.getChildByIndex((Array)RuntimeServices.Coerce(_a, typeof(Array)), i);
+			object x = Reflect.field(ballPoint, "X");
+			object y = Reflect.field(ballPoint, "Y");
 			the_2D_Tile_Sprite_MeshUV = (The_2D_Tile_Sprite_MeshUV)Viewer.ItemList[i].GetComponent("The_2D_Tile_Sprite_MeshUV");
 			the_2D_Tile_Sprite_MeshUV.SpriteX = RuntimeServices.UnboxSingle(x);
 			the_2D_Tile_Sprite_MeshUV.SpriteY = RuntimeServices.UnboxSingle(y);
@@ -203,18 +202,18 @@ public class M_CheckHero : UnityEngine.MonoBehaviour
 		
 		if (RuntimeServices.EqualityOperator(Reflect.field(e.data, "EventThingsName"), "RewardInit"))
 		{
-			object obj = Reflect.field(e.data, "EventParam");
+			object rewardList = Reflect.field(e.data, "EventParam");
             ViewBase view = null;
-			int num = HxArray.getLength((Array)RuntimeServices.Coerce(obj, typeof(Array)));
+			int num = HxArray.getLength((Array)RuntimeServices.Coerce(rewardList, typeof(Array)));
 			for (int i = 0; i < num; i++)
 			{
 				
-				object obj2 = HxArray.getChildByIndex((Array)RuntimeServices.Coerce(obj, typeof(Array)), i);
-				object RewardGeste = Reflect.field(obj2, "RewardGeste");
-				object RewardName = Reflect.field(obj2, "RewardName");
-				object RewardCopper = Reflect.field(obj2, "RewardCopper");
-				object RewardDesc = Reflect.field(obj2, "RewardDesc");
-				view = Viewer.HashMap[get_index_name((int)i)].View;
+				object reward = HxArray.getChildByIndex((Array)RuntimeServices.Coerce(rewardList, typeof(Array)), i);
+				object RewardGeste = Reflect.field(reward, "RewardGeste");
+				object RewardName = Reflect.field(reward, "RewardName");
+				object RewardCopper = Reflect.field(reward, "RewardCopper");
+				object RewardDesc = Reflect.field(reward, "RewardDesc");
+				view = Viewer.HashMap[get_index_name(i)].View;
 				view.HashMap["name"].text.text = ColorFont.getColorText("#00c8ff", (string)RuntimeServices.Coerce(RewardName, typeof(string)));
 				view.HashMap["copper"].text.text = RuntimeServices.op_Addition(RewardCopper, "");
 				view.HashMap["type"].text.text = ColorFont.getColorText("#ffff00", (string)RuntimeServices.Coerce(RewardDesc, typeof(string)));
@@ -226,15 +225,15 @@ public class M_CheckHero : UnityEngine.MonoBehaviour
 	public virtual void on_HxCheckHeroShowCloseWin(Notification e)
 	{
 		
-		object obj1 = Reflect.field(e.data, "EventThingsName");
-		if (RuntimeServices.EqualityOperator(obj1, "Show"))
+		object thingsName = Reflect.field(e.data, "EventThingsName");
+		if (RuntimeServices.EqualityOperator(thingsName, "Show"))
 		{
 			// Layer 1 is the window's own click layer; the help tip raises it to 2 and its close
 			// sets it back.
 			ClickLayer.NowClickLayer = 1;
 			Viewer.GetComponent<UnityEngine.Animation>().Play("Windows_Show");
 		}
-		else if (RuntimeServices.EqualityOperator(obj1, "Hide"))
+		else if (RuntimeServices.EqualityOperator(thingsName, "Hide"))
 		{
 			NotificationCenter.DefaultCenter().PostNotification(this, "On_Destory_Control", null);
 		}
@@ -349,7 +348,7 @@ public class M_CheckHero : UnityEngine.MonoBehaviour
 	private void commom_set(int num, UnityEngine.GameObject gameObject)
 	{
 		
-		The_2D_Tile_Sprite_MeshUV the_2D_Tile_Sprite_MeshUV = (The_2D_Tile_Sprite_MeshUV)(The_2D_Tile_Sprite_MeshUV)gameObject.GetComponent("The_2D_Tile_Sprite_MeshUV");
+		The_2D_Tile_Sprite_MeshUV the_2D_Tile_Sprite_MeshUV = (The_2D_Tile_Sprite_MeshUV)gameObject.GetComponent("The_2D_Tile_Sprite_MeshUV");
 		if (RuntimeServices.EqualityOperator(isClick[num], 0))
 		{
 			lastX[num] = the_2D_Tile_Sprite_MeshUV.SpriteX;
