@@ -95,7 +95,7 @@ public void  on_HxSweepInfo(Notification e)
 	if(RuntimeServices.EqualityOperator(event_str,"ResultInit") || RuntimeServices.EqualityOperator(event_str,"Init")) TagTime = HxDate.timestamp_utc;
 	if(RuntimeServices.EqualityOperator(event_str,"SystemTipInit")){
 		TextMesh tag = null;
-		tag = ((TextMesh)(((TextMesh)(Sweep_system_tips_num_text_T.GetComponent(typeof(TextMesh)))))); 
+		tag = (TextMesh)Sweep_system_tips_num_text_T.GetComponent(typeof(TextMesh)); 
 		tag.text = Reflect.field(e.data,"EventParam") +"钻石";
 	}else 
 	if(RuntimeServices.EqualityOperator(event_str,"ResultInit")){
@@ -279,15 +279,13 @@ public void center_contents_show(DynamicObject e,int num)
 		Transform p = this.transform.Find(name+"/Sweep_middle_Item_pic_tag");
 		if(RuntimeServices.ToBool(Reflect.field(e,"sp")))
 		{
-			int Z = 3;
 			Vector3 pos = p.transform.localPosition;
-			pos.z = Z;
+			pos.z = 3;
 			p.transform.localPosition= pos;
 		}else{
 			
-			int Z = -30;
 			Vector3 pos = p.transform.localPosition;
-			pos.z = Z;
+			pos.z = -30;
 			p.transform.localPosition= pos;
 		}
 		
@@ -304,23 +302,20 @@ public void right_contents_show(DynamicObject e)
 	// set_right_contents_null hides this picture by moving its y, so it is moved back here before
 	// use.
 	Transform p = this.transform.Find("Sweep_right/Sweep_Item_pic");
-	float Y = 0.805975f;
-	Vector3 pos = p.transform.localPosition;
-	pos.y = Y;
-	p.transform.localPosition= pos;
+	Vector3 picPos = p.transform.localPosition;
+	picPos.y = 0.805975f;
+	p.transform.localPosition= picPos;
 	Transform pp = this.transform.Find("Sweep_right/Sweep_right_Item_pic_tag");
 	// The tag is never hidden, only moved in depth, so it must be set for every item shown.
 	if(RuntimeServices.ToBool(Reflect.field(e,"sp")))
 	{
-		int Z = 5;
-		Vector3 pos2 = pp.transform.localPosition;
-		pos2.z = Z;
-		pp.transform.localPosition= pos2;
+		Vector3 tagPos = pp.transform.localPosition;
+		tagPos.z = 5;
+		pp.transform.localPosition= tagPos;
 	}else{
-		int Z = -30;
-		Vector3 pos2 = pp.transform.localPosition;
-		pos2.z = Z;
-		pp.transform.localPosition= pos2;
+		Vector3 tagPos = pp.transform.localPosition;
+		tagPos.z = -30;
+		pp.transform.localPosition= tagPos;
 	}
 	Sweep_Item item = ((Sweep_Item)(p.GetComponent("Sweep_Item")));
 	item.SendId = (string)Reflect.field(e,"id");
@@ -361,19 +356,17 @@ public void HxSweep_Type_Button(int num, bool flag)
 public void game_set_figure_select(int num)
 {
 	selectData = (DynamicObject)HxArray.getChildByIndex((Array)IteamArr,num);
-	Transform select = (Transform)this.transform.Find("Sweep_middle/Sweep_tag_select_bg");
+	Transform select = this.transform.Find("Sweep_middle/Sweep_tag_select_bg");
 	if(num == -1){
 		// -1 parks the marker at y -10, off the list.
-		int Y = -10;
 		Vector3 pos = select.transform.localPosition;
-		pos.y = Y;
+		pos.y = -10;
 		select.transform.localPosition= pos;
 	}else{
 		// Rows are 0.93991 apart. Index 0 gives about 0.04619, the y of row 0 set in
 		// Create_AllItem, and index 2 gives about 1.92601.
-		float Y = ((num-1)*0.93991F)+0.98610526F;
 		Vector3 pos = select.transform.localPosition;
-		pos.y = Y;
+		pos.y = ((num-1)*0.93991F)+0.98610526F;
 		select.transform.localPosition= pos;
 	}
 }
@@ -452,15 +445,13 @@ public void set_gameobject_show_hide(string name_s,bool flag_s)
 	if(flag_s)
 	{
 		
-		int Y = 0;
 		Vector3 pos = p.transform.localPosition;
-		pos.y = Y;
+		pos.y = 0;
 		p.transform.localPosition= pos;
 	}else{
 		
-		int Y = -20;
 		Vector3 pos = p.transform.localPosition;
-		pos.y = Y;
+		pos.y = -20;
 		p.transform.localPosition= pos;
 	}
 }
@@ -477,7 +468,7 @@ public void set_progess(double cur_num,double total_num)
 {
 	// Caps the bar at full. Example: 30 of 60 gives a width scale of 2.042714 * 0.5 = 1.021357.
 	if (cur_num >= total_num) cur_num = total_num;
-	double progessNum = (double)cur_num/(double)total_num;
+	double progessNum = cur_num/total_num;
 	NotificationCenter.DefaultCenter().PostNotification(this,"mask_screen_set_all_shield_open","Sweep_progressBar_Area");
 	Transform progessObj = this.transform.Find("Sweep_right/Sweep_progressBar_Area");
 	Vector3 localScale = progessObj.transform.localScale;
@@ -536,14 +527,12 @@ public void new_contents_show(DynamicObject e,int num)
 		Transform p = this.transform.Find(name+"/Sweep_middle_Item_pic_tag");
 		if(RuntimeServices.ToBool(Reflect.field(e,"sp")))
 		{
-			int Z = 3;
 			Vector3 pos = p.transform.localPosition;
-			pos.z = Z;
+			pos.z = 3;
 			p.transform.localPosition= pos;
 		}else{
-			int Z = -30;
 			Vector3 pos = p.transform.localPosition;
-			pos.z = Z;
+			pos.z = -30;
 			p.transform.localPosition= pos;
 		}
 		
@@ -582,18 +571,15 @@ public void Create_AllItem(object ev,double num)
 		Sweep_Item_Select selectJS = (Sweep_Item_Select)myLight.GetComponent("Sweep_Item_Select");
 		// Ties the row's click to its index in IteamArr.
 		selectJS.selectNum = i;
-		float Y = 0.93991F*i+0.04619527F;
-		Vector3 position = myLight.localPosition;
-		position.y = Y;
-		myLight.localPosition = position;
-		float X = 21.58844F;
-		Vector3 position2 = myLight.localPosition;
-		position2.x = X;
-		myLight.localPosition = position2;
-		int Z = 5;
-		Vector3 pos = myLight.localPosition;
-		pos.z = Z;
-		myLight.localPosition = pos;
+		Vector3 rowPos = myLight.localPosition;
+		rowPos.y = 0.93991F*i+0.04619527F;
+		myLight.localPosition = rowPos;
+		rowPos = myLight.localPosition;
+		rowPos.x = 21.58844F;
+		myLight.localPosition = rowPos;
+		rowPos = myLight.localPosition;
+		rowPos.z = 5;
+		myLight.localPosition = rowPos;
 		// This name is what Find and the later lookups use, so it must be set before the tag
 		// lookup below.
 		myLight.name = "newItem"+i;
@@ -602,15 +588,13 @@ public void Create_AllItem(object ev,double num)
 		// Rows are reused, so the tag depth is set on every pass in both branches.
 		if(RuntimeServices.ToBool(Reflect.field(dataitmes,"sp")))
 		{
-			int Z2 = 3;
-			Vector3 pos2 = tag.transform.localPosition;
-			pos2.z = Z2;
-			tag.transform.localPosition = pos2;
+			Vector3 tagPos = tag.transform.localPosition;
+			tagPos.z = 3;
+			tag.transform.localPosition = tagPos;
 		}else{
-			int Z3 = -30;
-			Vector3 pos3 = tag.transform.localPosition;
-			pos3.z = Z3;
-			tag.transform.localPosition= pos3;
+			Vector3 tagPos = tag.transform.localPosition;
+			tagPos.z = -30;
+			tag.transform.localPosition= tagPos;
 		}
 		pic_position_set(name+"/Sweep_middle_item_pic",(DynamicObject)Reflect.field(dataitmes,"icon"));
 		set_gameobject_text_contents(name+"/Sweep_ItemName_text",(string)Reflect.field(dataitmes,"itemName"),(string)Reflect.field(dataitmes,"nameColor"));
@@ -642,15 +626,13 @@ public void Create_Item(object e,double num)
 		Transform tag =  this.transform.Find(name+"/Sweep_middle_Item_pic_tag");
 		if(RuntimeServices.ToBool(Reflect.field(dataitmes,"sp")))
 		{
-			int Z = 3;
-			Vector3 pos = tag.transform.localPosition;
-			pos.z = Z;
-			tag.transform.localPosition = pos;
+			Vector3 tagPos = tag.transform.localPosition;
+			tagPos.z = 3;
+			tag.transform.localPosition = tagPos;
 		}else{
-			int Z = -30;
-			Vector3 pos = tag.transform.localPosition;
-			pos.z = Z;
-			tag.transform.localPosition= pos;
+			Vector3 tagPos = tag.transform.localPosition;
+			tagPos.z = -30;
+			tag.transform.localPosition= tagPos;
 		}
 		// With no icon, the row's picture and texts keep their earlier contents.
 		if(Reflect.field(dataitmes,"icon") != null)
@@ -663,32 +645,27 @@ public void Create_Item(object e,double num)
 		set_gameobject_text_contents("Sweep_middle/Sweep_page_num_text",currentPage+"/"+pages,string.Empty);
 		}
 		Transform item = AllItems[s] as Transform;
-		float Y = 0.93991F*s+0.04619527F;
-		Vector3 position = item.localPosition;
-		position.y = Y;
-		item.localPosition = position;
-		float X = 21.58844F;
-		Vector3 position2 = item.localPosition;
-		position2.x = X;
-		item.localPosition = position2;
-		int Z2 = 5;
-		Vector3 pos2 = item.localPosition;
-		pos2.z = Z2;
-		item.localPosition = pos2;
+		Vector3 rowPos = item.localPosition;
+		rowPos.y = 0.93991F*s+0.04619527F;
+		item.localPosition = rowPos;
+		rowPos = item.localPosition;
+		rowPos.x = 21.58844F;
+		item.localPosition = rowPos;
+		rowPos = item.localPosition;
+		rowPos.z = 5;
+		item.localPosition = rowPos;
 		Transform p = AllItems[s] as Transform;
 		// Rows within the list end at z 0 and extra pooled rows at z -50. Both overwrite the 5
 		// just set, and the extra rows stay in AllItems for later lists.
 		if(s < num)
 		{
-			int Z3 = 0;
-			Vector3 pos3 = p.transform.localPosition;
-			pos3.z = Z3;
-			p.transform.localPosition = pos3;
+			Vector3 listRowPos = p.transform.localPosition;
+			listRowPos.z = 0;
+			p.transform.localPosition = listRowPos;
 		}else{
-			int Z4 = -50;
-			Vector3 pos4 = p.transform.localPosition;
-			pos4.z = Z4;
-			p.transform.localPosition= pos4;
+			Vector3 extraRowPos = p.transform.localPosition;
+			extraRowPos.z = -50;
+			p.transform.localPosition= extraRowPos;
 		}
 	}
 	// Grows the pool only when the new list is longer than every list seen so far. New rows keep z
@@ -700,18 +677,15 @@ public void Create_Item(object e,double num)
 				myLight.transform.parent = this.transform.Find("Sweep_middle").transform;
 				Sweep_Item_Select selectJS = (Sweep_Item_Select)myLight.GetComponent("Sweep_Item_Select");
 				selectJS.selectNum = i;
-				float Y = 0.93991F*i+0.04619527F;
-				Vector3 position = myLight.localPosition;
-				position.y = Y;
-				myLight.localPosition = position;
-				float X = 21.58844F;
-				Vector3 position2 = myLight.localPosition;
-				position2.x = X;
-				myLight.localPosition = position2;
-				int Z = 5;
-				Vector3 pos = myLight.localPosition;
-				pos.z = Z;
-				myLight.localPosition = pos;
+				Vector3 rowPos = myLight.localPosition;
+				rowPos.y = 0.93991F*i+0.04619527F;
+				myLight.localPosition = rowPos;
+				rowPos = myLight.localPosition;
+				rowPos.x = 21.58844F;
+				myLight.localPosition = rowPos;
+				rowPos = myLight.localPosition;
+				rowPos.z = 5;
+				myLight.localPosition = rowPos;
 				// Named the same way as in Create_AllItem, so the next Init finds and reuses the
 				// row.
 				myLight.name = "newItem"+i;
@@ -719,15 +693,13 @@ public void Create_Item(object e,double num)
 				Transform tag = this.transform.Find(name+"/Sweep_middle_Item_pic_tag");
 				if(RuntimeServices.ToBool(Reflect.field(dataitmes,"sp")))
 				{
-					int Z2 = 3;
-					Vector3 pos2 = tag.transform.localPosition;
-					pos2.z = Z2;
-					tag.transform.localPosition = pos2;
+					Vector3 tagPos = tag.transform.localPosition;
+					tagPos.z = 3;
+					tag.transform.localPosition = tagPos;
 				}else{
-					int Z3 = -30;
-					Vector3 pos3 = tag.transform.localPosition;
-					pos3.z = Z3;
-					tag.transform.localPosition= pos3;
+					Vector3 tagPos = tag.transform.localPosition;
+					tagPos.z = -30;
+					tag.transform.localPosition= tagPos;
 				}
 				pic_position_set(name+"/Sweep_middle_item_pic",(DynamicObject)Reflect.field(dataitmes,"icon"));
 				set_gameobject_text_contents(name+"/Sweep_ItemName_text",(string)Reflect.field(dataitmes,"itemName"),(string)Reflect.field(dataitmes,"nameColor"));
