@@ -88,8 +88,8 @@ public class MainSence_Accept : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator on_HxGameNewMenuAccept(Notification e)
 	{
-		object obj = Reflect.field(e.data, "EventThingsName");
-		if (RuntimeServices.EqualityOperator(obj, "Init"))
+		object thingsName = Reflect.field(e.data, "EventThingsName");
+		if (RuntimeServices.EqualityOperator(thingsName, "Init"))
 		{
 			New_Menu_trans.Clear();
 			// Taken at Init and restored by the close button.
@@ -97,7 +97,7 @@ public class MainSence_Accept : MonoBehaviour
 			array_length = 0;
 			on_HxGameNewMenuAccept_init(Reflect.field(e.data, "EventParam"));
 		}
-		else if (RuntimeServices.EqualityOperator(obj, "Show"))
+		else if (RuntimeServices.EqualityOperator(thingsName, "Show"))
 		{
 			ClickLayer.NowClickLayer = 5;
 			Game_new_animation.animation.Play("Right_Show");
@@ -166,14 +166,14 @@ public class MainSence_Accept : MonoBehaviour
 	public virtual void on_HxGameNewMenuAccept_init(object t_v)
 	{
 		TextWarp textWarp = null;
-		object obj = t_v;
+		object menus = t_v;
 		// EventParam may arrive untyped, so it is coerced to a Haxe Array before its length is
 		// read.
 		if (!(t_v is Array))
 		{
-			obj = RuntimeServices.Coerce(obj, typeof(Array));
+			menus = RuntimeServices.Coerce(menus, typeof(Array));
 		}
-		array_length = HxArray.getLength((Array)obj);
+		array_length = HxArray.getLength((Array)menus);
 		// Always visits exactly three slots. Entries beyond the third are ignored.
 		for (int i = 0; i < 3; i++)
 		{
@@ -181,17 +181,17 @@ public class MainSence_Accept : MonoBehaviour
 			Vector3 vector;
 			if (i < array_length)
 			{
-				object obj2 = t_v;
+				object menusForEntry = t_v;
 				if (!(t_v is Array))
 				{
-					obj2 = RuntimeServices.Coerce(obj2, typeof(Array));
+					menusForEntry = RuntimeServices.Coerce(menusForEntry, typeof(Array));
 				}
-				object obj3 = HxArray.getChildByIndex((Array)obj2, i);
-				if (!(obj3 is DynamicObject))
+				object entryValue = HxArray.getChildByIndex((Array)menusForEntry, i);
+				if (!(entryValue is DynamicObject))
 				{
-					obj3 = RuntimeServices.Coerce(obj3, typeof(DynamicObject));
+					entryValue = RuntimeServices.Coerce(entryValue, typeof(DynamicObject));
 				}
-				DynamicObject dynamicObject = (DynamicObject)obj3;
+				DynamicObject dynamicObject = (DynamicObject)entryValue;
 				// A missing or falsy "des" clears the slot's text.
 				if (RuntimeServices.ToBool(Reflect.field(dynamicObject, "des")))
 				{
