@@ -58,8 +58,7 @@ public class M_TattooBagCutSet : MonoBehaviour
 
 	public virtual void Start()
 	{
-		M_TattooBagCutSet m_TattooBagCutSet = this;
-		m_TattooBagCutSet.init();
+		init();
 		AddEventListeners();
 	}
 
@@ -100,21 +99,19 @@ public class M_TattooBagCutSet : MonoBehaviour
 
 	public virtual void TattooAllInit(DynamicObject _v)
 	{
-		M_TattooBagCutSet m_TattooBagCutSet = this;
-		object field = Reflect.field(_v, "Tattoos");
-		allGoodsInfo = field;
-		M_TattooBagCutSet m_TattooBagCutSet2 = this;
-		object tattooArray = field;
-		if (!(field is Array))
+		object tattoos = Reflect.field(_v, "Tattoos");
+		allGoodsInfo = tattoos;
+		object tattooArray = tattoos;
+		if (!(tattoos is Array))
 		{
 			tattooArray = Boo.Lang.Runtime.RuntimeServices.Coerce(tattooArray, typeof(Array));
 		}
-		m_TattooBagCutSet2.tattoosNum = HxArray.getLength((Array)tattooArray);
+		tattoosNum = HxArray.getLength((Array)tattooArray);
 		// Page count is the ceiling of tattoosNum / 12, with at least one page even when the bag
 		// is empty; for example 25 items give 3 pages and 0 items give 1 page. The literal 12 has
 		// to stay equal to perPageHasNum, or the grid built below will not match the page count.
 		int pageNum = ((tattoosNum != 0) ? ((tattoosNum % 12 != 0) ? (tattoosNum / 12 + 1) : (tattoosNum / 12)) : 1);
-		m_TattooBagCutSet.tattooBagCreateAllProp(pageNum);
+		tattooBagCreateAllProp(pageNum);
 		bool flag = false;
 		// This loop covers every slot that was built, not just the filled ones. Slots past
 		// tattoosNum still read index i from the array and are drawn with flag false as empty
@@ -123,31 +120,30 @@ public class M_TattooBagCutSet : MonoBehaviour
 		{
 			if (i < tattoosNum)
 			{
-				M_TattooBagCutSet m_TattooBagCutSet3 = this;
-				object itemArray = field;
-				if (!(field is Array))
+				object itemArray = tattoos;
+				if (!(tattoos is Array))
 				{
 					itemArray = Boo.Lang.Runtime.RuntimeServices.Coerce(itemArray, typeof(Array));
 				}
-				object childByIndex = HxArray.getChildByIndex((Array)itemArray, i);
-				if (!(childByIndex is DynamicObject))
+				object itemData = HxArray.getChildByIndex((Array)itemArray, i);
+				if (!(itemData is DynamicObject))
 				{
-					childByIndex = Boo.Lang.Runtime.RuntimeServices.Coerce(childByIndex, typeof(DynamicObject));
+					itemData = Boo.Lang.Runtime.RuntimeServices.Coerce(itemData, typeof(DynamicObject));
 				}
-				object obj = Reflect.field(_v, "EmptyUV");
-				if (!(obj is DynamicObject))
+				object itemEmptyUV = Reflect.field(_v, "EmptyUV");
+				if (!(itemEmptyUV is DynamicObject))
 				{
-					obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(DynamicObject));
+					itemEmptyUV = Boo.Lang.Runtime.RuntimeServices.Coerce(itemEmptyUV, typeof(DynamicObject));
 				}
-				m_TattooBagCutSet3.HxTattooFrameALLTrun(i, (DynamicObject)childByIndex, (DynamicObject)obj, flag: true);
+				HxTattooFrameALLTrun(i, (DynamicObject)itemData, (DynamicObject)itemEmptyUV, flag: true);
 				// This looks for the previously selected Id among the new items. If it is found,
 				// its Index is brought up to date; if not, flag stays false and the selection is
 				// treated as gone.
 				if (null != selectedItemParam)
 				{
 					object lhs = Reflect.field(selectedItemParam, "Id");
-					object sampleArray = field;
-					if (!(field is Array))
+					object sampleArray = tattoos;
+					if (!(tattoos is Array))
 					{
 						sampleArray = Boo.Lang.Runtime.RuntimeServices.Coerce(sampleArray, typeof(Array));
 					}
@@ -159,28 +155,27 @@ public class M_TattooBagCutSet : MonoBehaviour
 				}
 				continue;
 			}
-			M_TattooBagCutSet m_TattooBagCutSet4 = this;
-			object emptyArray = field;
-			if (!(field is Array))
+			object emptyArray = tattoos;
+			if (!(tattoos is Array))
 			{
 				emptyArray = Boo.Lang.Runtime.RuntimeServices.Coerce(emptyArray, typeof(Array));
 			}
-			object childByIndex2 = HxArray.getChildByIndex((Array)emptyArray, i);
-			if (!(childByIndex2 is DynamicObject))
+			object emptyData = HxArray.getChildByIndex((Array)emptyArray, i);
+			if (!(emptyData is DynamicObject))
 			{
-				childByIndex2 = Boo.Lang.Runtime.RuntimeServices.Coerce(childByIndex2, typeof(DynamicObject));
+				emptyData = Boo.Lang.Runtime.RuntimeServices.Coerce(emptyData, typeof(DynamicObject));
 			}
-			object obj2 = Reflect.field(_v, "EmptyUV");
-			if (!(obj2 is DynamicObject))
+			object emptyUV = Reflect.field(_v, "EmptyUV");
+			if (!(emptyUV is DynamicObject))
 			{
-				obj2 = Boo.Lang.Runtime.RuntimeServices.Coerce(obj2, typeof(DynamicObject));
+				emptyUV = Boo.Lang.Runtime.RuntimeServices.Coerce(emptyUV, typeof(DynamicObject));
 			}
-			m_TattooBagCutSet4.HxTattooFrameALLTrun(i, (DynamicObject)childByIndex2, (DynamicObject)obj2, flag: false);
+			HxTattooFrameALLTrun(i, (DynamicObject)emptyData, (DynamicObject)emptyUV, flag: false);
 		}
 		// This must be set before the state check below. Otherwise a selection whose item has
 		// disappeared would be highlighted again.
 		selectedItemHasExist = flag;
-		if (m_TattooBagCutSet.stateMachineOfTattooItem())
+		if (stateMachineOfTattooItem())
 		{
 			Msger.PostNotification(this, "sendMessageToGoodsItemItemSelected", selectedItemParam);
 		}
@@ -197,10 +192,9 @@ public class M_TattooBagCutSet : MonoBehaviour
 
 	private void on_release(Notification e)
 	{
-		M_TattooBagCutSet m_TattooBagCutSet = this;
 		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Viewer.TransformTattooBtn.gameObject, e.data))
 		{
-			m_TattooBagCutSet.sendMessage(true, "TattooPack", "UITattooFrame", "ChangeExp");
+			sendMessage(true, "TattooPack", "UITattooFrame", "ChangeExp");
 		}
 		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Viewer.EquipBtn.gameObject, e.data))
 		{
@@ -212,7 +206,7 @@ public class M_TattooBagCutSet : MonoBehaviour
 				Msger.PostNotification(this, "RightItemWeared", selectedItemParam);
 				Viewer.ItemSelectedBg.position = new Vector3(-20f, -20f, -20f);
 				itemSelectedBgShow = false;
-				m_TattooBagCutSet.sendMessage(selectedItemParam, "DesInstruct", "UIDesInstruct", "Wear");
+				sendMessage(selectedItemParam, "DesInstruct", "UIDesInstruct", "Wear");
 			}
 			else
 			{
@@ -221,7 +215,7 @@ public class M_TattooBagCutSet : MonoBehaviour
 				Msger.PostNotification(this, "RightItemSelected", true);
 				itemSelectedBgShow = true;
 				leftItemSelectedBgShow = false;
-				m_TattooBagCutSet.sendMessage(selectedItemParam, "DesInstruct", "UIDesInstruct", "UnWear");
+				sendMessage(selectedItemParam, "DesInstruct", "UIDesInstruct", "UnWear");
 			}
 		}
 	}
@@ -255,32 +249,30 @@ public class M_TattooBagCutSet : MonoBehaviour
 
 	private void on_HxChange(Notification e)
 	{
-		M_TattooBagCutSet m_TattooBagCutSet = this;
-		object field = Reflect.field(e.data, "EventThingsName");
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(field, "Select"))
+		object thingsName = Reflect.field(e.data, "EventThingsName");
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(thingsName, "Select"))
 		{
-			M_TattooBagCutSet m_TattooBagCutSet2 = this;
-			object field2 = Reflect.field(e.data, "EventParam");
-			if (!(field2 is DynamicObject))
+			object selectParam = Reflect.field(e.data, "EventParam");
+			if (!(selectParam is DynamicObject))
 			{
-				field2 = Boo.Lang.Runtime.RuntimeServices.Coerce(field2, typeof(DynamicObject));
+				selectParam = Boo.Lang.Runtime.RuntimeServices.Coerce(selectParam, typeof(DynamicObject));
 			}
-			m_TattooBagCutSet2.HxTattooFrameAcceptSelect((DynamicObject)field2);
+			HxTattooFrameAcceptSelect((DynamicObject)selectParam);
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(field, "Show"))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(thingsName, "Show"))
 		{
 			// Showing conversion mode turns on type-1 frames for every filled slot. saleOfState
 			// then blocks itemSelected from moving the highlight until Hide arrives.
-			m_TattooBagCutSet.HxTattooSelectFrameAll(tattoosNum, 1, flag: true);
+			HxTattooSelectFrameAll(tattoosNum, 1, flag: true);
 			saleOfState = true;
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(field, "Hide"))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(thingsName, "Hide"))
 		{
 			saleOfState = false;
 			// Hide clears both frame types, including the type-2 marks set one at a time by
 			// HxTattooFrameAcceptSelect.
-			m_TattooBagCutSet.HxTattooSelectFrameAll(tattoosNum, 1, flag: false);
-			m_TattooBagCutSet.HxTattooSelectFrameAll(tattoosNum, 2, flag: false);
+			HxTattooSelectFrameAll(tattoosNum, 1, flag: false);
+			HxTattooSelectFrameAll(tattoosNum, 2, flag: false);
 		}
 	}
 
@@ -330,7 +322,6 @@ public class M_TattooBagCutSet : MonoBehaviour
 
 	private void on_drag_over_page_change(Notification e)
 	{
-		M_TattooBagCutSet m_TattooBagCutSet = this;
 		object data = e.data;
 		if (!(data is string))
 		{
@@ -338,7 +329,7 @@ public class M_TattooBagCutSet : MonoBehaviour
 		}
 		// Throws if the data is not an integer string. The value is stored in nowPage, which
 		// nothing shown here reads.
-		m_TattooBagCutSet.nowPage = int.Parse((string)data);
+		nowPage = int.Parse((string)data);
 	}
 
 	private void LeftitemSelected(Notification e)
@@ -365,33 +356,29 @@ public class M_TattooBagCutSet : MonoBehaviour
 		{
 			selectedItemPos = (Vector3)e.data;
 			itemSelectedBgShow = true;
-			float x = selectedItemPos.x;
-			Vector3 position = Viewer.ItemSelectedBg.position;
-			float x2 = (position.x = x);
-			Vector3 vector3 = (Viewer.ItemSelectedBg.position = position);
-			float y = selectedItemPos.y;
-			Vector3 position2 = Viewer.ItemSelectedBg.position;
-			float y2 = (position2.y = y);
-			Vector3 vector3_ = (Viewer.ItemSelectedBg.position = position2);
+			Vector3 highlightPos = Viewer.ItemSelectedBg.position;
+			highlightPos.x = selectedItemPos.x;
+			Viewer.ItemSelectedBg.position = highlightPos;
+			highlightPos = Viewer.ItemSelectedBg.position;
+			highlightPos.y = selectedItemPos.y;
+			Viewer.ItemSelectedBg.position = highlightPos;
 			// The highlight is placed 0.4 further along z than the item so that the two do not
 			// share the same depth.
-			float z = selectedItemPos.z + 0.4f;
-			Vector3 position3 = Viewer.ItemSelectedBg.position;
-			float z2 = (position3.z = z);
-			Vector3 vector3__ = (Viewer.ItemSelectedBg.position = position3);
+			highlightPos = Viewer.ItemSelectedBg.position;
+			highlightPos.z = selectedItemPos.z + 0.4f;
+			Viewer.ItemSelectedBg.position = highlightPos;
 			Msger.PostNotification(this, "RightItemSelected", true);
 		}
 	}
 
 	private void leftUnWeared(Notification e)
 	{
-		M_TattooBagCutSet m_TattooBagCutSet = this;
 		object field = Reflect.field(e.data, "Id");
 		if (!(field is string))
 		{
 			field = Boo.Lang.Runtime.RuntimeServices.Coerce(field, typeof(string));
 		}
-		m_TattooBagCutSet.setSelectedItemParam((string)field, Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(e.data, "Index")));
+		setSelectedItemParam((string)field, Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(e.data, "Index")));
 	}
 
 	private void itemWeared(Notification e)
@@ -403,99 +390,93 @@ public class M_TattooBagCutSet : MonoBehaviour
 	{
 		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator("Operate", Reflect.field(e.data, "EventThingsName")))
 		{
-			object field = Reflect.field(e.data, "EventParam");
-			if (!(field is DynamicObject))
+			object operateParam = Reflect.field(e.data, "EventParam");
+			if (!(operateParam is DynamicObject))
 			{
-				field = Boo.Lang.Runtime.RuntimeServices.Coerce(field, typeof(DynamicObject));
+				operateParam = Boo.Lang.Runtime.RuntimeServices.Coerce(operateParam, typeof(DynamicObject));
 			}
-			DynamicObject dynamicObject = (DynamicObject)field;
-			object field2 = Reflect.field(dynamicObject, "Identity");
-			if (!(field2 is DynamicObject))
+			DynamicObject operate = (DynamicObject)operateParam;
+			object identityParam = Reflect.field(operate, "Identity");
+			if (!(identityParam is DynamicObject))
 			{
-				field2 = Boo.Lang.Runtime.RuntimeServices.Coerce(field2, typeof(DynamicObject));
+				identityParam = Boo.Lang.Runtime.RuntimeServices.Coerce(identityParam, typeof(DynamicObject));
 			}
-			DynamicObject dynamicObject2 = (DynamicObject)field2;
-			M_TattooBagCutSet m_TattooBagCutSet = this;
-			object field3 = Reflect.field(dynamicObject2, "Id");
-			if (!(field3 is string))
+			DynamicObject identity = (DynamicObject)identityParam;
+			object id = Reflect.field(identity, "Id");
+			if (!(id is string))
 			{
-				field3 = Boo.Lang.Runtime.RuntimeServices.Coerce(field3, typeof(string));
+				id = Boo.Lang.Runtime.RuntimeServices.Coerce(id, typeof(string));
 			}
-			m_TattooBagCutSet.setSelectedItemParam((string)field3, Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(dynamicObject2, "Index")));
-			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Reflect.field(dynamicObject, "Wear")))
+			setSelectedItemParam((string)id, Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(identity, "Index")));
+			if (Boo.Lang.Runtime.RuntimeServices.ToBool(Reflect.field(operate, "Wear")))
 			{
 				wear = true;
 				Viewer.EquipBtnText.text = ColorFont.getColorText("#ffffff", "装   备");
 				Viewer.EquipBtnBgText.text = ColorFont.getColorText("#401003", "装   备");
 				// Both the wear and remove states put the button at the same visible height. The
 				// -30 in the last branch, as in SetBtnShowHide, moves it out of view.
-				float y = 2.846103f;
-				Vector3 localPosition = Viewer.EquipBtn.transform.localPosition;
-				float y2 = (localPosition.y = y);
-				Vector3 vector3 = (Viewer.EquipBtn.transform.localPosition = localPosition);
+				Vector3 equipBtnPos = Viewer.EquipBtn.transform.localPosition;
+				equipBtnPos.y = 2.846103f;
+				Viewer.EquipBtn.transform.localPosition = equipBtnPos;
 			}
-			else if (Boo.Lang.Runtime.RuntimeServices.ToBool(Reflect.field(dynamicObject, "UnWear")))
+			else if (Boo.Lang.Runtime.RuntimeServices.ToBool(Reflect.field(operate, "UnWear")))
 			{
 				Viewer.EquipBtnText.text = ColorFont.getColorText("#ffffff", "脱   下");
 				Viewer.EquipBtnBgText.text = ColorFont.getColorText("#401003", "脱   下");
 				wear = false;
-				float y3 = 2.846103f;
-				Vector3 localPosition2 = Viewer.EquipBtn.transform.localPosition;
-				float y4 = (localPosition2.y = y3);
-				Vector3 vector3_ = (Viewer.EquipBtn.transform.localPosition = localPosition2);
+				Vector3 equipBtnPos = Viewer.EquipBtn.transform.localPosition;
+				equipBtnPos.y = 2.846103f;
+				Viewer.EquipBtn.transform.localPosition = equipBtnPos;
 			}
 			else
 			{
-				float y5 = -30f;
-				Vector3 localPosition3 = Viewer.EquipBtn.transform.localPosition;
-				float y6 = (localPosition3.y = y5);
-				Vector3 vector3__ = (Viewer.EquipBtn.transform.localPosition = localPosition3);
+				Vector3 equipBtnPos = Viewer.EquipBtn.transform.localPosition;
+				equipBtnPos.y = -30f;
+				Viewer.EquipBtn.transform.localPosition = equipBtnPos;
 			}
-			M_TattooBagCutSet m_TattooBagCutSet2 = this;
-			object field4 = Reflect.field(dynamicObject, "Tips");
-			if (!(field4 is DynamicObject))
+			object tips = Reflect.field(operate, "Tips");
+			if (!(tips is DynamicObject))
 			{
-				field4 = Boo.Lang.Runtime.RuntimeServices.Coerce(field4, typeof(DynamicObject));
+				tips = Boo.Lang.Runtime.RuntimeServices.Coerce(tips, typeof(DynamicObject));
 			}
-			m_TattooBagCutSet2.DesInstructTipsInit((DynamicObject)field4);
+			DesInstructTipsInit((DynamicObject)tips);
 		}
 	}
 
 	private void DesInstructTipsInit(DynamicObject tips_v)
 	{
 		ColorTextMain itemInfoColorText = Viewer.ItemInfoColorText;
-		object field = Reflect.field(tips_v, "Desc");
-		if (!(field is string))
+		object desc = Reflect.field(tips_v, "Desc");
+		if (!(desc is string))
 		{
-			field = Boo.Lang.Runtime.RuntimeServices.Coerce(field, typeof(string));
+			desc = Boo.Lang.Runtime.RuntimeServices.Coerce(desc, typeof(string));
 		}
-		itemInfoColorText.change_text((string)field);
+		itemInfoColorText.change_text((string)desc);
 		// The scroll extent is set from the height of the new description before resetting, so the
 		// text length decides how far the slip can scroll.
 		Viewer.ItemInfoSlip.set_end_edge_pos_dis(new Vector3(0f, Viewer.ItemInfoColorText.FontTotalHeight, 0f));
 		Viewer.ItemInfoSlip.reset_page_pos();
 		TextMesh itemInfoTitleText = Viewer.ItemInfoTitleText;
-		object field2 = Reflect.field(tips_v, "Color");
-		if (!(field2 is string))
+		object color = Reflect.field(tips_v, "Color");
+		if (!(color is string))
 		{
-			field2 = Boo.Lang.Runtime.RuntimeServices.Coerce(field2, typeof(string));
+			color = Boo.Lang.Runtime.RuntimeServices.Coerce(color, typeof(string));
 		}
-		string vColor = (string)field2;
-		object field3 = Reflect.field(tips_v, "name");
-		if (!(field3 is string))
+		string vColor = (string)color;
+		object tipName = Reflect.field(tips_v, "name");
+		if (!(tipName is string))
 		{
-			field3 = Boo.Lang.Runtime.RuntimeServices.Coerce(field3, typeof(string));
+			tipName = Boo.Lang.Runtime.RuntimeServices.Coerce(tipName, typeof(string));
 		}
-		itemInfoTitleText.text = ColorFont.getColorTextByQuality(vColor, (string)field3);
+		itemInfoTitleText.text = ColorFont.getColorTextByQuality(vColor, (string)tipName);
 		NotificationCenter.DefaultCenter().PostNotification(this, "mask_screen_set_all_shield_open", "Tattoo_frame_Item_info_Show_Area");
 	}
 
 	public virtual void SetBtnShowHide(bool b)
 	{
-		float y = -30f;
-		Vector3 localPosition = Viewer.EquipBtn.transform.localPosition;
-		float y2 = (localPosition.y = y);
-		Vector3 vector3 = (Viewer.EquipBtn.transform.localPosition = localPosition);
+		Vector3 equipBtnPos = Viewer.EquipBtn.transform.localPosition;
+		equipBtnPos.y = -30f;
+		Viewer.EquipBtn.transform.localPosition = equipBtnPos;
 		Viewer.ItemInfoTitleText.text = string.Empty;
 		// The string holds only formatting tags, which leaves the description area with no visible
 		// text.
@@ -509,9 +490,8 @@ public class M_TattooBagCutSet : MonoBehaviour
 
 	private void tattooBagCreateAllProp(int _pageNum)
 	{
-		M_TattooBagCutSet m_TattooBagCutSet = this;
 		C_TattooBagItem c_TattooBagItem = null;
-		m_TattooBagCutSet.Set_page_num(1, _pageNum);
+		Set_page_num(1, _pageNum);
 		// Items are only ever added, starting from the current count, so calling this again with
 		// the same or a smaller page count creates nothing. The list grows to exactly _pageNum *
 		// perPageHasNum slots and never shrinks.
