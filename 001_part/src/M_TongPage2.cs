@@ -76,17 +76,16 @@ public class M_TongPage2 : MonoBehaviour
 
 	private void tongPageOnMessageCome2(Notification e)
 	{
-		object obj = Reflect.field(e.data, "EventThingsName");
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "Init"))
+		object thingsName = Reflect.field(e.data, "EventThingsName");
+		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(thingsName, "Init"))
 		{
-			object obj2 = Reflect.field(e.data, "EventParam");
-			tong_weiming_page_init((DynamicObject)Boo.Lang.Runtime.RuntimeServices.Coerce(obj2, typeof(DynamicObject)));
+			tong_weiming_page_init((DynamicObject)Boo.Lang.Runtime.RuntimeServices.Coerce(Reflect.field(e.data, "EventParam"), typeof(DynamicObject)));
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "CheckGateInfo"))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(thingsName, "CheckGateInfo"))
 		{
 			tongWeimingChapterInfoInit(Reflect.field(e.data, "EventParam"));
 		}
-		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(obj, "Show"))
+		else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(thingsName, "Show"))
 		{
 			Msger.PostNotification(this, "tongPageAutoFixCameraSet", 2);
 			Msger.PostNotification(this, "onTipTypeBtnClicked", 2);
@@ -155,15 +154,15 @@ public class M_TongPage2 : MonoBehaviour
 	private void tong_weiming_page_init(DynamicObject _data)
 	{
 		CurrentChapter = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(_data, "CurrentChapter"));
-		object obj = Reflect.field(_data, "TotalGate");
-		object obj2 = Reflect.field(_data, "LockGate");
+		object totalGate = Reflect.field(_data, "TotalGate");
+		object lockGate = Reflect.field(_data, "LockGate");
 		Viewer.TitleObjText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("第", CurrentChapter), "章");
 		// The previous chapter's buildings are destroyed before new ones are made.
 		clear_map();
 		// Reset here so each chapter starts filling from slot 0.
 		mapNum = 0;
-		set_map(obj);
-		set_lock_map(obj2);
+		set_map(totalGate);
+		set_lock_map(lockGate);
 		set_page_btn();
 		change_seaMap(null);
 	}
@@ -212,36 +211,30 @@ public class M_TongPage2 : MonoBehaviour
 		// is. Every branch sets both buttons, so one hidden by an earlier chapter comes back.
 		if (CurrentChapter == 1)
 		{
-			int num = -1100;
-			Vector3 position = Viewer.HashMap["btn_beforePage"].GameObj.transform.position;
-			position.z = num;
-			Viewer.HashMap["btn_beforePage"].GameObj.transform.position = position;
-			int num2 = 0;
-			Vector3 localPosition = Viewer.HashMap["btn_nextPage"].GameObj.transform.localPosition;
-			localPosition.z = num2;
-			Viewer.HashMap["btn_nextPage"].GameObj.transform.localPosition = localPosition;
+			Vector3 beforeBtnPos = Viewer.HashMap["btn_beforePage"].GameObj.transform.position;
+			beforeBtnPos.z = -1100;
+			Viewer.HashMap["btn_beforePage"].GameObj.transform.position = beforeBtnPos;
+			Vector3 nextBtnPos = Viewer.HashMap["btn_nextPage"].GameObj.transform.localPosition;
+			nextBtnPos.z = 0;
+			Viewer.HashMap["btn_nextPage"].GameObj.transform.localPosition = nextBtnPos;
 		}
 		else if (CurrentChapter == 13)
 		{
-			int num3 = -1100;
-			Vector3 position2 = Viewer.HashMap["btn_nextPage"].GameObj.transform.position;
-			position2.z = num3;
-			Viewer.HashMap["btn_nextPage"].GameObj.transform.position = position2;
-			int num4 = 0;
-			Vector3 localPosition2 = Viewer.HashMap["btn_beforePage"].GameObj.transform.localPosition;
-			localPosition2.z = num4;
-			Viewer.HashMap["btn_beforePage"].GameObj.transform.localPosition = localPosition2;
+			Vector3 nextBtnPos = Viewer.HashMap["btn_nextPage"].GameObj.transform.position;
+			nextBtnPos.z = -1100;
+			Viewer.HashMap["btn_nextPage"].GameObj.transform.position = nextBtnPos;
+			Vector3 beforeBtnPos = Viewer.HashMap["btn_beforePage"].GameObj.transform.localPosition;
+			beforeBtnPos.z = 0;
+			Viewer.HashMap["btn_beforePage"].GameObj.transform.localPosition = beforeBtnPos;
 		}
 		else
 		{
-			int num5 = 0;
-			Vector3 localPosition3 = Viewer.HashMap["btn_beforePage"].GameObj.transform.localPosition;
-			localPosition3.z = num5;
-			Viewer.HashMap["btn_beforePage"].GameObj.transform.localPosition = localPosition3;
-			int num6 = 0;
-			Vector3 localPosition4 = Viewer.HashMap["btn_nextPage"].GameObj.transform.localPosition;
-			localPosition4.z = num6;
-			Viewer.HashMap["btn_nextPage"].GameObj.transform.localPosition = localPosition4;
+			Vector3 beforeBtnPos = Viewer.HashMap["btn_beforePage"].GameObj.transform.localPosition;
+			beforeBtnPos.z = 0;
+			Viewer.HashMap["btn_beforePage"].GameObj.transform.localPosition = beforeBtnPos;
+			Vector3 nextBtnPos = Viewer.HashMap["btn_nextPage"].GameObj.transform.localPosition;
+			nextBtnPos.z = 0;
+			Viewer.HashMap["btn_nextPage"].GameObj.transform.localPosition = nextBtnPos;
 		}
 	}
 
