@@ -123,17 +123,15 @@ public class M_TongPage6 : MonoBehaviour
 		{
 			// z 0.1 places the join-car button on the popup; the other branch's z -1100 puts it
 			// out of view.
-			float num = 0.1f;
-			Vector3 localPosition = this.Viewer.InstructPopBtn.transform.localPosition;
-			float num2 = localPosition.z = num;
-			Vector3 vector = this.Viewer.InstructPopBtn.transform.localPosition = localPosition;
+			Vector3 joinCarBtnPos = this.Viewer.InstructPopBtn.transform.localPosition;
+			joinCarBtnPos.z = 0.1f;
+			this.Viewer.InstructPopBtn.transform.localPosition = joinCarBtnPos;
 		}
 		else
 		{
-			float num3 = -1100f;
-			Vector3 localPosition2 = this.Viewer.InstructPopBtn.transform.localPosition;
-			float num4 = localPosition2.z = num3;
-			Vector3 vector2 = this.Viewer.InstructPopBtn.transform.localPosition = localPosition2;
+			Vector3 joinCarBtnPos = this.Viewer.InstructPopBtn.transform.localPosition;
+			joinCarBtnPos.z = -1100f;
+			this.Viewer.InstructPopBtn.transform.localPosition = joinCarBtnPos;
 		}
 		NotificationCenter.DefaultCenter().PostNotification(this, (object)"mask_screen_set_all_shield_open", (object)"Page6_Escort_Car_instruct_Show_Area");
 	}
@@ -146,13 +144,9 @@ public class M_TongPage6 : MonoBehaviour
 		if (RuntimeServices.EqualityOperator((object)"null", state) || RuntimeServices.EqualityOperator((object)string.Empty, state))
 		{
 			TextMesh carNameText = this.Viewer.CarNameText;
-			string color = "#29f9f9";
-			object obj = Reflect.field(_data, "escortName");
-			carNameText.text = global::ColorFont.getColorText(color, (string)RuntimeServices.Coerce(obj, typeof(string)));
+			carNameText.text = global::ColorFont.getColorText("#29f9f9", (string)RuntimeServices.Coerce(Reflect.field(_data, "escortName"), typeof(string)));
 			TextMesh carHoldNameText = this.Viewer.CarHoldNameText;
-			string color2 = "#29f9f9";
-			object obj2 = Reflect.field(_data, "masterName");
-			carHoldNameText.text = global::ColorFont.getColorText(color2, (string)RuntimeServices.Coerce(obj2, typeof(string)));
+			carHoldNameText.text = global::ColorFont.getColorText("#29f9f9", (string)RuntimeServices.Coerce(Reflect.field(_data, "masterName"), typeof(string)));
 			this.Viewer.CarFightingText.text = global::ColorFont.getColorText("#29f9f9", Reflect.field(_data, "strength").ToString());
 			// carType 1–5 picks both the colour and the label. Any other value gives null for
 			// both.
@@ -194,29 +188,27 @@ public class M_TongPage6 : MonoBehaviour
 	/// </summary>
 	private string getColorString(int num)
 	{
-		object obj = null;
-		int num2 = num;
-		if (num2 == 1)
+		if (num == 1)
 		{
 			return "绿色";
 		}
-		if (num2 == 2)
+		if (num == 2)
 		{
 			return "蓝色";
 		}
-		if (num2 == 3)
+		if (num == 3)
 		{
 			return "紫色";
 		}
-		if (num2 == 4)
+		if (num == 4)
 		{
 			return "橙色";
 		}
-		if (num2 == 5)
+		if (num == 5)
 		{
 			return "红色";
 		}
-		return (string)obj;
+		return null;
 	}
 
 	private string getColor(int num)
