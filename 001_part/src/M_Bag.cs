@@ -77,12 +77,12 @@ public class M_Bag : MonoBehaviour
 	{
 		string which;
 		
-		object obj4 = e.data;
-		if (!(obj4 is string))
+		object whichData = e.data;
+		if (!(whichData is string))
 		{
-			obj4 = RuntimeServices.Coerce(obj4, typeof(string));
+			whichData = RuntimeServices.Coerce(whichData, typeof(string));
 		}
-		which = (string)obj4;
+		which = (string)whichData;
 		
 		if ("c_heroModel" == which)
 		{
@@ -131,13 +131,13 @@ public class M_Bag : MonoBehaviour
 		M_Bag mbag = this;
 		//背包关闭
 		//e.data === this.Viewer.HideBtn.gameObject
-		if (RuntimeServices.EqualityOperator(((GameObject)(Viewer.HideBtn).gameObject), e.data))
+		if (RuntimeServices.EqualityOperator(Viewer.HideBtn.gameObject, e.data))
 		{
 			//向C_bag.cs 传 UIBagFrameHide ,Hide  把按钮隐藏 关闭页面 等操作
 			mbag.sendMessage(null, "UIBagFrameHide", "Hide");
 		} 
 		 //符文按钮
-		else if (RuntimeServices.EqualityOperator(((GameObject)(this.Viewer.TattooBtn).gameObject), e.data))
+		else if (RuntimeServices.EqualityOperator(this.Viewer.TattooBtn.gameObject, e.data))
 		{
 			if (this.tattooIsOpened)
 			{
@@ -163,14 +163,14 @@ public class M_Bag : MonoBehaviour
 	
 	private void on_HxBagFrameAccept(Notification e)
 	{
-		object obj2 = Reflect.field(e.data, "EventThingsName");
-		if (RuntimeServices.EqualityOperator(obj2, "Status"))
+		object thingsName = Reflect.field(e.data, "EventThingsName");
+		if (RuntimeServices.EqualityOperator(thingsName, "Status"))
 		{
 			//A开战斗中等按钮
 			Msger.PostNotification(this, "setBagContainer", Reflect.field(e.data, "EventParam"));
 
 
-		} else if (RuntimeServices.EqualityOperator(obj2, "GoodsInit"))
+		} else if (RuntimeServices.EqualityOperator(thingsName, "GoodsInit"))
 		{
 			//E
 			//格子物品初始化
@@ -180,16 +180,16 @@ public class M_Bag : MonoBehaviour
 
 			// 关闭对面板中物品的屏蔽
 			NotificationCenter.DefaultCenter().PostNotification(this, "mask_screen_set_all_shield_open", "Bag_frame_Show_Area");
-		} else if (RuntimeServices.EqualityOperator(obj2, "SelectInit"))
+		} else if (RuntimeServices.EqualityOperator(thingsName, "SelectInit"))
 		{
 			//B显示背包中是第几个人
 			Msger.PostNotification(this, "on_HxPeoplePropertyPeople", e.data);// 显示当前英雄属性面板中人物头像和名字等资源
-		} else if (RuntimeServices.EqualityOperator(obj2, "EquipInit"))
+		} else if (RuntimeServices.EqualityOperator(thingsName, "EquipInit"))
 		{
 			//C
 			//显示 当前英雄属性 
 			Msger.PostNotification(this, "on_HxPeoplePropertyCenter", e.data);
-		} else if (RuntimeServices.EqualityOperator(obj2, "StrengthenEquip"))
+		} else if (RuntimeServices.EqualityOperator(thingsName, "StrengthenEquip"))
 		{
 			//D背包强化 出售 重生 点击状态
 			//改变羽毛 按钮 状态 以及 标签
@@ -200,11 +200,11 @@ public class M_Bag : MonoBehaviour
 	//背包进去出售状态
 	private void on_HxSell(Notification e)
 	{
-		object obj2 = Reflect.field(e.data, "EventThingsName");
-		if (RuntimeServices.EqualityOperator(obj2, "Select"))
+		object thingsName = Reflect.field(e.data, "EventThingsName");
+		if (RuntimeServices.EqualityOperator(thingsName, "Select"))
 		{
 			this.c_goodsCutSet.BagFrameAcceptSelect((DynamicObject)RuntimeServices.Coerce(Reflect.field(e.data, "EventParam"), typeof(DynamicObject)));
-		} else if (RuntimeServices.EqualityOperator(obj2, "Show"))
+		} else if (RuntimeServices.EqualityOperator(thingsName, "Show"))
 		{
 			//进入出售模式
 			this.c_goodsCutSet.SetOnSell(true);
@@ -212,7 +212,7 @@ public class M_Bag : MonoBehaviour
 			// Entering sell mode switches on the frame highlight on every slot; leaving it also
 			// clears the select highlight.
 			this.c_goodsCutSet.BagFrameAcceptALLGoodsSell(0, "button_frame", true, "button_frame_p");
-		} else if (RuntimeServices.EqualityOperator(obj2, "Hide"))
+		} else if (RuntimeServices.EqualityOperator(thingsName, "Hide"))
 		{
 			//出售模式结束
 			this.c_goodsCutSet.SetOnSell(false);
@@ -229,13 +229,13 @@ public class M_Bag : MonoBehaviour
 		if (RuntimeServices.EqualityOperator(brother_param, "Show"))
 		{
 			//A 展示
-			object obj3 = Reflect.field(e.data, "EventParam");
-			if (!(obj3 is DynamicObject))
+			object showParam = Reflect.field(e.data, "EventParam");
+			if (!(showParam is DynamicObject))
 			{
-				obj3 = RuntimeServices.Coerce(obj3, typeof(DynamicObject));
+				showParam = RuntimeServices.Coerce(showParam, typeof(DynamicObject));
 			}
 			
-			DynamicObject bag_state = (DynamicObject)obj3;
+			DynamicObject bag_state = (DynamicObject)showParam;
 			
 			ClickLayer.NowClickLayer = 1;
 			
