@@ -69,18 +69,17 @@ public class GatherHero_SkillExplain_CreateList : MonoBehaviour
 		// Each entry needs Map (X, Y), Name, Target and Effect. An empty array builds nothing and
 		// leaves an end edge of 0.4.
 		object Col = Reflect.field(e.data,"EventParam");
-		GatherHero_SkillExplain_CreateList gatherHero_SkillExplain_CreateList = this;
-		object obj = Col;
+		object colArray = Col;
 		if (Col is Array)
 		{
 			
 		}
 		else
 		{
-			obj = RuntimeServices.Coerce(obj, typeof(Array));
+			colArray = RuntimeServices.Coerce(colArray, typeof(Array));
 		}
 		
-		gatherHero_SkillExplain_CreateList.SkillTotalNum = HxArray.getLength((Array)obj);
+		SkillTotalNum = HxArray.getLength((Array)colArray);
 		The_2D_Tile_Sprite_MeshUV SkillExplainItem_Head = null;
 		DynamicObject icon_pos = new DynamicObject();
 		TextWarp col_str = null;
@@ -90,17 +89,17 @@ public class GatherHero_SkillExplain_CreateList : MonoBehaviour
 		int i = 0;
 		for (; i < SkillTotalNum; i++)
 		{
-			object obj2 = Col;
+			object itemArray = Col;
 			if (Col is Array)
 			{
 				
 			}
 			else
 			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(Array));
+				itemArray = RuntimeServices.Coerce(itemArray, typeof(Array));
 			}
 			
-			object _data = HxArray.getChildByIndex((Array)obj2, i);
+			object _data = HxArray.getChildByIndex((Array)itemArray, i);
 			if (_data is DynamicObject)
 			{
 				
@@ -129,17 +128,17 @@ public class GatherHero_SkillExplain_CreateList : MonoBehaviour
 			SkillExplainItem_Head.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(icon_pos,"X"));
 			SkillExplainItem_Head.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(icon_pos,"Y"));
 			SkillExplainItem_Head.set_mesh_uv();
-			object obj3 = Reflect.field(singleData,"Name");
-			if (obj3 is string)
+			object _name = Reflect.field(singleData,"Name");
+			if (_name is string)
 			{
 				
 			}
 			else
 			{
-				obj3 = RuntimeServices.Coerce(obj3, typeof(string));
+				_name = RuntimeServices.Coerce(_name, typeof(string));
 			}
 			
-			string skillName = (string)obj3;
+			string skillName = (string)_name;
 			TextMesh SkillExplainItem_Skill_Name = (TextMesh)tempSkillExplainItem.FindChild("SkillExplainItem_Text_Name").GetComponent(typeof(TextMesh));
 			SkillExplainItem_Skill_Name.text = skillName;
 			TextMesh SkillExplainItem_Skill_Target = (TextMesh)tempSkillExplainItem.FindChild("SkillExplainItem_Text_Target").GetComponent(typeof(TextMesh));
@@ -168,11 +167,9 @@ public class GatherHero_SkillExplain_CreateList : MonoBehaviour
 			
 			colstr_effect.or_text = (string)Effect;
 			col_str.fomat_text();
-			Vector3 _v1 = skillPos;
 			// Items stack upward from StartPoint, 0.8 apart. Five skills sit at +0 to +3.2, and
 			// to_add_dis ends at 4.0.
-			_v1.y += EachTipDis;
-			skillPos = _v1;
+			skillPos.y += EachTipDis;
 			to_add_dis += EachTipDis;
 			SkillArr.Add(tempSkillExplainItem);
 		}
@@ -203,7 +200,7 @@ public class GatherHero_SkillExplain_CreateList : MonoBehaviour
 			while (i < SkillTotalNum){
 				Transform _singleSkill = SkillArr[i] as UnityEngine.Transform;
 				Transform singleSkill_name = _singleSkill.Find("SkillExplainItem_Text_Name");
-				TextMesh single_col_str = (TextMesh)singleSkill_name.GetComponent(typeof(TextMesh)) as UnityEngine.TextMesh;
+				TextMesh single_col_str = (TextMesh)singleSkill_name.GetComponent(typeof(TextMesh));
 				string str_name = single_col_str.text;
 				if (str_name.Equals(SkillWishToShow))
 				{
