@@ -209,10 +209,9 @@ public class M_TattooTurntable : MonoBehaviour{
 
             // The batch button is placed while the wheel spins. Every result path moves it back to
             // y -20.
-            float num = 2.314373f;
-            Vector3 v3 = Viewer.TurnningNowBtnObj.position;
-            v3.y = num;
-            Viewer.TurnningNowBtnObj.position = v3;
+            Vector3 turnNowBtnPos = Viewer.TurnningNowBtnObj.position;
+            turnNowBtnPos.y = 2.314373f;
+            Viewer.TurnningNowBtnObj.position = turnNowBtnPos;
         }else if(System.Object.Equals(EventThingsName, "TattooGet")){
             M_TattooTurntable me = this;
             me.HxTattooGetInit((DynamicObject)Reflect.field(e.data,"EventParam"));
@@ -223,10 +222,9 @@ public class M_TattooTurntable : MonoBehaviour{
             // Copper, which go through ToString.
             Viewer.OwnScoresColorFont.change_text((string)Reflect.field(Reflect.field(e.data,"EventParam"),"Points"));
         }else if(System.Object.Equals(EventThingsName, "IsVIP")){
-            float num = -20.0f;
-            Vector3 v3 = Viewer.TurnningNowBtnObj.position;
-            v3.y = num;
-            Viewer.TurnningNowBtnObj.position = v3;
+            Vector3 turnNowBtnPos = Viewer.TurnningNowBtnObj.position;
+            turnNowBtnPos.y = -20.0f;
+            Viewer.TurnningNowBtnObj.position = turnNowBtnPos;
         }
     }
 
@@ -237,23 +235,20 @@ public class M_TattooTurntable : MonoBehaviour{
         //显示通知
         if(System.Object.Equals(EventThingsName, "Show")){
             ClickLayer.NowClickLayer = 2;
-            int num = 6;
-            Vector3 v3 = Viewer.TattooGetManyPopObj.localPosition;
-            v3.z = num;
-            Viewer.TattooGetManyPopObj.localPosition = v3;//层级
+            Vector3 popPos = Viewer.TattooGetManyPopObj.localPosition;
+            popPos.z = 6;
+            Viewer.TattooGetManyPopObj.localPosition = popPos;//层级
         }else if(System.Object.Equals(EventThingsName, "Hide")){
 
             //显示通知
             ClickLayer.NowClickLayer = 1;
             // Moving the popup to z -1100 hides it. Showing it sets local z to 6.
-            int num = -1100;
-            Vector3 v3 = Viewer.TattooGetManyPopObj.position;
-            v3.z = num;
-            Viewer.TattooGetManyPopObj.position = v3;//层级
-            num = -20;
-            v3 = Viewer.TurnningNowBtnObj.position;
-            v3.y = num;
-            Viewer.TurnningNowBtnObj.position = v3;
+            Vector3 popPos = Viewer.TattooGetManyPopObj.position;
+            popPos.z = -1100;
+            Viewer.TattooGetManyPopObj.position = popPos;//层级
+            Vector3 turnNowBtnPos = Viewer.TurnningNowBtnObj.position;
+            turnNowBtnPos.y = -20;
+            Viewer.TurnningNowBtnObj.position = turnNowBtnPos;
         }
     }
 
@@ -265,10 +260,9 @@ public class M_TattooTurntable : MonoBehaviour{
         if(System.Object.Equals(type, "Many")){
             time_s = 0;
             select_start = false;
-            float num = -10.0f;
-            Vector3 v3 = Viewer.TattooTurnSelect.position;
-            v3.y = num;
-            Viewer.TattooTurnSelect.position = v3;
+            Vector3 selectPos = Viewer.TattooTurnSelect.position;
+            selectPos.y = -10.0f;
+            Viewer.TattooTurnSelect.position = selectPos;
             Viewer.TattooGetManyPopColorFont.change_text((string) Reflect.field(_v,"Desc"));
             
         }
@@ -279,10 +273,9 @@ public class M_TattooTurntable : MonoBehaviour{
     //初始化界面信息
     private void HxTattooInit(DynamicObject _v){
         // Starts each init with the double-award banner out of place at y -10.
-        float num = -10.0f;
-        Vector3 v3 = Viewer.DoubleAwardObj.localPosition;
-        v3.y = num;
-        Viewer.DoubleAwardObj.localPosition = v3;
+        Vector3 bannerPos = Viewer.DoubleAwardObj.localPosition;
+        bannerPos.y = -10.0f;
+        Viewer.DoubleAwardObj.localPosition = bannerPos;
 
         //数据赋值
         Viewer.RouletteTipsColorFont.change_text((string) Reflect.field(_v,"RouletteTips"));
@@ -295,28 +288,24 @@ public class M_TattooTurntable : MonoBehaviour{
 
         //左边按钮
         if(Boo.Lang.Runtime.RuntimeServices.ToBool(Reflect.field(_v,"LeftBtn"))){
-            num = -1.15634f;
-            v3 = Viewer.LeftTypeBtn.transform.localPosition;
-            v3.y = num;
-            Viewer.LeftTypeBtn.transform.localPosition = v3;
+            Vector3 leftBtnPos = Viewer.LeftTypeBtn.transform.localPosition;
+            leftBtnPos.y = -1.15634f;
+            Viewer.LeftTypeBtn.transform.localPosition = leftBtnPos;
         }else{
-            num = -30.0f;
-            v3 = Viewer.LeftTypeBtn.transform.localPosition;
-            v3.y = num;
-            Viewer.LeftTypeBtn.transform.localPosition = v3;
+            Vector3 leftBtnPos = Viewer.LeftTypeBtn.transform.localPosition;
+            leftBtnPos.y = -30.0f;
+            Viewer.LeftTypeBtn.transform.localPosition = leftBtnPos;
         }
 
         //右边按钮
         if(Boo.Lang.Runtime.RuntimeServices.ToBool(Reflect.field(_v,"RightBtn"))){
-            num = -1.752236f;
-            v3 = Viewer.RightTypeBtn.transform.localPosition;
-            v3.y = num;
-            Viewer.RightTypeBtn.transform.localPosition = v3;
+            Vector3 rightBtnPos = Viewer.RightTypeBtn.transform.localPosition;
+            rightBtnPos.y = -1.752236f;
+            Viewer.RightTypeBtn.transform.localPosition = rightBtnPos;
         }else{
-            num = -30.0f;
-            v3 = Viewer.RightTypeBtn.transform.localPosition;
-            v3.y = num;
-            Viewer.RightTypeBtn.transform.localPosition = v3;
+            Vector3 rightBtnPos = Viewer.RightTypeBtn.transform.localPosition;
+            rightBtnPos.y = -30.0f;
+            Viewer.RightTypeBtn.transform.localPosition = rightBtnPos;
         }
 
         M_TattooTurntable me = this;
@@ -328,7 +317,7 @@ public class M_TattooTurntable : MonoBehaviour{
         int i = 0;
         // Tile i takes the sprite coordinates of entry i, so AllTattoo must be at least as long as
         // Tattoos.
-        for(i = 0; i < HxArray.getLength((Array)((Array)Tattoos)); ++i){
+        for(i = 0; i < HxArray.getLength((Array)Tattoos); ++i){
             tattoodyObj = (DynamicObject)Reflect.field(HxArray.getChildByIndex((Array)Tattoos, i),"Map");
             Viewer.AllTattoo[i].BmpSpriteMeshUV.SpriteX = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(tattoodyObj,"X"));
             Viewer.AllTattoo[i].BmpSpriteMeshUV.SpriteY = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Reflect.field(tattoodyObj,"Y"));
@@ -339,19 +328,16 @@ public class M_TattooTurntable : MonoBehaviour{
     //转的次数按钮选中状态切换
     private void setTimesBtnSelectedBg(int _num){
         int count = Viewer.TimesBtnSelectedObj.Length;
-        float num;
-        Vector3 v3;
+        Vector3 selectedBgPos;
         for(int i = 0; i < count; ++i){
             if(i == _num){
-                num = 0.08769059f;
-                v3 = Viewer.TimesBtnSelectedObj[i].localPosition;
-                v3.y = num;
-                Viewer.TimesBtnSelectedObj[i].localPosition = v3;
+                selectedBgPos = Viewer.TimesBtnSelectedObj[i].localPosition;
+                selectedBgPos.y = 0.08769059f;
+                Viewer.TimesBtnSelectedObj[i].localPosition = selectedBgPos;
             }else{
-                num = -20.0f;
-                v3 = Viewer.TimesBtnSelectedObj[i].localPosition;
-                v3.y = num;
-                Viewer.TimesBtnSelectedObj[i].localPosition = v3;
+                selectedBgPos = Viewer.TimesBtnSelectedObj[i].localPosition;
+                selectedBgPos.y = -20.0f;
+                Viewer.TimesBtnSelectedObj[i].localPosition = selectedBgPos;
             }
         }
     }
@@ -440,21 +426,21 @@ public class M_TattooTurntable : MonoBehaviour{
     private void set_turn()//设置轮盘转动
     {
         this.turnNum++;
-        // This is turnNum modulo 33, kept in 0 to 32. Example: turnNum 70 gives num 2 and _num 4.
-        // An exact multiple such as 33 leaves _num at 0.
-        int num = this.turnNum/33;
-        int _num = 0;
-        if(turnNum > 33*num){
-            if(num > 0){
-                _num = this.turnNum - 33*num;
+        // This is turnNum modulo 33, kept in 0 to 32. Example: turnNum 70 gives laps 2 and slot 4.
+        // An exact multiple such as 33 leaves slot at 0.
+        int laps = this.turnNum/33;
+        int slot = 0;
+        if(turnNum > 33*laps){
+            if(laps > 0){
+                slot = this.turnNum - 33*laps;
             }else{
-                _num = this.turnNum;
+                slot = this.turnNum;
             }
         }
-        this.setFinalPosition(_num);
+        this.setFinalPosition(slot);
         // Reaching the target slot in phase two triggers the result once, because every handler
         // clears isTurnLast.
-        if(isTurnLast && _num == trunLastNum){
+        if(isTurnLast && slot == trunLastNum){
             //开始抽奖
             this.HxTattooGetData(trunType,trunLastNum);
         }
@@ -464,8 +450,7 @@ public class M_TattooTurntable : MonoBehaviour{
     public void setFinalPosition(int num){
         // num must be a valid AllTattoo index. The offset aligns the highlight frame with the
         // tile's button.
-        Vector3 pp = Viewer.AllTattoo[num].Btn.transform.position-new Vector3(0.467346f,0.461389f,0.5f);
-        Viewer.TattooTurnSelect.position = pp;
+        Viewer.TattooTurnSelect.position = Viewer.AllTattoo[num].Btn.transform.position-new Vector3(0.467346f,0.461389f,0.5f);
     }
 
     public void HxTattooGetData(string typed,int index){
@@ -477,10 +462,9 @@ public class M_TattooTurntable : MonoBehaviour{
                 break;
             case "Two"://连续抽中2个
                 // Shows the double-award banner while the two-prize sequence plays.
-                float num = 1.1699681f;
-                Vector3 v3 = Viewer.DoubleAwardObj.localPosition;
-                v3.y = num;
-                Viewer.DoubleAwardObj.localPosition = v3;
+                Vector3 bannerPos = Viewer.DoubleAwardObj.localPosition;
+                bannerPos.y = 1.1699681f;
+                Viewer.DoubleAwardObj.localPosition = bannerPos;
                 StartCoroutine_Auto(this.HxTattooGetTwo(index));
                 break;
             case "Many":
@@ -488,10 +472,9 @@ public class M_TattooTurntable : MonoBehaviour{
                 isTurnLast = false;
                 time_s = 0;
                 me.sendMessage(null,"UITattooTurn","TattooEnd");
-                num = -20.0f;
-                v3 = Viewer.TurnningNowBtnObj.position;
-                v3.y = num;
-                Viewer.TurnningNowBtnObj.position = v3;
+                Vector3 turnNowBtnPos = Viewer.TurnningNowBtnObj.position;
+                turnNowBtnPos.y = -20.0f;
+                Viewer.TurnningNowBtnObj.position = turnNowBtnPos;
                 break;
         }
     }
@@ -511,10 +494,9 @@ public class M_TattooTurntable : MonoBehaviour{
         // the normal single-win path on the same trunLastNum.
         me.select_start = true;
         me.trunType = "One";
-        float n = -10.0f;
-        Vector3 v3 = me.Viewer.DoubleAwardObj.localPosition;
-        v3.y = n;
-        me.Viewer.DoubleAwardObj.localPosition = v3;
+        Vector3 bannerPos = me.Viewer.DoubleAwardObj.localPosition;
+        bannerPos.y = -10.0f;
+        me.Viewer.DoubleAwardObj.localPosition = bannerPos;
     }
 
     public IEnumerator HxTattooGet(int num) {
@@ -526,10 +508,9 @@ public class M_TattooTurntable : MonoBehaviour{
         me.setFinalPosition(num);
 
         yield return new UnityEngine.WaitForSeconds(1);
-        float n = -10.0f;
-        Vector3 v3 = me.Viewer.DoubleAwardObj.localPosition;
-        v3.y = n;
-        me.Viewer.DoubleAwardObj.localPosition = v3;
+        Vector3 bannerPos = me.Viewer.DoubleAwardObj.localPosition;
+        bannerPos.y = -10.0f;
+        me.Viewer.DoubleAwardObj.localPosition = bannerPos;
 
         // The fly-out starts at the tile's parent and uses the tile's own sprite coordinates.
         me.StartCoroutine_Auto(me.Hxmove_postion(me.Viewer.AllTattoo[num].Btn.transform.parent.position,
@@ -548,10 +529,10 @@ public class M_TattooTurntable : MonoBehaviour{
 
         {//动画起始点
             TweenPositionObject tween_moveobj = new TweenPositionObject();
-            var vec3 = me.Viewer.TattooBagBtn.transform.position;
+            var flyTarget = me.Viewer.TattooBagBtn.transform.position;
             // z 20 is fixed for the flying icon whatever depth the bag button has.
-            vec3.z = 20;
-            tween_moveobj.tweenValue = vec3;
+            flyTarget.z = 20;
+            tween_moveobj.tweenValue = flyTarget;
             tween_moveobj.totalTime = 0.5f;
             me.Viewer.TattooMoveUnityTween.TweenPosition(tween_moveobj);
         }
@@ -559,17 +540,15 @@ public class M_TattooTurntable : MonoBehaviour{
         // Waits 0.8 s so the 0.5 s tween finishes before the icon is moved out to y -40.
         yield return new WaitForSeconds(0.8f);
 
-        float n = -40;
-        Vector3 v3 = me.Viewer.TattooMoveObj.position;
-        v3.y = n;
-        me.Viewer.TattooMoveObj.position = v3;
+        Vector3 moveIconPos = me.Viewer.TattooMoveObj.position;
+        moveIconPos.y = -40;
+        me.Viewer.TattooMoveObj.position = moveIconPos;
 
         // TattooEnd is sent only after the animation, for single and double wins alike.
         me.sendMessage(null,"UITattooTurn","TattooEnd");
 
-        n = -20;
-        v3 = me.Viewer.TurnningNowBtnObj.position;
-        v3.y = n;
-        me.Viewer.TurnningNowBtnObj.position = v3;
+        Vector3 turnNowBtnPos = me.Viewer.TurnningNowBtnObj.position;
+        turnNowBtnPos.y = -20;
+        me.Viewer.TurnningNowBtnObj.position = turnNowBtnPos;
     }
 }
