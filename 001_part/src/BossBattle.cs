@@ -40,11 +40,11 @@ public class BossBattle : MonoBehaviour
 
     public virtual void Awake()
     {
-        overTimeTextMesh = (TextMesh)((Component)((Component)this).transform.Find("BossBattle_LeftTop/BossBattle_Text_Time")).GetComponent(typeof(TextMesh));
-        coolingTimeTextMesh = (TextMesh)((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Text_CoolingTime")).GetComponent(typeof(TextMesh));
-        costGoldTextMesh = (TextMesh)((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Text_CostGold")).GetComponent(typeof(TextMesh));
-        challengeMeshUV = (The_2D_Tile_Sprite_MeshUV)((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Button_Challenge")).GetComponent("The_2D_Tile_Sprite_MeshUV");
-        challengeGui = (GuiButton)((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Button_Challenge")).GetComponent("GuiButton");
+        overTimeTextMesh = (TextMesh)transform.Find("BossBattle_LeftTop/BossBattle_Text_Time").GetComponent(typeof(TextMesh));
+        coolingTimeTextMesh = (TextMesh)transform.Find("BossBattle_RightBottom/BossBattle_Text_CoolingTime").GetComponent(typeof(TextMesh));
+        costGoldTextMesh = (TextMesh)transform.Find("BossBattle_RightBottom/BossBattle_Text_CostGold").GetComponent(typeof(TextMesh));
+        challengeMeshUV = (The_2D_Tile_Sprite_MeshUV)transform.Find("BossBattle_RightBottom/BossBattle_Button_Challenge").GetComponent("The_2D_Tile_Sprite_MeshUV");
+        challengeGui = (GuiButton)transform.Find("BossBattle_RightBottom/BossBattle_Button_Challenge").GetComponent("GuiButton");
         NotificationCenter.DefaultCenter().AddObserver(this, "on_AniFight_WinFailWindows_close");
         NotificationCenter.DefaultCenter().AddObserver(this, "on_Fight_page");
         NotificationCenter.DefaultCenter().AddObserver(this, "HideOldPanel");
@@ -61,29 +61,28 @@ public class BossBattle : MonoBehaviour
     /// </summary>
     public virtual IEnumerator on_HxBossBattleShowClose(Notification e)
     {
-        object ehcatch = Reflect.field(e.data, "EventThingsName");
-        if (RuntimeServices.EqualityOperator((object)ehcatch, "Show"))
+        object thingsName = Reflect.field(e.data, "EventThingsName");
+        if (RuntimeServices.EqualityOperator(thingsName, "Show"))
         {
             ClickLayer.NowClickLayer = 1;
-            const int v = 0;
-            var v3 = ((Component)this).transform.localPosition;
-            v3.x = v;
-            ((Component)this).transform.localPosition = v3;
+            var shownPos = transform.localPosition;
+            shownPos.x = 0;
+            transform.localPosition = shownPos;
         }
-        else if (RuntimeServices.EqualityOperator((object)ehcatch, "Hide"))
+        else if (RuntimeServices.EqualityOperator(thingsName, "Hide"))
         {
             if (Und3WindowId.Get_WIN_id() == 33)
             {
                 isFalse = false;
-                ((Component)this).animation.Play("Windows_Hide");
+                animation.Play("Windows_Hide");
                 // Waits for the hide clip to finish before the click layer is reset and the
                 // objects are destroyed, so the animation is visible.
-                yield return new WaitForSeconds(((Component)this).animation.clip.length);
+                yield return new WaitForSeconds(animation.clip.length);
                 ClickLayer.NowClickLayer = 0;
-                Destroy(((Component)this).gameObject);
+                Destroy(gameObject);
                 // The parent is destroyed as well, because show and hide move the parent, not this
                 // object.
-                Destroy(((Component)((Component)this).transform.parent).gameObject);
+                Destroy(transform.parent.gameObject);
             }
             else
             {
@@ -105,8 +104,8 @@ public class BossBattle : MonoBehaviour
             if (isFalse)
             {
                 ClickLayer.NowClickLayer = 0;
-                Destroy(((Component)this).gameObject);
-                Destroy(((Component)((Component)this).transform.parent).gameObject);
+                Destroy(gameObject);
+                Destroy(transform.parent.gameObject);
             }
         }
         else
@@ -133,7 +132,7 @@ public class BossBattle : MonoBehaviour
     /// </summary>
     private void hideSelf()
     {
-        ((Component)((Component)this).transform.parent).transform.localPosition = new Vector3(10000f, 10000f, 10000f);
+        transform.parent.transform.localPosition = new Vector3(10000f, 10000f, 10000f);
     }
 
     /// <summary>
@@ -141,7 +140,7 @@ public class BossBattle : MonoBehaviour
     /// </summary>
     private void showSelf()
     {
-        ((Component)((Component)this).transform.parent).transform.localPosition = new Vector3(0, 0, 10f);
+        transform.parent.transform.localPosition = new Vector3(0, 0, 10f);
     }
 
     /// <summary>
@@ -152,10 +151,10 @@ public class BossBattle : MonoBehaviour
     {
         if (!RuntimeServices.EqualityOperator(Reflect.field(e.data, "EventThingsName"), "RefreshTime"))
             return;
-        var ehcatch = Reflect.field(e.data, "EventParam");
-        if (!(ehcatch is DynamicObject))
-            ehcatch = RuntimeServices.Coerce(ehcatch, typeof(DynamicObject));
-        var param = (DynamicObject)ehcatch;
+        var eventParam = Reflect.field(e.data, "EventParam");
+        if (!(eventParam is DynamicObject))
+            eventParam = RuntimeServices.Coerce(eventParam, typeof(DynamicObject));
+        var param = (DynamicObject)eventParam;
         overTimeTextMesh.text = RuntimeServices.op_Addition("剩余时间：", Reflect.field(param, "OverTime"));
         if (RuntimeServices.EqualityOperator(Reflect.field(param, "CoolingTime"), "00:00:00"))
             hideCoolingButton();
@@ -170,22 +169,19 @@ public class BossBattle : MonoBehaviour
     /// </summary>
     public virtual void hideCoolingButton()
     {
-        ((Component)((MeshRenderer)((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Text_CoolingTime")).GetComponent(typeof(MeshRenderer)))).renderer.enabled = false;
-        ((Component)((MeshRenderer)((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Text_CostGold")).GetComponent(typeof(MeshRenderer)))).renderer.enabled = false;
-        const int ehcatch = 40;
-        var v = ((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Button_Cooling")).transform.localPosition;
-        v.x = ehcatch;
-        ((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Button_Cooling")).transform.localPosition = v;
-        ((Component)((MeshRenderer)((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Button_Challenge")).GetComponent(typeof(MeshRenderer)))).renderer.material = ButtonMaterial[1];
-        ((Component)((MeshRenderer)((Component)((Component)this).transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge")).GetComponent(typeof(MeshRenderer)))).renderer.material = ButtonMaterial[2];
-        const float ehcatch1 = 6.4904f;
-        var v1 = ((Component)((Component)this).transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge")).transform.localPosition;
-        v1.x = ehcatch1;
-        ((Component)((Component)this).transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge")).transform.localPosition = v1;
-        const float ehcatch2 = 4.337207f;
-        var v2 = ((Component)((Component)this).transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge")).transform.localPosition;
-        v2.y = ehcatch2;
-        ((Component)((Component)this).transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge")).transform.localPosition = v2;
+        ((MeshRenderer)transform.Find("BossBattle_RightBottom/BossBattle_Text_CoolingTime").GetComponent(typeof(MeshRenderer))).renderer.enabled = false;
+        ((MeshRenderer)transform.Find("BossBattle_RightBottom/BossBattle_Text_CostGold").GetComponent(typeof(MeshRenderer))).renderer.enabled = false;
+        var coolingBtnPos = transform.Find("BossBattle_RightBottom/BossBattle_Button_Cooling").transform.localPosition;
+        coolingBtnPos.x = 40;
+        transform.Find("BossBattle_RightBottom/BossBattle_Button_Cooling").transform.localPosition = coolingBtnPos;
+        ((MeshRenderer)transform.Find("BossBattle_RightBottom/BossBattle_Button_Challenge").GetComponent(typeof(MeshRenderer))).renderer.material = ButtonMaterial[1];
+        ((MeshRenderer)transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge").GetComponent(typeof(MeshRenderer))).renderer.material = ButtonMaterial[2];
+        var challengeTfPos = transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge").transform.localPosition;
+        challengeTfPos.x = 6.4904f;
+        transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge").transform.localPosition = challengeTfPos;
+        challengeTfPos = transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge").transform.localPosition;
+        challengeTfPos.y = 4.337207f;
+        transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge").transform.localPosition = challengeTfPos;
         challengeMeshUV.SpriteX = 278;
         challengeMeshUV.SpriteY = 883;
         challengeMeshUV.set_mesh_uv();
@@ -197,23 +193,22 @@ public class BossBattle : MonoBehaviour
     /// </summary>
     public virtual void on_HxBossBattleInfo(Notification e)
     {
-        var cjv = this;
         if (!RuntimeServices.EqualityOperator(Reflect.field(e.data, "EventThingsName"), "Init"))
             return;
-        var chs = Reflect.field(e.data, "EventParam");
-        if (!(chs is DynamicObject))
-            chs = RuntimeServices.Coerce(chs, typeof(DynamicObject));
-        var param = (DynamicObject)chs;
+        var eventParam = Reflect.field(e.data, "EventParam");
+        if (!(eventParam is DynamicObject))
+            eventParam = RuntimeServices.Coerce(eventParam, typeof(DynamicObject));
+        var param = (DynamicObject)eventParam;
         var maxBlood = RuntimeServices.UnboxDouble(Reflect.field(param, "MaxBlood"));
         var currentBlood = RuntimeServices.UnboxDouble(Reflect.field(param, "CurrentBlood"));
         var coolingTimeValue = Reflect.field(param, "CoolingTime");
         if (!(coolingTimeValue is string))
             coolingTimeValue = RuntimeServices.Coerce(coolingTimeValue, typeof(string));
         var coolingTime = (string)coolingTimeValue;
-        var cht = Reflect.field(param, "RankVos");
-        if (!(cht is Array))
-            cht = RuntimeServices.Coerce(cht, typeof(Array));
-        var ranklist = (Array)cht;
+        var rankVosValue = Reflect.field(param, "RankVos");
+        if (!(rankVosValue is Array))
+            rankVosValue = RuntimeServices.Coerce(rankVosValue, typeof(Array));
+        var ranklist = (Array)rankVosValue;
         var rankVosLength = HxArray.getLength(ranklist);
         var rankVos = Reflect.field(param, "RankVos");
         double scale;
@@ -225,20 +220,19 @@ public class BossBattle : MonoBehaviour
         NotTipsAgain = RuntimeServices.UnboxBoolean(Reflect.field(param, "NotTipsAgain"));
         scale = setScaleX(currentBlood, maxBlood, totalScale, totalPosWid);
         ProgressBar.transform.localScale = new Vector3((float)scale, 0.125f, 1f);
-        var RemainHpTxt = (TextMesh)((Component)((Component)this).transform.Find("BossBattle_LeftTop/BossBattle_ProgressTf")).GetComponent(typeof(TextMesh));
+        var RemainHpTxt = (TextMesh)transform.Find("BossBattle_LeftTop/BossBattle_ProgressTf").GetComponent(typeof(TextMesh));
         RemainHpTxt.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Reflect.field(param, "BossName"), "  "), (object)currentBlood), "/"), (object)maxBlood);
-        var chv = this;
-        var chw = Reflect.field(param, "SampleId");
-        if (!(chw is string))
-            chw = RuntimeServices.Coerce(chw, typeof(string));
+        var sampleId = Reflect.field(param, "SampleId");
+        if (!(sampleId is string))
+            sampleId = RuntimeServices.Coerce(sampleId, typeof(string));
         // This must run before line 211 and before CreatePlayer, both of which look up children by
         // BossNamePath.
-        chv.showBossModule((string)chw);
+        showBossModule((string)sampleId);
         overTimeTextMesh.text = RuntimeServices.op_Addition("剩余时间：", Reflect.field(param, "OverTime"));
-        var TotalHurtTxt = (TextMesh)((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_HurtTf")).GetComponent(typeof(TextMesh));
+        var TotalHurtTxt = (TextMesh)transform.Find("BossBattle_RightBottom/BossBattle_HurtTf").GetComponent(typeof(TextMesh));
         TotalHurtTxt.text = RuntimeServices.op_Addition("对Boss造成的伤害：", Reflect.field(param, "Hurt"));
         reduceBlood = RuntimeServices.UnboxInt64(Reflect.field(param, "ReduceBlood"));
-        BossBattle_Challenge_Btn_Gui = (GuiButton)((Component)((Component)this).transform.Find(RuntimeServices.op_Addition(BossNamePath, "/BossBattle_Button_Challenge"))).GetComponent(typeof(GuiButton));
+        BossBattle_Challenge_Btn_Gui = (GuiButton)transform.Find(RuntimeServices.op_Addition(BossNamePath, "/BossBattle_Button_Challenge")).GetComponent(typeof(GuiButton));
         // The cooldown branch does the reverse of hideCoolingButton and uses materials 0 and 3, so
         // ButtonMaterial needs at least four entries.
         if (RuntimeServices.EqualityOperator(coolingTime, "00:00:00"))
@@ -247,28 +241,25 @@ public class BossBattle : MonoBehaviour
         }
         else
         {
-            ((Component)((MeshRenderer)((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Text_CoolingTime")).GetComponent(typeof(MeshRenderer)))).renderer.enabled = true;
-            ((Component)((MeshRenderer)((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Text_CostGold")).GetComponent(typeof(MeshRenderer)))).renderer.enabled = true;
-            const float chg = -3.087311f;
-            var chb = ((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Button_Cooling")).transform.localPosition;
-            chb.x = chg;
-            ((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Button_Cooling")).transform.localPosition = chb;
-            ((Component)((MeshRenderer)((Component)((Component)this).transform.Find("BossBattle_RightBottom/BossBattle_Button_Challenge")).GetComponent(typeof(MeshRenderer)))).renderer.material = ButtonMaterial[0];
-            ((Component)((MeshRenderer)((Component)((Component)this).transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge")).GetComponent(typeof(MeshRenderer)))).renderer.material = ButtonMaterial[3];
-            const float chi = 6.366861f;
-            var chc = ((Component)((Component)this).transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge")).transform.localPosition;
-            chc.x = chi;
-            ((Component)((Component)this).transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge")).transform.localPosition = chc;
-            const float chk = 4.306324f;
-            var chd = ((Component)((Component)this).transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge")).transform.localPosition;
-            chd.y = chk;
-            ((Component)((Component)this).transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge")).transform.localPosition = chd;
+            ((MeshRenderer)transform.Find("BossBattle_RightBottom/BossBattle_Text_CoolingTime").GetComponent(typeof(MeshRenderer))).renderer.enabled = true;
+            ((MeshRenderer)transform.Find("BossBattle_RightBottom/BossBattle_Text_CostGold").GetComponent(typeof(MeshRenderer))).renderer.enabled = true;
+            var coolingBtnPos = transform.Find("BossBattle_RightBottom/BossBattle_Button_Cooling").transform.localPosition;
+            coolingBtnPos.x = -3.087311f;
+            transform.Find("BossBattle_RightBottom/BossBattle_Button_Cooling").transform.localPosition = coolingBtnPos;
+            ((MeshRenderer)transform.Find("BossBattle_RightBottom/BossBattle_Button_Challenge").GetComponent(typeof(MeshRenderer))).renderer.material = ButtonMaterial[0];
+            ((MeshRenderer)transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge").GetComponent(typeof(MeshRenderer))).renderer.material = ButtonMaterial[3];
+            var challengeTfPos = transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge").transform.localPosition;
+            challengeTfPos.x = 6.366861f;
+            transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge").transform.localPosition = challengeTfPos;
+            challengeTfPos = transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge").transform.localPosition;
+            challengeTfPos.y = 4.306324f;
+            transform.Find("BossBattle_Right/BossBattle_ButtonTf_Challenge").transform.localPosition = challengeTfPos;
             challengeMeshUV.SpriteX = 419;
             challengeMeshUV.SpriteY = 883;
             challengeMeshUV.set_mesh_uv();
             coolingTimeTextMesh.text = RuntimeServices.op_Addition("冷却时间：", Reflect.field(param, "CoolingTime"));
             costGoldTextMesh.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("清除CD每次消耗 ", Reflect.field(param, "CooldownCost")), " 钻石");
-            var RecoveCDGoldTxt = (TextMesh)((Component)((Component)this).transform.Find("BossBattle_CoolTipWin/BossBattle_CoolTipWin_Text_CostGold")).GetComponent(typeof(TextMesh));
+            var RecoveCDGoldTxt = (TextMesh)transform.Find("BossBattle_CoolTipWin/BossBattle_CoolTipWin_Text_CostGold").GetComponent(typeof(TextMesh));
             RecoveCDGoldTxt.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("需要消耗 ", Reflect.field(param, "CooldownCost")), " 钻石来清除冷却时间");
         }
         // Rows are parked rather than destroyed, and NowArrayIndex is reset so the loop below
@@ -276,16 +267,16 @@ public class BossBattle : MonoBehaviour
         destoryList(AllRank);
         // Clears AllHero. Because of this, the reuse branch at line 340 does not find earlier
         // figures on this path.
-        cjv.destroyHero(AllHero);
+        destroyHero(AllHero);
         for (var i = 0; i < rankVosLength; i++)
         {
-            var cim = rankVos;
-            if (!(cim is Array))
-                cim = RuntimeServices.Coerce(cim, typeof(Array));
-            var cin = HxArray.getChildByIndex((Array)cim, i);
-            if (!(cin is DynamicObject))
-                cin = RuntimeServices.Coerce(cin, typeof(DynamicObject));
-            var itemVo = (DynamicObject)cin;
+            var rankVosList = rankVos;
+            if (!(rankVosList is Array))
+                rankVosList = RuntimeServices.Coerce(rankVosList, typeof(Array));
+            var rankVo = HxArray.getChildByIndex((Array)rankVosList, i);
+            if (!(rankVo is DynamicObject))
+                rankVo = RuntimeServices.Coerce(rankVo, typeof(DynamicObject));
+            var itemVo = (DynamicObject)rankVo;
             Transform rankItem_;
             rankItem_ = null;
             // A pooled row is brought back in front by moving it to z = -8, undoing the z = 1000
@@ -293,25 +284,22 @@ public class BossBattle : MonoBehaviour
             if (NowArrayIndex < AllRank.Count)
             {
                 rankItem_ = AllRank[i] as Transform;
-                var cam = -8;
-                var chb = rankItem_.localPosition;
-                chb.z = cam;
-                rankItem_.localPosition = chb;
+                var rowPos = rankItem_.localPosition;
+                rowPos.z = -8;
+                rankItem_.localPosition = rowPos;
             }
             else
             {
                 // A new row is parented under BossBattle_Right and stacked 0.3181257 units apart
                 // by index. Row 0 sits at y = -0.1089172 and row 2 at about 0.5273342.
                 rankItem_ = (Transform)Instantiate(BossBattle_Rank);
-                rankItem_.parent = ((Component)this).gameObject.transform.Find("BossBattle_Right");
-                const float cho = -7.488028f;
-                var chc = rankItem_.localPosition;
-                chc.x = cho;
-                rankItem_.localPosition = chc;
-                var che = -0.1089172f + 0.3181257f * i;
-                var chf = rankItem_.localPosition;
-                chf.y = che;
-                rankItem_.localPosition = chf;
+                rankItem_.parent = gameObject.transform.Find("BossBattle_Right");
+                var rowPos = rankItem_.localPosition;
+                rowPos.x = -7.488028f;
+                rankItem_.localPosition = rowPos;
+                rowPos = rankItem_.localPosition;
+                rowPos.y = -0.1089172f + 0.3181257f * i;
+                rankItem_.localPosition = rowPos;
                 AllRank.Add(rankItem_);
             }
             var modelName = Reflect.field(itemVo, "ModeName");
@@ -323,58 +311,54 @@ public class BossBattle : MonoBehaviour
             if (RuntimeServices.ToBool(ShowWing))
                 wingId = RuntimeServices.UnboxInt32(Reflect.field(itemVo, "WingId"));
             BossBattle_Button_Property BossBattle_Button_Property_ = null;
-            BossBattle_Button_Property_ = (BossBattle_Button_Property)((Component)rankItem_.Find("BossBattle_Button_Click")).GetComponent("BossBattle_Button_Property");
+            BossBattle_Button_Property_ = (BossBattle_Button_Property)rankItem_.Find("BossBattle_Button_Click").GetComponent("BossBattle_Button_Property");
             BossBattle_Button_Property_.PlayerId = PlayerId.ToString();
-            BossBattle_Button_Property BossBattle_Button_Property_1 = BossBattle_Button_Property_;
-            var cjd = playerName;
-            if (!(cjd is string))
-                cjd = RuntimeServices.Coerce(cjd, typeof(string));
-            BossBattle_Button_Property_1.PlayerName = (string)cjd;
-            var NickNameTxt = (TextMesh)((Component)rankItem_.FindChild("BossBattle_Text_NickName")).GetComponent(typeof(TextMesh));
-            TextMesh NickNameTxt_ = NickNameTxt;
-            var cje = playerName;
-            if (!(cje is string))
-                cje = RuntimeServices.Coerce(cje, typeof(string));
-            NickNameTxt_.text = (string)cje;
+            var buttonPlayerName = playerName;
+            if (!(buttonPlayerName is string))
+                buttonPlayerName = RuntimeServices.Coerce(buttonPlayerName, typeof(string));
+            BossBattle_Button_Property_.PlayerName = (string)buttonPlayerName;
+            var NickNameTxt = (TextMesh)rankItem_.FindChild("BossBattle_Text_NickName").GetComponent(typeof(TextMesh));
+            var nickPlayerName = playerName;
+            if (!(nickPlayerName is string))
+                nickPlayerName = RuntimeServices.Coerce(nickPlayerName, typeof(string));
+            NickNameTxt.text = (string)nickPlayerName;
             var Quality = Reflect.field(itemVo, "Quality");
-            Renderer NickNameTxt_Material = ((Component)((MeshRenderer)((Component)rankItem_.FindChild("BossBattle_Text_NickName")).GetComponent(typeof(MeshRenderer)))).renderer;
-            var cjf = CommonJS;
-            var cjg = Quality;
-            if (!(cjg is string))
-                cjg = RuntimeServices.Coerce(cjg, typeof(string));
-            NickNameTxt_Material.material = cjf.get_text_color((string)cjg);
-            var HurtTxt = (TextMesh)((Component)rankItem_.FindChild("BossBattle_Text_Hurt")).GetComponent(typeof(TextMesh));
+            Renderer NickNameTxt_Material = ((MeshRenderer)rankItem_.FindChild("BossBattle_Text_NickName").GetComponent(typeof(MeshRenderer))).renderer;
+            var qualityName = Quality;
+            if (!(qualityName is string))
+                qualityName = RuntimeServices.Coerce(qualityName, typeof(string));
+            NickNameTxt_Material.material = CommonJS.get_text_color((string)qualityName);
+            var HurtTxt = (TextMesh)rankItem_.FindChild("BossBattle_Text_Hurt").GetComponent(typeof(TextMesh));
             HurtTxt.text = Std.@string(Reflect.field(itemVo, "Hurt"));
             var rank = Reflect.field(itemVo, "Rank");
             var RankingBmp = rankItem_.Find("Ranking_message_Rank_123_Bmp");
-            The_2D_Tile_Sprite_MeshUV The_2D_Tile_Sprite_MeshUV_ = (The_2D_Tile_Sprite_MeshUV)((Component)RankingBmp).GetComponent("The_2D_Tile_Sprite_MeshUV");
-            var cjc = rank;
+            The_2D_Tile_Sprite_MeshUV The_2D_Tile_Sprite_MeshUV_ = (The_2D_Tile_Sprite_MeshUV)RankingBmp.GetComponent("The_2D_Tile_Sprite_MeshUV");
             // Ranks 1 to 3 show a medal sprite picked by atlas coordinates. Any other rank is
             // shown as text in BossBattle_Text_Rank instead.
-            if (RuntimeServices.EqualityOperator(cjc, 1))
+            if (RuntimeServices.EqualityOperator(rank, 1))
             {
                 The_2D_Tile_Sprite_MeshUV_.SpriteX = 784;
                 The_2D_Tile_Sprite_MeshUV_.SpriteY = 2;
                 The_2D_Tile_Sprite_MeshUV_.set_mesh_uv();
-                ((Component)RankingBmp).renderer.enabled = true;
+                RankingBmp.renderer.enabled = true;
             }
-            else if (RuntimeServices.EqualityOperator(cjc, 2))
+            else if (RuntimeServices.EqualityOperator(rank, 2))
             {
                 The_2D_Tile_Sprite_MeshUV_.SpriteX = 821;
                 The_2D_Tile_Sprite_MeshUV_.SpriteY = 2;
                 The_2D_Tile_Sprite_MeshUV_.set_mesh_uv();
-                ((Component)RankingBmp).renderer.enabled = true;
+                RankingBmp.renderer.enabled = true;
             }
-            else if (RuntimeServices.EqualityOperator(cjc, 3))
+            else if (RuntimeServices.EqualityOperator(rank, 3))
             {
                 The_2D_Tile_Sprite_MeshUV_.SpriteX = 859;
                 The_2D_Tile_Sprite_MeshUV_.SpriteY = 2;
                 The_2D_Tile_Sprite_MeshUV_.set_mesh_uv();
-                ((Component)RankingBmp).renderer.enabled = true;
+                RankingBmp.renderer.enabled = true;
             }
             else
             {
-                var RankTxt = (TextMesh)((Component)rankItem_.FindChild("BossBattle_Text_Rank")).GetComponent(typeof(TextMesh));
+                var RankTxt = (TextMesh)rankItem_.FindChild("BossBattle_Text_Rank").GetComponent(typeof(TextMesh));
                 RankTxt.text = Std.@string(Reflect.field(itemVo, "Rank"));
             }
             NowArrayIndex++;
@@ -392,27 +376,18 @@ public class BossBattle : MonoBehaviour
                     if (!RuntimeServices.EqualityOperator(HeroNameTxt.Text, playerName))
                     {
                         ClickHero.Destroy();
-                        var cjk = AllHero;
-                        var cjl = i;
-                        var cjm = this;
-                        var cjn = i;
-                        var cjo = playerName;
-                        var cjp = modelName;
-                        if (!(cjp is string))
-                            cjp = RuntimeServices.Coerce(cjp, typeof(string));
-                        cjk[cjl] = cjm.CreatePlayer(cjn, cjo, (string)cjp, Quality, RuntimeServices.UnboxBoolean(ShowWing), wingId, itemVo);
+                        var heroModelName = modelName;
+                        if (!(heroModelName is string))
+                            heroModelName = RuntimeServices.Coerce(heroModelName, typeof(string));
+                        AllHero[i] = CreatePlayer(i, playerName, (string)heroModelName, Quality, RuntimeServices.UnboxBoolean(ShowWing), wingId, itemVo);
                     }
                 }
                 else
                 {
-                    var cjq = AllHero;
-                    var cjr = this;
-                    var cjs = i;
-                    var cjt = playerName;
-                    var cju = modelName;
-                    if (!(cju is string))
-                        cju = RuntimeServices.Coerce(cju, typeof(string));
-                    cjq.Add(cjr.CreatePlayer(cjs, cjt, (string)cju, Quality, RuntimeServices.UnboxBoolean(ShowWing), wingId, itemVo));
+                    var heroModelName = modelName;
+                    if (!(heroModelName is string))
+                        heroModelName = RuntimeServices.Coerce(heroModelName, typeof(string));
+                    AllHero.Add(CreatePlayer(i, playerName, (string)heroModelName, Quality, RuntimeServices.UnboxBoolean(ShowWing), wingId, itemVo));
                 }
             }
         }
@@ -437,52 +412,43 @@ public class BossBattle : MonoBehaviour
     {
         if (_bossName.IndexOf("panjinlian") != -1)
         {
-            const float v = 2.211589f;
-            var v4 = ((Component)((Component)this).transform.Find("Boss_JinLian_T")).transform.localPosition;
-            v4.x = v;
-            ((Component)((Component)this).transform.Find("Boss_JinLian_T")).transform.localPosition = v4;
-            const int v1 = -2000;
-            var v3 = ((Component)((Component)this).transform.Find("Boss_ShiWenGong_T")).transform.localPosition;
-            v3.x = v1;
-            ((Component)((Component)this).transform.Find("Boss_ShiWenGong_T")).transform.localPosition = v3;
-            const int v2 = -2000;
-            var v2_1 = ((Component)((Component)this).transform.Find("BoosGuai")).transform.localPosition;
-            v2_1.x = v2;
-            ((Component)((Component)this).transform.Find("BoosGuai")).transform.localPosition = v2_1;
+            var jinLianPos = transform.Find("Boss_JinLian_T").transform.localPosition;
+            jinLianPos.x = 2.211589f;
+            transform.Find("Boss_JinLian_T").transform.localPosition = jinLianPos;
+            var shiWenGongPos = transform.Find("Boss_ShiWenGong_T").transform.localPosition;
+            shiWenGongPos.x = -2000;
+            transform.Find("Boss_ShiWenGong_T").transform.localPosition = shiWenGongPos;
+            var guaiPos = transform.Find("BoosGuai").transform.localPosition;
+            guaiPos.x = -2000;
+            transform.Find("BoosGuai").transform.localPosition = guaiPos;
             BossNamePath = "Boss_JinLian_T";
             BossName = "hz-BOSSjinhaizw";
         }
         else if (_bossName.IndexOf("shiwengong") != -1)
         {
-            const int v = -2000;
-            var v5 = ((Component)((Component)this).transform.Find("Boss_JinLian_T")).transform.localPosition;
-            v5.x = v;
-            ((Component)((Component)this).transform.Find("Boss_JinLian_T")).transform.localPosition = v5;
-            const float v1 = 2.216435f;
-            var v4 = ((Component)((Component)this).transform.Find("Boss_ShiWenGong_T")).transform.localPosition;
-            v4.x = v1;
-            ((Component)((Component)this).transform.Find("Boss_ShiWenGong_T")).transform.localPosition = v4;
-            const int v2 = -2000;
-            var v3 = ((Component)((Component)this).transform.Find("BoosGuai")).transform.localPosition;
-            v3.x = v2;
-            ((Component)((Component)this).transform.Find("BoosGuai")).transform.localPosition = v3;
+            var jinLianPos = transform.Find("Boss_JinLian_T").transform.localPosition;
+            jinLianPos.x = -2000;
+            transform.Find("Boss_JinLian_T").transform.localPosition = jinLianPos;
+            var shiWenGongPos = transform.Find("Boss_ShiWenGong_T").transform.localPosition;
+            shiWenGongPos.x = 2.216435f;
+            transform.Find("Boss_ShiWenGong_T").transform.localPosition = shiWenGongPos;
+            var guaiPos = transform.Find("BoosGuai").transform.localPosition;
+            guaiPos.x = -2000;
+            transform.Find("BoosGuai").transform.localPosition = guaiPos;
             BossNamePath = "Boss_ShiWenGong_T";
             BossName = "hz-BOSSheihuzi";
         } 
         else if (_bossName.IndexOf("shenshou") != -1)
         {
-            const int v = -2000;
-            var v6 = ((Component)((Component)this).transform.Find("Boss_JinLian_T")).transform.localPosition;
-            v6.x = v;
-            ((Component)((Component)this).transform.Find("Boss_JinLian_T")).transform.localPosition = v6;
-            const int v1 = -2000;
-            var v5 = ((Component)((Component)this).transform.Find("Boss_ShiWenGong_T")).transform.localPosition;
-            v5.x = v1;
-            ((Component)((Component)this).transform.Find("Boss_ShiWenGong_T")).transform.localPosition = v5;
-            const float v2 = 2.15f;
-            var v2_1 = ((Component)((Component)this).transform.Find("BoosGuai")).transform.localPosition;
-            v2_1.x = v2;
-            ((Component)((Component)this).transform.Find("BoosGuai")).transform.localPosition = v2_1;
+            var jinLianPos = transform.Find("Boss_JinLian_T").transform.localPosition;
+            jinLianPos.x = -2000;
+            transform.Find("Boss_JinLian_T").transform.localPosition = jinLianPos;
+            var shiWenGongPos = transform.Find("Boss_ShiWenGong_T").transform.localPosition;
+            shiWenGongPos.x = -2000;
+            transform.Find("Boss_ShiWenGong_T").transform.localPosition = shiWenGongPos;
+            var guaiPos = transform.Find("BoosGuai").transform.localPosition;
+            guaiPos.x = 2.15f;
+            transform.Find("BoosGuai").transform.localPosition = guaiPos;
             BossNamePath = "BoosGuai";
             BossName = "hz-BOSSmoliya";
         }
@@ -518,10 +484,9 @@ public class BossBattle : MonoBehaviour
             var tmp = a[i] as Transform;
             if (tmp)
             {
-                const int v = 1000;
-                var v1 = tmp.localPosition;
-                v1.z = v;
-                tmp.localPosition = v1;
+                var parkedPos = tmp.localPosition;
+                parkedPos.z = 1000;
+                tmp.localPosition = parkedPos;
             }
         }
         NowArrayIndex = 0;
@@ -547,7 +512,7 @@ public class BossBattle : MonoBehaviour
     /// </summary>
     public virtual IEnumerator BossHurtAnimation(string _bossPath, string _bossName)
     {
-        var swg_ani = (Animation)((Component)((Component)this).transform.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(_bossPath, "/"), _bossName), "/3d model"))).GetComponent(typeof(Animation));
+        var swg_ani = (Animation)transform.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(_bossPath, "/"), _bossName), "/3d model")).GetComponent(typeof(Animation));
         swg_ani.Play("unattack");
         yield return new WaitForSeconds(swg_ani.clip.length);
         swg_ani.Play("idle");
@@ -558,17 +523,17 @@ public class BossBattle : MonoBehaviour
     /// </summary>
     public virtual void MoveToLayer(Transform root, int layer)
     {
-        ((Component)root).gameObject.layer = layer;
+        root.gameObject.layer = layer;
         Transform child;
-        var eh25t_trans = UnityRuntimeServices.GetEnumerator(root);
-        while (eh25t_trans.MoveNext())
+        var children = UnityRuntimeServices.GetEnumerator(root);
+        while (children.MoveNext())
         {
-            var eh25t = eh25t_trans.Current;
-            if (!(eh25t is Transform))
-                eh25t = RuntimeServices.Coerce(eh25t, typeof(Transform));
-            child = (Transform)eh25t;
+            var current = children.Current;
+            if (!(current is Transform))
+                current = RuntimeServices.Coerce(current, typeof(Transform));
+            child = (Transform)current;
             MoveToLayer(child, layer);
-            UnityRuntimeServices.Update(eh25t_trans, (object)child);
+            UnityRuntimeServices.Update(children, (object)child);
         }
     }
 
@@ -578,8 +543,7 @@ public class BossBattle : MonoBehaviour
     /// </summary>
     public virtual string get_color_hex_text(string _color)
     {
-        var eh25t = _color;
-        switch (eh25t)
+        switch (_color)
         {
             case "Green":
                 return "<c:00ff00>";
@@ -607,13 +571,13 @@ public class BossBattle : MonoBehaviour
     {
         var ChooseValue = new ArrayList();
         // a / 3 is integer division, so it has already been truncated before Mathf.Ceil sees it.
-        // For a = 10: a1 = 3, b is 0..2 (the int overload of Random.Range excludes its max), a2 =
+        // For a = 10: third = 3, b is 0..2 (the int overload of Random.Range excludes its max), half =
         // 5, c is 3..4, and d takes the rest (10 - b - c).
-        var a1 = (int)Mathf.Ceil(a / 3);
-        var b = UnityEngine.Random.Range(0, a1);
+        var third = (int)Mathf.Ceil(a / 3);
+        var b = UnityEngine.Random.Range(0, third);
         ChooseValue.Add(b);
-        var a2 = (int)Mathf.Ceil(a / 2);
-        var c = UnityEngine.Random.Range(a1, a2);
+        var half = (int)Mathf.Ceil(a / 2);
+        var c = UnityEngine.Random.Range(third, half);
         ChooseValue.Add(c);
         // d is a remainder, so the sum of b, c and d is exactly a whatever the two random picks
         // were.
@@ -644,15 +608,15 @@ public class BossBattle : MonoBehaviour
     {
         StartCoroutine_Auto(BossHurtAnimation(BossNamePath, BossName));
         var dropHpItem = (Transform)Instantiate(Drophp);
-        dropHpItem.parent = ((Component)this).transform.Find("BossBattle_LeftTop");
-        dropHpItem.position = ((Component)((Component)this).transform.Find("BossBattle_LeftTop/DropHp_pos")).transform.position;
-        var _Text = (TextMesh)((Component)((Component)dropHpItem).transform.Find("DropHp/hp")).GetComponent(typeof(TextMesh));
+        dropHpItem.parent = transform.Find("BossBattle_LeftTop");
+        dropHpItem.position = transform.Find("BossBattle_LeftTop/DropHp_pos").transform.position;
+        var _Text = (TextMesh)dropHpItem.transform.Find("DropHp/hp").GetComponent(typeof(TextMesh));
         _Text.text = RuntimeServices.op_Addition("- ", blood.ToString());
         // The number stays up for one second. The null check covers the object having been
         // destroyed with the panel in the meantime.
         yield return new WaitForSeconds((float)1);
         if (dropHpItem != null)
-            Destroy(((Component)dropHpItem).gameObject);
+            Destroy(dropHpItem.gameObject);
     }
 
     /// <summary>
@@ -663,66 +627,61 @@ public class BossBattle : MonoBehaviour
     {
         C_PeopleDoll ret = null;
         M_PeopleDoll m = null;
-        var a = modelName;
-        var b = new Vector3(2.06f, 3.7f, -6f);
-        var c = new Vector3(1.5f, 1.5f, 1.5f);
-        var e = new Vector3(356.0569f, 0, 180f);
-        var eh25t = i;
-        if (eh25t == 0)
+        var location = new Vector3(2.06f, 3.7f, -6f);
+        var scale = new Vector3(1.5f, 1.5f, 1.5f);
+        var rotation = new Vector3(356.0569f, 0, 180f);
+        if (i == 0)
         {
-            b = new Vector3(-0.01f, 4.63f, 0);
-            e = new Vector3(12.41995f, -139.3f, -173f);
-            c = new Vector3(0.6f, 0.6f, 0.6f);
+            location = new Vector3(-0.01f, 4.63f, 0);
+            rotation = new Vector3(12.41995f, -139.3f, -173f);
+            scale = new Vector3(0.6f, 0.6f, 0.6f);
         }
-        else if (eh25t == 1)
+        else if (i == 1)
         {
-            b = new Vector3(-1.03f, 4.85f, 1f);
-            e = new Vector3(12.41995f, -139.3f, -173f);
-            c = new Vector3(0.6f, 0.6f, 0.6f);
+            location = new Vector3(-1.03f, 4.85f, 1f);
+            rotation = new Vector3(12.41995f, -139.3f, -173f);
+            scale = new Vector3(0.6f, 0.6f, 0.6f);
         }
-        else if (eh25t == 2)
+        else if (i == 2)
         {
-            b = new Vector3(0.79f, 4.26f, 0f);
-            e = new Vector3(12f, -118.7f, -165.6f);
-            c = new Vector3(0.6f, 0.6f, 0.6f);
+            location = new Vector3(0.79f, 4.26f, 0f);
+            rotation = new Vector3(12f, -118.7f, -165.6f);
+            scale = new Vector3(0.6f, 0.6f, 0.6f);
         }
-        else if (eh25t == 3)
+        else if (i == 3)
         {
-            b = new Vector3(0f, 5.09f, 2f);
-            e = new Vector3(12.41995f, -139.3f, -173f);
-            c = new Vector3(0.6f, 0.6f, 0.6f);
+            location = new Vector3(0f, 5.09f, 2f);
+            rotation = new Vector3(12.41995f, -139.3f, -173f);
+            scale = new Vector3(0.6f, 0.6f, 0.6f);
         }
-        else if (eh25t == 4)
+        else if (i == 4)
         {
-            b = new Vector3(0.92f, 4.85f, 1f);
-            e = new Vector3(12.41995f, -139.3f, -173f);
-            c = new Vector3(0.6f, 0.6f, 0.6f);
+            location = new Vector3(0.92f, 4.85f, 1f);
+            rotation = new Vector3(12.41995f, -139.3f, -173f);
+            scale = new Vector3(0.6f, 0.6f, 0.6f);
         }
 
         ret = new C_PeopleDoll();
         // Figures are built under the current boss's node, so showBossModule must already have set
         // BossNamePath.
-        Transform FarObjRoot = ((Component)((Component)this).transform.Find(BossNamePath)).transform;
-        ret.Build((NotificationCenter)null, a, FarObjRoot, ((Component)this).gameObject.transform);
+        Transform FarObjRoot = transform.Find(BossNamePath).transform;
+        ret.Build((NotificationCenter)null, modelName, FarObjRoot, gameObject.transform);
         m = ret.Modeler;
-        m.SetPeopleLocationAndRoate(b, e);
+        m.SetPeopleLocationAndRoate(location, rotation);
         m.HideBloodBar();
-        m.Viewer.Model3D.localScale = c;
+        m.Viewer.Model3D.localScale = scale;
         m.ShowName();
-        var v = m;
-        var v1 = "<s:0.048>";
-        var cjv = this;
-        var chs = nameColor;
-        if (!(chs is string))
-            chs = RuntimeServices.Coerce(chs, typeof(string));
+        var nameColorText = nameColor;
+        if (!(nameColorText is string))
+            nameColorText = RuntimeServices.Coerce(nameColorText, typeof(string));
         // The name is a size tag, then the colour tag, then the player name.
-        v.SetName(RuntimeServices.op_Addition(RuntimeServices.op_Addition(v1, cjv.get_color_hex_text((string)chs)), playerName));
+        m.SetName(RuntimeServices.op_Addition(RuntimeServices.op_Addition("<s:0.048>", get_color_hex_text((string)nameColorText)), playerName));
         m.SetNameLocalPositionY(-1f);
         if (isWing)
         {
             m.SetWing(WingId);
             // Winged figures play "idle1", except the "hz-wukong" model, which plays "idle".
-            if (a == "hz-wukong")
+            if (modelName == "hz-wukong")
                 m.Play("idle");
             else
                 m.Play("idle1");
