@@ -93,15 +93,15 @@ public class M_BoatSlaverInfo : UnityEngine.MonoBehaviour
 	/// </summary>
 	private void  SetLocalPoint ( UnityEngine.Vector3 _pos  ) 
 	{
-		UnityEngine.Vector3 v1 = this.Viewer.transform.localPosition;
-		v1.x = _pos.x;
-		this.Viewer.transform.localPosition = v1;
-		UnityEngine.Vector3 v2 = this.Viewer.transform.localPosition;
-		v2.y = _pos.y;
-		this.Viewer.transform.localPosition = v2;
-		UnityEngine.Vector3 v3 = this.Viewer.transform.localPosition;
-		v3.z = 0;
-		this.Viewer.transform.localPosition = v3;
+		UnityEngine.Vector3 local_pos = this.Viewer.transform.localPosition;
+		local_pos.x = _pos.x;
+		this.Viewer.transform.localPosition = local_pos;
+		local_pos = this.Viewer.transform.localPosition;
+		local_pos.y = _pos.y;
+		this.Viewer.transform.localPosition = local_pos;
+		local_pos = this.Viewer.transform.localPosition;
+		local_pos.z = 0;
+		this.Viewer.transform.localPosition = local_pos;
 	}
 	
 	/// <summary>
@@ -121,15 +121,15 @@ public class M_BoatSlaverInfo : UnityEngine.MonoBehaviour
 	private void  set_final_position (  ) 
 	{
 		ClickLayer.NowClickLayer = 3;
-		UnityEngine.Vector3 v1 = this.Viewer.HashMap["Press"].GameObj.transform.localPosition;
-		v1.y = -1.038584f;
-		this.Viewer.HashMap["Press"].GameObj.transform.localPosition = v1;
-		UnityEngine.Vector3 v2 = this.Viewer.HashMap["Receive"].GameObj.transform.localPosition;
-		v2.y = -1.038584f;
-		this.Viewer.HashMap["Receive"].GameObj.transform.localPosition = v2;
-		UnityEngine.Vector3 v3 = this.Viewer.HashMap["Release"].GameObj.transform.localPosition;
-		v3.y = -1.038584f;
-		this.Viewer.HashMap["Release"].GameObj.transform.localPosition = v3;
+		UnityEngine.Vector3 press_pos = this.Viewer.HashMap["Press"].GameObj.transform.localPosition;
+		press_pos.y = -1.038584f;
+		this.Viewer.HashMap["Press"].GameObj.transform.localPosition = press_pos;
+		UnityEngine.Vector3 receive_pos = this.Viewer.HashMap["Receive"].GameObj.transform.localPosition;
+		receive_pos.y = -1.038584f;
+		this.Viewer.HashMap["Receive"].GameObj.transform.localPosition = receive_pos;
+		UnityEngine.Vector3 release_pos = this.Viewer.HashMap["Release"].GameObj.transform.localPosition;
+		release_pos.y = -1.038584f;
+		this.Viewer.HashMap["Release"].GameObj.transform.localPosition = release_pos;
 	}
 	
 	/// <summary>
@@ -138,22 +138,22 @@ public class M_BoatSlaverInfo : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void  SetButtonHide (  ) 
 	{
-		UnityEngine.Vector3 v1 = this.Viewer.HashMap["Press"].GameObj.transform.localPosition;
-		v1.y = -30;
-		this.Viewer.HashMap["Press"].GameObj.transform.localPosition = v1;
-		UnityEngine.Vector3 v2 = this.Viewer.HashMap["Receive"].GameObj.transform.localPosition;
-		v2.y = -30;
-		this.Viewer.HashMap["Receive"].GameObj.transform.localPosition = v2;
-		UnityEngine.Vector3 v3 = this.Viewer.HashMap["Release"].GameObj.transform.localPosition;
-		v3.y = -30;
-		this.Viewer.HashMap["Release"].GameObj.transform.localPosition = v3;
+		UnityEngine.Vector3 press_pos = this.Viewer.HashMap["Press"].GameObj.transform.localPosition;
+		press_pos.y = -30;
+		this.Viewer.HashMap["Press"].GameObj.transform.localPosition = press_pos;
+		UnityEngine.Vector3 receive_pos = this.Viewer.HashMap["Receive"].GameObj.transform.localPosition;
+		receive_pos.y = -30;
+		this.Viewer.HashMap["Receive"].GameObj.transform.localPosition = receive_pos;
+		UnityEngine.Vector3 release_pos = this.Viewer.HashMap["Release"].GameObj.transform.localPosition;
+		release_pos.y = -30;
+		this.Viewer.HashMap["Release"].GameObj.transform.localPosition = release_pos;
 	}
 	
 	public virtual void  SetSlaver_Info_Time (  ) 
 	{
-		UnityEngine.Vector3 v1 = this.Viewer.Slaver_Info.localPosition;
-		v1.y = -1.114083f;
-		this.Viewer.Slaver_Info.localPosition = v1;
+		UnityEngine.Vector3 info_pos = this.Viewer.Slaver_Info.localPosition;
+		info_pos.y = -1.114083f;
+		this.Viewer.Slaver_Info.localPosition = info_pos;
 		this.Viewer.Xiaosanjiao.renderer.enabled = true;
 	}
 	
@@ -164,7 +164,7 @@ public class M_BoatSlaverInfo : UnityEngine.MonoBehaviour
 	public virtual void  setInfoPage ( UnityEngine.Vector3 _pos, object itemInfo  ) 
 	{
 		this.SetLocalPoint(_pos);
-		The_2D_Tile_Sprite_MeshUV the_2d_tile_sprite_meshuv = (The_2D_Tile_Sprite_MeshUV)(((UnityEngine.Component)this.Viewer.HeadMap).GetComponent("The_2D_Tile_Sprite_MeshUV"));
+		The_2D_Tile_Sprite_MeshUV the_2d_tile_sprite_meshuv = (The_2D_Tile_Sprite_MeshUV)(this.Viewer.HeadMap.GetComponent("The_2D_Tile_Sprite_MeshUV"));
 		object gender = Reflect.field(itemInfo, "gender");
 		object soul = Reflect.field(itemInfo, "soul");
 		// A soul other than null or SIMING picks the portrait. An unlisted soul keeps the previous
@@ -248,14 +248,14 @@ public class M_BoatSlaverInfo : UnityEngine.MonoBehaviour
 		{
 			this.Viewer.HashMap["Press"].text.text = ColorFont.getColorText("#e5e5e5", "压 榨");
 			this.Viewer.HashMap["Press"].Button.MyClickLayer = 0;
-			The_2D_Tile_Sprite_MeshUV the_2d_tile_sprite_meshuv2 = (The_2D_Tile_Sprite_MeshUV)(((UnityEngine.Component)this.Viewer.HashMap["Press"].Button).GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)));
-			the_2d_tile_sprite_meshuv2.SpriteY = 282;
-			the_2d_tile_sprite_meshuv2.set_mesh_uv();
+			The_2D_Tile_Sprite_MeshUV button_meshuv = (The_2D_Tile_Sprite_MeshUV)(this.Viewer.HashMap["Press"].Button.GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)));
+			button_meshuv.SpriteY = 282;
+			button_meshuv.set_mesh_uv();
 			this.Viewer.HashMap["Release"].text.text = ColorFont.getColorText("#e5e5e5", "释 放");
 			this.Viewer.HashMap["Release"].Button.MyClickLayer = 0;
-			the_2d_tile_sprite_meshuv2 = (The_2D_Tile_Sprite_MeshUV)(((UnityEngine.Component)this.Viewer.HashMap["Release"].Button).GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)));
-			the_2d_tile_sprite_meshuv2.SpriteY = 282;
-			the_2d_tile_sprite_meshuv2.set_mesh_uv();
+			button_meshuv = (The_2D_Tile_Sprite_MeshUV)(this.Viewer.HashMap["Release"].Button.GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)));
+			button_meshuv.SpriteY = 282;
+			button_meshuv.set_mesh_uv();
 		}
 		this.Viewer.BlackShop_Slaver_Page_Up_Info_Left_Time_Value.text = ColorFont.getColorText("#00c8ff", lefttime);
 		this.Viewer.BlackShop_Slaver_Page_slaver_name.text = ColorFont.getColorText("#00ff00", Std.@string(Reflect.field(itemInfo, "name")));
