@@ -48,15 +48,15 @@ public class M_BoatSlaverListItem : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void  SetLocalPoint ( UnityEngine.Vector3 _pos  ) 
 	{
-		UnityEngine.Vector3 v1 = this.Viewer.transform.localPosition;
-		v1.x = _pos.x;
-		this.Viewer.transform.localPosition = v1;
-		UnityEngine.Vector3 v2 = this.Viewer.transform.localPosition;
-		v2.y = _pos.y;
-		this.Viewer.transform.localPosition = v2;
-		UnityEngine.Vector3 v3 = this.Viewer.transform.localPosition;
-		v3.z = 0;
-		this.Viewer.transform.localPosition = v3;
+		UnityEngine.Vector3 local_pos = this.Viewer.transform.localPosition;
+		local_pos.x = _pos.x;
+		this.Viewer.transform.localPosition = local_pos;
+		local_pos = this.Viewer.transform.localPosition;
+		local_pos.y = _pos.y;
+		this.Viewer.transform.localPosition = local_pos;
+		local_pos = this.Viewer.transform.localPosition;
+		local_pos.z = 0;
+		this.Viewer.transform.localPosition = local_pos;
 	}
 	
 	/// <summary>
@@ -67,7 +67,7 @@ public class M_BoatSlaverListItem : UnityEngine.MonoBehaviour
 	public virtual void  ServantListData ( string thingName, UnityEngine.Vector3 _pos, object itemInfo  ) 
 	{
 		this.SetLocalPoint(_pos);
-		The_2D_Tile_Sprite_MeshUV the_2d_tile_sprite_meshuv = (The_2D_Tile_Sprite_MeshUV)(((UnityEngine.Component)this.Viewer.HeadMap).GetComponent("The_2D_Tile_Sprite_MeshUV"));
+		The_2D_Tile_Sprite_MeshUV the_2d_tile_sprite_meshuv = (The_2D_Tile_Sprite_MeshUV)(this.Viewer.HeadMap.GetComponent("The_2D_Tile_Sprite_MeshUV"));
 		object gender = Reflect.field(itemInfo, "gender");
 		object soul = Reflect.field(itemInfo, "soul");
 		// An unlisted soul, or an unlisted gender after the null/SIMING fallback, keeps the
@@ -140,8 +140,8 @@ public class M_BoatSlaverListItem : UnityEngine.MonoBehaviour
 			}
 		}
 		the_2d_tile_sprite_meshuv.set_mesh_uv();
-		UnityEngine.TextMesh temptextmesh1 = (UnityEngine.TextMesh)(((UnityEngine.Component)this.Viewer.SlaverName).GetComponent(typeof(UnityEngine.TextMesh)));
-		temptextmesh1.text = Std.@string(Reflect.field(itemInfo, "name"));
+		UnityEngine.TextMesh name_mesh = (UnityEngine.TextMesh)(this.Viewer.SlaverName.GetComponent(typeof(UnityEngine.TextMesh)));
+		name_mesh.text = Std.@string(Reflect.field(itemInfo, "name"));
 		this.Viewer.Slaver_kuangti_level_value.text = RuntimeServices.op_Addition("等级：", Std.@string(Reflect.field(itemInfo, "level")));
 		object identity = Reflect.field(itemInfo, "slaveIdentity");
 		// Any slaveIdentity other than CIVY or KING, including null, takes the last label.
