@@ -402,16 +402,14 @@ public class M_BoatSlaver : MonoBehaviour
         // The length is a float and is used both for the extent and as the loop bound.
         float item_l = HxArray.getLength((Array) ObjArr);
         // 10 entries give a scroll extent of 0.25 × 10 = 2.5.
-        Vector3 v3 = new Vector3(0, TipsItem_padding * item_l, 0);
-        Set_Drag_nums(v3);
+        Set_Drag_nums(new Vector3(0, TipsItem_padding * item_l, 0));
         float x = Viewer.LogTipsItem_StartPoint.localPosition.x;
         float y = Viewer.LogTipsItem_StartPoint.localPosition.y;
         for (int i = 0; i < item_l; i++)
         {
             M_BoatSlaver cam = this;
             // Row i sits at start y + 0.25·i, so rows go upward from the start point.
-            Vector3 _v3 = new Vector3(x, TipsItem_padding * i + y, 0);
-            cam.create_item_info(_v3, HxArray.getChildByIndex((Array) ObjArr, i));
+            cam.create_item_info(new Vector3(x, TipsItem_padding * i + y, 0), HxArray.getChildByIndex((Array) ObjArr, i));
         }
 
 
