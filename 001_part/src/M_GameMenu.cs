@@ -49,8 +49,8 @@ public class M_GameMenu : MonoBehaviour
 		NotificationCenter.DefaultCenter ().AddObserver (this, "main_scene_set_menu_show");
 		NotificationCenter.DefaultCenter ().AddObserver (this, "main_task_scene_get_heros_headmap");
 		NotificationCenter.DefaultCenter ().AddObserver (this, "turnTableButtonShowHide");
-		for (int a = 0; a < Extensions.get_length (buttonNameList); ++a) {
-			Viewer.HashMap [buttonNameList [a]].Button.AddObserver (this, "on_release");
+		for (int i = 0; i < Extensions.get_length (buttonNameList); ++i) {
+			Viewer.HashMap [buttonNameList [i]].Button.AddObserver (this, "on_release");
 		}
 		Viewer.HashMap ["BackBoatBtn"].Button.AddObserver (this, "on_release");
 	}
@@ -72,78 +72,78 @@ public class M_GameMenu : MonoBehaviour
 
 	public virtual void main_task_scene_get_heros_headmap (Notification e)
 	{
-		object a = e.data;
-		object l = a;
-		if (!(a is Array)) {
-			l = Boo.Lang.Runtime.RuntimeServices.Coerce ((l), typeof (Array));
+		object heads = e.data;
+		object headsForCount = heads;
+		if (!(heads is Array)) {
+			headsForCount = Boo.Lang.Runtime.RuntimeServices.Coerce ((headsForCount), typeof (Array));
 		}
-		int b = HxArray.getLength ((Array)(l));
-		DynamicObject g = null;
-		float h1;
-		h1 = default(float);
-		float i1;
-		i1 = default(float);
-		// Entry j1 sets the sprite of HeroHeadMaps[j1], so the list must not be longer than
+		int count = HxArray.getLength ((Array)(headsForCount));
+		DynamicObject head = null;
+		float spriteX;
+		spriteX = default(float);
+		float spriteY;
+		spriteY = default(float);
+		// Entry index sets the sprite of HeroHeadMaps[index], so the list must not be longer than
 		// HeroHeadMaps.
-		for (int j1 = 0; j1 < b; ++j1) {
-			object k1 = a;
-			if (!(a is Array)) {
-				k1 = Boo.Lang.Runtime.RuntimeServices.Coerce ((k1), typeof (Array));
+		for (int index = 0; index < count; ++index) {
+			object headsForChild = heads;
+			if (!(heads is Array)) {
+				headsForChild = Boo.Lang.Runtime.RuntimeServices.Coerce ((headsForChild), typeof (Array));
 			}
-			object zC = HxArray.getChildByIndex ((Array)(k1), j1);
-			if (!(zC is DynamicObject)) {
-				zC = Boo.Lang.Runtime.RuntimeServices.Coerce ((zC), typeof (DynamicObject));
+			object headValue = HxArray.getChildByIndex ((Array)(headsForChild), index);
+			if (!(headValue is DynamicObject)) {
+				headValue = Boo.Lang.Runtime.RuntimeServices.Coerce ((headValue), typeof (DynamicObject));
 			}
-			g = (DynamicObject)(zC);
-			h1 = (Runtime.UnboxSingle (global::Reflect.field (g, "X")));
-			i1 = (Runtime.UnboxSingle (global::Reflect.field (g, "Y")));
-			The_2D_Tile_Sprite_MeshUV.set_mesh_uv_by_xy (((Component)(Viewer.HeroHeadMaps [j1])).gameObject, h1, i1);
+			head = (DynamicObject)(headValue);
+			spriteX = (Runtime.UnboxSingle (global::Reflect.field (head, "X")));
+			spriteY = (Runtime.UnboxSingle (global::Reflect.field (head, "Y")));
+			The_2D_Tile_Sprite_MeshUV.set_mesh_uv_by_xy (Viewer.HeroHeadMaps [index].gameObject, spriteX, spriteY);
 		}
 	}
 
 	public virtual void on_HxLeft_Info (Notification e)
 	{
-		object e1 = global::Reflect.field (e.data, "EventParam");
-		object j1 = e1;
-		if (!(e1 is Array)) {
-			j1 = Boo.Lang.Runtime.RuntimeServices.Coerce ((j1), typeof (Array));
+		object infos = global::Reflect.field (e.data, "EventParam");
+		object infosForCount = infos;
+		if (!(infos is Array)) {
+			infosForCount = Boo.Lang.Runtime.RuntimeServices.Coerce ((infosForCount), typeof (Array));
 		}
-		int a = HxArray.getLength ((Array)(j1));
-		DynamicObject f = null;
-		int g;
-		for (g = 0; g < a; ++g) {
-			object h1 = e1;
-			if (!(e1 is Array)) {
-				h1 = Boo.Lang.Runtime.RuntimeServices.Coerce ((h1), typeof (Array));
+		int count = HxArray.getLength ((Array)(infosForCount));
+		DynamicObject info = null;
+		int index;
+		for (index = 0; index < count; ++index) {
+			object infosForChild = infos;
+			if (!(infos is Array)) {
+				infosForChild = Boo.Lang.Runtime.RuntimeServices.Coerce ((infosForChild), typeof (Array));
 			}
-			object jA = HxArray.getChildByIndex ((Array)(h1), g);
-			if (!(jA is DynamicObject)) {
-				jA = Boo.Lang.Runtime.RuntimeServices.Coerce ((jA), typeof (DynamicObject));
+			object infoValue = HxArray.getChildByIndex ((Array)(infosForChild), index);
+			if (!(infoValue is DynamicObject)) {
+				infoValue = Boo.Lang.Runtime.RuntimeServices.Coerce ((infoValue), typeof (DynamicObject));
 			}
-			f = (DynamicObject)(jA);
-			StartCoroutine_Auto (Msger.AsynPostNotification (this, "ButtonState", (f)));
+			info = (DynamicObject)(infoValue);
+			StartCoroutine_Auto (Msger.AsynPostNotification (this, "ButtonState", (info)));
 		}
-		object l1 = e1;
-		if (!(e1 is Array)) {
-			l1 = Boo.Lang.Runtime.RuntimeServices.Coerce ((l1), typeof (Array));
+		object infosForThird = infos;
+		if (!(infos is Array)) {
+			infosForThird = Boo.Lang.Runtime.RuntimeServices.Coerce ((infosForThird), typeof (Array));
 		}
 		// The third entry is always read, so the list needs at least three entries.
-		object n1 = HxArray.getChildByIndex ((Array)(l1), 2);
-		if (!(n1 is DynamicObject)) {
-			n1 = Boo.Lang.Runtime.RuntimeServices.Coerce ((n1), typeof (DynamicObject));
+		object thirdValue = HxArray.getChildByIndex ((Array)(infosForThird), 2);
+		if (!(thirdValue is DynamicObject)) {
+			thirdValue = Boo.Lang.Runtime.RuntimeServices.Coerce ((thirdValue), typeof (DynamicObject));
 		}
-		f = (DynamicObject)(n1);
-		object wa = global::Reflect.field (f, "Time");
-		if (!(wa is string)) {
-			wa = Boo.Lang.Runtime.RuntimeServices.Coerce ((wa), typeof (string));
+		info = (DynamicObject)(thirdValue);
+		object timeValue = global::Reflect.field (info, "Time");
+		if (!(timeValue is string)) {
+			timeValue = Boo.Lang.Runtime.RuntimeServices.Coerce ((timeValue), typeof (string));
 		}
-		string e2 = (String)(wa);
+		string timeText = (String)(timeValue);
 		// An empty Time hides the first button entirely.
-		if (e2.Equals (string.Empty)) {
+		if (timeText.Equals (string.Empty)) {
 			Viewer.HashMap [buttonNameList [0]].text.text = string.Empty;
 			Viewer.HashMap [buttonNameList [0]].GameObj.SetActive (false);
 		} else {
-			Viewer.HashMap [buttonNameList [0]].text.text = e2;
+			Viewer.HashMap [buttonNameList [0]].text.text = timeText;
 			Viewer.HashMap [buttonNameList [0]].GameObj.SetActive (true);
 		}
 	}
@@ -153,10 +153,10 @@ public class M_GameMenu : MonoBehaviour
 		if (Runtime.EqualityOperator (global::Reflect.field (e.data, "EventThingsName"), "Flash")) {
 			StartCoroutine_Auto (Msger.AsynPostNotification (this, "ButtonFlash", (global::Reflect.field (e.data, "EventParam"))));
 			// EventParam needs WinId and Flash. Only WinId 44 also toggles BtnEffect.
-			int i = Runtime.UnboxInt32 (global::Reflect.field (global::Reflect.field (e.data, "EventParam"), "WinId"));
-			bool j = Runtime.UnboxBoolean (global::Reflect.field (global::Reflect.field (e.data, "EventParam"), "Flash"));
-			if (i == 44) {
-				Viewer.BtnEffect.SetActive (j);
+			int winId = Runtime.UnboxInt32 (global::Reflect.field (global::Reflect.field (e.data, "EventParam"), "WinId"));
+			bool flash = Runtime.UnboxBoolean (global::Reflect.field (global::Reflect.field (e.data, "EventParam"), "Flash"));
+			if (winId == 44) {
+				Viewer.BtnEffect.SetActive (flash);
 			}
 		} else if (Runtime.EqualityOperator (global::Reflect.field (e.data, "EventThingsName"), "LevelUp")) {
 			UnityEngine.Object.Instantiate (Viewer.LevelUpEffect);
@@ -165,36 +165,34 @@ public class M_GameMenu : MonoBehaviour
 
 	public virtual void turnTableButtonShowHide (Notification e)
 	{
-		bool isd = Runtime.UnboxBoolean (e.data);
-		Viewer.TurnTableParent.gameObject.SetActive (isd);
+		Viewer.TurnTableParent.gameObject.SetActive (Runtime.UnboxBoolean (e.data));
 	}
 
 	public virtual void on_HxGameMenuAccept (Notification e)
 	{
-		M_GameMenu n = this;
-		object o = global::Reflect.field (e.data, "EventParam");
+		object menus = global::Reflect.field (e.data, "EventParam");
 		if (Runtime.EqualityOperator (global::Reflect.field (e.data, "EventThingsName"), "Init")) {
 			menuList_V = new UnityScript.Lang.Array ();
 			menuList_V1 = new UnityScript.Lang.Array ();
-			object p1 = o;
-			if (!(o is Array)) {
-				p1 = Boo.Lang.Runtime.RuntimeServices.Coerce ((p1), typeof (Array));
+			object menusForCount = menus;
+			if (!(menus is Array)) {
+				menusForCount = Boo.Lang.Runtime.RuntimeServices.Coerce ((menusForCount), typeof (Array));
 			}
-			int q = HxArray.getLength ((Array)(p1));
-			DynamicObject b2 = null;
-			int s;
-			s = default(int);
-			for (s = 0; s < q; ++s) {
-				object t1 = o;
-				if (!(o is Array)) {
-					t1 = Boo.Lang.Runtime.RuntimeServices.Coerce ((t1), typeof (Array));
+			int count = HxArray.getLength ((Array)(menusForCount));
+			DynamicObject info = null;
+			int index;
+			index = default(int);
+			for (index = 0; index < count; ++index) {
+				object menusForChild = menus;
+				if (!(menus is Array)) {
+					menusForChild = Boo.Lang.Runtime.RuntimeServices.Coerce ((menusForChild), typeof (Array));
 				}
-				object C = HxArray.getChildByIndex ((Array)(t1), s);
-				if (!(C is DynamicObject)) {
-					C = Boo.Lang.Runtime.RuntimeServices.Coerce ((C), typeof (DynamicObject));
+				object menuValue = HxArray.getChildByIndex ((Array)(menusForChild), index);
+				if (!(menuValue is DynamicObject)) {
+					menuValue = Boo.Lang.Runtime.RuntimeServices.Coerce ((menuValue), typeof (DynamicObject));
 				}
-				b2 = (DynamicObject)(C);
-				n.on_HxGameMenuAccept_type_id_insert (b2);
+				info = (DynamicObject)(menuValue);
+				on_HxGameMenuAccept_type_id_insert (info);
 			}
 
 			// Slip end edge is button count times spacing, e.g. 3 buttons gives 3 * 0.67 = 2.01.
@@ -205,35 +203,34 @@ public class M_GameMenu : MonoBehaviour
 			NotificationCenter.DefaultCenter ().PostNotification (this, "mask_screen_set_all_shield_open", "Menu_V_ShowArea");
 			NotificationCenter.DefaultCenter ().PostNotification (this, "mask_screen_set_all_shield_open", "Menu_V1_ShowArea");
 		} else if (Runtime.EqualityOperator (global::Reflect.field (e.data, "EventThingsName"), "VipTable")) {
-			object E = o;
-			if (!(o is Array)) {
-				E = Boo.Lang.Runtime.RuntimeServices.Coerce ((E), typeof (Array));
+			object menusForCount = menus;
+			if (!(menus is Array)) {
+				menusForCount = Boo.Lang.Runtime.RuntimeServices.Coerce ((menusForCount), typeof (Array));
 			}
-			int F = HxArray.getLength ((Array)(E));
-			DynamicObject H = null;
-			int I;
-			I = default(int);
+			int count = HxArray.getLength ((Array)(menusForCount));
+			DynamicObject info = null;
+			int index;
+			index = default(int);
 			// Turntable buttons stack upward from TurnTableParent, e.g. y, y + 0.67, y + 1.34.
-			Vector3 J = Viewer.TurnTableParent.position;
-			for (I = 0; I < F; ++I) {
-				object L = o;
-				if (!(o is Array)) {
-					L = Boo.Lang.Runtime.RuntimeServices.Coerce ((L), typeof (Array));
+			Vector3 btnPos = Viewer.TurnTableParent.position;
+			for (index = 0; index < count; ++index) {
+				object menusForChild = menus;
+				if (!(menus is Array)) {
+					menusForChild = Boo.Lang.Runtime.RuntimeServices.Coerce ((menusForChild), typeof (Array));
 				}
-				object M = HxArray.getChildByIndex ((Array)(L), I);
-				if (!(M is DynamicObject)) {
-					M = Boo.Lang.Runtime.RuntimeServices.Coerce ((M), typeof (DynamicObject));
+				object menuValue = HxArray.getChildByIndex ((Array)(menusForChild), index);
+				if (!(menuValue is DynamicObject)) {
+					menuValue = Boo.Lang.Runtime.RuntimeServices.Coerce ((menuValue), typeof (DynamicObject));
 				}
-				H = (DynamicObject)(M);
-				Menu_Param K = new Menu_Param ();
-				K.Gmenu_id = -1;
+				info = (DynamicObject)(menuValue);
+				Menu_Param menuParam = new Menu_Param ();
+				menuParam.Gmenu_id = -1;
 				// Type 2 places the button under TurnTableParent. It keeps Gmenu_id -1 and never
 				// enters the sorted lists.
-				K.Gmenu_type = 2;
-				int xse = Runtime.UnboxInt32 (global::Reflect.field (H, "id"));
-				K.win_id = xse;
-				n.creatMenuBtn (K, J, H);
-				J.y = J.y + mene_v;
+				menuParam.Gmenu_type = 2;
+				menuParam.win_id = Runtime.UnboxInt32 (global::Reflect.field (info, "id"));
+				creatMenuBtn (menuParam, btnPos, info);
+				btnPos.y = btnPos.y + mene_v;
 			}
 		}
 	}
@@ -244,34 +241,34 @@ public class M_GameMenu : MonoBehaviour
 	/// </summary>
 	private void creatMenuBtn (Menu_Param _menu_param, UnityEngine.Vector3 pos, DynamicObject _info)
 	{
-		GameObject N = (GameObject)UnityEngine.Object.Instantiate (Viewer.GameMenu_Btn);
-		The_2D_Tile_Sprite_MeshUV O = (The_2D_Tile_Sprite_MeshUV)(N.GetComponent (typeof(The_2D_Tile_Sprite_MeshUV)));
-		O.SpriteX = (Runtime.UnboxSingle (global::Reflect.field (_info, "x")));
-		O.SpriteY = (Runtime.UnboxSingle (global::Reflect.field (_info, "y")));
-		O.SpriteWidth = (Runtime.UnboxSingle (global::Reflect.field (_info, "w")));
-		O.SpriteHeight = (Runtime.UnboxSingle (global::Reflect.field (_info, "h")));
-		O.set_mesh_uv ();
-		N.transform.position = (pos);
-		_menu_param.GmenuBtn = (N);
+		GameObject btnObj = (GameObject)UnityEngine.Object.Instantiate (Viewer.GameMenu_Btn);
+		The_2D_Tile_Sprite_MeshUV meshUV = (The_2D_Tile_Sprite_MeshUV)(btnObj.GetComponent (typeof(The_2D_Tile_Sprite_MeshUV)));
+		meshUV.SpriteX = (Runtime.UnboxSingle (global::Reflect.field (_info, "x")));
+		meshUV.SpriteY = (Runtime.UnboxSingle (global::Reflect.field (_info, "y")));
+		meshUV.SpriteWidth = (Runtime.UnboxSingle (global::Reflect.field (_info, "w")));
+		meshUV.SpriteHeight = (Runtime.UnboxSingle (global::Reflect.field (_info, "h")));
+		meshUV.set_mesh_uv ();
+		btnObj.transform.position = (pos);
+		_menu_param.GmenuBtn = (btnObj);
 		// Each button gets its own controller object under this menu, wired to the V_GameMenu_Btn
 		// on the instance.
-		GameObject P = new GameObject ("M_GameMenu_Btn");
-		P.AddComponent ("M_GameMenu_Btn");
-		P.transform.parent = (this.transform);
-		M_GameMenu_Btn Q = ((M_GameMenu_Btn)(P.GetComponent (typeof(M_GameMenu_Btn))));
+		GameObject ctrlObj = new GameObject ("M_GameMenu_Btn");
+		ctrlObj.AddComponent ("M_GameMenu_Btn");
+		ctrlObj.transform.parent = (this.transform);
+		M_GameMenu_Btn btnCtrl = ((M_GameMenu_Btn)(ctrlObj.GetComponent (typeof(M_GameMenu_Btn))));
 
-		Q.Viewer = ((V_GameMenu_Btn)(N.GetComponent (typeof(V_GameMenu_Btn))));
-		Q.Msger = Msger;
-		Q.Win_id = _menu_param.win_id;
+		btnCtrl.Viewer = ((V_GameMenu_Btn)(btnObj.GetComponent (typeof(V_GameMenu_Btn))));
+		btnCtrl.Msger = Msger;
+		btnCtrl.Win_id = _menu_param.win_id;
 		if (_menu_param.Gmenu_type == 0) {
-			N.transform.parent = Viewer.BoatScene_SlipObj;
-			Q.Slip = (Viewer.BoatScene_Slip);
+			btnObj.transform.parent = Viewer.BoatScene_SlipObj;
+			btnCtrl.Slip = (Viewer.BoatScene_Slip);
 		} else if (_menu_param.Gmenu_type == 1) {
-			N.transform.parent = Viewer.Duplicate_SlipObj;
-			Q.Slip = (Viewer.Duplicate_Slip);
+			btnObj.transform.parent = Viewer.Duplicate_SlipObj;
+			btnCtrl.Slip = (Viewer.Duplicate_Slip);
 		} else {
-			N.transform.parent = Viewer.TurnTableParent;
-			Q.Slip = (Viewer.BoatScene_Slip);
+			btnObj.transform.parent = Viewer.TurnTableParent;
+			btnCtrl.Slip = (Viewer.BoatScene_Slip);
 		}
 	}
 
@@ -282,74 +279,71 @@ public class M_GameMenu : MonoBehaviour
 	/// </summary>
 	private void on_HxGameMenuAccept_type_id_insert (DynamicObject _info)
 	{
-		M_GameMenu g = this;
-		int a = Runtime.UnboxInt32 (global::Reflect.field (_info, "id"));
-		Menu_Param b = new Menu_Param ();
-		b.Gmenu_id = -1;
-		b.Gmenu_type = 0;
-		b.win_id = a;
-		int d = a;
-		Menu_Param e = new Menu_Param ();
-		e.Gmenu_id = -1;
-		e.Gmenu_type = 1;
-		e.win_id = a;
-		int h = d;
-		if (h == 14) {
-			b.Gmenu_id = (7);
-			e.Gmenu_id = 7;
-		} else if (h == 12) {
-			b.Gmenu_id = (6);
-			e.Gmenu_id = 6;
-		} else if (h == 11) {
-			b.Gmenu_id = (5);
-			e.Gmenu_id = 5;
-		} else if (h == 7) {
-			b.Gmenu_id = (3);
-			e.Gmenu_id = 2;
-		} else if (h == 6) {
-			b.Gmenu_id = (4);
-			e.Gmenu_id = 4;
-		} else if (h == 3) {
-			b.Gmenu_id = (1);
-			e.Gmenu_id = 0;
-		} else if (h == 2) {
-			b.Gmenu_id = 0;
-		} else if (h == 32) {
-			b.Gmenu_id = (9);
-			e.Gmenu_id = 9;
-		} else if (h == 56) {
-			b.Gmenu_id = (8);
-			e.Gmenu_id = 8;
-		} else if (h == 34) {
-			b.Gmenu_id = (11);
-			e.Gmenu_id = 11;
-		} else if (h == 39) {
-			b.Gmenu_id = (12);
-			e.Gmenu_id = 12;
-		} else if (h == 55) {
-			b.Gmenu_id = (10);
-			e.Gmenu_id = 10;
-		} else if (h == 10) {
-			b.Gmenu_id = (2);
-			e.Gmenu_id = 1;
-		} else if (h == 57) {
-			b.Gmenu_id = 13;
-			e.Gmenu_id = 13;
-		} else if (h == 67) {
-			b.Gmenu_id = (14);
-			e.Gmenu_id = 14;
-		} else if (h == 71) {
-			b.Gmenu_id = (16);
-			e.Gmenu_id = 16;
-		} else if (h == 73) {
-			b.Gmenu_id = (15);
-			e.Gmenu_id = 15;
+		int winId = Runtime.UnboxInt32 (global::Reflect.field (_info, "id"));
+		Menu_Param boatParam = new Menu_Param ();
+		boatParam.Gmenu_id = -1;
+		boatParam.Gmenu_type = 0;
+		boatParam.win_id = winId;
+		Menu_Param dupParam = new Menu_Param ();
+		dupParam.Gmenu_id = -1;
+		dupParam.Gmenu_type = 1;
+		dupParam.win_id = winId;
+		if (winId == 14) {
+			boatParam.Gmenu_id = (7);
+			dupParam.Gmenu_id = 7;
+		} else if (winId == 12) {
+			boatParam.Gmenu_id = (6);
+			dupParam.Gmenu_id = 6;
+		} else if (winId == 11) {
+			boatParam.Gmenu_id = (5);
+			dupParam.Gmenu_id = 5;
+		} else if (winId == 7) {
+			boatParam.Gmenu_id = (3);
+			dupParam.Gmenu_id = 2;
+		} else if (winId == 6) {
+			boatParam.Gmenu_id = (4);
+			dupParam.Gmenu_id = 4;
+		} else if (winId == 3) {
+			boatParam.Gmenu_id = (1);
+			dupParam.Gmenu_id = 0;
+		} else if (winId == 2) {
+			boatParam.Gmenu_id = 0;
+		} else if (winId == 32) {
+			boatParam.Gmenu_id = (9);
+			dupParam.Gmenu_id = 9;
+		} else if (winId == 56) {
+			boatParam.Gmenu_id = (8);
+			dupParam.Gmenu_id = 8;
+		} else if (winId == 34) {
+			boatParam.Gmenu_id = (11);
+			dupParam.Gmenu_id = 11;
+		} else if (winId == 39) {
+			boatParam.Gmenu_id = (12);
+			dupParam.Gmenu_id = 12;
+		} else if (winId == 55) {
+			boatParam.Gmenu_id = (10);
+			dupParam.Gmenu_id = 10;
+		} else if (winId == 10) {
+			boatParam.Gmenu_id = (2);
+			dupParam.Gmenu_id = 1;
+		} else if (winId == 57) {
+			boatParam.Gmenu_id = 13;
+			dupParam.Gmenu_id = 13;
+		} else if (winId == 67) {
+			boatParam.Gmenu_id = (14);
+			dupParam.Gmenu_id = 14;
+		} else if (winId == 71) {
+			boatParam.Gmenu_id = (16);
+			dupParam.Gmenu_id = 16;
+		} else if (winId == 73) {
+			boatParam.Gmenu_id = (15);
+			dupParam.Gmenu_id = 15;
 		}
 		// Ids without a mapping keep -1 and create no button in that list.
-		if (b.Gmenu_id != -1)
-			g.menuSort (menuList_V, b, _info);
-		if (e.Gmenu_id != -1)
-			g.menuSort (menuList_V1, e, _info);
+		if (boatParam.Gmenu_id != -1)
+			menuSort (menuList_V, boatParam, _info);
+		if (dupParam.Gmenu_id != -1)
+			menuSort (menuList_V1, dupParam, _info);
 		
 	}
 
@@ -360,65 +354,64 @@ public class M_GameMenu : MonoBehaviour
 	/// </summary>
 	private void menuSort (UnityScript.Lang.Array _menuList, Menu_Param _menu_param, DynamicObject _info)
 	{
-		M_GameMenu i = this;
-		int a = _menuList.length;
-		int b = a;
-		Menu_Param e = null;
-		int f = 0;
-		UnityEngine.Vector3 g;
-		g = default(UnityEngine.Vector3);
+		int count = _menuList.length;
+		int insertAt = count;
+		Menu_Param entry = null;
+		int index = 0;
+		UnityEngine.Vector3 pos;
+		pos = default(UnityEngine.Vector3);
 
-		for (; f < a; ++f) {
-			e = ((Menu_Param)(_menuList [f]));
-			if (e.Gmenu_id > _menu_param.Gmenu_id) {
-				b = f;
-				g = e.pos_now;
+		for (; index < count; ++index) {
+			entry = ((Menu_Param)(_menuList [index]));
+			if (entry.Gmenu_id > _menu_param.Gmenu_id) {
+				insertAt = index;
+				pos = entry.pos_now;
 				break;
 			}
 		}
 		// An empty list, or a new smallest slot, starts at the slip object's position.
-		if (f == 0) {
+		if (index == 0) {
 			if (_menu_param.Gmenu_type == 0)
-				g = Viewer.BoatScene_SlipObj.position;
+				pos = Viewer.BoatScene_SlipObj.position;
 			else
-				g = Viewer.Duplicate_SlipObj.position;
-		} else if (f == a) {
+				pos = Viewer.Duplicate_SlipObj.position;
+		} else if (index == count) {
 			// No larger slot was found, so the button goes one spacing past the last entry.
-			g = e.pos_now;
-			g.x = g.x + mene_v;
+			pos = entry.pos_now;
+			pos.x = pos.x + mene_v;
 		}
-		// f continues from the insertion point, so only entries from there on shift.
-		for (; f < a; ++f) {
-			e = ((Menu_Param)(_menuList [f]));
-			e.pos_now.x = e.pos_now.x + mene_v;
-			e.GmenuBtn.transform.position = e.pos_now;
+		// index continues from the insertion point, so only entries from there on shift.
+		for (; index < count; ++index) {
+			entry = ((Menu_Param)(_menuList [index]));
+			entry.pos_now.x = entry.pos_now.x + mene_v;
+			entry.GmenuBtn.transform.position = entry.pos_now;
 		}
-		_menu_param.pos_now = g;
-		i.creatMenuBtn (_menu_param, g, _info);
+		_menu_param.pos_now = pos;
+		creatMenuBtn (_menu_param, pos, _info);
 		// Spliced in at the found index, which keeps the list sorted by Gmenu_id.
-		_menuList.splice (b, 0, _menu_param);
+		_menuList.splice (insertAt, 0, _menu_param);
 		
 	}
 
 	public virtual void on_release (Notification e)
 	{
-		DynamicObject a = new DynamicObject ();
-		global::Reflect.setField (a, "EventType", "click");
-		global::Reflect.setField (a, "EventNode", "Menu");
-		global::Reflect.setField (a, "EventThingsName", "Show");
-		global::Reflect.setField (a, "EventParam", null);
+		DynamicObject eventData = new DynamicObject ();
+		global::Reflect.setField (eventData, "EventType", "click");
+		global::Reflect.setField (eventData, "EventNode", "Menu");
+		global::Reflect.setField (eventData, "EventThingsName", "Show");
+		global::Reflect.setField (eventData, "EventParam", null);
 		// The first matching name wins. BackBoatBtn is reported as "UIMenuBlackShop", and an
 		// unmatched sender leaves EventFrom unset.
-		for (int b = 0; b < Extensions.get_length (buttonNameList); ++b) {
-			if (Runtime.EqualityOperator (e.data, (Viewer.HashMap [buttonNameList [b]].Button).gameObject)) {
-				global::Reflect.setField (a, "EventFrom", buttonNameList [b]);
+		for (int i = 0; i < Extensions.get_length (buttonNameList); ++i) {
+			if (Runtime.EqualityOperator (e.data, (Viewer.HashMap [buttonNameList [i]].Button).gameObject)) {
+				global::Reflect.setField (eventData, "EventFrom", buttonNameList [i]);
 				break;
 			}
 		}
 		if (Runtime.EqualityOperator (e.data, (Viewer.HashMap ["BackBoatBtn"].Button).gameObject)) {
-			global::Reflect.setField (a, "EventFrom", "UIMenuBlackShop");
+			global::Reflect.setField (eventData, "EventFrom", "UIMenuBlackShop");
 		}
-		NotificationCenter.DefaultCenter ().PostNotification (this, "main_on_event", (a));
+		NotificationCenter.DefaultCenter ().PostNotification (this, "main_on_event", (eventData));
 	}
 }
 
