@@ -37,15 +37,13 @@ public class M_GemMoveBtn : MonoBehaviour
 	
 	public new virtual void On_HxGemSell(Notification e)
 	{
-		object o = Reflect.@field(e.data, "EventThingsName");
-		object o_1 = o;
-		if (!(o is string))
+		object thingsName = Reflect.@field(e.data, "EventThingsName");
+		if (!(thingsName is string))
 		{
-			o_1 = RuntimeServices.Coerce(o, typeof(string));
+			thingsName = RuntimeServices.Coerce(thingsName, typeof(string));
 		}
-		string s = ((string)o_1);
-		string s_1 = s;
-		if (s_1 == "Show")
+		string eventName = ((string)thingsName);
+		if (eventName == "Show")
 		{
 			// A "Show" event pauses dragging and "Hide" resumes it; any other name leaves the
 			// state as it is.
@@ -53,15 +51,15 @@ public class M_GemMoveBtn : MonoBehaviour
 		}
 		else
 		{
-			if (s_1 == "Hide")
+			if (eventName == "Hide")
 			{
 				this.isShowSellStatu = true;
 			}
 			else
 			{
-				if (s_1 == "SellSelect")
+				if (eventName == "SellSelect")
 				{
-					object o_2 = Reflect.@field(e.data, "EventParam");
+					object sellParam = Reflect.@field(e.data, "EventParam");
 				}
 			}
 		}
@@ -76,11 +74,11 @@ public class M_GemMoveBtn : MonoBehaviour
 	
 	private void setGemImage()
 	{
-		The_2D_Tile_Sprite_MeshUV m = ((The_2D_Tile_Sprite_MeshUV)(this.Viewer.HashMap["GemParent"].GameObj).GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)));
-		The_2D_Tile_Sprite_MeshUV m_1 = ((The_2D_Tile_Sprite_MeshUV)this.m_moveImage.GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)));
-		m_1.SpriteX = m.SpriteX;
-		m_1.SpriteY = m.SpriteY;
-		m_1.set_mesh_uv();
+		The_2D_Tile_Sprite_MeshUV gemSprite = ((The_2D_Tile_Sprite_MeshUV)(this.Viewer.HashMap["GemParent"].GameObj).GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)));
+		The_2D_Tile_Sprite_MeshUV imageSprite = ((The_2D_Tile_Sprite_MeshUV)this.m_moveImage.GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)));
+		imageSprite.SpriteX = gemSprite.SpriteX;
+		imageSprite.SpriteY = gemSprite.SpriteY;
+		imageSprite.set_mesh_uv();
 	}
 	
 	public new virtual void on_release(Notification e)
@@ -90,7 +88,6 @@ public class M_GemMoveBtn : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		M_GemMoveBtn t1 = this;
 		// Dragging runs only while the sell view is not shown and the window id is 32; in any
 		// other state presses and releases are ignored.
 		if (this.isShowSellStatu && Und3WindowId.Get_WIN_id() == 32)
@@ -112,12 +109,12 @@ public class M_GemMoveBtn : MonoBehaviour
 				{
 					// The icon's current z is passed as the depth so the converted point lies at
 					// the icon's own depth.
-					Vector3 v = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.m_moveImage.transform.position.z));
+					Vector3 pointerPos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.m_moveImage.transform.position.z));
 					// The 0.3 world-unit offsets keep the dragged copy slightly off the pointer
 					// rather than centred under it.
 					Vector3 imagePos = this.m_moveImage.transform.position;
-					imagePos.x = v.x - 0.3f;
-					imagePos.y = v.y - 0.3f;
+					imagePos.x = pointerPos.x - 0.3f;
+					imagePos.y = pointerPos.y - 0.3f;
 					this.m_moveImage.transform.position = imagePos;
 				}
 			}
@@ -127,7 +124,7 @@ public class M_GemMoveBtn : MonoBehaviour
 			{
 				// The drop side is checked before the flags are reset and before the copy is moved
 				// away.
-				t1.gemMoveCenter();
+				this.gemMoveCenter();
 				this.m_isTimeMoveGem = false;
 				this.m_isButtonPress = false;
 				this.m_nowTime = 0;
@@ -141,12 +138,11 @@ public class M_GemMoveBtn : MonoBehaviour
 	
 	private void gemMoveCenter()
 	{
-		M_GemMoveBtn t1 = this;
-		Vector3 v = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z));
+		Vector3 dropPos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z));
 		// Only a drop left of the centre mark, after a real hold, sends the equip event.
-		if (!(v.x >= this.m_gemCenterPos.transform.position.x) && !this.isClick)
+		if (!(dropPos.x >= this.m_gemCenterPos.transform.position.x) && !this.isClick)
 		{
-			t1.ReceiveSendMessage();
+			this.ReceiveSendMessage();
 		}
 	}
 	
@@ -159,41 +155,38 @@ public class M_GemMoveBtn : MonoBehaviour
 	
 	public new virtual void initState(bool isCircle, GameObject Point, GameObject Image, GameObject CutBg, Transform parentObj, int num, DynamicObject info)
 	{
-		M_GemMoveBtn t1 = this;
 		this.isCircle = isCircle;
 		this.m_gemCenterPos = Point.transform;
 		this.m_moveImage = Image.transform;
 		this.m_touchBar = CutBg.transform;
-		object o = Reflect.@field(info, "Gems");
-		object o_1 = o;
-		if (!(o is Array))
+		object gems = Reflect.@field(info, "Gems");
+		if (!(gems is Array))
 		{
-			o_1 = RuntimeServices.Coerce(o_1, typeof(Array));
+			gems = RuntimeServices.Coerce(gems, typeof(Array));
 		}
 		// num is the index into the info's Gems array; the gem's own Index field, not num, becomes
 		// the id that is sent.
-		object n = HxArray.getChildByIndex(((Array)o_1), num);
-		int n_1 = RuntimeServices.UnboxInt32(Reflect.@field(n, "Index"));
-		this.m_gemID = n_1;
+		object gem = HxArray.getChildByIndex(((Array)gems), num);
+		this.m_gemID = RuntimeServices.UnboxInt32(Reflect.@field(gem, "Index"));
 		// initDrag must run before setBtnInfo because both configure the same ButtonMove on BgBox.
 		this.initDrag();
-		t1.setBtnInfo(parentObj.gameObject);
+		this.setBtnInfo(parentObj.gameObject);
 	}
 	
 	private void ReceiveSendMessage()
 	{
-		DynamicObject ev = new DynamicObject();
-		DynamicObject ev_1 = new DynamicObject();
-		Reflect.setField(ev_1, "Index", this.m_gemID);
+		DynamicObject evt = new DynamicObject();
+		DynamicObject eventParam = new DynamicObject();
+		Reflect.setField(eventParam, "Index", this.m_gemID);
 		// CurPage is sent as it stands; it starts at 1 and after any page notification holds the
 		// received number minus one.
-		Reflect.setField(ev_1, "CurPage", this.CurPage);
-		Reflect.setField(ev, "EventType", "click");
-		Reflect.setField(ev, "EventNode", "GemPanel");
-		Reflect.setField(ev, "EventFrom", "UIGemPanel");
-		Reflect.setField(ev, "EventThingsName", "Wear");
-		Reflect.setField(ev, "EventParam", ev_1);
-		NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", ev);
+		Reflect.setField(eventParam, "CurPage", this.CurPage);
+		Reflect.setField(evt, "EventType", "click");
+		Reflect.setField(evt, "EventNode", "GemPanel");
+		Reflect.setField(evt, "EventFrom", "UIGemPanel");
+		Reflect.setField(evt, "EventThingsName", "Wear");
+		Reflect.setField(evt, "EventParam", eventParam);
+		NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", evt);
 	}
 	
 	public new virtual void GetCurrentPageNum(Notification e)
