@@ -42,29 +42,27 @@ public class M_GemMoveBtnEquip : MonoBehaviour
 	
 	public new virtual void On_HxGemSell(Notification e)
 	{
-		object o = Reflect.@field(e.data, "EventThingsName");
-		object o_1 = o;
-		if (!(o is string))
+		object thingsName = Reflect.@field(e.data, "EventThingsName");
+		if (!(thingsName is string))
 		{
-			o_1 = RuntimeServices.Coerce(o, typeof(string));
+			thingsName = RuntimeServices.Coerce(thingsName, typeof(string));
 		}
-		string s = ((string)o_1);
-		string s_1 = s;
-		if (s_1 == "Show")
+		string eventName = ((string)thingsName);
+		if (eventName == "Show")
 		{
 			this.isShowSellStatu = false;
 		}
 		else
 		{
-			if (s_1 == "Hide")
+			if (eventName == "Hide")
 			{
 				this.isShowSellStatu = true;
 			}
 			else
 			{
-				if (s_1 == "SellSelect")
+				if (eventName == "SellSelect")
 				{
-					object o_2 = Reflect.@field(e.data, "EventParam");
+					object sellParam = Reflect.@field(e.data, "EventParam");
 				}
 			}
 		}
@@ -84,16 +82,15 @@ public class M_GemMoveBtnEquip : MonoBehaviour
 	
 	private void setGemImage()
 	{
-		The_2D_Tile_Sprite_MeshUV m = ((The_2D_Tile_Sprite_MeshUV)(this.Viewer.HashMap["GemParent"].GameObj).GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)));
-		The_2D_Tile_Sprite_MeshUV m_1 = ((The_2D_Tile_Sprite_MeshUV)this.m_moveImage.GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)));
-		m_1.SpriteX = m.SpriteX;
-		m_1.SpriteY = m.SpriteY;
-		m_1.set_mesh_uv();
+		The_2D_Tile_Sprite_MeshUV gemSprite = ((The_2D_Tile_Sprite_MeshUV)(this.Viewer.HashMap["GemParent"].GameObj).GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)));
+		The_2D_Tile_Sprite_MeshUV imageSprite = ((The_2D_Tile_Sprite_MeshUV)this.m_moveImage.GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)));
+		imageSprite.SpriteX = gemSprite.SpriteX;
+		imageSprite.SpriteY = gemSprite.SpriteY;
+		imageSprite.set_mesh_uv();
 	}
 	
 	public virtual void Update()
 	{
-		M_GemMoveBtnEquip t1 = this;
 		if (this.isShowSellStatu && Und3WindowId.Get_WIN_id() == 32)
 		{
 			if (this.m_isButtonPress)
@@ -105,15 +102,15 @@ public class M_GemMoveBtnEquip : MonoBehaviour
 				{
 					this.m_isTimeMoveGem = true;
 					this.isDone = false;
-					t1.setGemImage();
+					this.setGemImage();
 				}
 				// Only x and y follow the pointer here; the copy's z stays as set.
 				if (Input.GetMouseButton(0) && this.m_isTimeMoveGem)
 				{
-					Vector3 v = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.m_moveImage.transform.position.z));
+					Vector3 pointerPos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.m_moveImage.transform.position.z));
 					Vector3 imagePos = this.m_moveImage.transform.position;
-					imagePos.x = v.x - 0.3f;
-					imagePos.y = v.y - 0.3f;
+					imagePos.x = pointerPos.x - 0.3f;
+					imagePos.y = pointerPos.y - 0.3f;
 					this.m_moveImage.transform.position = imagePos;
 				}
 			}
@@ -121,7 +118,7 @@ public class M_GemMoveBtnEquip : MonoBehaviour
 			// tap that ends right of the mark also takes the gem off.
 			if (Input.GetMouseButtonUp(0) && this.m_isButtonPress)
 			{
-				t1.gemMoveCenter();
+				this.gemMoveCenter();
 				this.m_isTimeMoveGem = false;
 				this.m_isButtonPress = false;
 				this.m_nowTime = 0;
@@ -134,12 +131,11 @@ public class M_GemMoveBtnEquip : MonoBehaviour
 	
 	private void gemMoveCenter()
 	{
-		M_GemMoveBtnEquip t1 = this;
-		Vector3 v = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z));
+		Vector3 dropPos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z));
 		// A drop exactly on the mark's x does not count; it must be strictly to the right.
-		if (!(v.x <= this.m_gemCenterPos.transform.position.x))
+		if (!(dropPos.x <= this.m_gemCenterPos.transform.position.x))
 		{
-			t1.TakeOffGem();
+			this.TakeOffGem();
 		}
 	}
 	
@@ -162,17 +158,17 @@ public class M_GemMoveBtnEquip : MonoBehaviour
 	
 	private void TakeOffGem()
 	{
-		DynamicObject ev = new DynamicObject();
-		DynamicObject ev_1 = new DynamicObject();
+		DynamicObject evt = new DynamicObject();
+		DynamicObject eventParam = new DynamicObject();
 		// CurPage is always sent as 0 here; the stored page number is not used.
-		Reflect.setField(ev_1, "CurPage", 0);
-		Reflect.setField(ev_1, "Index", this.m_gemID);
-		Reflect.setField(ev, "EventType", "click");
-		Reflect.setField(ev, "EventNode", "GemPanel");
-		Reflect.setField(ev, "EventFrom", "UIGemPanel");
-		Reflect.setField(ev, "EventThingsName", "TakeOff");
-		Reflect.setField(ev, "EventParam", ev_1);
-		NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", ev);
+		Reflect.setField(eventParam, "CurPage", 0);
+		Reflect.setField(eventParam, "Index", this.m_gemID);
+		Reflect.setField(evt, "EventType", "click");
+		Reflect.setField(evt, "EventNode", "GemPanel");
+		Reflect.setField(evt, "EventFrom", "UIGemPanel");
+		Reflect.setField(evt, "EventThingsName", "TakeOff");
+		Reflect.setField(evt, "EventParam", eventParam);
+		NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", evt);
 	}
 	
 	public new virtual void GetCurrentPageNum(Notification e)
