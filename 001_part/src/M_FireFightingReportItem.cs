@@ -42,20 +42,20 @@ public class M_FireFightingReportItem : MonoBehaviour
 
     public virtual void on_release(Notification e)
     {
-        object obj = e.data;
+        object sender = e.data;
 
         // The observer can be called for other senders, so the event is posted only when the
         // release came from this item's own view button.
-        if (RuntimeServices.EqualityOperator(obj, Viewer.ViewBtn.gameObject))
+        if (RuntimeServices.EqualityOperator(sender, Viewer.ViewBtn.gameObject))
         {
-            haxe.lang.DynamicObject obj2 = new haxe.lang.DynamicObject();
-            Reflect.setField(obj2, "EventType", "click");
-            Reflect.setField(obj2, "EventNode", "FireFighting");
-            Reflect.setField(obj2, "EventFrom", "UIFireFighting");
-            Reflect.setField(obj2, "EventThingsName", "View");
+            haxe.lang.DynamicObject viewEvent = new haxe.lang.DynamicObject();
+            Reflect.setField(viewEvent, "EventType", "click");
+            Reflect.setField(viewEvent, "EventNode", "FireFighting");
+            Reflect.setField(viewEvent, "EventFrom", "UIFireFighting");
+            Reflect.setField(viewEvent, "EventThingsName", "View");
             // The main screen gets this item's Url here to know which report to open.
-            Reflect.setField(obj2, "EventParam", urlId);
-            NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", obj2);
+            Reflect.setField(viewEvent, "EventParam", urlId);
+            NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", viewEvent);
         }
     }
 }
