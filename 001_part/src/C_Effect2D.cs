@@ -28,15 +28,15 @@ public class C_Effect2D : ControlBase
 		gameObject.transform.parent = _parent;
 		// These steps run after reparenting, so x and y from _pos are local to _parent and z is
 		// forced to 0.
-		UnityEngine.Vector3 vector = gameObject.transform.localPosition;
-		vector.x = _pos.x;
-		gameObject.transform.localPosition = vector;
-		UnityEngine.Vector3 vector2 = gameObject.transform.localPosition;
-		vector2.y = _pos.y;
-		gameObject.transform.localPosition = vector2;
-		UnityEngine.Vector3 vector3 = gameObject.transform.localPosition;
-		vector3.z = 0f;
-		gameObject.transform.localPosition = vector3;
+		UnityEngine.Vector3 effectPos = gameObject.transform.localPosition;
+		effectPos.x = _pos.x;
+		gameObject.transform.localPosition = effectPos;
+		effectPos = gameObject.transform.localPosition;
+		effectPos.y = _pos.y;
+		gameObject.transform.localPosition = effectPos;
+		effectPos = gameObject.transform.localPosition;
+		effectPos.z = 0f;
+		gameObject.transform.localPosition = effectPos;
 		return gameObject;
 	}
 }
