@@ -29,14 +29,9 @@ public class MainSence_Button_Down_RT : MonoBehaviour
 		if (r_flag)
 		{
 			r_flag = false;
-			float num2;
-			float z = (num2 = -3000f);
-			Vector3 vector;
-			Vector3 vector2 = (vector = transform.parent.parent.transform.localPosition);
-			float num3;
-			vector.z = (num3 = z);
-			Vector3 localPosition;
-			transform.parent.parent.transform.localPosition = (localPosition = vector);
+			Vector3 panelPos = transform.parent.parent.transform.localPosition;
+			panelPos.z = -3000f;
+			transform.parent.parent.transform.localPosition = panelPos;
 			// Stops the panel reclaiming layer 5 before the saved layer is restored.
 			transform.parent.parent.parent.SendMessage("stop_update");
 			ClickLayer.NowClickLayer = MainSence_Accept_my.old_layer;
