@@ -41,12 +41,11 @@ public class C_Mail_Set_Cut : ControlBase {
 	/// the Boo runtime.
 	/// </summary>
 	public virtual void initCutSet (object arrObj, ArrayList mail, ArrayList Ctr) {
-		M_Mail_Set_Cut _model = this._model;
-		object obj2 = arrObj;
-		if (!((object) (obj2) is DynamicObject)) {
-			obj2 = RuntimeServices.Coerce(obj2, typeof(DynamicObject));
+		object mailData = arrObj;
+		if (!(mailData is DynamicObject)) {
+			mailData = RuntimeServices.Coerce(mailData, typeof(DynamicObject));
 		}
-		_model.SetMail(((DynamicObject) (obj2)), mail, Ctr);
+		this._model.SetMail(((DynamicObject) (mailData)), mail, Ctr);
 	}
 	
 	/// <summary>
