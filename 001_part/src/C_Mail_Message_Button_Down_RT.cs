@@ -28,14 +28,13 @@ public class C_Mail_Message_Button_Down_RT : ControlBase {
 		this._model = this.modeler.GetComponent<M_Mail_Message_Button_Down_RT>();
 		this._model.Viewer = this.viewer.GetComponent<V_Mail>();
 		this._model.Msger= msger;
-		M_Mail_Message_Button_Down_RT _model = this._model;
-		object obj2 = arrObj;
+		object mailData = arrObj;
 		// A DynamicObject is passed on as is; anything else goes through the Boo runtime
 		// conversion before the cast.
-		if (!((object) (obj2) is DynamicObject)) {
-			obj2 = RuntimeServices.Coerce(obj2, typeof(DynamicObject));
+		if (!(mailData is DynamicObject)) {
+			mailData = RuntimeServices.Coerce(mailData, typeof(DynamicObject));
 		}
-		_model.HxMailAccept_Num(((DynamicObject) (obj2)), Parent);
+		this._model.HxMailAccept_Num(((DynamicObject) (mailData)), Parent);
 		this._model.setIndex(index);
 	}
 	
