@@ -40,15 +40,15 @@ public class M_ServicePacks_TypeBtn : MonoBehaviour
 		init_state();
 		for (int i = 0; 4 > i; i++)
 		{
-			GameObject gameObject = Viewer.Btn_title_obj[i];
+			GameObject tabObj = Viewer.Btn_title_obj[i];
 			if (i < index)
 			{
-				gameObject.SetActive(true);
+				tabObj.SetActive(true);
 				Viewer.Type_button_trans_txt[i].text = (Reflect.field(HxArray.getChildByIndex(IteamArr as Array, i), "Name") as string);
 			}
 			else
 			{
-				gameObject.SetActive(false);
+				tabObj.SetActive(false);
 			}
 		}
 	}
@@ -59,14 +59,12 @@ public class M_ServicePacks_TypeBtn : MonoBehaviour
 		{
 			if (i == 0)
 			{
-				GameObject gameObject = Viewer.Btn_title_bg[0];
-				gameObject.SetActive(true);
+				Viewer.Btn_title_bg[0].SetActive(true);
 				Viewer.Type_button_trans_txt[0].color = new Color(1f, 1f, 0f, 1f);
 			}
 			else
 			{
-				GameObject gameObject2 = Viewer.Btn_title_bg[i];
-				gameObject2.SetActive(false);
+				Viewer.Btn_title_bg[i].SetActive(false);
 				Viewer.Type_button_trans_txt[i].color = new Color(0.686f, 0.682f, 0.671f, 1f);
 			}
 		}
@@ -77,29 +75,28 @@ public class M_ServicePacks_TypeBtn : MonoBehaviour
 
 	private void on_release(Notification e)
 	{
-		GameObject gameObject = e.data as GameObject;
-		GameObject gameObject2 = gameObject;
+		GameObject clickedObj = e.data as GameObject;
 		// An object matching no tab keeps the previous typeNum. The loop below then clears every
 		// highlight, yet that old index is still posted.
-		if (gameObject2 == Viewer.Btn_title_obj[0])
+		if (clickedObj == Viewer.Btn_title_obj[0])
 		{
 			typeNum = 0;
 		}
-		else if (gameObject2 == Viewer.Btn_title_obj[1])
+		else if (clickedObj == Viewer.Btn_title_obj[1])
 		{
 			typeNum = 1;
 		}
-		else if (gameObject2 == Viewer.Btn_title_obj[2])
+		else if (clickedObj == Viewer.Btn_title_obj[2])
 		{
 			typeNum = 2;
 		}
-		else if (gameObject2 == Viewer.Btn_title_obj[3])
+		else if (clickedObj == Viewer.Btn_title_obj[3])
 		{
 			typeNum = 3;
 		}
 		for (int i = 0; 4 > i; i++)
 		{
-			if (gameObject == Viewer.Btn_title_obj[i])
+			if (clickedObj == Viewer.Btn_title_obj[i])
 			{
 				Viewer.Btn_title_bg[i].SetActive(true);
 				Viewer.Type_button_trans_txt[i].color = new Color(1f, 1f, 0f, 1f);
