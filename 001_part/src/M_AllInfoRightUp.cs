@@ -51,12 +51,12 @@ public class M_AllInfoRightUp : MonoBehaviour
 	//服务器发送过来的信息
 	private void all_info_right_up_refresh(Notification e)
 	{
-		object obj4 = e.data;
-		if (!(obj4 is string))
+		object payload = e.data;
+		if (!(payload is string))
 		{
-			obj4 = RuntimeServices.Coerce(obj4, typeof(string));
+			payload = RuntimeServices.Coerce(payload, typeof(string));
 		}
-		string str = (string)obj4;
+		string str = (string)payload;
 		
 		// The payload is "gold|copper|merit" split on '|'; fewer than three fields throws
 		// IndexOutOfRange, extra fields are ignored.
@@ -101,13 +101,11 @@ public class M_AllInfoRightUp : MonoBehaviour
 			this.Viewer.One_Bg.SetActive(false);
 			this.Viewer.Two_Bg.SetActive(true);
 			
-			int x = 2;
-			
 			// Vector3 is a struct, so the copy must be written back for the x change to take
 			// effect.
-			Vector3 vector = this.Viewer.PositionObj.localPosition;
-			vector.x = x;
-			this.Viewer.PositionObj.localPosition = vector;
+			Vector3 positionObjPos = this.Viewer.PositionObj.localPosition;
+			positionObjPos.x = 2;
+			this.Viewer.PositionObj.localPosition = positionObjPos;
 		}
 	}
 
