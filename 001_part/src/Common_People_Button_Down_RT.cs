@@ -153,7 +153,7 @@ public class Common_People_Button_Down_RT : MonoBehaviour
 	{
 		if (MyIndex == Index)
 		{
-			Transform transform = this.transform.Find("People_Property_lock");
+			Transform lockObj = this.transform.Find("People_Property_lock");
 			// Only an unlocked, non-blank slot enables the button. A locked slot shows the lock
 			// and stops; a blank one stops with nothing shown. This method never disables the
 			// button.
@@ -165,7 +165,7 @@ public class Common_People_Button_Down_RT : MonoBehaviour
 			{
 				if (!IsUnlock)
 				{
-					transform.renderer.enabled = true;
+					lockObj.renderer.enabled = true;
 					return;
 				}
 				if (IsBlank)
@@ -173,15 +173,15 @@ public class Common_People_Button_Down_RT : MonoBehaviour
 					return;
 				}
 			}
-			Transform transform2 = this.transform.Find("People_Property_HeroHead");
-			Transform transform3 = this.transform.Find("People_Property_Strengthen_Lv");
-			transform2.renderer.enabled = true;
-			The_2D_Tile_Sprite_MeshUV.set_mesh_uv_by_xy(transform2.gameObject, _x, _y);
+			Transform heroHead = this.transform.Find("People_Property_HeroHead");
+			Transform strengthenLabel = this.transform.Find("People_Property_Strengthen_Lv");
+			heroHead.renderer.enabled = true;
+			The_2D_Tile_Sprite_MeshUV.set_mesh_uv_by_xy(heroHead.gameObject, _x, _y);
 			// The strengthen label is only turned on here, never hidden.
 			if (StrengthenLv > 0)
 			{
-				transform3.renderer.enabled = true;
-				(transform3.GetComponent(typeof(TextMesh)) as TextMesh).text = Boo.Lang.Runtime.RuntimeServices.op_Addition("+", StrengthenLv.ToString());
+				strengthenLabel.renderer.enabled = true;
+				(strengthenLabel.GetComponent(typeof(TextMesh)) as TextMesh).text = Boo.Lang.Runtime.RuntimeServices.op_Addition("+", StrengthenLv.ToString());
 			}
 			if (Selected)
 			{
