@@ -84,7 +84,7 @@ public class M_ServicePacks : MonoBehaviour
 	private void init_control()
 	{
 		c_edit = new C_EditText();
-		c_edit.Build(Msger, Viewer.EditText, ((Component)this).transform);
+		c_edit.Build(Msger, Viewer.EditText, transform);
 		c_edit.setEnabled(true, 36);
 		// A fixed pool of 20 rows is built once and reused. setListData indexes AllItems directly,
 		// so a reward list must hold at most 20 entries.
@@ -318,63 +318,62 @@ public class M_ServicePacks : MonoBehaviour
 	{
 		init_state();
 		clean_item(0);
-		object obj = type;
-		if (RuntimeServices.EqualityOperator(obj, string.Empty))
+		if (RuntimeServices.EqualityOperator(type, string.Empty))
 		{
 			set_gainBtn_state(contentsData, true, false);
 			Viewer.ServicePacks_IsGet_Reward_Btn.SetActive(true);
 		}
-		else if (RuntimeServices.EqualityOperator(obj, "card"))
+		else if (RuntimeServices.EqualityOperator(type, "card"))
 		{
 			set_gainBtn_state(contentsData, true, true);
 			Viewer.ServicePacks_IsGet_Reward_Btn.SetActive(true);
 			Viewer.ServicePacks_Series_Cards_Nums.SetActive(true);
 		}
-		else if (RuntimeServices.EqualityOperator(obj, "talent"))
+		else if (RuntimeServices.EqualityOperator(type, "talent"))
 		{
-			int num = RuntimeServices.UnboxInt32(Reflect.field(contentsData, "Current"));
-			int num2 = RuntimeServices.UnboxInt32(Reflect.field(contentsData, "Total"));
+			int current = RuntimeServices.UnboxInt32(Reflect.field(contentsData, "Current"));
+			int total = RuntimeServices.UnboxInt32(Reflect.field(contentsData, "Total"));
 			// Current is capped at Total, so 5 of 3 shows as "3/3" and the bar never exceeds full.
 			// Total is expected to be positive.
-			if (num >= num2)
+			if (current >= total)
 			{
-				num = num2;
+				current = total;
 			}
-			string text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(num, "/"), num2) as string;
-			set_progess(num, num2);
+			string text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(current, "/"), total);
+			set_progess(current, total);
 			set_gainBtn_state(contentsData, true, false);
 			Viewer.ServicePacks_Qualification_Progress_text.text = text;
 			Viewer.ServicePacks_IsGet_Reward_Btn.SetActive(true);
 			Viewer.ServicePacks_Qualification_Progress.SetActive(true);
 		}
-		else if (RuntimeServices.EqualityOperator(obj, "gather"))
+		else if (RuntimeServices.EqualityOperator(type, "gather"))
 		{
 			set_title_tag_text("参悟人数", "奖励");
 			setListData(contentsData, false);
 		}
-		else if (RuntimeServices.EqualityOperator(obj, "soul"))
+		else if (RuntimeServices.EqualityOperator(type, "soul"))
 		{
 			set_title_tag_text("变身等级", "奖励");
 			// Only soul and vip rows are passed as clickable. soul also passes 1 where the others
 			// keep the default 0.
 			setListData(contentsData, true, 1);
 		}
-		else if (RuntimeServices.EqualityOperator(obj, "tatoo"))
+		else if (RuntimeServices.EqualityOperator(type, "tatoo"))
 		{
 			set_title_tag_text("符文需求", "奖励");
 			setListData(contentsData, false);
 		}
-		else if (RuntimeServices.EqualityOperator(obj, "gem"))
+		else if (RuntimeServices.EqualityOperator(type, "gem"))
 		{
 			set_title_tag_text("洗练", "奖励");
 			setListData(contentsData, false);
 		}
-		else if (RuntimeServices.EqualityOperator(obj, "star"))
+		else if (RuntimeServices.EqualityOperator(type, "star"))
 		{
 			set_title_tag_text("完成条件", "奖励");
 			setListData(contentsData, false);
 		}
-		else if (RuntimeServices.EqualityOperator(obj, "vip"))
+		else if (RuntimeServices.EqualityOperator(type, "vip"))
 		{
 			set_title_tag_text("VIP等级", "声望奖励");
 			setListData(contentsData, true);
@@ -385,12 +384,12 @@ public class M_ServicePacks : MonoBehaviour
 	{
 		double num = cur_num / total_num;
 		Transform progess_bar = Viewer.ServicePacks_Qualification_Progress_progressBar;
-		The_2D_Tile_Sprite_MeshUV the_2D_Tile_Sprite_MeshUV = (The_2D_Tile_Sprite_MeshUV)(object)((Component)progess_bar).GetComponent("The_2D_Tile_Sprite_MeshUV");
+		The_2D_Tile_Sprite_MeshUV the_2D_Tile_Sprite_MeshUV = (The_2D_Tile_Sprite_MeshUV)progess_bar.GetComponent("The_2D_Tile_Sprite_MeshUV");
 		the_2D_Tile_Sprite_MeshUV.SpriteWidth = (float)(progessWidth * num);
 		the_2D_Tile_Sprite_MeshUV.set_mesh_uv();
-		Vector3 localScale = ((Component)progess_bar).transform.localScale;
+		Vector3 localScale = progess_bar.transform.localScale;
 		localScale.x = (float)(totalNums * num);
-		((Component)progess_bar).transform.localScale = localScale;
+		progess_bar.transform.localScale = localScale;
 	}
 
 	/// <summary>
@@ -449,7 +448,7 @@ public class M_ServicePacks : MonoBehaviour
 	/// </summary>
 	private void Item_Gain_Button_Statu(GameObject obj, TextMesh textObj, bool flag)
 	{
-		The_2D_Tile_Sprite_MeshUV the_2D_Tile_Sprite_MeshUV = (The_2D_Tile_Sprite_MeshUV)(object)obj.GetComponent("The_2D_Tile_Sprite_MeshUV");
+		The_2D_Tile_Sprite_MeshUV the_2D_Tile_Sprite_MeshUV = (The_2D_Tile_Sprite_MeshUV)obj.GetComponent("The_2D_Tile_Sprite_MeshUV");
 		if (flag)
 		{
 			the_2D_Tile_Sprite_MeshUV.SpriteY = 70;
