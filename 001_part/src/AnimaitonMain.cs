@@ -174,12 +174,12 @@ public class AnimaitonMain : MonoBehaviour {
     /// that waits for "data_ready".
     /// </summary>
     public virtual IEnumerator Start() {
-        NotificationCenter.DefaultCenter().AddObserver(this as System.Object, "on_event_out");
-        NotificationCenter.DefaultCenter().AddObserver(this as System.Object, "on_animation_main_init");
-        NotificationCenter.DefaultCenter().AddObserver(this as System.Object, "on_AniFight_WinFailWindows_Replay");
-        NotificationCenter.DefaultCenter().AddObserver(this as System.Object, "on_AniFight_WinFailWindows_close");
-        NotificationCenter.DefaultCenter().AddObserver(this as System.Object, "on_SpeedFightAnimationOnOff");
-        NotificationCenter.DefaultCenter().AddObserver(this as System.Object, "on_ChangeFightAnimationRate");
+        NotificationCenter.DefaultCenter().AddObserver(this, "on_event_out");
+        NotificationCenter.DefaultCenter().AddObserver(this, "on_animation_main_init");
+        NotificationCenter.DefaultCenter().AddObserver(this, "on_AniFight_WinFailWindows_Replay");
+        NotificationCenter.DefaultCenter().AddObserver(this, "on_AniFight_WinFailWindows_close");
+        NotificationCenter.DefaultCenter().AddObserver(this, "on_SpeedFightAnimationOnOff");
+        NotificationCenter.DefaultCenter().AddObserver(this, "on_ChangeFightAnimationRate");
         yield break;
     }
     
@@ -193,7 +193,7 @@ public class AnimaitonMain : MonoBehaviour {
         Reflect.setField(_evt, "EventFrom", string.Empty);
         Reflect.setField(_evt, "EventThingsName", "init");
         Reflect.setField(_evt, "EventParam", null);
-        NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _evt);
+        NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", _evt);
     }
     
     /// <summary>
@@ -208,7 +208,7 @@ public class AnimaitonMain : MonoBehaviour {
                 // The scene is rebuilt before the camera is switched on, so leftovers from the
                 // last battle are never shown.
                 init_fight_scence();
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_camera_onoff", ((System.Object) (true)));
+                NotificationCenter.DefaultCenter().PostNotification(this, "on_camera_onoff", true);
             }
             else if (RuntimeServices.EqualityOperator(_thingsName, "replay")) {
                 // Clears the scene and then asks for "init" again, so a replay rebuilds every
@@ -220,7 +220,7 @@ public class AnimaitonMain : MonoBehaviour {
                 Reflect.setField(_e_init, "EventFrom", "UIFighter");
                 Reflect.setField(_e_init, "EventThingsName", "init");
                 Reflect.setField(_e_init, "EventParam", null);
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _e_init);
+                NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", _e_init);
             }
             else if (RuntimeServices.EqualityOperator(_thingsName, "play_animation")) {
                 // The 3D coroutine and the 2D icon updates start in the same frame. Icons change
@@ -246,7 +246,7 @@ public class AnimaitonMain : MonoBehaviour {
                 Reflect.setField(_e_start, "EventFrom", "UIFighter");
                 Reflect.setField(_e_start, "EventThingsName", "start_animation");
                 Reflect.setField(_e_start, "EventParam", null);
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _e_start);
+                NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", _e_start);
             }
             else if (RuntimeServices.EqualityOperator(_thingsName, "add_people_to_scence_finish")) {
                 // EventParam is the index into FightScence3DModle and must be within that array.
@@ -258,7 +258,7 @@ public class AnimaitonMain : MonoBehaviour {
                 // mark by this method, not by Rolling_cover_animation.
                 StartCoroutine_Auto(Rolling_cover_animation());
                 is_start_animation = true;
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_audio_play", ESoundAndMusic.Fight);
+                NotificationCenter.DefaultCenter().PostNotification(this, "on_audio_play", ESoundAndMusic.Fight);
                 // Both waits use scaled time, so at speed 2 the 0.1 s + 2 s intro lasts about 1.05
                 // s.
                 yield return new WaitForSeconds(0.1f);
@@ -282,10 +282,10 @@ public class AnimaitonMain : MonoBehaviour {
                 Reflect.setField(_e_return, "EventFrom", "UIFighter");
                 Reflect.setField(_e_return, "EventThingsName", "start_animation");
                 Reflect.setField(_e_return, "EventParam", null);
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _e_return);
+                NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", _e_return);
                 // Speed-up is re-applied only here, after the intro. Posting true raises TimeScale
                 // to 2 only when isSpeedAni is set.
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_ChangeFightAnimationRate", ((System.Object) (true)));
+                NotificationCenter.DefaultCenter().PostNotification(this, "on_ChangeFightAnimationRate", true);
             }
             else if (RuntimeServices.EqualityOperator(_thingsName, "play_all_done")) {
                 // on_AniFight_PlayEnd does nothing outside the fight scene, but the 2D board is
@@ -299,7 +299,7 @@ public class AnimaitonMain : MonoBehaviour {
                 baihuPos = -1;
                 switch_roll_camera(false);
                 switch_big_finght_camera(false);
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_camera_onoff", ((System.Object) (false)));
+                NotificationCenter.DefaultCenter().PostNotification(this, "on_camera_onoff", false);
                 // Clears fighters, panels and icons before the task scene is told the battle has
                 // finished.
                 init_fight_scence();
@@ -309,14 +309,14 @@ public class AnimaitonMain : MonoBehaviour {
                 Reflect.setField(_e_finish, "EventFrom", "UIDuplicate");
                 Reflect.setField(_e_finish, "EventThingsName", "battle_finish");
                 Reflect.setField(_e_finish, "EventParam", null);
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _e_finish);
+                NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", _e_finish);
                 // Leaving the battle always drops the speed to 1 while keeping isSpeedAni for the
                 // next battle.
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_ChangeFightAnimationRate", ((System.Object) (false)));
+                NotificationCenter.DefaultCenter().PostNotification(this, "on_ChangeFightAnimationRate", false);
             }
             else if (RuntimeServices.EqualityOperator(_thingsName, "HideStory")) {
                 baihuPos = -1;
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_camera_onoff", ((System.Object) (false)));
+                NotificationCenter.DefaultCenter().PostNotification(this, "on_camera_onoff", false);
                 init_fight_scence();
             }
             else if (RuntimeServices.EqualityOperator(_thingsName, "ShowWin")) {
@@ -324,7 +324,7 @@ public class AnimaitonMain : MonoBehaviour {
                 // The win and lose panels are viewed through the roll camera.
                 // switch_roll_camera(false) in "Hide" and "add_people_to_scence" switches back.
                 switch_roll_camera(true);
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_fireFighting_show_result", ((System.Object) (true)));
+                NotificationCenter.DefaultCenter().PostNotification(this, "on_fireFighting_show_result", true);
             }
             else if (RuntimeServices.EqualityOperator(_thingsName, "ShowFail")) {
                 show_FailPanel(((DynamicObject) (RuntimeServices.Coerce(Reflect.field(_v, "EventParam"), typeof(DynamicObject)))));
@@ -419,7 +419,7 @@ public class AnimaitonMain : MonoBehaviour {
         Reflect.setField(_e_return, "EventFrom", "UIFighter");
         Reflect.setField(_e_return, "EventThingsName", "play_round_end");
         Reflect.setField(_e_return, "EventParam", null);
-        NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _e_return);
+        NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", _e_return);
     }
     
     /// <summary>
@@ -482,7 +482,7 @@ public class AnimaitonMain : MonoBehaviour {
         Reflect.setField(_evt, "EventFrom", "UIFighter");
         Reflect.setField(_evt, "EventThingsName", "RePlay");
         Reflect.setField(_evt, "EventParam", null);
-        NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _evt);
+        NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", _evt);
     }
     
     /// <summary>
@@ -500,14 +500,14 @@ public class AnimaitonMain : MonoBehaviour {
         // Random.value is in [0, 1], so the index is 0-2 and never 3. The chance is about 34.5 %
         // each for the first two tracks (1/2.9) and 31 % for the third (0.9/2.9).
         int index = (int)(UnityEngine.Random.value * 2.9f);
-        NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_audio_play", musicArr[index]);
+        NotificationCenter.DefaultCenter().PostNotification(this, "on_audio_play", musicArr[index]);
         DynamicObject _evt = new DynamicObject();
         Reflect.setField(_evt, "EventNode", "UIFighter");
         Reflect.setField(_evt, "EventType", "animation");
         Reflect.setField(_evt, "EventFrom", "UIFighter");
         Reflect.setField(_evt, "EventThingsName", "CloseWindow");
         Reflect.setField(_evt, "EventParam", e.data);
-        NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _evt);
+        NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", _evt);
     }
     
     /// <summary>
@@ -523,7 +523,7 @@ public class AnimaitonMain : MonoBehaviour {
         Reflect.setField(_evt, "EventFrom", "UIFighter");
         Reflect.setField(_evt, "EventThingsName", "PlayEnd");
         Reflect.setField(_evt, "EventParam", null);
-        NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _evt);
+        NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", _evt);
     }
     
     /// <summary>
@@ -595,7 +595,7 @@ public class AnimaitonMain : MonoBehaviour {
     private void hide_all_peopel_2d_thing() {
         for (int i = 0; i < People.Length; i++) {
             if (People[i] != null) {
-                V_PeopleDoll _p = (V_PeopleDoll) ((V_PeopleDoll) (RuntimeServices.Coerce(People[i].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll))));
+                V_PeopleDoll _p = ((V_PeopleDoll) (RuntimeServices.Coerce(People[i].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll))));
                 _p.Panel2D.active = false;
             }
         }
@@ -613,8 +613,8 @@ public class AnimaitonMain : MonoBehaviour {
             // changed while it is enumerated.
             IEnumerator child_enumerator = UnityRuntimeServices.GetEnumerator(ModleAll);
             while (child_enumerator.MoveNext()) {
-                Transform child2 = (Transform) child_enumerator.Current;
-                childList.Add(child2.gameObject);
+                Transform child = (Transform) child_enumerator.Current;
+                childList.Add(child.gameObject);
             }
         }
         
@@ -654,29 +654,29 @@ public class AnimaitonMain : MonoBehaviour {
         // Left-side fighters (0-8) are turned to -90° and right-side ones to +90°, so the two
         // sides face each other.
         if (_location < 9) {
-            ((M_PeopleDoll) (info_func)).SetPeopleLocationAndRoate(get_vector3_by_location(_location), new Vector3(0, -90, 0));
+            info_func.SetPeopleLocationAndRoate(get_vector3_by_location(_location), new Vector3(0, -90, 0));
         }
         else {
-            ((M_PeopleDoll) (info_func)).SetPeopleLocationAndRoate(get_vector3_by_location(_location), new Vector3(0, 90, 0));
+            info_func.SetPeopleLocationAndRoate(get_vector3_by_location(_location), new Vector3(0, 90, 0));
         }
         // Both arrays are indexed by location. Other methods read People[loc] for the transform
         // and Puppet[loc] for health.
         Puppet[_location] = info_func;
         People[_location] = puppet.viewer.transform;
-        ((M_PeopleDoll) (info_func)).SetName(_name);
-        ((M_PeopleDoll) (info_func)).SetBlood(_hp);
+        info_func.SetName(_name);
+        info_func.SetBlood(_hp);
         info_func.Init(cam2d, cam3d);
         info_func.Set2DPanelPostion(cam2d, cam3d);
-        ((M_PeopleDoll) (info_func)).Play("idle");
+        info_func.Play("idle");
         if (is_show_effect) {
             int _wingId = RuntimeServices.UnboxInt32(Reflect.field(_v, "WingId"));
-            ((M_PeopleDoll) (info_func)).SetWing(_wingId);
+            info_func.SetWing(_wingId);
             // Winged fighters use "idle1" when their model has that clip, otherwise plain "idle".
-            if (((M_PeopleDoll) (info_func)).GetClip("idle1") != null) {
-                ((M_PeopleDoll) (info_func)).Play("idle1");
+            if (info_func.GetClip("idle1") != null) {
+                info_func.Play("idle1");
             }
             else {
-                ((M_PeopleDoll) (info_func)).Play("idle");
+                info_func.Play("idle");
             }
             // A third ShowWing fighter in one battle would index past the end of this two-slot
             // array and throw.
@@ -689,7 +689,7 @@ public class AnimaitonMain : MonoBehaviour {
         Reflect.setField(_evt, "EventFrom", "UIFighter");
         Reflect.setField(_evt, "EventThingsName", "add_finish");
         Reflect.setField(_evt, "EventParam", null);
-        NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _evt);
+        NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", _evt);
     }
     
     /// <summary>
@@ -741,7 +741,7 @@ public class AnimaitonMain : MonoBehaviour {
             yield break;
         }
         // From here on People[FromLocation] must exist.
-        Transform FromModel3D = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[FromLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))))).Model3D;
+        Transform FromModel3D = ((V_PeopleDoll) (RuntimeServices.Coerce(People[FromLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))).Model3D;
         V_PeopleDoll info = (((V_PeopleDoll) (RuntimeServices.Coerce(People[FromLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))));
         M_Puppet info_func = Puppet[FromLocation];
         // A special move uses up the attacker's charge effect first.
@@ -769,11 +769,11 @@ public class AnimaitonMain : MonoBehaviour {
         // get_people_att_by_name returns 0.1 for every name, so the approach and the return each
         // take 0.1 s.
         float move_time = RuntimeServices.UnboxSingle(Reflect.field(_p, "move_time"));
-        TweenPositionObject position1 = new TweenPositionObject();
-        position1.tweenValue = get_vector3_by_location(ToLocation);
-        ((BaseTweenObject) (position1)).totalTime = move_time;
+        TweenPositionObject approachTween = new TweenPositionObject();
+        approachTween.tweenValue = get_vector3_by_location(ToLocation);
+        approachTween.totalTime = move_time;
         UnityTween unitytween = ((UnityTween) (RuntimeServices.Coerce(FromModel3D.GetComponent(typeof(UnityTween)), typeof(UnityTween))));
-        unitytween.TweenPosition(position1);
+        unitytween.TweenPosition(approachTween);
         // Waits for the approach tween before the attack clip starts.
         yield return new WaitForSeconds(move_time);
         Animation ani = ((Animation) (RuntimeServices.Coerce(FromModel3D.GetComponent(typeof(Animation)), typeof(Animation))));
@@ -796,26 +796,26 @@ public class AnimaitonMain : MonoBehaviour {
         total_animation_time = Mathf.Max(total_animation_time, ani[AnimationName].clip.length);
         yield return new WaitForSeconds(ani[AnimationName].clip.length);
         int _location_len = HxArray.getLength(((Array) (RuntimeServices.Coerce(AimLocation, typeof(Array)))));
-        ((M_PeopleDoll)info_func).SetBlood((int)FromHp);
+        info_func.SetBlood((int)FromHp);
         // Health is applied only after the attack clip ends. Each target at 0 HP costs another 0.2
         // s before it is destroyed, so three kills add 0.6 s.
         for (i = 0; i < _location_len; i++) {
-            int _l_AimLocation2 = RuntimeServices.UnboxInt32(HxArray.getChildByIndex(((Array) (RuntimeServices.Coerce(AimLocation, typeof(Array)))), i));
+            int _l_AimLocation = RuntimeServices.UnboxInt32(HxArray.getChildByIndex(((Array) (RuntimeServices.Coerce(AimLocation, typeof(Array)))), i));
             int _l_AimHp = RuntimeServices.UnboxInt32(HxArray.getChildByIndex(((Array) (RuntimeServices.Coerce(AimHp, typeof(Array)))), i));
-            M_Puppet _info_aim = Puppet[_l_AimLocation2];
-            ((M_PeopleDoll)_info_aim).SetBlood(_l_AimHp);
+            M_Puppet _info_aim = Puppet[_l_AimLocation];
+            _info_aim.SetBlood(_l_AimHp);
             if (_l_AimHp == 0) {
                 yield return new WaitForSeconds(.2f);
-                if (People[_l_AimLocation2] != null) {
-                    Object.Destroy(People[_l_AimLocation2].gameObject);
+                if (People[_l_AimLocation] != null) {
+                    Object.Destroy(People[_l_AimLocation].gameObject);
                 }
             }
         }
         StartCoroutine_Auto(create_drop_effect(info.Panel2D, AttChangeHp));
-        TweenPositionObject position2 = new TweenPositionObject();
-        position2.tweenValue = get_vector3_by_location(FromLocation);
-        ((BaseTweenObject) (position2)).totalTime = move_time;
-        unitytween.TweenPosition(position2);
+        TweenPositionObject returnTween = new TweenPositionObject();
+        returnTween.tweenValue = get_vector3_by_location(FromLocation);
+        returnTween.totalTime = move_time;
+        unitytween.TweenPosition(returnTween);
         if (ani != null) {
             // The attacker returns to "idle1" only when it is winged and the clip exists.
             if (check_location_has_wang(FromLocation) && (bool) ani["idle1"]) {
@@ -834,7 +834,7 @@ public class AnimaitonMain : MonoBehaviour {
             if (People[_l_Ceji] == null) {
                 continue;
             }
-            Transform __l_CejiAimModel3D = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[_l_Ceji].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))))).Model3D;
+            Transform __l_CejiAimModel3D = ((V_PeopleDoll) (RuntimeServices.Coerce(People[_l_Ceji].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))).Model3D;
             StartCoroutine_Auto(create_ceji_effect(__l_CejiAimModel3D));
         }
         // SkillEffect is indexed by location itself: entry i tells whether fighter i should carry
@@ -845,7 +845,7 @@ public class AnimaitonMain : MonoBehaviour {
             if (People[i] == null) {
                 continue;
             }
-            Transform __l_SkillEffectAimModel3D = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[i].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))))).Model3D;
+            Transform __l_SkillEffectAimModel3D = ((V_PeopleDoll) (RuntimeServices.Coerce(People[i].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))).Model3D;
             if (_l__SkillEffect) {
                 StartCoroutine_Auto(create_jineng_effect(__l_SkillEffectAimModel3D));
             }
@@ -865,7 +865,7 @@ public class AnimaitonMain : MonoBehaviour {
     private void people_all_peopel_idle_ani() {
         for (int i = 0; i < People.Length; i++) {
             if (People[i] != null) {
-                V_PeopleDoll info = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[i].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll))))));
+                V_PeopleDoll info = ((V_PeopleDoll) (RuntimeServices.Coerce(People[i].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll))));
                 Animation ani = ((Animation) (RuntimeServices.Coerce(info.Model3D.GetComponent(typeof(Animation)), typeof(Animation))));
                 if (ani.clip.name != "die") {
                     if (check_location_has_wang(i) && (bool) ani["idle1"]) {
@@ -890,7 +890,7 @@ public class AnimaitonMain : MonoBehaviour {
         sp_fight_camera = cam3d_big_fight.transform.parent.parent;
         big_fight_sub(FromLocation, AimLocation);
         if (People[FromLocation] != null) {
-            V_PeopleDoll info = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[FromLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))))) as V_PeopleDoll;
+            V_PeopleDoll info = ((V_PeopleDoll) (RuntimeServices.Coerce(People[FromLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll))));
             yield return new WaitForSeconds(1.2f);
             sp_fight_camera.position = info.Model3D.position;
             switch_people(FromLocation, AimLocation, true);
@@ -917,7 +917,7 @@ public class AnimaitonMain : MonoBehaviour {
         Transform sp_fight_camera = null;
         sp_fight_camera = cam3d_big_fight.transform.parent.parent;
         if (People[FromLocation] != null) {
-            V_PeopleDoll info = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[FromLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))))) as V_PeopleDoll;
+            V_PeopleDoll info = ((V_PeopleDoll) (RuntimeServices.Coerce(People[FromLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll))));
             Transform sp_show_point = info.Model3D.Find("SpPoint");
             if (sp_show_point != null) {
                 sp_fight_camera.position = sp_show_point.position;
@@ -938,7 +938,7 @@ public class AnimaitonMain : MonoBehaviour {
             }
         }
         switch_big_finght_camera(true);
-        ((Animation) (((Animation) (RuntimeServices.Coerce(sp_fight_camera.GetComponent("Animation"), typeof(Animation))))) as Animation).Play();
+        ((Animation) (RuntimeServices.Coerce(sp_fight_camera.GetComponent("Animation"), typeof(Animation)))).Play();
     }
     
     /// <summary>
@@ -982,13 +982,13 @@ public class AnimaitonMain : MonoBehaviour {
                 int _l_AimLocation = RuntimeServices.UnboxInt32(HxArray.getChildByIndex(((Array) (RuntimeServices.Coerce(AimLocation, typeof(Array)))), i));
                 if (People[_l_AimLocation] != null) {
                     People[_l_AimLocation].gameObject.active = true;
-                    info = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[_l_AimLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))))) as V_PeopleDoll;
+                    info = ((V_PeopleDoll) (RuntimeServices.Coerce(People[_l_AimLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll))));
                     info.Model3D.animation.Play("idle");
                 }
             }
             if (People[FromLocation] != null) {
                 People[FromLocation].gameObject.active = true;
-                info = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[FromLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))))) as V_PeopleDoll;
+                info = ((V_PeopleDoll) (RuntimeServices.Coerce(People[FromLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll))));
                 info.Model3D.animation.Play("idle");
             }
         }
@@ -1045,7 +1045,7 @@ public class AnimaitonMain : MonoBehaviour {
         }
         else {
             _play_len = _aimLocation_len;
-            _fromModel3D = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[FromLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))))).Model3D;
+            _fromModel3D = ((V_PeopleDoll) (RuntimeServices.Coerce(People[FromLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))).Model3D;
         }
         // No targets at all means the action is aimed at the attacker itself; play_animation reads
         // this flag.
@@ -1061,16 +1061,16 @@ public class AnimaitonMain : MonoBehaviour {
             else {
                 _l_AimLocation = RuntimeServices.UnboxInt32(HxArray.getChildByIndex(((Array) (RuntimeServices.Coerce(AimLocation, typeof(Array)))), i));
             }
-            V_PeopleDoll _AimInfo = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[_l_AimLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))))) as V_PeopleDoll;
+            V_PeopleDoll _AimInfo = ((V_PeopleDoll) (RuntimeServices.Coerce(People[_l_AimLocation].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll))));
             Transform _l_AimModel3D = _AimInfo.Model3D;
             string _l_AimAnimationName = ((string) (RuntimeServices.Coerce(HxArray.getChildByIndex(((Array) (RuntimeServices.Coerce(AimAnimationName, typeof(Array)))), i), typeof(string))));
-            Animation ani2 = ((Animation) (RuntimeServices.Coerce(_l_AimModel3D.GetComponent(typeof(Animation)), typeof(Animation))));
+            Animation aimAni = ((Animation) (RuntimeServices.Coerce(_l_AimModel3D.GetComponent(typeof(Animation)), typeof(Animation))));
             // Timing keys are "<animation>_begin_time" and "<animation>_time". Example: "die"
             // gives a 0.5 s delay and 1.5 s total, "unattack" gives 0.2 s and 1 s. The reaction
             // names must be ones get_people_att_by_name defines.
             float _l_begin_start_animation_time = RuntimeServices.UnboxSingle(Reflect.field(_p, RuntimeServices.op_Addition(_l_AimAnimationName, "_begin_time")));
             float _l_total_animation_time = RuntimeServices.UnboxSingle(Reflect.field(_p, RuntimeServices.op_Addition(_l_AimAnimationName, "_time")));
-            StartCoroutine(play_aim_animaiton(ani2, _l_AimAnimationName, _l_begin_start_animation_time, _l_total_animation_time, _l_AimLocation));
+            StartCoroutine(play_aim_animaiton(aimAni, _l_AimAnimationName, _l_begin_start_animation_time, _l_total_animation_time, _l_AimLocation));
             total_animation_time = Mathf.Max(_l_total_animation_time, total_animation_time);
             StartCoroutine(create_aim_effect(AimEffectName, _l_AimLocation));
             // Dodge, critical and fatal markers are skipped for area actions and when a fighter
@@ -1112,7 +1112,7 @@ public class AnimaitonMain : MonoBehaviour {
         Reflect.setField(_evt, "EventFrom", "UIFighter");
         Reflect.setField(_evt, "EventThingsName", "play_finish");
         Reflect.setField(_evt, "EventParam", null);
-        NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "main_on_event", _evt);
+        NotificationCenter.DefaultCenter().PostNotification(this, "main_on_event", _evt);
     }
     
     /// <summary>
@@ -1169,17 +1169,17 @@ public class AnimaitonMain : MonoBehaviour {
     /// </summary>
     private void play_baihu_animation(int __l_AimLocation, string _animationName) {
         if (baihuPos == __l_AimLocation) {
-            V_PeopleDoll info = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[baihuPos].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))))) as V_PeopleDoll;
+            V_PeopleDoll info = ((V_PeopleDoll) (RuntimeServices.Coerce(People[baihuPos].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll))));
             Transform _baihuModel = info.Model3D;
-            Animation ani3 = ((Animation) (RuntimeServices.Coerce(_baihuModel.Find("baihu_hu").GetComponent(typeof(Animation)), typeof(Animation))));
-            ani3.Play(_animationName);
+            Animation baihuAni = ((Animation) (RuntimeServices.Coerce(_baihuModel.Find("baihu_hu").GetComponent(typeof(Animation)), typeof(Animation))));
+            baihuAni.Play(_animationName);
         }
     }
     
     private IEnumerator create_aim_effect(string _EffectName, int AimLocation) {
         // Only null falls back to the default hurt effect; an empty name is passed to the prefab
         // lookup as it is.
-        if (_EffectName == (string) null) {
+        if (_EffectName == null) {
             _EffectName = "fx_hurt_base_new";
         }
         yield return new WaitForSeconds(.2f);
@@ -1284,7 +1284,7 @@ public class AnimaitonMain : MonoBehaviour {
         _DropEffect.active = true;
         if (_parent) {
             _DropEffect.transform.position = _parent.transform.position;
-            TextMesh _Text = ((TextMesh) (((TextMesh) (RuntimeServices.Coerce(_DropEffect.transform.Find("DropHp/hp").GetComponent(typeof(TextMesh)), typeof(TextMesh))))));
+            TextMesh _Text = ((TextMesh) (RuntimeServices.Coerce(_DropEffect.transform.Find("DropHp/hp").GetComponent(typeof(TextMesh)), typeof(TextMesh))));
             _Text.text = _t;
             yield return new WaitForSeconds(1);
             if (_DropEffect != null) {
@@ -1303,7 +1303,7 @@ public class AnimaitonMain : MonoBehaviour {
             if (People[_l_Ceji] == null) {
                 continue;
             }
-            Transform __l_CejiAimModel3D = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[_l_Ceji].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))))).Model3D;
+            Transform __l_CejiAimModel3D = ((V_PeopleDoll) (RuntimeServices.Coerce(People[_l_Ceji].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))).Model3D;
             StartCoroutine_Auto(create_ceji_effect(__l_CejiAimModel3D));
         }
     }
@@ -1484,14 +1484,14 @@ public class AnimaitonMain : MonoBehaviour {
         if (_xpos == -100) {
             return;
         }
-        The_2D_Tile_Sprite_MeshUV script = ((The_2D_Tile_Sprite_MeshUV) (((The_2D_Tile_Sprite_MeshUV) (RuntimeServices.Coerce(JinBaoTextFxName.GetComponent("The_2D_Tile_Sprite_MeshUV"), typeof(The_2D_Tile_Sprite_MeshUV))))));
+        The_2D_Tile_Sprite_MeshUV script = ((The_2D_Tile_Sprite_MeshUV) (RuntimeServices.Coerce(JinBaoTextFxName.GetComponent("The_2D_Tile_Sprite_MeshUV"), typeof(The_2D_Tile_Sprite_MeshUV))));
         script.SpriteX = (_xpos);
         script.SpriteY = (_ypos);
         script.set_mesh_uv();
     }
     
     private IEnumerator create_attack_effect(string _EffectName, int AimLocation, string _FxSkillName) {
-        if (_EffectName == (string) null) {
+        if (_EffectName == null) {
             yield break;
         }
         yield return new WaitForSeconds(.1f);
@@ -1595,9 +1595,9 @@ public class AnimaitonMain : MonoBehaviour {
         case 0:
         case 1:
         case 2:
-            Vector3 _pos1 = _Panel.transform.position;
-            _pos1.z = -30;
-            _Panel.transform.position = _pos1;
+            Vector3 _panelPos = _Panel.transform.position;
+            _panelPos.z = -30;
+            _Panel.transform.position = _panelPos;
             break;
         default:            
             break;
@@ -1606,9 +1606,9 @@ public class AnimaitonMain : MonoBehaviour {
         case 9:
         case 10:
         case 11:
-            Vector3 _pos2 = _Panel.transform.position;
-            _pos2.z = -30;
-            _Panel.transform.position = _pos2;
+            Vector3 _panelPos = _Panel.transform.position;
+            _panelPos.z = -30;
+            _Panel.transform.position = _panelPos;
             break;
         default:            
             break;
@@ -1617,9 +1617,9 @@ public class AnimaitonMain : MonoBehaviour {
         case 3:
         case 4:
         case 5:
-            Vector3 _pos3 = _Panel.transform.position;
-            _pos3.z = -20;
-            _Panel.transform.position = _pos3;
+            Vector3 _panelPos = _Panel.transform.position;
+            _panelPos.z = -20;
+            _Panel.transform.position = _panelPos;
             break;
         default:            
             break;
@@ -1628,9 +1628,9 @@ public class AnimaitonMain : MonoBehaviour {
         case 12:
         case 13:
         case 14:
-            Vector3 _pos4 = _Panel.transform.position;
-            _pos4.z = -20;
-            _Panel.transform.position = _pos4;
+            Vector3 _panelPos = _Panel.transform.position;
+            _panelPos.z = -20;
+            _Panel.transform.position = _panelPos;
             break;
         default:            
             break;
@@ -1639,9 +1639,9 @@ public class AnimaitonMain : MonoBehaviour {
         case 6:
         case 7:
         case 8:
-            Vector3 _pos5 = _Panel.transform.position;
-            _pos5.z = -10;
-            _Panel.transform.position = _pos5;
+            Vector3 _panelPos = _Panel.transform.position;
+            _panelPos.z = -10;
+            _Panel.transform.position = _panelPos;
             break;
         default:            
             break;
@@ -1650,9 +1650,9 @@ public class AnimaitonMain : MonoBehaviour {
         case 15:
         case 16:
         case 17:
-            Vector3 _pos6 = _Panel.transform.position;
-            _pos6.z = -10;
-            _Panel.transform.position = _pos6;
+            Vector3 _panelPos = _Panel.transform.position;
+            _panelPos.z = -10;
+            _Panel.transform.position = _panelPos;
             break;
         default:            
             break;
@@ -1713,20 +1713,20 @@ public class AnimaitonMain : MonoBehaviour {
         int _childNum = find_child_obj_number(sonT);
         Transform _tTran = ((Transform) (Instantiate(HeroIcon)));
         _tTran.parent = TwoDBoard.Find(_parent);
-        _HeroInfo = ((HeroInfo) (((HeroInfo) (RuntimeServices.Coerce(_tTran.GetComponent("HeroInfo"), typeof(HeroInfo))))));
+        _HeroInfo = ((HeroInfo) (RuntimeServices.Coerce(_tTran.GetComponent("HeroInfo"), typeof(HeroInfo))));
         // The location as a string; "on_HeroInfo" messages find the icon by this value.
-        _HeroInfo.HeroInfoName = RuntimeServices.op_Addition(((object) (_location)), string.Empty);
+        _HeroInfo.HeroInfoName = RuntimeServices.op_Addition(_location, string.Empty);
         if (_parent == "LeftSide") {
             // y = slot × 0.5889238 + 0.06826377. Example: the third icon (slot 2) sits at y ≈
             // 1.24611, with HeroPos "L2".
             _tTran.localPosition = new Vector3(0.07826368f, _childNum * 0.5889238f + 0.06826377f, 0);
-            _HeroInfo.HeroPos = RuntimeServices.op_Addition("L", ((object) (_childNum)));
+            _HeroInfo.HeroPos = RuntimeServices.op_Addition("L", _childNum);
         }
         else {
             _tTran.localPosition = new Vector3(-0.4589906f, _childNum * 0.5889238f + 0.06826377f, 0);
-            _HeroInfo.HeroPos = RuntimeServices.op_Addition("R", ((object) (_childNum)));
+            _HeroInfo.HeroPos = RuntimeServices.op_Addition("R", _childNum);
         }
-        The_2D_Tile_Sprite_MeshUV _script = ((The_2D_Tile_Sprite_MeshUV) (((The_2D_Tile_Sprite_MeshUV) (RuntimeServices.Coerce(_tTran.Find("HeroIcon").GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)), typeof(The_2D_Tile_Sprite_MeshUV))))));
+        The_2D_Tile_Sprite_MeshUV _script = ((The_2D_Tile_Sprite_MeshUV) (RuntimeServices.Coerce(_tTran.Find("HeroIcon").GetComponent(typeof(The_2D_Tile_Sprite_MeshUV)), typeof(The_2D_Tile_Sprite_MeshUV))));
         // HeadPoint X and Y set the sprite values that pick this hero's portrait.
         _script.SpriteX = RuntimeServices.UnboxSingle(Reflect.field(_point, "X"));
         _script.SpriteY = RuntimeServices.UnboxSingle(Reflect.field(_point, "Y"));
@@ -1738,9 +1738,9 @@ public class AnimaitonMain : MonoBehaviour {
     /// </summary>
     private void fixed_2dbar_screen() {
         AutoFixScreen _script = null;
-        _script = ((AutoFixScreen) (((AutoFixScreen) (RuntimeServices.Coerce(TwoDBoard.Find("LeftSide").GetComponent(typeof(AutoFixScreen)), typeof(AutoFixScreen))))));
+        _script = ((AutoFixScreen) (RuntimeServices.Coerce(TwoDBoard.Find("LeftSide").GetComponent(typeof(AutoFixScreen)), typeof(AutoFixScreen))));
         _script.set_location_autoIsFalse();
-        _script = ((AutoFixScreen) (((AutoFixScreen) (RuntimeServices.Coerce(TwoDBoard.Find("RightSide").GetComponent(typeof(AutoFixScreen)), typeof(AutoFixScreen))))));
+        _script = ((AutoFixScreen) (RuntimeServices.Coerce(TwoDBoard.Find("RightSide").GetComponent(typeof(AutoFixScreen)), typeof(AutoFixScreen))));
         _script.set_location_autoIsFalse();
     }
     
@@ -1791,16 +1791,16 @@ public class AnimaitonMain : MonoBehaviour {
         Reflect.setField(callChange, "AnimationName", _SKillName);
         // The skill name shown to the player; unknown skills send an empty string.
         Reflect.setField(callChange, "FxSkillName", (get_fx_zh_text(_FxSkillName)));
-        NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_HeroInfo", callChange);
+        NotificationCenter.DefaultCenter().PostNotification(this, "on_HeroInfo", callChange);
         int _AimLocation_len = HxArray.getLength(((Array) (RuntimeServices.Coerce(_AimLocation, typeof(Array)))));
         {
             for (int _aimIndex = 0; _aimIndex < _AimLocation_len; _aimIndex++) {
                 DynamicObject _l_callChange = new DynamicObject();
-                object _AimLocation2 = HxArray.getChildByIndex(((Array) (RuntimeServices.Coerce(_AimLocation, typeof(Array)))), _aimIndex);
-                object _AimAnimationName2 = HxArray.getChildByIndex(((Array) (RuntimeServices.Coerce(_AimAnimationName, typeof(Array)))), _aimIndex);
-                Reflect.setField(_l_callChange, "HeroInfoParam", RuntimeServices.op_Addition(_AimLocation2, string.Empty));
-                Reflect.setField(_l_callChange, "AnimationName", _AimAnimationName2);
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_HeroInfo", _l_callChange);
+                object _l_AimLocation = HxArray.getChildByIndex(((Array) (RuntimeServices.Coerce(_AimLocation, typeof(Array)))), _aimIndex);
+                object _l_AimAnimationName = HxArray.getChildByIndex(((Array) (RuntimeServices.Coerce(_AimAnimationName, typeof(Array)))), _aimIndex);
+                Reflect.setField(_l_callChange, "HeroInfoParam", RuntimeServices.op_Addition(_l_AimLocation, string.Empty));
+                Reflect.setField(_l_callChange, "AnimationName", _l_AimAnimationName);
+                NotificationCenter.DefaultCenter().PostNotification(this, "on_HeroInfo", _l_callChange);
             }
         }
         int _Anger_len = HxArray.getLength(((Array) (RuntimeServices.Coerce(_Anger, typeof(Array)))));
@@ -1809,10 +1809,10 @@ public class AnimaitonMain : MonoBehaviour {
             // Anger is indexed by location, and -1 means that fighter's anger did not change.
             if (_l_Anger > -1) {
                 DynamicObject _l_callChange = new DynamicObject();
-                Reflect.setField(_l_callChange, "HeroInfoParam", RuntimeServices.op_Addition((object) i, string.Empty));
+                Reflect.setField(_l_callChange, "HeroInfoParam", RuntimeServices.op_Addition(i, string.Empty));
                 Reflect.setField(_l_callChange, "AnimationName", "anger");
                 Reflect.setField(_l_callChange, "anger", (_l_Anger));
-                NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_HeroInfo", _l_callChange);
+                NotificationCenter.DefaultCenter().PostNotification(this, "on_HeroInfo", _l_callChange);
             }
         }
     }
@@ -2054,7 +2054,7 @@ public class AnimaitonMain : MonoBehaviour {
         // 持续蓄力特效
         UnityEngine.Object _pre_Xuli = Resources.Load("fx_xuli");
         GameObject _fx_Xuli = ((GameObject) (Instantiate(_pre_Xuli)));
-        V_PeopleDoll _info = ((V_PeopleDoll) (((V_PeopleDoll) (RuntimeServices.Coerce(People[RuntimeServices.UnboxInt32(_parent)].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll)))))) as V_PeopleDoll;
+        V_PeopleDoll _info = ((V_PeopleDoll) (RuntimeServices.Coerce(People[RuntimeServices.UnboxInt32(_parent)].GetComponent("V_PeopleDoll"), typeof(V_PeopleDoll))));
         _fx_Xuli.transform.parent = _info.Model3D;
         _fx_Xuli.transform.localPosition = new Vector3(0, 0, 0);
     }
@@ -2064,10 +2064,10 @@ public class AnimaitonMain : MonoBehaviour {
     /// </summary>
     public virtual void TalkingBar(string s, int fromLocation) {
         DynamicObject callChange = new DynamicObject();
-        Reflect.setField(callChange, "HeroInfoParam", RuntimeServices.op_Addition((object) fromLocation, string.Empty));
+        Reflect.setField(callChange, "HeroInfoParam", RuntimeServices.op_Addition(fromLocation, string.Empty));
         Reflect.setField(callChange, "AnimationName", "hanhua");
         Reflect.setField(callChange, "FxSkillName", s);
-        NotificationCenter.DefaultCenter().PostNotification(this as System.Object, "on_HeroInfo", callChange);
+        NotificationCenter.DefaultCenter().PostNotification(this, "on_HeroInfo", callChange);
     }
     
     /// <summary>
