@@ -63,6 +63,14 @@ public class BagTests : GameTest
 		Click("Combine_Usebtn");
 		Assert.Equal((copper + 1005, 1), (role.copper, role.bag["it:tongqiandai"]));
 		Assert.Equal(1, ClickLayer.NowClickLayer);
+		// The last one: the tab's list comes back empty, and the bag takes it without an error.
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.IO.TextWriter console = Console.Error;
+		Console.SetError(log);
+		try { Click(Slot("it:tongqiandai")); Click("Bag_Equip"); Click("Combine_Usebtn"); }
+		finally { Console.SetError(console); }
+		Assert.Equal(0, role.bag["it:tongqiandai"]);
+		Assert.DoesNotContain("Exception", log.ToString());
 		Click("Bag_Head_Materia");
 		Click(Slot("it:baoshi01"));
 		Click("Bag_Combine");

@@ -33,8 +33,8 @@ public class BoatSettingTests : GameTest
 		// Feedback: an empty one is refused by the server, then one a minute.
 		Play("click Bg4", "click ButtonYes", "wait 0.3");
 		Assert.Contains("反馈内容不能为空", Tip());
-		Play("wait 61", "click KuangDI", "type the sails are torn", "click ButtonYes", "wait 0.3");
-		Assert.Equal("the sails are torn", role.feedback.Single().question);
+		Play("wait 61", "click KuangDI", "type the \"sails\" are torn", "click ButtonYes", "wait 0.3");
+		Assert.Equal("the \"sails\" are torn", role.feedback.Single().question);
 		Play("click ButtonYes", "wait 0.3");
 		Assert.Contains("一分钟内只能提交一次", Tip());
 
@@ -61,8 +61,14 @@ public class BoatSettingTests : GameTest
 	public void AnotherAreaFromTheSettingsGoesBackThroughRoleCreation()
 	{
 		MainMenu(1);
+		// A full area gets no button and leaves no gap: the other three share the first row.
+		Program.Server.Areas.Insert(1, new Area { No = 3, Id = "area:3", Name = "三区", State = "full" });
+		Program.Server.Areas.Insert(2, new Area { No = 4, Id = "area:4", Name = "四区", State = "" });
 		Play("click HeroInfo", "wait 0.3", "click Bg2", "wait 0.3");
-		Click(Host.Objects.Where(o => o.name == "SettingInfoBtn(Clone)").Last().transform.FindChild("ServerBtn").gameObject);
+		GameObject[] areas = Host.Objects.Where(o => o.name == "SettingInfoBtn(Clone)").ToArray();
+		Assert.Equal(3, areas.Length);
+		Assert.Single(areas.Select(a => a.transform.position.y).Distinct());
+		Click(areas.Last().transform.FindChild("ServerBtn").gameObject);
 		Assert.Equal(Game_Scence_Info.CreateRoleOpenScenceNum, Application.loadedLevel);
 		Play("click Create_Role_Btn", "wait 0.5");
 		Assert.Equal(Game_Scence_Info.MainScenceNum, Application.loadedLevel);

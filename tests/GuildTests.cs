@@ -13,12 +13,17 @@ public class GuildTests : GameTest
 		role.copper = 60000;
 		Role bob = Other(role, "Bob");
 		GuildRecord sea = Program.Server.FoundGuild(bob, "Sea");
+		GuildRecord bay = Program.Server.FoundGuild(Other(role, "Carl"), "Bay");
 		Menu(11);
-		M_TongInitationTongItem row = Host.Objects.Select(o => o.GetComponent<M_TongInitationTongItem>()).First(m => m != null && m.Viewer.TongNameText.text.Contains("Sea"));
+		M_TongInitationTongItem Row(string name) => Host.Objects.Select(o => o.GetComponent<M_TongInitationTongItem>()).First(m => m != null && m.Viewer.TongNameText.text.Contains(name));
+		M_TongInitationTongItem row = Row("Sea");
 		Assert.Contains("Bob", row.Viewer.TongMasterText.text);
 		Click(row.Viewer.gameObject);
 		Assert.Equal(role, sea.applicants.Single());
 		Assert.Contains("已经申请", row.Viewer.ApplyBtnText.text);
+		// Another guild's row keeps its own state: its press applies there too.
+		Click(Row("Bay").Viewer.gameObject);
+		Assert.Equal(role, bay.applicants.Single());
 
 		// Founding: the name is checked first, then the copper is paid.
 		Play("click CreateTongBtn", "wait 0.2", "click ConfirmBtn", "wait 0.2");

@@ -52,12 +52,19 @@ public class LoginTests : GameTest
 	{
 		Player("veteran", "pass99").LastAreaId = "area:2";
 		Program.Server.Roles.Add(new Role { id = 20001, user_id = 20001, area = "area:2", openid = "u1", pf = "office", nickname = "老玩家", sex = 0, level = 12 });
+		// A full area gets no button and leaves no gap: the other three share the first row.
+		Program.Server.Areas.Insert(1, new Area { No = 3, Id = "area:3", Name = "三区", State = "full" });
+		Program.Server.Areas.Add(new Area { No = 4, Id = "area:4", Name = "四区", State = "" });
 		LogIn("veteran", "pass99");
 		Assert.Equal("二区", Text("Now_User_Server"));
 		Assert.Equal("二区", Text("Last_Login_Server"));
+		GameObject Area(string name) => Host.Objects.FirstOrDefault(o => o.name == "Server_Btn" && o.GetComponentsInChildren(typeof(TextMesh)).Any(t => ((TextMesh)t).text == name));
+		Assert.Null(Area("三区"));
+		Assert.Equal(Area("一区").transform.position.y, Area("四区").transform.position.y);
+		Assert.True(Area("四区").transform.position.x > Area("二区").transform.position.x);
 
 		// The area's button, then the role's head in the slot it fills.
-		Host.Press(Host.Objects.First(o => o.name == "Server_Btn" && o.GetComponentsInChildren(typeof(TextMesh)).Any(t => ((TextMesh)t).text == "二区")));
+		Host.Press(Area("二区"));
 		Play("wait 0.02", "release");
 		Assert.Equal("老玩家", Text("Role_Info_1/User_Account_Center_User_Name"));
 		Assert.Equal("12", Text("Role_Info_1/User_Account_Center_Level_Value"));

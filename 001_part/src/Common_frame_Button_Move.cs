@@ -138,15 +138,12 @@ public class Common_frame_Button_Move : MonoBehaviour
 	{
 		if( !this.BtnEnable || !this.BtnAllive )
 			return;
+		DragStartPos		= Input.mousePosition;
+		DragStartTime		= Time.time;
+		ButtonIsPress		=
+			true;
 		// With JudgeBackDrag off, swipes are never checked and the button may drag at once.
-		if (this.JudgeBackDrag == true)
-		{
-			DragStartPos		= Input.mousePosition;
-			DragStartTime		= Time.time;
-			ButtonIsPress		=
-				true;
-		}
-		else
+		if (this.JudgeBackDrag == false)
 		{
 			button_can_drag();
 		}

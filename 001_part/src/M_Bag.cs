@@ -141,15 +141,13 @@ public class M_Bag : MonoBehaviour
 		{
 			if (this.tattooIsOpened)
 			{
-				// The id is switched to 15 before the -1 fallback, so a missing caller id is
-				// passed to SetId as -1 here.
-				Und3WindowId.SetId(windows_id, 15);
 				if (-1 == windows_id)
 				{
 					// The fallback 7 is the bag's own window id, so the rune screen returns to the
 					// bag.
 					windows_id = 7;
 				}
+				Und3WindowId.SetId(windows_id, 15);
 				mbag.sendMessage(windows_id, "UIBagTattoo", "Center_Click");
 			}
 			else

@@ -317,10 +317,10 @@ public class M_BagGoodsCombine : MonoBehaviour
 	/// Maps a level 1 to 10 onto a cell of the level-tag sprite sheet. Levels 1 to 5 use column
 	/// X=441 and levels 6 to 10 use column X=477, and both halves reuse the same five rows from
 	/// arry_float. For example, t=3 gives (441, 325) and t=8 gives (477, 325). Anything above 10 or
-	/// below 0 falls back to the fixed cell (477, 258).
+	/// below 1 falls back to the fixed cell (477, 258).
 	/// </summary>
 	void type_tag(The_2D_Tile_Sprite_MeshUV _spriteMeshUV,int t){
-		if(0<=t&&t<=10){
+		if(0<t&&t<=10){
 			if(5<t){
 				_spriteMeshUV.SpriteX=477;
 			}else{

@@ -787,13 +787,13 @@ public class M_BagGoodsCutSet:MonoBehaviour
             {
                 Msger.PostNotification(this, "sendMessageToGoodsItemItemSelected", selectItemId);
             }
-            // After a combine popup the selection is reset to the first good and the flag is
-            // cleared, so this runs once per opening.
+            // After a combine popup the selection is reset to the first good (none when the list
+            // is empty) and the flag is cleared, so this runs once per opening.
             if ( true == this.bagCombinePopOpen )
             {
                 Und3WindowId.SetId(0, 7);
                 btn_data = HxArray.getChildByIndex((Array)_v, 0);
-                selectItemId = Reflect.field(Reflect.field(btn_data, "Identity"), "Id").ToString();
+                selectItemId = null == btn_data ? null : Reflect.field(Reflect.field(btn_data, "Identity"), "Id").ToString();
                 Msger.PostNotification(this, "sendMessageToGoodsItemItemSelected", selectItemId);
                 this.bagCombinePopOpen = false;
             }

@@ -29,7 +29,7 @@ public class M_SettingAccount : MonoBehaviour
 	private haxe.lang.DynamicObject role_info1;
 	private haxe.lang.DynamicObject role_info2;
 	
-	private float each_page_dis = 1;
+	private float each_page_dis = 1.59f;
 	
 	private float each_btn_dis_x = 1.9f;
 	private float each_btn_dis_y = 0.53f;
@@ -54,6 +54,9 @@ public class M_SettingAccount : MonoBehaviour
 	// Use this for initialization
 	public virtual void Start ()
 	{
+		// The heads' places as laid out, so a head moved off to -1000 goes back to its own place.
+		RoleHeadBmpPos1 = Viewer.HashMap["UserBmp"].GameObj.transform.localPosition;
+		RoleHeadBmpPos2 = Viewer.HashMap["UserBmp2"].GameObj.transform.localPosition;
 		AddEventListeners();
 	}
 
@@ -372,6 +375,7 @@ public class M_SettingAccount : MonoBehaviour
 		
 		int totle_page_num = TotalPageNum;
 		int index = 0;
+		int placed = 0;
 		
 		PageDrag LocationHashDrag = (PageDrag)Viewer.HashMap["DragBack"].GameObj.GetComponent("PageDrag");
 		// This starts at page 1, and the page distance is each_page_dis, the same step the layout
@@ -393,17 +397,17 @@ public class M_SettingAccount : MonoBehaviour
 			}
 			create_server_info(new_pos,server,index);
 			
-			// Row and page breaks follow the index in the whole list, full servers included, and a
-			// skipped server leaves new_pos unchanged. With 9 per page and 3 per row, indexes 0
-			// and 1 step x by 1.9, index 2 starts a row 0.53 lower, and index 8 starts a page 1
-			// higher.
-			if((index + 1) % each_page_num == 0)
+			// Row and page breaks follow the buttons placed, so a skipped full server leaves no gap.
+			// With 9 per page and 3 per row, buttons 0 and 1 step x by 1.9, after button 2 a row
+			// starts 0.53 higher, and after button 8 a page starts 1.59 higher, three rows on.
+			placed++;
+			if(placed % each_page_num == 0)
 			{
 				FirstPos.y = FirstPos.y + each_page_dis;
 				new_pos.x = FirstPos.x;
 				new_pos.y = FirstPos.y;
 			}
-			else if((index + 1) % each_line_num == 0)
+			else if(placed % each_line_num == 0)
 			{
 				new_pos.x = FirstPos.x;
 				new_pos.y = new_pos.y + each_btn_dis_y;

@@ -158,6 +158,8 @@ public class M_SettingCommit : MonoBehaviour
 		// sending.
 		if (!(Time.time - LastCommitTime < 60f))
 		{
+			// Set when the request goes out too, so a press while it is under way waits as well.
+			LastCommitTime = Time.time;
 			string _content = string.Empty;
 			if (InputString == null)
 			{
@@ -175,8 +177,9 @@ public class M_SettingCommit : MonoBehaviour
 			// The MD5 is taken over the escaped string after upper-casing, not the raw parameters.
 			string sig = md5CS.Md5Sum(ss.ToUpper());
 			// The whole JSON body is URL-escaped and appended to MAIN_SERVER_LINK. "Code" picks
-			// the server operation, and type is sent as an unquoted number.
-			string resultStr = WWW.EscapeURL(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("{\"ServerData\":{\"user_id\":\"", (object)SHUserInfo.UserId), "\",\"pf\":\""), SHUserInfo.NowPlatform), "\",\"idfa\":\""), SignInOut_State_Machine.GetIDFA()), "\",\"mac\":\""), SignInOut_State_Machine.GetMacAddress()), "\",\"openid\":\""), SHUserInfo.NowPlatformAccountId), "\",\"areaId\":\""), SHUserInfo.NowPlatformServerId), "\",\"sig\":\""), sig), "\",\"sessionid\":\""), SHUserInfo.sessionid), "\",\"type\":"), (object)now_select_type), ",\"content\":\""), _content), "\"},\"Code\":\""), "1002_102"), "\"}"));
+			// the server operation, type is sent as an unquoted number, and the content as a JSON
+			// string, so quotes and backslashes in it stay text.
+			string resultStr = WWW.EscapeURL(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("{\"ServerData\":{\"user_id\":\"", (object)SHUserInfo.UserId), "\",\"pf\":\""), SHUserInfo.NowPlatform), "\",\"idfa\":\""), SignInOut_State_Machine.GetIDFA()), "\",\"mac\":\""), SignInOut_State_Machine.GetMacAddress()), "\",\"openid\":\""), SHUserInfo.NowPlatformAccountId), "\",\"areaId\":\""), SHUserInfo.NowPlatformServerId), "\",\"sig\":\""), sig), "\",\"sessionid\":\""), SHUserInfo.sessionid), "\",\"type\":"), (object)now_select_type), ",\"content\":"), haxe.Json.stringify(_content)), "},\"Code\":\""), "1002_102"), "\"}"));
 			string set_commit_link = RuntimeServices.op_Addition(SHUserInfo.MAIN_SERVER_LINK, resultStr);
 			WWW www = new WWW(set_commit_link);
 			// Waits until the download finishes or reports an error, whichever comes first.
@@ -225,8 +228,8 @@ public class M_SettingCommit : MonoBehaviour
 				// false. No event is posted after a network error.
 				NotificationCenter.DefaultCenter().PostNotification(this, "on_setting_page_message_come", _data);
 			}
-			// The cooldown starts when the request finishes, not when it is sent. It is set after
-			// a network error, a server error or a success alike.
+			// The cooldown starts again when the request finishes. It is set after a network
+			// error, a server error or a success alike.
 			LastCommitTime = Time.time;
 		}
 		else

@@ -51,13 +51,11 @@ public class M_TongInitationTongItem : MonoBehaviour
 		}
 		DynamicObject info = (DynamicObject)data;
 		int rank = global::Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Reflect.field(info, "Rank"));
-		// The stored status is updated even when the rank does not match, so a later click on this
-		// item sends the operation for another item's status.
-		hasApplied = global::Boo.Lang.Runtime.RuntimeServices.UnboxBoolean(Reflect.field(info, "Status"));
 		// Items are matched by rank, not by guild id, so two items sharing a rank would both take
 		// this status.
 		if (rank == tongRank)
 		{
+			hasApplied = global::Boo.Lang.Runtime.RuntimeServices.UnboxBoolean(Reflect.field(info, "Status"));
 			mTongInitationTongItem.setApplyBtnText(hasApplied);
 		}
 	}

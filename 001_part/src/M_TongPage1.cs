@@ -28,11 +28,11 @@ public class M_TongPage1 : MonoBehaviour
 
     private float MemberInfoEachDis = 0.4f;  //每行信息间距
     /// <summary>
-    /// Seven rows per page and the 2.24 page spacing are what PageDrag is given in both reset
-    /// calls.
+    /// Seven rows per page and the 2.8 page spacing (seven rows of 0.4) are what PageDrag is given
+    /// in both reset calls.
     /// </summary>
     private int EachPageInfoNum = 7;    // 联盟成员每页显示的信息行数
-    private float MemberInfoPageDis = 2.24f;  // 每页间距
+    private float MemberInfoPageDis = 2.8f;  // 每页间距
 
     private ArrayList MemberInfoArr;
     /// <summary>
@@ -562,7 +562,7 @@ public class M_TongPage1 : MonoBehaviour
             MemberInfoArr.Add(cTPMI);
              
             // Rows keep stacking in world y with no break between pages. Row n sits at start y +
-            // 0.4·n, so row 7 (the first of page two) is 2.8 above the start.
+            // 0.4·n, so row 7 (the first of page two) is 2.8 above the start, one page on.
             memberInfoStartPointPos.y += MemberInfoEachDis;
         }
         

@@ -85,12 +85,12 @@ public class Server_Select_Server_List_Page_Init : MonoBehaviour
         Server_Select_Server_List_Page_Init _self = this;
         DynamicObject _return_data = as_dynamic(haxe.Json.parse(_result));
         DynamicObject _serverData = as_dynamic(Reflect.field(_return_data,"ServerData"));
-        DynamicObject _info = as_dynamic(Reflect.field(_serverData,"content"));
         int code = RuntimeServices.UnboxInt32(Reflect.field(_serverData,"code"));
         // Only code 0 counts as success. Any other code is forwarded with the raw content as
         // php_msg, and isReconnect is always true.
         if (code == 0)
         {
+            DynamicObject _info = as_dynamic(Reflect.field(_serverData,"content"));
             _self.send_need_data(_info);
         }
         else

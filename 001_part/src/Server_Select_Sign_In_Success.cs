@@ -97,11 +97,11 @@ public class Server_Select_Sign_In_Success : UnityEngine.MonoBehaviour
         Server_Select_Sign_In_Success _lv_self = this;
         DynamicObject _return_data = as_dynamic(haxe.Json.parse(_result));
         DynamicObject _serverData = as_dynamic(Reflect.field(_return_data,"ServerData"));
-        DynamicObject _info = as_dynamic(Reflect.field(_serverData,"content"));
         int code = RuntimeServices.UnboxInt32(Reflect.field(_serverData,"code"));
         // Code 0 is success. Any other code goes to php_Error_code_handle with isReconnect true.
         if (code == 0)
         {
+            DynamicObject _info = as_dynamic(Reflect.field(_serverData,"content"));
             DynamicObject lastlogin = as_dynamic(Reflect.field(_info,"lastlogin"));
             object server_list = Reflect.field(_info,"areas");
             int server_size = HxArray.getLength(as_array(server_list));

@@ -253,21 +253,22 @@ public class Setting_Page_On_Message_Come2 : MonoBehaviour
 	
 	/// <summary>
 	/// Lays out 9 buttons per page as 3 rows of 3. Columns are 1.9 apart, rows 0.53 apart, and
-	/// pages 1 apart on y. Example: 20 servers give ceil(20 / 9) = 3 pages, and index 3 starts a
-	/// new row at the page's x, 0.53 higher than index 0.
+	/// pages 1.59 (three rows) apart on y. Example: 20 servers give ceil(20 / 9) = 3 pages, and
+	/// button 3 starts a new row at the page's x, 0.53 higher than button 0.
 	/// </summary>
 	public virtual void order_server_list(ArrayList ServerList)
 	{
 		server_list_clear();
 		int perPage = 9;
 		int perRow = 3;
-		float pageStep = 1f;
+		float pageStep = 1.59f;
 		float columnGap = 1.9f;
 		float rowGap = 0.53f;
 		int serverCount = ServerList.Count;
 		// The page count uses every server, including the full ones skipped below.
 		int pageCount = (int)Mathf.Ceil(UnityBuiltins.parseFloat(serverCount.ToString()) / UnityBuiltins.parseFloat(perPage.ToString()));
 		int index = 0;
+		int placed = 0;
 		PageDrag page_Drag_New = (PageDrag)SlipObj.gameObject.GetComponent("PageDrag");
 		page_Drag_New.init_page_info(pageCount, 1, pageStep);
 		// pageOrigin is the origin of the current page and slotPos the next free slot.
@@ -276,8 +277,8 @@ public class Setting_Page_On_Message_Come2 : MonoBehaviour
 		while (index < serverCount)
 		{
 			DynamicObject dynamicObject = (DynamicObject)RuntimeServices.Coerce(ServerList[index], typeof(DynamicObject));
-			// A full server gets no button and the slot position does not move. It still advances
-			// the index that decides row and page breaks.
+			// A full server gets no button and the slot position does not move; row and page
+			// breaks follow the buttons placed.
 			if (RuntimeServices.EqualityOperator(Reflect.field(dynamicObject, "State"), "full"))
 			{
 				index++;
@@ -286,13 +287,14 @@ public class Setting_Page_On_Message_Come2 : MonoBehaviour
 			// btn_num is the index in the full list, and selection notifications compare against
 			// it.
 			create_server_info(slotPos, dynamicObject, index);
-			if ((index + 1) % perPage == 0)
+			placed++;
+			if (placed % perPage == 0)
 			{
 				pageOrigin.y += pageStep;
 				slotPos.x = pageOrigin.x;
 				slotPos.y = pageOrigin.y;
 			}
-			else if ((index + 1) % perRow == 0)
+			else if (placed % perRow == 0)
 			{
 				slotPos.x = pageOrigin.x;
 				slotPos.y += rowGap;
